@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// アニメーションチェック用
+/// </summary>
+public class DebugAnimCheck : MonoBehaviour
+{
+}

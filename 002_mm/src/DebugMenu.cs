@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// デバッグメニュークラス.
+/// </summary>
+public class DebugMenu : MonoBehaviour {
+}
