@@ -1,7 +1,5 @@
 using UnityEngine;
-using Sprites;
 using mm;
-using Elements;
 
 public class BOSS01BusObject : BattleObject
 {

@@ -1,8 +1,5 @@
 using UnityEngine;
-using IO;
-using UI;
 using Item;
-using LvUpNoticeSpace;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.GZip;
 

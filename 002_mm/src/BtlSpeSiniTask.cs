@@ -1,4 +1,3 @@
-using src.AABattle;
 
 public class BtlSpeSiniTask : TaskBase
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using CallbackDef;
 
 /*
  * 念動力：バレット

@@ -1,5 +1,3 @@
-using Message;
-using SWF;
 
 /// <summary>
 /// Story script for chapter B5. Init sets up roads and the opening scene, PreMove and Move start

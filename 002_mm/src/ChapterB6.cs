@@ -1,5 +1,3 @@
-using Message;
-using SWF;
 
 /// <summary>
 /// Story script for chapter B6. It uses the same hooks as ChapterB5: Init, PreMove, Move and

@@ -1,4 +1,4 @@
-using KEYWORD_;
+using static KEYWORD_;
 
 public class ChapterB7
 {

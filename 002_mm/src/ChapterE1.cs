@@ -1,7 +1,7 @@
 using UnityEngine;
-using EventList;
-using FieldMapJump;
-using BattleParam;
+using static EventList;
+using static FieldMapJump;
+using static BattleParam;
 
 
 public class ChapterE1

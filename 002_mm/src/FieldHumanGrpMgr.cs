@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using SCA;
 
 public class FieldHumanGrpMgr : MonoBehaviour
 {

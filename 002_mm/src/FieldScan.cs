@@ -1,5 +1,4 @@
 using UnityEngine;
-using BattleParamDefine;
 
 /// <summary>
 /// Drives the field scan as a chain of named states. It goes Setup, then Ready, then Wide, then

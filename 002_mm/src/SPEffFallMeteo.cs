@@ -1,5 +1,4 @@
 using UnityEngine;
-using Constants;
 
 public class SPEffFallMeteo
 {

@@ -1,4 +1,4 @@
-using Utility;
+using static Utility;
 
 /// <summary>
 /// 式人形の人形

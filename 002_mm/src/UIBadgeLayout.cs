@@ -1,5 +1,4 @@
 using UnityEngine;
-using Database;
 
 //###60 ADD START バッジ符合付き連番（ソート）に対応する
 using System.Linq;

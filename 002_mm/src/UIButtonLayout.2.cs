@@ -1,5 +1,4 @@
 using UnityEngine;
-using Util;
 
 public partial class UIButtonLayout : MonoBehaviour {
 

@@ -1,6 +1,3 @@
-using MenuWorkData;
-using ChatTelop;
-using PP.MessageBoxExtension;
 using UnityEngine;
 
 

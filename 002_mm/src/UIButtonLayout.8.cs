@@ -1,4 +1,3 @@
-using AssetBundles;
 using System;
 using UnityEngine;
 public partial class UIButtonLayout : UnityEngine.MonoBehaviour

@@ -2,17 +2,8 @@ using System;
 
 using UnityEngine;
 
-using Kana;
-using Manager;
-using ParjectWindows;
 using UIData;
-using Ryub;
-using ProjectCommon;
-using Talk;
-using App.Command;
-using NCV;
 
-using UIUtility;
 
 
 public partial class UIButtonLayout : MonoBehaviour

@@ -3,8 +3,6 @@ using UnityEngine;
 //--------------------
 // UI 汎用シーケンス
 //--------------------
-using Network;
-using Constants;
 
 public partial class UIShopLayout : MonoBehaviour {
 	//----- 列挙 -----

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WelveRexSystem;
 
 using ICSharpCode.SharpZipLib.Zip;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Consts;
 using CommRaw;
 public partial class UI_MiniGameResult:MonoBehaviour
 {

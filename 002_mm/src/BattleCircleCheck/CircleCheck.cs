@@ -1,5 +1,5 @@
 using UnityEngine;
-using StateFuncs;
+using static StateFuncs;
 
 namespace BattleCircleCheck
 {

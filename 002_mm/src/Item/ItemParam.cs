@@ -1,7 +1,4 @@
 using System;
-using Manager;
-using Collection;
-using FileSave;
 namespace Item
 {
 	/// <summary>

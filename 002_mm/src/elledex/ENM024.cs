@@ -1,7 +1,5 @@
 using System;
-using SMS.Parameter;
 using UnityEngine;
-using monstermanager;
 
 namespace elledex
 {

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Enemy.Danmaku;
-using CommandRecord;
 using UnityEngine;
 using Attr = BattleTable.AttributeEntry;
 

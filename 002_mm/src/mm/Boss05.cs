@@ -1,7 +1,6 @@
 namespace mm
 {
 	using System;
-	using App.GameDataInterface;
 	using UnityEngine;
 
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.IO.Compression;
 
 using UnityEngine;
-using nn.tango;
 
 namespace mm
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using BTL_DEFINE;
 
 namespace mm
 {

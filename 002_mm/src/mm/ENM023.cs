@@ -1,5 +1,4 @@
 using System;
-using SpecialBattleUnders;
 using UnityEngine;
 
 namespace mm
