@@ -119,7 +119,7 @@ public class AttachEffect : TaskBase {
 		float lRotY = 0;
 		// Faces the effect the same way as the target: no rotation for a left-facing target,
 		// turned 180 degrees about Y otherwise.
-		if( AttachObject.Dir != GameDefine.eHorizontalDir.Left ) {
+		if( AttachObject.Dir != BattleObject.eBattleObjectDir.LEFT ) {
 			lRotY = 180f;
 		}
 		EffectSprite.transform.rotation = Quaternion.Euler( 0f , lRotY , 0f );

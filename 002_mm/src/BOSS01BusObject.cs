@@ -1,5 +1,6 @@
 using UnityEngine;
 using mm;
+using Object = UnityEngine.Object;
 
 public class BOSS01BusObject : BattleObject
 {
@@ -282,7 +283,7 @@ public class BOSS01BusObject : BattleObject
         ObsSprite.transform.position = v3;
 
         float a_angY = 0f;
-        if (Dir == eDir.Left)
+        if (Dir == eBattleObjectDir.LEFT)
             a_angY = 180f;
 
 
@@ -317,7 +318,7 @@ public class BOSS01BusObject : BattleObject
     }
 
 
-    public static BOSS01BusObject EntryBoss01BusObject(mm.BOSS01 inParentBoss01, Vector2 inSetScreenPosition)
+    public static BOSS01BusObject EntryBoss01BusObject(elledex.BOSS01 inParentBoss01, Vector2 inSetScreenPosition)
     {
         GameObject a_gobj = new GameObject("Boss01BusObject");
         BOSS01BusObject a_busObj = a_gobj.AddComponent<BOSS01BusObject>();
@@ -348,7 +349,7 @@ public class BOSS01BusObject : BattleObject
         Boss01_UBG_OBJ2 = 19,
     }
 
-    private mm.BOSS01 Boss01Object { get; set; }
+    private elledex.BOSS01 Boss01Object { get; set; }
 
     private bool IsFallAnim { get; set; }
     /// <summary>

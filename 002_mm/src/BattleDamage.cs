@@ -163,7 +163,7 @@ public class BattleDamage {
 
 		// ガードエフェクト
 		float rot = 0.0f;
-		if (inObject.Dir != BattleObject.eDir.Right) {
+		if (inObject.Dir != BattleObject.eBattleObjectDir.RIGHT) {
 			rot = 180.0f;
 		}
 

@@ -728,10 +728,10 @@ public class BattleFieldBat : BattleField
 		int l_con = 0;
 		int r_con = 0;
 
-		if (mm.BOSS00.Instance != null)
+		if (elledex.BOSS00.Instance != null)
 		{
-			l_con = mm.BOSS00.Instance.ConSuu_L;
-			r_con = mm.BOSS00.Instance.ConSuu_R;
+			l_con = elledex.BOSS00.Instance.ConSuu_L;
+			r_con = elledex.BOSS00.Instance.ConSuu_R;
 		}
 
 		int len_num = 0;
@@ -788,10 +788,10 @@ public class BattleFieldBat : BattleField
 		int l_con = 0;
 		int r_con = 0;
 		
-		if (mm.BOSS00.Instance != null)
+		if (elledex.BOSS00.Instance != null)
 		{
-			l_con = mm.BOSS00.Instance.ConSuu_L;
-			r_con = mm.BOSS00.Instance.ConSuu_R;
+			l_con = elledex.BOSS00.Instance.ConSuu_L;
+			r_con = elledex.BOSS00.Instance.ConSuu_R;
 		}
 		
 		int len_num = 0;

@@ -180,7 +180,7 @@ public class BattleFieldDragon : BattleFieldCobra
         private AnimSprite SwordBombSprite { get; set; }            //! ソード爆弾エフェクトSprite
 
         /// <summary>Boss06クラス</summary>
-        public mm.BOSS06 DragonBase { get; set; }
+        public elledex.BOSS06 DragonBase { get; set; }
         /// <summary>戦闘カメラ</summary>
         private BattleCamera BattleCameraObject { get; set; }
         /// <summary>ドラゴンフィールド配置情報</summary>
@@ -1000,7 +1000,7 @@ public class BattleFieldDragon : BattleFieldCobra
 	/// <summary>ゾーン(SpecialEffectの時に対象となる仲間の番号)</summary>
 	public int TargetPartnerID { get; set; } //0:獅次　1:ビート　2:貞純
 	private Vector2 BackupCameraPosition { get; set; }        //! カメラ位置保存
-	public mm.BOSS06 DragonBoss { get; set; }
+	public elledex.BOSS06 DragonBoss { get; set; }
 
 	/// <summary>チャンスタイムを受け付けるか</summary>
 	public bool IsAcceptableSpecialChance { get; private set; }

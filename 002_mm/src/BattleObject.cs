@@ -36,8 +36,8 @@ public abstract class BattleObject : MonoBehaviour
 	};
 
 	/// <summary>
-	/// Bit flags combined into the int Flag. Bits 7, 8 and 11 and 22 to 26 are unused, and
-	/// SHADOW_OFF sits in the sign bit, which is why it needs the unchecked cast.
+	/// Bit flags combined into the int Flag. SHADOW_OFF sits in the sign bit, which is why it
+	/// needs the unchecked cast.
 	/// </summary>
 	public enum eFlag
 	{
@@ -66,6 +66,29 @@ public abstract class BattleObject : MonoBehaviour
 		HITEFF_OFF				= 1 << 29,				// HITエフェクトを無しにする
 		HITBACK_OFF				= 1 << 30,				// ヒットバックを無しにする
 		SHADOW_OFF				= unchecked((int)0x80000000),	// 影を無しにする
+
+		PASTWALL				= 1 << 7,				// 壁を抜ける
+		VANISH					= 1 << 8,				// 消えた
+		REMOVE					= VANISH,
+		SLEEP					= 1 << 11,
+		UNDER					= 1 << 22,
+		FRONT_LOCK				= 1 << 23,
+		PIERCE					= 1 << 24,
+		BREAK					= 1 << 25,
+		STAIN					= 1 << 26,
+
+		// Other names the callers use for the flags above.
+		BLOW					= DMG_BLOW,
+		INVALID					= IGNORE,
+		DYING					= DMG_FATAL,
+		DESTROY					= DEAD,
+
+		// Only read, set by no code, and no bit is left for them: they test as never set.
+		OUT_CAMERA				= NONE,
+		NEW_RANGE_ATTACK		= NONE,
+		INVALID_OBJWORD			= NONE,
+		ATTACK					= NONE,
+		SIDE					= NONE,
 	}
 
 	public enum eAilmentsType

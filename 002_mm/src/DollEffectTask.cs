@@ -130,7 +130,7 @@ public class DollEffectTask : TaskBase
 		float Angle = 0f;
 		// The effect art faces right, so a left-facing doll is mirrored by rotating 180 degrees
 		// about Y.
-		if ( DollTask.Dir == eDir.LEFT )
+		if ( DollTask.Dir == BattleObject.eBattleObjectDir.LEFT )
 		{
 			Angle = 180f;
 		}

@@ -246,7 +246,7 @@ public class FieldNSymbolMgr : MonoBehaviour {
 		// The exit symbol appears only on this map and only once the road-door status is 4 or
 		// more.
 		if(	Global.GetFieldParam().FldMap == (int)FieldMap.IDX.GRE_MAIN_E1_MAP27 &&		// トンネル平地
-			Global.GetFieldParam().RoadStatus[(int)FieldParam.GRE_MAIN_FLAG.ROAD_DOOR] >= 4)		// ドアが開通して入れる状態か
+			Global.GetFieldParam().RoadStatus[(int)FieldParam.GRE_MAIN_FLAG.ROAD_DOOR] >= (FieldMapJump.FLD_PASSAGE)4)		// ドアが開通して入れる状態か
 		{
 			// 出口シンボルの初期化
 			S_NSymbol_Init_Door();

@@ -10,7 +10,16 @@ public class Global : MonoBehaviour
 	{
 		JA,
 		EN,
+		JP = JA,
+		JAPANESE = JA,
+		japanese = JA,
 	}
+
+	/// <summary>
+	/// Size of the field's noise symbol handle table: the count tables give up to 34 random
+	/// symbols a map, and fixed and flag symbols come on top.
+	/// </summary>
+	public const int NOISE_LIMIT = 64;
 	/// <summary>
 	/// Static and reset in Awake. Any system language other than Japanese becomes EN.
 	/// </summary>

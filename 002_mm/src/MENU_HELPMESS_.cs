@@ -119,6 +119,16 @@ public class MENU_HELPMESS_
 		MAX
 	}
 
+	/// <summary>
+	/// Help pages of the mingle (communication) screen: page titles from MINGLE, page texts from
+	/// MINGLECOMMENT, one line per page.
+	/// </summary>
+	public enum HELPMESS
+	{
+		MINGLE = MENU_HELPMESS_L.tusinset_s01,
+		MINGLECOMMENT = MENU_HELPMESS_L.tusinset_01,
+	}
+
 	
 	//テキストの取得
 	public static string GetMessage(int num ){

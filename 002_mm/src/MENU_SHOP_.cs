@@ -1171,6 +1171,22 @@ public class MENU_SHOP_
 		MAX                 = 878,
 	};
 
+	/// <summary>
+	/// The PDLC shop keeper's lines. MENU_SHOP_L has none, so they follow its last line: each
+	/// message file needs these eight lines after MAX.
+	/// </summary>
+	public enum eMessage
+	{
+		PDLC_0000 = MENU_SHOP_L.MAX,
+		PDLC_0001,
+		PDLC_0002,
+		PDLC_0003,
+		PDLC_0004,
+		PDLC_0005,
+		PDLC_0006,
+		PDLC_0007,
+	}
+
 	// コンストラクタ
 	public MENU_SHOP_()
 	{

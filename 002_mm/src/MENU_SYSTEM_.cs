@@ -352,6 +352,24 @@ public class MENU_SYSTEM_
 	}
 
 	/// <summary>
+	/// The PDLC lines of MENU_SYSTEM_L under the numbers the PDLC screen uses: item names from 0,
+	/// item texts from 12, the four window messages, then the four reasons an item can't be bought.
+	/// </summary>
+	public enum eMessage
+	{
+		PDLC_0000 = MENU_SYSTEM_L.PDLC_ITEMNAME_01,
+		PDLC_0012 = MENU_SYSTEM_L.PDLC_ITEMTEXT_01,
+		CancelWarning = MENU_SYSTEM_L.PDLC_CAUTION_01,
+		CancelWarningOverlap = MENU_SYSTEM_L.PDLC_CAUTION_02,
+		PurchaseInform = MENU_SYSTEM_L.PDLC_CAUTION_03,
+		PurchaseErrorBuy = MENU_SYSTEM_L.PDLC_CAUTION_04,
+		PDLC_0030 = MENU_SYSTEM_L.PDLC_NOTBUY_01,
+		PDLC_0031 = MENU_SYSTEM_L.PDLC_NOTBUY_02,
+		PDLC_0032 = MENU_SYSTEM_L.PDLC_NOTBUY_03,
+		PDLC_0033 = MENU_SYSTEM_L.PDLC_NOTBUY_04,
+	}
+
+	/// <summary>
 	/// Loaded lazily on the first GetMessage call and kept until Destroy clears it; the language is
 	/// fixed at load time.
 	/// </summary>

@@ -367,7 +367,7 @@ public class MassiveSmash : SwordBase
 		{
 			Vector2 TargetVector	= Vector2.zero;
 
-			if( PlayerObject.Dir == BattleObject.eDirection.LEFT )
+			if( PlayerObject.Dir == BattleObject.eBattleObjectDir.LEFT )
 			{
 				TargetVector.x				= -1f;
 			}

@@ -718,6 +718,11 @@ public class PlayerParam
 		/// BayBadge, so the two compare equal.
 		/// </summary>
 		ZodiacMAX = Cat + 1,	// 十二支の個数
+
+		// Equipment brand names used by the item table, which lists its brands in this enum's order.
+		Stripe = Rat, Star = Cow, Rokku = Tiger, Princess = Rabbit, Kung = Dragon, Summer = Snake, Lady = Horse,
+		DokiDoki = Sheep, Sake = Ape, Jewel = Bird, Tuyopon = Dog, Island = Wildboar, Chance = Cat, Snook = BayBadge,
+		Max = MAX,
 	};
 
 	/// <summary>
@@ -922,6 +927,17 @@ public class PlayerParam
 	/// <summary>
 	/// パートナーのタイプ
 	/// </summary>
+	/// <summary>
+	/// Index of a partner's sync value in the food tables: Neko, Sikiko, Joshua, Toppi.
+	/// </summary>
+	public enum ePartnerID
+	{
+		Neko,
+		Sikiko,
+		Joshua,
+		Toppi,
+	}
+
 	public enum ePartnerType
 	{
 		None,	// パートナー無し

@@ -94,7 +94,7 @@ public class PopStatusAilmentsTask : TaskBase
         const int cBigBossEndID   = 126;
 
         Vector2 DrawPosition = TargetObject.DrawPosition;
-        if (TargetObject.Dir != BattleObject.eDirType.RIGHT)
+        if (TargetObject.Dir != BattleObject.eBattleObjectDir.RIGHT)
         {
             DrawPosition.x += TargetObject.MarkOffset.x;
         }

@@ -186,7 +186,7 @@ public class PsychicsIrregularNote : PsychicsBase
 		// ゲージの有無にかかわらず、消費ゲージがあるなら1つ1つのゲージ量もチェック
 		foreach( BattleBadge badge in pairBadgeList )
 		{
-			if( badge.Param.GaugeType != BadgeParam.eGaugeType.NONE && badge.UseNow <= 0.0f )
+			if( badge.Param.GaugeType != BadgeParam.eBadgeGaugeType.NONE && badge.UseNow <= 0.0f )
 			{
 				return false;
 			}

@@ -685,9 +685,9 @@ public class PsychicsJoshuaB : PsychicsPartnerBase
 	private void SetLookDir( Vector2 inTargetPos )
 	{
 		if ( inTargetPos.x > ScreenPosition.x ) {
-			Dir = eBattleObjectDir.RIGHT;
+			Dir = BattleObject.eBattleObjectDir.RIGHT;
 		} else {
-			Dir = eBattleObjectDir.LEFT;
+			Dir = BattleObject.eBattleObjectDir.LEFT;
 		}
 	}
 
@@ -696,7 +696,7 @@ public class PsychicsJoshuaB : PsychicsPartnerBase
 	{
 		float aRot = 0.0f;
 		// Facing left is a 180-degree Y rotation rather than a flipped scale.
-		if ( Dir != eBattleObjectDir.RIGHT ) {
+		if ( Dir != BattleObject.eBattleObjectDir.RIGHT ) {
 			aRot = 180.0f;
 		}
 		JoshuaSprite.transform.rotation = Quaternion.Euler( 0.0f, aRot, 0.0f );

@@ -630,7 +630,7 @@ public abstract class PsychicsPartnerBase : PsychicsBase
 		ScreenPosition.y -= inObject.ZOffset;
 		// MarkOffset.x is measured in the object's facing, so it is mirrored for left-facing
 		// objects.
-		if ( inObject.Dir == eDir.LEFT )
+		if ( inObject.Dir == BattleObject.eBattleObjectDir.LEFT )
 		{
 			ScreenPosition.x += inObject.MarkOffset.x;
 		}

@@ -354,7 +354,7 @@ public class PsychicsShikiBat : PsychicsShiki
 			this.InertiaVector = new Vector2(-6.6000004f, 0f);
 			// Facing and push direction together pick the damage animation: pushed back while
 			// facing away uses the back set (23), otherwise the front set (20).
-			if (this.Dir == BattleObject.eDir.LEFT)
+			if (this.Dir == BattleObject.eBattleObjectDir.LEFT)
 			{
 				this.DamageBaseAnimID = 23;
 			}
@@ -366,7 +366,7 @@ public class PsychicsShikiBat : PsychicsShiki
 		else
 		{
 			this.InertiaVector = new Vector2(6.6000004f, 0f);
-			if (this.Dir == BattleObject.eDir.LEFT)
+			if (this.Dir == BattleObject.eBattleObjectDir.LEFT)
 			{
 				this.DamageBaseAnimID = 20;
 			}

@@ -1957,7 +1957,7 @@ public class ResultShare
                 badgecnt++;
             }
 
-            AccessGetBP = mi.TotalGetBP;
+            AccessGetBP = (int)mi.TotalGetBP;
             // With no BP earned, 10 is used so the result never becomes 0 before the multipliers
             // apply.
             if (AccessGetBP == 0) AccessGetBP = 10;

@@ -179,7 +179,7 @@ public class ShockWave : SwordBase
 		}
 
 		Vector3	TempVector			= PlayerObject.AnimaionPosition;
-		if (PlayerObject.Dir != BattleObject.eDirection.LEFT)
+		if (PlayerObject.Dir != BattleObject.eBattleObjectDir.LEFT)
 		{
 			TempVector.x = -TempVector.x;
 		}

@@ -877,6 +877,7 @@ public class SoundManager : MonoBehaviour
 	};
 	
 	public enum eStreamLabel{
+		STRM_NULL = -1,
 		STRM_neku_btl_op01,
 		STRM_neku_btl_op03,
 		STRM_neku_btl_op_danger01,
@@ -2135,7 +2136,7 @@ public class SoundManager : MonoBehaviour
 		
 		// The clip name comes from the language-specific info, and the folder from the current
 		// language string. Both must agree for Resources.Load to find the clip.
-		eLanguage lLanguageType = Global.LanguageType;
+		Global.eLanguageType lLanguageType = Global.LanguageType;
 		
 		SoundParam.SoundInfo seInfo = SoundAccess.GetStreamInfo(inStreamID, lLanguageType);
 		

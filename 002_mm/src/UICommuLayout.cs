@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using static MENU_HELPMESS_;
 
 public class UICommuLayout : MonoBehaviour
 {
@@ -2356,11 +2357,11 @@ public class UICommuLayout : MonoBehaviour
 		uint sEsperPoint = PlayerParam.GetPlayerParam.Report.EsperPoint;
 		sendData.esperPoint = (uint)sEsperPoint;
 		ushort sNoiz = PlayerParam.GetPlayerParam.Report.NoizeNum;
-		sendData.noizeNumber = (uint)sNoiz;
+		sendData.noizeNumber = sNoiz;
 		ushort sBadge = PlayerParam.GetPlayerParam.Report.MasterBudgeNum;
-		sendData.masterBadgeNumber = (uint)sBadge;
+		sendData.masterBadgeNumber = sBadge;
 		ushort sItem = PlayerParam.GetPlayerParam.Report.ItemNum;
-		sendData.itemNumber = (uint)sItem;
+		sendData.itemNumber = sItem;
 		// Scaled by 60 into the units GetNum_timeAttack and GetApp_timeAttack expect.
 		uint sTime = (uint)(PlayerParam.GetPlayerParam.Report.TimeAttack*60);
 		sendData.timeAttack = (uint)sTime;

@@ -596,5 +596,8 @@ namespace Item
 		/// Max is 6, the number of slots, and fits as the length of an array indexed by slot.
 		/// </summary>
 		Max,			//最大数.
+
+		// Names the equipment table uses for the same slots.
+		Body = Tops, Waist = Bottoms, Outfit = OuterWear, Foot = Feet, Extension = Accessory,
 	}
 }

@@ -1,3 +1,4 @@
+using mm;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

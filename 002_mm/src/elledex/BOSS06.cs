@@ -1,3 +1,4 @@
+using mm;
 using UnityEngine;
 
 namespace elledex
@@ -1360,13 +1361,13 @@ namespace elledex
 				if ( BadgeEffect != null )
 				{
 					BadgeEffect.Delete();
-					Object.Destroy( BadgeEffect.gameObject );
+					UnityEngine.Object.Destroy( BadgeEffect.gameObject );
 					BadgeEffect = null;
 				}
 				if ( MainBadge != null )
 				{
 					MainBadge.Delete();
-					Object.Destroy( MainBadge.gameObject );
+					UnityEngine.Object.Destroy( MainBadge.gameObject );
 					MainBadge = null;
 				}
 				AdditiveMaterial.mainTexture = null;

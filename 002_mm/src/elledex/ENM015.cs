@@ -1,3 +1,4 @@
+using mm;
 using UnityEngine;
 using System.Collections.Generic;
 

@@ -1,3 +1,4 @@
+using mm;
 using System;
 using UnityEngine;
 

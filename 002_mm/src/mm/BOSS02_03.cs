@@ -67,21 +67,21 @@ namespace mm
 
 		public override void OnDamage()
 		{
-			mNextState = MM_ENEMY.StateDamage;
+			mNextState = Monster.StateDamage;
 			
 			base.OnDamage();
 		}
 		
 		public override void OnBlow()
 		{
-			mNextState = MM_ENEMY.StateBlow;
+			mNextState = Monster.StateBlow;
 			
 			base.OnBlow();
 		}
 		
 		public override void OnDead()
 		{
-			mNextState = MM_ENEMY.StateDead;
+			mNextState = Monster.StateDead;
 			
 			base.OnDead();
 		}
@@ -157,7 +157,7 @@ namespace mm
 				if( mCommon._sdwB_Hdl[i] == null )
 				{
 					Vector3 pos = _obj;
-					if( Orient == MM_ENEMY.Orient.LEFT )
+					if( Orient == Rigidbody.ORIENT.LEFT )
 					{
 						// The clone spawns 24 units behind the facing direction, on the side away
 						// from where the boss looks.
@@ -343,7 +343,7 @@ namespace mm
 			if( _cnt == 0 )
 			{
 				_cnt++;
-				if( mState == MM_ENEMY.StateDamage )
+				if( mState == Monster.StateDamage )
 				{
 					mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg01 ,SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg_L01 ,_obj_x );
 				}
@@ -435,16 +435,16 @@ namespace mm
 				mState = mNextState;
 				switch( mState )
 				{
-				case MM_ENEMY.StateDamage:
-				case MM_ENEMY.StateBlow:
+				case Monster.StateDamage:
+				case Monster.StateBlow:
 					BtlCol_Sleep(false);
 					S_SetProc(S_ProcDamage);
 					break;
-				case MM_ENEMY.StateDead:
+				case Monster.StateDead:
 					BtlCol_Sleep(true);
 					S_SetProc(S_ProcDead);
 					break;
-				case MM_ENEMY.StateSpecial:
+				case Monster.StateSpecial:
 					S_SetProc(S_ProcSpecial);
 					break;
 				}

@@ -65,21 +65,21 @@ namespace mm
 
 		public override void OnDamage()
 		{
-			mNextState = MM_ENEMY.StateDamage;
+			mNextState = Monster.StateDamage;
 			
 			base.OnDamage();
 		}
 		
 		public override void OnBlow()
 		{
-			mNextState = MM_ENEMY.StateBlow;
+			mNextState = Monster.StateBlow;
 			
 			base.OnBlow();
 		}
 		
 		public override void OnDead()
 		{
-			mNextState = MM_ENEMY.StateDead;
+			mNextState = Monster.StateDead;
 			
 			base.OnDead();
 		}
@@ -139,7 +139,7 @@ namespace mm
 				if( mCommon._sdwB_Hdl[i] == null )
 				{
 					Vector3 pos = _obj;
-					if( Orient == MM_ENEMY.Orient.LEFT )
+					if( Orient == Rigidbody.ORIENT.LEFT )
 					{
 						pos.x += 24f;
 					}
@@ -285,7 +285,7 @@ namespace mm
 				arg.pos = mCommon._posTbl[_pos];
 				arg.pos.x += BtlFld_GetBaseX();
 				arg.pos.y += BtlFld_GetBaseX();
-				arg.dir = (Orient==MM_ENEMY.Orient.LEFT)? 0 : 1;
+				arg.dir = (Orient==Rigidbody.ORIENT.LEFT)? 0 : 1;
 				arg.id  = mParamID;
 				new BOSS02.BOSS02_SdwA(mCommon,this,arg);
 			}
@@ -391,16 +391,16 @@ namespace mm
 				mState = mNextState;
 				switch( mState )
 				{
-				case MM_ENEMY.StateDamage:
+				case Monster.StateDamage:
 					mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_hanekoma_n_btl_dmg01 ,SoundManager.eStreamLabel.STRM_NULL ,_obj_x );
 					break;
-				case MM_ENEMY.StateBlow:
+				case Monster.StateBlow:
 					mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_hanekoma_n_btl_dmg03 ,SoundManager.eStreamLabel.STRM_NULL ,_obj_x );
 					break;
-				case MM_ENEMY.StateDead:
+				case Monster.StateDead:
 					S_SetProc(S_ProcDead);
 					break;
-				case MM_ENEMY.StateSpecial:
+				case Monster.StateSpecial:
 					S_SetProc(S_ProcSpecial);
 					break;
 				}

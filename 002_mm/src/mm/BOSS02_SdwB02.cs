@@ -61,21 +61,21 @@ namespace mm
 
 		public override void OnDamage()
 		{
-			mNextState = MM_ENEMY.StateDamage;
+			mNextState = Monster.StateDamage;
 			
 			base.OnDamage();
 		}
 		
 		public override void OnBlow()
 		{
-			mNextState = MM_ENEMY.StateBlow;
+			mNextState = Monster.StateBlow;
 			
 			base.OnBlow();
 		}
 		
 		public override void OnDead()
 		{
-			mNextState = MM_ENEMY.StateDead;
+			mNextState = Monster.StateDead;
 			
 			base.OnDead();
 		}
@@ -167,7 +167,7 @@ namespace mm
 			{
 				_cntMov -= GetDeltaTime;
 				float ang = BtlMath_DegToRad(_dir);
-				if( Orient == MM_ENEMY.Orient.LEFT )
+				if( Orient == Rigidbody.ORIENT.LEFT )
 				{
 					_obj_x -= Mathf.Sin(ang) * _acc;
 				}
@@ -247,7 +247,7 @@ namespace mm
 				_is_attack0 = true;
 				BOSS02.ARG_Boss02_SdwA arg;
 				arg.pos = _obj;
-				arg.dir = (Orient==MM_ENEMY.Orient.LEFT)? 0 : 1;
+				arg.dir = (Orient==Rigidbody.ORIENT.LEFT)? 0 : 1;
 				arg.id  = mParamID;
 				new BOSS02.BOSS02_SdwA(mCommon,this,arg);
 			}
@@ -309,7 +309,7 @@ namespace mm
 			// restarting the damage state every frame.
 			if( this.BattleMonster.IsFlag(BattleObject.eFlag.DMG_FLASH) && _pvProc != S_ProcDamage )
 			{
-				mNextState = MM_ENEMY.StateDamage;
+				mNextState = Monster.StateDamage;
 			}
 
 			if( mNextState != string.Empty )
@@ -317,11 +317,11 @@ namespace mm
 				mState = mNextState;
 				switch( mState )
 				{
-				case MM_ENEMY.StateDamage:
-				case MM_ENEMY.StateBlow:
+				case Monster.StateDamage:
+				case Monster.StateBlow:
 					S_SetProc(S_ProcDamage);
 					break;
-				case MM_ENEMY.StateDead:
+				case Monster.StateDead:
 					S_SetProc(S_ProcDead);
 					break;
 				}

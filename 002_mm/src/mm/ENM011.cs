@@ -1,3 +1,4 @@
+using elledex;
 namespace mm
 {
 	using UnityEngine;

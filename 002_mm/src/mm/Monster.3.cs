@@ -1,6 +1,6 @@
 using System;
 
-using Params;
+using static mm.Params;
 
 namespace mm
 {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Params;
+using static mm.Params;
 
 namespace mm
 {

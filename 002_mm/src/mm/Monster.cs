@@ -7,7 +7,7 @@ namespace mm
     /// Abstract base for battle enemies. Constructing one needs MonsterManager.Instance to be set,
     /// because the parameter constructor reads its Param table.
     /// </summary>
-    public abstract class Monster : Rigidbody
+    public abstract partial class Monster : Rigidbody
     {
         /// <summary>
         /// End-of-animation values: LOOP (0) repeats, END (1) stops. The FLG pair below uses the

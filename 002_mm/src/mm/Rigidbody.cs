@@ -11,7 +11,9 @@ namespace mm
 		public enum ORIENT
 		{
 			L,		// 左
+			LEFT = L,
 			R,		// 右
+			RIGHT = R,
 		};
 
 		// 向き

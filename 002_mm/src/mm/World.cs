@@ -122,7 +122,7 @@ namespace mm
                 foreach (var monster in mMonsterList)
                 {
                     // A monster counts as alive while its DEAD bit is clear.
-                    if ((monster.GetFlag() & (uint)Monster.FLAG.DEAD) == 0)
+                    if ((monster.GetFlag() & (uint)Monster.Flag.Dead) == 0)
                     {
                         bAnnihilated = false;
                         break;

@@ -1,0 +1,39 @@
+namespace BulleteShotChild
+{
+	/// <summary>
+	/// Shot kinds. BulletShotChildTask indexes its cBulleteParamTable by this value, so the order
+	/// follows that table's rows; None lies outside the table.
+	/// </summary>
+	public enum eBulleteType
+	{
+		None = -1,
+
+		STRAIGHT_DARK_DEFDOWN,
+		STRAIGHT_DARK_SLIP,
+		STRAIGHT_THUNDER,
+		STRAIGHT_FIRE,
+		STRAIGHT_ICE,
+		STRAIGHT_WATER,
+		STRAIGHT_N_WAVE_HIDDEN,
+		STRAIGHT_BOMB_T,
+		STRAIGHT_BOMB_S,
+		STRAIGHT_N_ARROWHEAD,
+		STRAIGHT_N_WAVE,
+		STRAIGHT_N_WAVE_BLACK,
+		STRAIGHT_N_ARROW,
+		STRAIGHT_N_DIAMOND,
+		STRAIGHT_N_DIAMOND_ANOTHER,
+		STRAIGHT_N_DAGGER,
+		STRAIGHT_N_GIMLET,
+		BOOMERANG_T,
+		BOOMERANG_T_ANOTHER,
+		BOOMERANG_S,
+		BOOMERANG_S_ANOTHER,
+		BURST_SMALL,
+		BURST_BIG,
+		BURST_CHILD,
+		BURST_ANOTHER_SMALL,
+		BURST_ANOTHER_BIG,
+		BURST_ANOTHER_CHILD,
+	}
+}

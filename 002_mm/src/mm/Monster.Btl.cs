@@ -1,0 +1,614 @@
+using UnityEngine;
+
+namespace mm
+{
+	/// <summary>
+	/// The flat battle library the enemies call by name: object flags and facing, the battle
+	/// manager's flags and boss gauge, the field's clip area, sounds and the angle and ellipse
+	/// math, all done on the battle's own objects.
+	/// </summary>
+	public abstract partial class Monster : Rigidbody
+	{
+		/// <summary>
+		/// End-of-animation modes for the table animations: Loop repeats, Warp jumps back to the
+		/// first frame and stops.
+		/// </summary>
+		public enum BTLANM_EOA
+		{
+			Loop = BTLANM_EOA_LOOP,
+			Warp = BTLANM_EOA_END,
+		}
+
+		public BattleMonster BattleMonster
+		{
+			get { return mBattleMonster; }
+		}
+
+		public int ParamID
+		{
+			get { return mParamID; }
+		}
+
+		// 耐性・行動頻度 (the battle object's copy of the parameter table)
+		public int RegSla { get { return BattleMonster.RegSla; } }
+		public int RegPsy { get { return BattleMonster.RegPsy; } }
+		public bool RegCatch { get { return BattleMonster.RegCatch; } }
+		public bool RegBlow { get { return BattleMonster.RegBlow; } }
+		public bool RegSlip { get { return BattleMonster.RegSlip; } }
+		public bool RegStun { get { return BattleMonster.RegStun; } }
+		public bool RegAtkdown { get { return BattleMonster.RegAtkdown; } }
+		public bool RegDefdown { get { return BattleMonster.RegDefdown; } }
+		public bool RegForward { get { return BattleMonster.RegForward; } }
+		public bool RegBack { get { return BattleMonster.RegBack; } }
+		public int Frq { get { return BattleMonster.Frq; } }
+		public int FrqAtk { get { return BattleMonster.FrqAtk; } }
+		public int AgiAtk { get { return BattleMonster.AgiAtk; } }
+
+		// Monster flags (Dead, Idling) kept in mFlag.
+		public uint GetFlag()
+		{
+			return mFlag;
+		}
+
+		public void SetFlag(Monster.Flag flag)
+		{
+			mFlag |= (uint)flag;
+		}
+
+		public void ResetFlag(Monster.Flag flag)
+		{
+			mFlag &= ~(uint)flag;
+		}
+
+		// ---------------------------------------------
+		// 戦闘オブジェクト
+
+		public void BtlObj_SetFlag(uint flag)
+		{
+			BattleMonster.SetFlag((BattleObject.eFlag)flag);
+		}
+
+		public void BtlObj_ResFlag(uint flag)
+		{
+			BattleMonster.DeleteFlag((BattleObject.eFlag)flag);
+		}
+
+		public bool BtlObj_GetFlag(uint flag)
+		{
+			return BattleMonster.IsFlag((BattleObject.eFlag)flag);
+		}
+
+		public bool BtlObj_IsDirLt()
+		{
+			return BattleMonster.Dir == BattleObject.eBattleObjectDir.LEFT;
+		}
+
+		public bool BtlObj_IsDirRt()
+		{
+			return BattleMonster.Dir == BattleObject.eBattleObjectDir.RIGHT;
+		}
+
+		public void BtlObj_SetDirLt()
+		{
+			BtlObj_SetDirLt(BattleMonster);
+		}
+
+		public void BtlObj_SetDirRt()
+		{
+			BtlObj_SetDirRt(BattleMonster);
+		}
+
+		public void BtlObj_SetDirLt(BattleObject obj)
+		{
+			obj.Dir = BattleObject.eBattleObjectDir.LEFT;
+		}
+
+		public void BtlObj_SetDirRt(BattleObject obj)
+		{
+			obj.Dir = BattleObject.eBattleObjectDir.RIGHT;
+		}
+
+		// Turns to face the given x.
+		public void BtlObj_LookPos(float x)
+		{
+			if (x < _obj_x)
+			{
+				BtlObj_SetDirLt();
+			}
+			else if (x > _obj_x)
+			{
+				BtlObj_SetDirRt();
+			}
+		}
+
+		public void BtlObj_LookPos(Vector2 pos)
+		{
+			BtlObj_LookPos(pos.x);
+		}
+
+		// Dead or gone objects can no longer be hit or caught.
+		public bool BtlObj_IsInvalid()
+		{
+			return BtlObj_IsInvalid(BattleMonster);
+		}
+
+		public bool BtlObj_IsInvalid(BattleObject obj)
+		{
+			return obj == null || obj.IsDead;
+		}
+
+		// Whether the object's body (its thickness across, its height up from the feet) meets the
+		// box of the given half size around pos.
+		public bool BtlObj_IsHit(BattleObject obj, Vector3 pos, Vector3 size)
+		{
+			if (BtlObj_IsInvalid(obj))
+			{
+				return false;
+			}
+			Vector2 p = obj.ScreenPosition;
+			float half = obj.Thick * 0.5f;
+			return p.x + half > pos.x - size.x && p.x - half < pos.x + size.x
+				&& p.y > pos.y - size.y && p.y - obj.Height < pos.y + size.y;
+		}
+
+		public bool BtlObj_OnField()
+		{
+			var field = BattleField.GetBattleField.GetClipField();
+			return _obj_x >= field.ClipLeft && _obj_x <= field.ClipRight
+				&& _obj_y >= field.ClipTop(_obj_x) && _obj_y <= field.ClipDown;
+		}
+
+		// Steps away from the position as far as the field lets; the angle (deg) that keeps the
+		// point of the ellipse of the given radius inside the field, the nearest to the player.
+		public float BtlObj_SafeMoveAngle(Vector3 pos, float radius, float flat)
+		{
+			float best = 0f;
+			float bestLen = float.MaxValue;
+			for (int i = 0; i < 32; i++)
+			{
+				float deg = i * 11.25f;
+				Vector2 v = BtlMath_Ellipse_Deg(deg, radius, flat);
+				Vector2 p = new Vector2(pos.x + v.x, pos.y + v.y);
+				if (!BtlFld_PointIn(p))
+				{
+					continue;
+				}
+				float len = BtlMath_LengthP2_2D(p, _ply);
+				if (len < bestLen)
+				{
+					bestLen = len;
+					best = deg;
+				}
+			}
+			return best;
+		}
+
+		// ---------------------------------------------
+		// 戦闘管理
+
+		// The library's BTLMGR_FLG bits are the manager's flags except the battle-kind bits on top.
+		private static int BtlMgr_ToFlag(uint flag)
+		{
+			uint ret = flag & 0x1fffffffu;
+			if ((flag & BTLMGR_FLG_DIRECT_WIN) != 0) ret |= (uint)BattleManager.eFlag.DIRECT_WIN;
+			if ((flag & BTLMGR_FLG_ONESIDE_BATTLE) != 0) ret |= (uint)BattleManager.eFlag.ONESIDE_BATTLE;
+			if ((flag & BTLMGR_FLG_CHAIN_BATTLE) != 0) ret |= (uint)BattleManager.eFlag.CHAIN_BATTLE;
+			return (int)ret;
+		}
+
+		public void BtlMgr_SetFlag(uint flag)
+		{
+			BattleManager.GetBattleManager.SetFlag((BattleManager.eFlag)BtlMgr_ToFlag(flag));
+		}
+
+		public void BtlMgr_ResFlag(uint flag)
+		{
+			BattleManager.GetBattleManager.DeleteFlag((BattleManager.eFlag)BtlMgr_ToFlag(flag));
+		}
+
+		public bool BtlMgr_GetFlag(uint flag)
+		{
+			return BattleManager.GetBattleManager.IsFlag((BattleManager.eFlag)BtlMgr_ToFlag(flag));
+		}
+
+		// The round of a chain battle: 0 on the first entry.
+		public int BtlMgr_GetSeq()
+		{
+			return BattleParam.GetBattleParam.Round;
+		}
+
+		public EMonsterSet BtlMgr_GetMonsterSet()
+		{
+			return BattleMonster.MonsterSet;
+		}
+
+		public bool BtlMgr_IsSpecial()
+		{
+			return BattleManager.GetBattleManager.IsSpecial();
+		}
+
+		public void BtlMgr_SetMode_Direct()
+		{
+			BtlMgr_SetFlag(BTLMGR_FLG_DIRECT_WIN);
+		}
+
+		// Ends the battle won at once, whatever enemies are left.
+		public void BtlMgr_DirectWin()
+		{
+			BattleManager.GetBattleManager.SetFlag(BattleManager.eFlag.DIRECT_WIN);
+		}
+
+		// The boss gauge: the battle is won when its HP runs out.
+		public void BtlMgr_SetBossBattle()
+		{
+			BtlMgr_SetBossBattle(BattleMonster.MaxHP, BattleMonster.HP);
+		}
+
+		public void BtlMgr_SetBossBattle(int maxHP, int hp)
+		{
+			BattleParam param = BattleParam.GetBattleParam;
+			param.IsBossBattle = true;
+			param.BossMaxHP = maxHP;
+			param.BossNowHP = hp;
+		}
+
+		public int BtlMgr_GetBossBattleHP()
+		{
+			return BattleParam.GetBattleParam.BossNowHP;
+		}
+
+		public bool BtlMgr_IsBossBattleHP0()
+		{
+			return BattleParam.GetBattleParam.BossNowHP <= 0;
+		}
+
+		// Keeps the gauge from running out before the last form.
+		public void BtlMgr_LimitBossBattleHP1()
+		{
+			BattleParam param = BattleParam.GetBattleParam;
+			if (param.BossNowHP < 1)
+			{
+				param.BossNowHP = 1;
+			}
+			if (BattleMonster.HP < 1)
+			{
+				BattleMonster.HP = 1;
+			}
+		}
+
+		public void BtlMgr_AddBossBattle()
+		{
+			BattleUtility.AddBossList(BattleMonster);
+		}
+
+		public void BtlMgr_RemoveBossBattle()
+		{
+			BtlMgr_RemoveBossBattle(BattleMonster);
+		}
+
+		public void BtlMgr_RemoveBossBattle(BattleMonster monster)
+		{
+			BattleManager.GetBattleManager.BossList.Remove(monster);
+		}
+
+		public void BtlMgr_GainEnmHP(int value)
+		{
+			BattleManager.GetBattleManager.GainEnemyHP(BattleMonster, value);
+		}
+
+		public void BtlMgr_GainExpCore(int exp)
+		{
+			BattleManager.GetBattleManager.GainExpCore(exp);
+		}
+
+		// Moves the position by len in the direction of the angle (deg).
+		public void BtlMgr_Move(ref Vector3 pos, float angle, float len)
+		{
+			float rad = BtlMath_DegToRad(angle);
+			pos.x += Mathf.Cos(rad) * len;
+			pos.y += Mathf.Sin(rad) * len;
+		}
+
+		// ---------------------------------------------
+		// フィールド
+
+		public float BtlFld_GetCenterX()
+		{
+			var field = BattleField.GetBattleField.GetClipField();
+			return field.ClipLeft + field.ClipWidth * 0.5f;
+		}
+
+		public float BtlFld_GetCenterY(float x)
+		{
+			var field = BattleField.GetBattleField.GetClipField();
+			return (field.ClipTop(x) + field.ClipDown) * 0.5f;
+		}
+
+		public float BtlFld_GetBaseX()
+		{
+			return BattleField.GetBattleField.GetClipField().ClipLeft;
+		}
+
+		public float BtlFld_GetBaseY(float x)
+		{
+			return BattleField.GetBattleField.GetClipField().ClipDown;
+		}
+
+		public float BtlFld_GetWidth()
+		{
+			return BattleField.GetBattleField.GetClipField().ClipWidth;
+		}
+
+		public float BtlFld_GetStageSizeX()
+		{
+			return BtlFld_GetWidth();
+		}
+
+		public float BtlFld_GetStageSizeY()
+		{
+			var field = BattleField.GetBattleField.GetClipField();
+			return field.ClipDown - field.ClipTop(BtlFld_GetCenterX());
+		}
+
+		public bool BtlFld_PointIn(Vector2 pos)
+		{
+			var field = BattleField.GetBattleField.GetClipField();
+			return pos.x >= field.ClipLeft && pos.x <= field.ClipRight
+				&& pos.y >= field.ClipTop(pos.x) && pos.y <= field.ClipDown;
+		}
+
+		public bool BtlFld_PointIn(Vector3 pos)
+		{
+			return BtlFld_PointIn((Vector2)pos);
+		}
+
+		// The clip functions pull the value inside the field (less the margin) and say whether
+		// it had to be moved.
+		public bool BtlFld_ClipX(ref float x, float margin)
+		{
+			var field = BattleField.GetBattleField.GetClipField();
+			float v = Mathf.Clamp(x, field.ClipLeft + margin, field.ClipRight - margin);
+			bool clip = v != x;
+			x = v;
+			return clip;
+		}
+
+		public bool BtlFld_ClipPosX(ref float x, float margin)
+		{
+			return BtlFld_ClipX(ref x, margin);
+		}
+
+		public bool BtlFld_ClipY(ref float y, float margin, float x)
+		{
+			var field = BattleField.GetBattleField.GetClipField();
+			float v = Mathf.Clamp(y, field.ClipTop(x) + margin, field.ClipDown - margin);
+			bool clip = v != y;
+			y = v;
+			return clip;
+		}
+
+		public bool BtlFld_ClipPos(ref float x, ref float y, float w, float h)
+		{
+			bool clipX = BtlFld_ClipX(ref x, w);
+			bool clipY = BtlFld_ClipY(ref y, h, x);
+			return clipX || clipY;
+		}
+
+		public Vector3 BtlFld_ClipPos(Vector3 pos, float w, float h)
+		{
+			BtlFld_ClipPos(ref pos.x, ref pos.y, w, h);
+			return pos;
+		}
+
+		// Keeps a point of an oval move inside the field.
+		public Vector3 BtlFld_ReviseOvalVec(Vector3 v)
+		{
+			BtlFld_ClipPos(ref v.x, ref v.y, 0f, 0f);
+			return v;
+		}
+
+		// Points the battle field's aim at the position.
+		public void BtlFld_SetAim(Vector2 pos)
+		{
+			BattleManager.GetBattleManager.CommonTouchPosition = pos;
+		}
+
+		// ---------------------------------------------
+		// サウンド
+
+		// The pan follows the battle x of the sound.
+		private static Vector3 BtlSnd_Pos(float x)
+		{
+			return new Vector3(CalcCamera.PixelSizeToWorldSize(x), 0f, 0f);
+		}
+
+		public SoundObject BtlSnd_PlaySE(SoundManager.eSELabel id, float x)
+		{
+			return SoundManager.PlaySE3D(id, BtlSnd_Pos(x));
+		}
+
+		public SoundObject BtlSnd_PlaySE(SoundManager.eStreamLabel id)
+		{
+			return SoundManager.PlayStream(id);
+		}
+
+		public SoundObject BtlSnd_PlaySE_Disp(SoundManager.eSELabel id, float x)
+		{
+			return BtlSnd_PlaySE(id, x);
+		}
+
+		public SoundObject BtlSnd_PlaySE_Disp(SoundManager.eStreamLabel id, float x)
+		{
+			return SoundManager.PlayStream(id);
+		}
+
+		public SoundObject BtlSnd_PlaySE_FixPan(SoundManager.eSELabel id)
+		{
+			return SoundManager.PlaySE(id);
+		}
+
+		public SoundObject BtlSnd_PlaySE_FixPan(SoundManager.eStreamLabel id)
+		{
+			return SoundManager.PlayStream(id);
+		}
+
+		private static SoundObject SndMgr_GetPlaying(SoundManager.eStreamLabel id)
+		{
+			SoundManager instance = SoundManager.GetSoundManager();
+			return instance.GetPlaySE((int)id, instance.PlayStreamList);
+		}
+
+		public bool SndMgr_IsPlaying(SoundManager.eStreamLabel id)
+		{
+			return SndMgr_GetPlaying(id) != null;
+		}
+
+		public void SndMgr_StopSE(SoundManager.eStreamLabel id)
+		{
+			SoundObject playing = SndMgr_GetPlaying(id);
+			if (playing != null)
+			{
+				playing.Stop();
+			}
+		}
+
+		// ---------------------------------------------
+		// 計算
+
+		public float BtlMath_DegToRad(float deg)
+		{
+			return deg * Mathf.Deg2Rad;
+		}
+
+		public float BtlMath_RadToDeg(float rad)
+		{
+			return rad * Mathf.Rad2Deg;
+		}
+
+		public float BtlMath_LengthP2_2D(Vector2 a, Vector2 b)
+		{
+			return (b - a).magnitude;
+		}
+
+		public float BtlMath_LengthP2_3D(Vector3 a, Vector3 b)
+		{
+			return (b - a).magnitude;
+		}
+
+		// Angle (rad) from a to b.
+		public float BtlMath_AngleP2_2D(Vector2 a, Vector2 b)
+		{
+			return Mathf.Atan2(b.y - a.y, b.x - a.x);
+		}
+
+		public Vector2 BtlMath_CenterP2_2D(Vector2 a, Vector2 b)
+		{
+			return (a + b) * 0.5f;
+		}
+
+		// A step of the given speed from a toward b.
+		public Vector2 BtlMath_InclineP2_2D(Vector2 a, Vector2 b, float speed)
+		{
+			Vector2 d = b - a;
+			float len = d.magnitude;
+			if (len == 0f)
+			{
+				return Vector2.zero;
+			}
+			return d * (speed / len);
+		}
+
+		public Vector3 BtlMath_InclineP2_3D(Vector3 a, Vector3 b, float speed)
+		{
+			Vector3 d = b - a;
+			float len = d.magnitude;
+			if (len == 0f)
+			{
+				return Vector3.zero;
+			}
+			return d * (speed / len);
+		}
+
+		// A point on the circle of the radius at the angle (deg).
+		public Vector2 BtlMath_Circle_Deg(float deg, float radius)
+		{
+			float rad = BtlMath_DegToRad(deg);
+			return new Vector2(Mathf.Cos(rad) * radius, Mathf.Sin(rad) * radius);
+		}
+
+		// A point on the ellipse whose height is the radius times flat, at the angle.
+		public Vector2 BtlMath_Ellipse_Deg(float deg, float radius, float flat)
+		{
+			return BtlMath_Ellipse_Rad(BtlMath_DegToRad(deg), radius, flat);
+		}
+
+		public Vector2 BtlMath_Ellipse_Rad(float rad, float radius, float flat)
+		{
+			return new Vector2(Mathf.Cos(rad) * radius, Mathf.Sin(rad) * radius * flat);
+		}
+
+		// Sets move to the step from pos toward next, no longer than speed; true once it arrives.
+		public bool BtlMath_LimitMoveByP2Speed_2D(ref Vector2 move, Vector2 pos, Vector2 next, float speed)
+		{
+			Vector2 d = next - pos;
+			if (d.magnitude <= speed)
+			{
+				move = d;
+				return true;
+			}
+			move = d.normalized * speed;
+			return false;
+		}
+
+		public bool BtlMath_LimitMoveByP2Speed_3D(ref Vector3 move, Vector3 pos, Vector3 next, float speed)
+		{
+			Vector3 d = next - pos;
+			if (d.magnitude <= speed)
+			{
+				move = d;
+				return true;
+			}
+			move = d.normalized * speed;
+			return false;
+		}
+
+		// The index whose share of the ratio table holds r (0..99).
+		public int BtlMath_RatioIdx(int[] tbl, int num, int r)
+		{
+			int sum = 0;
+			for (int i = 0; i < num; i++)
+			{
+				sum += tbl[i];
+				if (r < sum)
+				{
+					return i;
+				}
+			}
+			return num - 1;
+		}
+
+		// Points of the quadratic and cubic Bezier curves at t (0..1).
+		public Vector3 BtlMath_BezierP3_3D(Vector3 p0, Vector3 p1, Vector3 p2, float t)
+		{
+			float u = 1f - t;
+			return p0 * (u * u) + p1 * (2f * u * t) + p2 * (t * t);
+		}
+
+		public Vector2 BtlMath_BezierP4_2D(Vector2 p0, Vector2 p1, Vector2 p2, Vector2 p3, float t)
+		{
+			float u = 1f - t;
+			return p0 * (u * u * u) + p1 * (3f * u * u * t) + p2 * (3f * u * t * t) + p3 * (t * t * t);
+		}
+
+		// The number of bits set.
+		public static int MATH_CountPopulation(uint bits)
+		{
+			int num = 0;
+			for (; bits != 0; bits &= bits - 1)
+			{
+				num++;
+			}
+			return num;
+		}
+	}
+}

@@ -1,0 +1,66 @@
+// Stand-in for the sprite and button plug-in: one animation of a sprite and where it has got to.
+using UnityEngine;
+
+public class AnimationInstance
+{
+	public string name;
+	public int index = -1;
+	public float framerate = 15f;
+	// Times the animation runs again after its first pass; -1 runs it for ever.
+	public int loopCycles;
+
+	protected int curFrame;
+
+	public int Index
+	{
+		get { return index; }
+	}
+
+	public virtual int FrameCount
+	{
+		get { return 0; }
+	}
+
+	public bool HasAnimation
+	{
+		get { return FrameCount > 0; }
+	}
+
+	public int GetCurPosition()
+	{
+		return curFrame;
+	}
+
+	public void SetCurPosition( int frame )
+	{
+		curFrame = FrameCount > 0 ? Mathf.Clamp( frame, 0, FrameCount - 1 ) : 0;
+	}
+
+	public float GetDuration()
+	{
+		return framerate > 0f ? FrameCount / framerate : 0f;
+	}
+}
+
+public class TextureAnimationInstance : AnimationInstance
+{
+	// The UVs of each frame on the sprite's texture.
+	public Rect[] frames = new Rect[0];
+
+	public override int FrameCount
+	{
+		get { return frames.Length; }
+	}
+
+	public TextureAnimationInstance Copy()
+	{
+		TextureAnimationInstance copy = (TextureAnimationInstance)MemberwiseClone();
+		copy.frames = (Rect[])frames.Clone();
+		return copy;
+	}
+
+	public Rect GetCurrentFrame()
+	{
+		return frames[curFrame];
+	}
+}

@@ -1,0 +1,129 @@
+// Stand-in for the sprite and button plug-in: a sprite with a list of animations played by index or name.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class AutoSpriteBase : SpriteBase
+{
+	public List<TextureAnimationInstance> animations = new List<TextureAnimationInstance>();
+
+	protected TextureAnimationInstance curAnim;
+
+	// A copy made by Instantiate plays its own copies of the animations.
+	protected override void Awake()
+	{
+		base.Awake();
+		List<TextureAnimationInstance> own = new List<TextureAnimationInstance>();
+		TextureAnimationInstance cur = null;
+		foreach( TextureAnimationInstance anim in animations ) {
+			TextureAnimationInstance copy = anim.Copy();
+			if( anim == curAnim ) {
+				cur = copy;
+			}
+			own.Add( copy );
+		}
+		animations = own;
+		if( curAnim != null ) {
+			curAnim = cur ?? curAnim.Copy();
+		}
+	}
+
+	public int CurAnimIndex
+	{
+		get { return curAnim != null ? curAnim.index : -1; }
+	}
+
+	public AnimationInstance GetCurAnim()
+	{
+		return curAnim;
+	}
+
+	public string GetCurAnimName()
+	{
+		return curAnim != null ? curAnim.name : null;
+	}
+
+	public void PlayAnim( int index )
+	{
+		PlayAnim( index, 0 );
+	}
+
+	// An index the sprite has no animation for plays an empty one under that index, which ends at once.
+	public void PlayAnim( int index, int frame )
+	{
+		TextureAnimationInstance anim;
+		if( index >= 0 && index < animations.Count ) {
+			anim = animations[index];
+			anim.index = index;
+		} else {
+			anim = new TextureAnimationInstance();
+			anim.index = index;
+		}
+		Play( anim, frame );
+	}
+
+	public void PlayAnim( string name )
+	{
+		for( int i = 0; i < animations.Count; i++ ) {
+			if( animations[i].name == name ) {
+				PlayAnim( i, 0 );
+				return;
+			}
+		}
+		TextureAnimationInstance anim = new TextureAnimationInstance();
+		anim.name = name;
+		Play( anim, 0 );
+	}
+
+	public void SetCurFrame( int frame )
+	{
+		if( curAnim == null ) {
+			return;
+		}
+		curAnim.SetCurPosition( frame );
+		ShowFrame();
+	}
+
+	public override void StepAnim( float time )
+	{
+		if( curAnim == null || !animating || curAnim.framerate <= 0f ) {
+			return;
+		}
+		timeSinceFrame += time;
+		float frameTime = 1f / curAnim.framerate;
+		while( animating && timeSinceFrame >= frameTime ) {
+			timeSinceFrame -= frameTime;
+			int next = curAnim.GetCurPosition() + 1;
+			if( next >= curAnim.FrameCount ) {
+				if( curAnim.loopCycles == 0 ) {
+					animating = false;
+					break;
+				}
+				if( curAnim.loopCycles > 0 ) {
+					curAnim.loopCycles--;
+				}
+				next = 0;
+			}
+			curAnim.SetCurPosition( next );
+			ShowFrame();
+		}
+	}
+
+	private void Play( TextureAnimationInstance anim, int frame )
+	{
+		curAnim = anim;
+		curAnim.SetCurPosition( frame );
+		timeSinceFrame = 0f;
+		animating = anim.FrameCount > 1 || ( anim.FrameCount == 1 && anim.loopCycles != 0 );
+		if( anim.FrameCount > 0 ) {
+			ShowFrame();
+		}
+	}
+
+	private void ShowFrame()
+	{
+		if( curAnim.FrameCount > 0 ) {
+			spriteMesh.uvRect = curAnim.GetCurrentFrame();
+		}
+		FrameChanged( curAnim.GetCurPosition() );
+	}
+}

@@ -1,0 +1,249 @@
+// Engine stand-in: the engine's 2, 3 and 4 component vectors.
+using System;
+
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2( float x, float y )
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 zero { get { return new Vector2( 0f, 0f ); } }
+		public static Vector2 one { get { return new Vector2( 1f, 1f ); } }
+		public static Vector2 up { get { return new Vector2( 0f, 1f ); } }
+
+
+		public float sqrMagnitude { get { return x * x + y * y; } }
+		public float magnitude { get { return (float)Math.Sqrt( x * x + y * y ); } }
+
+		public Vector2 normalized
+		{
+			get
+			{
+				Vector2 v = this;
+				v.Normalize();
+				return v;
+			}
+		}
+
+		public void Normalize()
+		{
+			float m = magnitude;
+			if( m > 1E-05f )
+			{
+				x /= m;
+				y /= m;
+			}
+			else
+			{
+				x = 0f;
+				y = 0f;
+			}
+		}
+
+		public void Set( float newX, float newY )
+		{
+			x = newX;
+			y = newY;
+		}
+
+		public static Vector2 Lerp( Vector2 a, Vector2 b, float t )
+		{
+			t = Mathf.Clamp01( t );
+			return new Vector2( a.x + ( b.x - a.x ) * t, a.y + ( b.y - a.y ) * t );
+		}
+
+		public static float Distance( Vector2 a, Vector2 b )
+		{
+			return ( a - b ).magnitude;
+		}
+
+		public static float Dot( Vector2 a, Vector2 b )
+		{
+			return a.x * b.x + a.y * b.y;
+		}
+
+		public static float Angle( Vector2 from, Vector2 to )
+		{
+			float d = (float)Math.Sqrt( (double)from.sqrMagnitude * to.sqrMagnitude );
+			if( d < 1E-15f )
+			{
+				return 0f;
+			}
+			return (float)Math.Acos( Mathf.Clamp( Dot( from, to ) / d, -1f, 1f ) ) * Mathf.Rad2Deg;
+		}
+
+		public static Vector2 operator +( Vector2 a, Vector2 b ) { return new Vector2( a.x + b.x, a.y + b.y ); }
+		public static Vector2 operator -( Vector2 a, Vector2 b ) { return new Vector2( a.x - b.x, a.y - b.y ); }
+		public static Vector2 operator -( Vector2 a ) { return new Vector2( -a.x, -a.y ); }
+		public static Vector2 operator *( Vector2 a, float d ) { return new Vector2( a.x * d, a.y * d ); }
+		public static Vector2 operator *( float d, Vector2 a ) { return new Vector2( a.x * d, a.y * d ); }
+		public static Vector2 operator /( Vector2 a, float d ) { return new Vector2( a.x / d, a.y / d ); }
+		public static bool operator ==( Vector2 a, Vector2 b ) { return ( a - b ).sqrMagnitude < 1E-10f; }
+		public static bool operator !=( Vector2 a, Vector2 b ) { return !( a == b ); }
+
+		public static implicit operator Vector2( Vector3 v ) { return new Vector2( v.x, v.y ); }
+		public static implicit operator Vector3( Vector2 v ) { return new Vector3( v.x, v.y, 0f ); }
+
+		public override bool Equals( object other )
+		{
+			if( !( other is Vector2 ) )
+			{
+				return false;
+			}
+			Vector2 v = (Vector2)other;
+			return x.Equals( v.x ) && y.Equals( v.y );
+		}
+
+		public override int GetHashCode()
+		{
+			return x.GetHashCode() ^ ( y.GetHashCode() << 2 );
+		}
+
+		public override string ToString()
+		{
+			return String.Format( "({0:F1}, {1:F1})", x, y );
+		}
+	}
+
+	public struct Vector3
+	{
+		public float x;
+		public float y;
+		public float z;
+
+		public Vector3( float x, float y, float z )
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+		}
+
+		public Vector3( float x, float y )
+		{
+			this.x = x;
+			this.y = y;
+			this.z = 0f;
+		}
+
+		public static Vector3 zero { get { return new Vector3( 0f, 0f, 0f ); } }
+		public static Vector3 one { get { return new Vector3( 1f, 1f, 1f ); } }
+		public static Vector3 up { get { return new Vector3( 0f, 1f, 0f ); } }
+		public static Vector3 forward { get { return new Vector3( 0f, 0f, 1f ); } }
+
+
+		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+		public float magnitude { get { return (float)Math.Sqrt( x * x + y * y + z * z ); } }
+
+		public Vector3 normalized
+		{
+			get
+			{
+				Vector3 v = this;
+				v.Normalize();
+				return v;
+			}
+		}
+
+		public void Normalize()
+		{
+			float m = magnitude;
+			if( m > 1E-05f )
+			{
+				x /= m;
+				y /= m;
+				z /= m;
+			}
+			else
+			{
+				x = 0f;
+				y = 0f;
+				z = 0f;
+			}
+		}
+
+		public void Set( float newX, float newY, float newZ )
+		{
+			x = newX;
+			y = newY;
+			z = newZ;
+		}
+
+		public static Vector3 Lerp( Vector3 a, Vector3 b, float t )
+		{
+			t = Mathf.Clamp01( t );
+			return new Vector3( a.x + ( b.x - a.x ) * t, a.y + ( b.y - a.y ) * t, a.z + ( b.z - a.z ) * t );
+		}
+
+		public static float Distance( Vector3 a, Vector3 b )
+		{
+			return ( a - b ).magnitude;
+		}
+
+		public static float Dot( Vector3 a, Vector3 b )
+		{
+			return a.x * b.x + a.y * b.y + a.z * b.z;
+		}
+
+		public static Vector3 Cross( Vector3 a, Vector3 b )
+		{
+			return new Vector3( a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x );
+		}
+
+		public static Vector3 operator +( Vector3 a, Vector3 b ) { return new Vector3( a.x + b.x, a.y + b.y, a.z + b.z ); }
+		public static Vector3 operator -( Vector3 a, Vector3 b ) { return new Vector3( a.x - b.x, a.y - b.y, a.z - b.z ); }
+		public static Vector3 operator -( Vector3 a ) { return new Vector3( -a.x, -a.y, -a.z ); }
+		public static Vector3 operator *( Vector3 a, float d ) { return new Vector3( a.x * d, a.y * d, a.z * d ); }
+		public static Vector3 operator *( float d, Vector3 a ) { return new Vector3( a.x * d, a.y * d, a.z * d ); }
+		public static Vector3 operator /( Vector3 a, float d ) { return new Vector3( a.x / d, a.y / d, a.z / d ); }
+		public static bool operator ==( Vector3 a, Vector3 b ) { return ( a - b ).sqrMagnitude < 1E-10f; }
+		public static bool operator !=( Vector3 a, Vector3 b ) { return !( a == b ); }
+
+		public override bool Equals( object other )
+		{
+			if( !( other is Vector3 ) )
+			{
+				return false;
+			}
+			Vector3 v = (Vector3)other;
+			return x.Equals( v.x ) && y.Equals( v.y ) && z.Equals( v.z );
+		}
+
+		public override int GetHashCode()
+		{
+			return x.GetHashCode() ^ ( y.GetHashCode() << 2 ) ^ ( z.GetHashCode() >> 2 );
+		}
+
+		public override string ToString()
+		{
+			return String.Format( "({0:F1}, {1:F1}, {2:F1})", x, y, z );
+		}
+	}
+
+	public struct Vector4
+	{
+		public float x;
+		public float y;
+		public float z;
+		public float w;
+
+		public Vector4( float x, float y, float z, float w )
+		{
+			this.x = x;
+			this.y = y;
+			this.z = z;
+			this.w = w;
+		}
+
+		public override string ToString()
+		{
+			return String.Format( "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w );
+		}
+	}
+}

@@ -1,0 +1,130 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class EnemyTests
+{
+	class Probe : mm.Fiber
+	{
+		public Probe(uint priority, List<uint> log) : base(priority)
+		{
+			Next(0, () => log.Add(priority));
+		}
+	}
+
+	class Dummy : mm.Monster
+	{
+	}
+
+	static Dummy Make()
+	{
+		return new Dummy();
+	}
+
+	[Fact]
+	public void FibersRunInPriorityOrder()
+	{
+		var log = new List<uint>();
+		var manager = new mm.FiberManager();
+		manager.Attach(new Probe(30, log));
+		manager.Attach(new Probe(10, log));
+		manager.Attach(new Probe(20, log));
+
+		manager.Execution();
+
+		Assert.Equal(new uint[] { 10, 20, 30 }, log);
+	}
+
+	[Fact]
+	public void KilledFiberStopsAfterItsFrame()
+	{
+		var log = new List<uint>();
+		var manager = new mm.FiberManager();
+		var probe = new Probe(5, log);
+		manager.Attach(probe);
+		manager.Execution();
+		probe.Kill();
+		manager.Execution();
+		manager.Execution();
+
+		Assert.Equal(new uint[] { 5, 5 }, log);
+	}
+
+	[Fact]
+	public void AnnihilationFiresOnceWhenEveryMonsterIsDead()
+	{
+		new GameObject("MonsterManager").AddComponent<MonsterManager>();
+		var a = Make();
+		var b = Make();
+		var world = new mm.World();
+		world.AttachChild(a);
+		world.AttachChild(b);
+		int fired = 0;
+		world.AnnihilationAction = () => fired++;
+
+		a.SetFlag(mm.Monster.Flag.Dead);
+		world.Update();
+		Assert.Equal(0, fired);
+
+		b.SetFlag(mm.Monster.Flag.Dead);
+		world.Update();
+		world.Update();
+		Assert.Equal(1, fired);
+	}
+
+	[Fact]
+	public void DeadFlagIsSetAndCleared()
+	{
+		var m = Make();
+		m.SetFlag(mm.Monster.Flag.Idling);
+		m.SetFlag(mm.Monster.Flag.Dead);
+		m.ResetFlag(mm.Monster.Flag.Idling);
+
+		Assert.Equal((uint)mm.Monster.Flag.Dead, m.GetFlag());
+	}
+
+	[Fact]
+	public void EllipseAndCircleFollowTheAngle()
+	{
+		var m = Make();
+		Vector2 c = m.BtlMath_Circle_Deg(90f, 10f);
+		Vector2 e = m.BtlMath_Ellipse_Deg(90f, 100f, 0.5f);
+		Vector2 r = m.BtlMath_Ellipse_Deg(0f, 100f, 0.5f);
+
+		Assert.Equal(0f, c.x, 3);
+		Assert.Equal(10f, c.y, 3);
+		Assert.Equal(50f, e.y, 3);
+		Assert.Equal(100f, r.x, 3);
+		Assert.Equal(180f, m.BtlMath_RadToDeg(m.BtlMath_DegToRad(180f)), 3);
+		Assert.Equal(Mathf.PI / 2f, m.BtlMath_AngleP2_2D(Vector2.zero, new Vector2(0f, 5f)), 4);
+	}
+
+	[Fact]
+	public void MoveIsLimitedToTheSpeed()
+	{
+		var m = Make();
+		Vector3 move = Vector3.zero;
+		bool arrived = m.BtlMath_LimitMoveByP2Speed_3D(ref move, Vector3.zero, new Vector3(30f, 40f, 0f), 10f);
+
+		Assert.False(arrived);
+		Assert.Equal(6f, move.x, 3);
+		Assert.Equal(8f, move.y, 3);
+
+		arrived = m.BtlMath_LimitMoveByP2Speed_3D(ref move, Vector3.zero, new Vector3(3f, 4f, 0f), 10f);
+		Assert.True(arrived);
+		Assert.Equal(5f, m.BtlMath_LengthP2_3D(Vector3.zero, move), 3);
+	}
+
+	[Fact]
+	public void RatioIndexAndBitCount()
+	{
+		var m = Make();
+		int[] tbl = { 50, 30, 20 };
+
+		Assert.Equal(0, m.BtlMath_RatioIdx(tbl, 3, 49));
+		Assert.Equal(1, m.BtlMath_RatioIdx(tbl, 3, 50));
+		Assert.Equal(2, m.BtlMath_RatioIdx(tbl, 3, 99));
+		Assert.Equal(3, mm.Monster.MATH_CountPopulation(0x0b));
+		Assert.Equal(0, mm.Monster.MATH_CountPopulation(0));
+	}
+}

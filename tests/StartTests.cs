@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class StartTests : IDisposable
+{
+	readonly string mDataFolder = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
+	readonly List<string> mLog = new List<string>();
+	readonly Action<string> mOldLog = Engine.Log;
+
+	static string ScenesPath
+	{
+		get { return Path.Combine(AppContext.BaseDirectory, "scenes.txt"); }
+	}
+
+	string SavePath
+	{
+		get { return Path.Combine(mDataFolder, "BackUp.dat"); }
+	}
+
+	public StartTests()
+	{
+		Engine.Log = line => mLog.Add(line);
+	}
+
+	public void Dispose()
+	{
+		Engine.Log = mOldLog;
+		if( Directory.Exists(mDataFolder) ) Directory.Delete(mDataFolder, true);
+	}
+
+	void Boot(int frames)
+	{
+		Host.Start(ScenesPath, mDataFolder);
+		Host.Run(frames, new Dictionary<int, List<string[]>>());
+	}
+
+	// Params on their own, without the Global scene.
+	void FreshParams()
+	{
+		Engine.Reset();
+		Engine.DataFolder = mDataFolder;
+		Global.mGlobal = null;
+		new PlayerParam();
+		new FieldParam();
+	}
+
+	[Fact]
+	public void BootToTitleWithoutSaveGoesToFirstInit()
+	{
+		Boot(30);
+
+		Assert.Contains("scene: Global", mLog);
+		Assert.Contains("scene: UI_Title", mLog);
+		// No save: the title writes a fresh one and leaves for the first-time menu.
+		Assert.Contains("scene: UI_MbsRank", mLog);
+		Assert.Equal(MiscParam.MBSMENU_.FIRSTINIT, MiscParam.GetMiscParam.mbsMenuKind);
+		Assert.True(File.Exists(SavePath));
+		Assert.Equal(0, (int)(PlayerParam.GetPlayerParam.GameFlag & PlayerParam.eGameFlag.BackupSave));
+
+		// A second start finds the save the first one wrote.
+		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+	}
+
+	[Fact]
+	public void SaveThenLoadGivesTheSameParams()
+	{
+		FreshParams();
+		PlayerParam saved = PlayerParam.GetPlayerParam;
+		saved.Neku.Yen = 12345;
+		saved.Neku.LevelNow = 17;
+		saved.ChapterID = PlayerParam.eChapterType.Shiki_Day4;
+		saved.GameFlag |= PlayerParam.eGameFlag.BackupSave;
+		saved.TotalPlayTime = 4321.5f;
+		FieldParam.GetFieldParam.FldMap = 7;
+
+		Assert.Equal(SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.SaveProcess());
+		new PlayerParam();
+		new FieldParam();
+		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+
+		PlayerParam loaded = PlayerParam.GetPlayerParam;
+		Assert.NotSame(saved, loaded);
+		Assert.Equal(12345u, (uint)loaded.Neku.Yen);
+		Assert.Equal(17, (int)loaded.Neku.LevelNow);
+		Assert.Equal(PlayerParam.eChapterType.Shiki_Day4, loaded.ChapterID);
+		Assert.Equal(saved.GameFlag, loaded.GameFlag);
+		Assert.Equal(4321.5f, loaded.TotalPlayTime);
+		Assert.Equal(7, FieldParam.GetFieldParam.FldMap);
+	}
+
+	[Fact]
+	public void NoSaveFileIsNotFileExists()
+	{
+		FreshParams();
+		Assert.Equal(SaveLoad.eLoadResult.NotFileExists, SaveLoad.BackUpProcess.LoadProcess());
+	}
+
+	[Fact]
+	public void BrokenSaveIsFileBrokenAndKeepsTheParams()
+	{
+		FreshParams();
+		Assert.Equal(SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.SaveProcess());
+		byte[] data = File.ReadAllBytes(SavePath);
+		data[data.Length / 2] ^= 0x5a;
+		File.WriteAllBytes(SavePath, data);
+
+		PlayerParam before = PlayerParam.GetPlayerParam;
+		Assert.Equal(SaveLoad.eLoadResult.FileBroken, SaveLoad.BackUpProcess.LoadProcess());
+		Assert.Same(before, PlayerParam.GetPlayerParam);
+
+		File.WriteAllBytes(SavePath, new byte[] { 1, 2, 3 });
+		Assert.Equal(SaveLoad.eLoadResult.FileBroken, SaveLoad.BackUpProcess.LoadProcess());
+	}
+
+	[Fact]
+	public void BootWithBrokenSaveTakesTheBrokenDataMenu()
+	{
+		Directory.CreateDirectory(mDataFolder);
+		File.WriteAllBytes(SavePath, new byte[] { 0, 0, 0, 0, 9, 9, 9 });
+
+		Boot(30);
+
+		Assert.Contains("scene: UI_MbsRank", mLog);
+		Assert.Equal(MiscParam.MBSMENU_.BROKENDATA, MiscParam.GetMiscParam.mbsMenuKind);
+	}
+}
