@@ -70,7 +70,7 @@ public class BadgeRankingEffect : TaskBase
 		// An unmatched ranking leaves animID at -1, so no animation plays and the sprite is left
 		// as borrowed.
 		if( animID > 0 ){
-			if( Global.LanguageType != Global.LanguageTypes.Japanese ){
+			if( Global.LanguageType != Global.eLanguageType.JA ){
 				// Adding 61 maps each entry to its non-Japanese counterpart, e.g. Ranking1 134 +
 				// 61 = 195 = Ranking1EN; both blocks must stay 61 apart and in the same order.
 				animID += 61;

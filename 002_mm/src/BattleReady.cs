@@ -166,7 +166,7 @@ public class BattleReady : TaskBase
 		// READYスプライト生成
 		SpriteReady = new AnimSprite( np.CreateSprite (UnityEngine.Vector3.zero) );
 		// Every language other than Japanese uses the English animations.
-		if (Global.LanguageType == LanguageInfo.eLangType.Jpn) {
+		if (Global.LanguageType == Global.eLanguageType.JA) {
 		SpriteReady.PlayAnimation( (int)eAnimID.GetReady );
 		}else {
 			SpriteReady.PlayAnimation ((int)eAnimID.GetReadyEN);
@@ -180,7 +180,7 @@ public class BattleReady : TaskBase
 
 		// 減点スプライト生成
 		SpriteReduction = new AnimSprite( np.CreateSprite (UnityEngine.Vector3.zero) );
-		if (Global.LanguageType == LanguageInfo.eLangType.Jpn) {
+		if (Global.LanguageType == Global.eLanguageType.JA) {
 		SpriteReduction.PlayAnimation( (int)eAnimID.Reduction );
 		}else {
 			SpriteReduction.PlayAnimation ((int)eAnimID.ReductionEN);

@@ -886,14 +886,14 @@ public partial class BattleResult : MonoBehaviour
                     // バトルアウトSE
                     SoundManager.PlaySE(SoundManager.eSELabel.SE_battle_out);
                 }    
-                _sprOkButton.PlayAnim(isJP ? (int)ResultBattleResult.OK_OFF : (int)ResultBattleResult.OK_OFF_EAST);
+                _sprOkButton.PlayAnim(isJP ? (int)SPR_ID.RSL_OK_OFF : (int)SPR_ID.RSL_OK_OFFE);
                 mUITouch.ResetState();
             }else{
-                _sprOkButton.PlayAnim(isJP ? (int)ResultBattleResult.OK_ON : (int)ResultBattleResult.OK_ON_EAST);
+                _sprOkButton.PlayAnim(isJP ? (int)SPR_ID.RSL_OK_ON : (int)SPR_ID.RSL_OK_ONE);
             }
             
         }else{
-            _sprOkButton.PlayAnim(isJP ? (int)ResultBattleResult.OK_OFF : (int)ResultBattleResult.OK_OFF_EAST);
+            _sprOkButton.PlayAnim(isJP ? (int)SPR_ID.RSL_OK_OFF : (int)SPR_ID.RSL_OK_OFFE);
         }
     }
 #endregion    

@@ -11,20 +11,6 @@ public partial class BattleResult : MonoBehaviour {
 	public const uint RESULT_FLG_BELT_FOOD	= 1U << 5;
 	public const uint RESULT_FLG_BELT_UP	= 1U << 6;
 
-	/// <summary>
-	/// The order matters because the values start at RANK_S = 0, and RANK_NUM is the count of
-	/// ranks.
-	/// </summary>
-	private enum BattleResultRank : int {
-		RANK_S = 0,
-		RANK_A,
-		RANK_B,
-		RANK_C,
-		RANK_D,
-
-		RANK_NUM,
-	};
-
 	private const int EXIT_FIELD = 0;
 	private const int EXIT_DEBUG = 1;
 	private const int EXIT_BTLCHK = 2;

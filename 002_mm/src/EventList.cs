@@ -5,7 +5,7 @@
 /// which fixes the field references but not the array contents, so any code writing into these
 /// arrays changes them for every user of the table.
 /// </summary>
-public class EventList
+public partial class EventList
 {
 	/// <summary>
 	/// The name at index i belongs to the sequence at cEventList[i], so this list and cEventList

@@ -1,4 +1,3 @@
-using static Utility;
 
 /// <summary>
 /// 式人形の人形
@@ -355,7 +354,7 @@ public class ShikiDollChildTask : TaskBase
             UnityEngine.Vector2 lerpPos = UnityEngine.Vector2.Lerp(StartPosition, targetPos, State.Timer / SetMoveFrame);
             // With a target the height eases toward the target's mark height; without one it eases
             // to 0 before returning.
-            ZOffset = Utility.Utility.Smooth(TargetObject.ZOffset - TargetObject.MarkOffset.y, StartZOffset, State.Timer / SetMoveFrame);
+            ZOffset = Utility.Smooth(TargetObject.ZOffset - TargetObject.MarkOffset.y, StartZOffset, State.Timer / SetMoveFrame);
             ScreenPosition = lerpPos;
         }
         else
@@ -364,7 +363,7 @@ public class ShikiDollChildTask : TaskBase
             //向きを更新
             SetLookDir(targetPos);
             UnityEngine.Vector2 lerpPos = UnityEngine.Vector2.Lerp(StartPosition, targetPos, State.Timer / SetMoveFrame);
-            ZOffset = Utility.Utility.Smooth(0, StartZOffset, State.Timer / SetMoveFrame);
+            ZOffset = Utility.Smooth(0, StartZOffset, State.Timer / SetMoveFrame);
             ScreenPosition = lerpPos;
         }
 

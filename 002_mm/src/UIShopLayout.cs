@@ -98,35 +98,6 @@ public partial class UIShopLayout : MonoBehaviour
 	private const int ANIM_ItemShadow = 37;
 	private const int ANIM_PlateShadow = 38;
 	/// <summary>
-	/// Values are used as indexes into the handler array in SubSeq_Exec, so the order of these
-	/// names must match that array one to one.
-	/// </summary>
-	public enum SeqID
-	{
-		FadeIn = 0,
-		Main_00,
-		Main_10,
-		Main_11,
-		Main_12,
-		Main_13,
-		Main_14,
-		Main_15,
-		Main_20,
-		Main_21,
-		Main_22,
-		Main_23,
-		Main_30,
-		Main_31,
-		Main_40,
-		Main_41,
-		Main_50,
-		Main_51,
-		Main_52,
-		Main_60,
-		Main_61,
-		FadeOut,
-	}			 
-	/// <summary>
 	/// Each row starts with a count of the entries that follow; row 0 holds 1 and then the
 	/// animation numbers.
 	/// </summary>

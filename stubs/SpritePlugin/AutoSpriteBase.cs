@@ -7,6 +7,7 @@ public class AutoSpriteBase : SpriteBase
 	public List<TextureAnimationInstance> animations = new List<TextureAnimationInstance>();
 
 	protected TextureAnimationInstance curAnim;
+	private int loopsLeft;
 
 	// A copy made by Instantiate plays its own copies of the animations.
 	protected override void Awake()
@@ -63,15 +64,21 @@ public class AutoSpriteBase : SpriteBase
 
 	public void PlayAnim( string name )
 	{
+		PlayAnim( name, 0 );
+	}
+
+	// A name the sprite has no animation for plays an empty one under that name, which ends at once.
+	public void PlayAnim( string name, int frame )
+	{
 		for( int i = 0; i < animations.Count; i++ ) {
 			if( animations[i].name == name ) {
-				PlayAnim( i, 0 );
+				PlayAnim( i, frame );
 				return;
 			}
 		}
 		TextureAnimationInstance anim = new TextureAnimationInstance();
 		anim.name = name;
-		Play( anim, 0 );
+		Play( anim, frame );
 	}
 
 	public void SetCurFrame( int frame )
@@ -94,12 +101,12 @@ public class AutoSpriteBase : SpriteBase
 			timeSinceFrame -= frameTime;
 			int next = curAnim.GetCurPosition() + 1;
 			if( next >= curAnim.FrameCount ) {
-				if( curAnim.loopCycles == 0 ) {
+				if( loopsLeft == 0 ) {
 					animating = false;
 					break;
 				}
-				if( curAnim.loopCycles > 0 ) {
-					curAnim.loopCycles--;
+				if( loopsLeft > 0 ) {
+					loopsLeft--;
 				}
 				next = 0;
 			}
@@ -112,6 +119,7 @@ public class AutoSpriteBase : SpriteBase
 	{
 		curAnim = anim;
 		curAnim.SetCurPosition( frame );
+		loopsLeft = anim.loopCycles;
 		timeSinceFrame = 0f;
 		animating = anim.FrameCount > 1 || ( anim.FrameCount == 1 && anim.loopCycles != 0 );
 		if( anim.FrameCount > 0 ) {

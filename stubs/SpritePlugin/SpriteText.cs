@@ -2,7 +2,7 @@
 using System.Text.RegularExpressions;
 using UnityEngine;
 
-public class SpriteText : MonoBehaviour
+public class SpriteText : SpriteBase
 {
 	public enum Anchor_Pos
 	{
@@ -23,17 +23,14 @@ public class SpriteText : MonoBehaviour
 		Right,
 	}
 
-	public Anchor_Pos anchor = Anchor_Pos.Upper_Left;
+	public Anchor_Pos anchorPos = Anchor_Pos.Upper_Left;
 	public Alignment_Type alignment = Alignment_Type.Left;
 	public float characterSize = 1f;
 	public float lineSpacing = 1.1f;
 	// Width a line may take before it wraps; 0 does not wrap.
 	public float maxWidth;
-	public Color color = Color.white;
-	public Camera renderCamera;
 
 	private string text = "";
-	private bool hidden;
 
 	public string Text
 	{
@@ -45,18 +42,6 @@ public class SpriteText : MonoBehaviour
 	public string PlainText
 	{
 		get { return Regex.Replace( text, @"\[#[0-9A-Fa-f]{6,8}\]", "" ); }
-	}
-
-	public Color Color
-	{
-		get { return color; }
-		set { color = value; }
-	}
-
-	public Camera CalcCamera
-	{
-		get { return renderCamera; }
-		set { renderCamera = value; }
 	}
 
 	// Width of the widest line in world units: every character is taken as characterSize wide, lines wrap at maxWidth.
@@ -91,19 +76,9 @@ public class SpriteText : MonoBehaviour
 		}
 	}
 
-	public void Hide( bool tf )
-	{
-		hidden = tf;
-	}
-
-	public bool IsHidden()
-	{
-		return hidden;
-	}
-
 	public void SetAnchor( Anchor_Pos a )
 	{
-		anchor = a;
+		anchorPos = a;
 	}
 
 	public void SetAlignment( Alignment_Type a )
@@ -119,20 +94,5 @@ public class SpriteText : MonoBehaviour
 	public void SetLineSpacing( float spacing )
 	{
 		lineSpacing = spacing;
-	}
-
-	public void SetColor( Color c )
-	{
-		color = c;
-	}
-
-	public void SetCamera( Camera c )
-	{
-		renderCamera = c;
-	}
-
-	public void Delete()
-	{
-		Object.Destroy( gameObject );
 	}
 }

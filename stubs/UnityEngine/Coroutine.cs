@@ -1,5 +1,4 @@
 // Engine stand-in: coroutines and what they can wait on (a frame, game-time seconds, another coroutine, a load).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

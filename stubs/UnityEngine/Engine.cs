@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -15,7 +14,21 @@ namespace UnityEngine
 		public static Action<string> Log = Console.WriteLine;
 		public static bool QuitRequested;
 
-		public const float FrameTime = 1f / 60f;
+		// The messages a MonoBehaviour's class may declare.
+		internal enum Msg
+		{
+			Awake,
+			Start,
+			Update,
+			LateUpdate,
+			FixedUpdate,
+			OnEnable,
+			OnDisable,
+			OnDestroy,
+			OnLevelWasLoaded,
+		}
+
+		internal const float FrameTime = 1f / 60f;
 		const double FixedTime = 0.02;
 
 		// The live objects (not assets), in creation order.
@@ -90,18 +103,18 @@ namespace UnityEngine
 			while( sFixedTime >= FixedTime ) {
 				sFixedTime -= FixedTime;
 				foreach( var mb in sBehaviours.ToArray() ) {
-					if( mb.mStarted && IsRunnable( mb ) ) mb.Call( MonoBehaviour.Message.FixedUpdate );
+					if( mb.mStarted && IsRunnable( mb ) ) mb.Call( Msg.FixedUpdate );
 				}
 			}
 
 			foreach( var mb in sBehaviours.ToArray() ) {
-				if( mb.mStarted && IsRunnable( mb ) ) mb.Call( MonoBehaviour.Message.Update );
+				if( mb.mStarted && IsRunnable( mb ) ) mb.Call( Msg.Update );
 			}
 			foreach( var mb in sBehaviours.ToArray() ) {
 				if( !mb.mDestroyed && mb.mGameObject.activeInHierarchy ) mb.StepCoroutines();
 			}
 			foreach( var mb in sBehaviours.ToArray() ) {
-				if( mb.mStarted && IsRunnable( mb ) ) mb.Call( MonoBehaviour.Message.LateUpdate );
+				if( mb.mStarted && IsRunnable( mb ) ) mb.Call( Msg.LateUpdate );
 			}
 			FlushDestroyQueue();
 
@@ -141,7 +154,7 @@ namespace UnityEngine
 			MonoBehaviour mb = c as MonoBehaviour;
 			if( mb == null || mb.mAwoken || mb.mDestroyed ) return;
 			mb.mAwoken = true;
-			mb.Call( MonoBehaviour.Message.Awake );
+			mb.Call( Msg.Awake );
 			if( mb.enabled && !mb.mDestroyed ) mb.SetLive( true );
 		}
 
@@ -224,7 +237,7 @@ namespace UnityEngine
 			if( mb != null ) {
 				mb.SetLive( false );
 				mb.StopAllCoroutines();
-				if( mb.mAwoken ) mb.Call( MonoBehaviour.Message.OnDestroy );
+				if( mb.mAwoken ) mb.Call( Msg.OnDestroy );
 				sBehaviours.Remove( mb );
 			}
 			c.mDestroyed = true;
@@ -259,11 +272,15 @@ namespace UnityEngine
 			var roots = new List<GameObject>();
 			sSuspendAwake++;
 			try {
-				foreach( var className in Scenes[name] ) {
-					Type t = FindType( className );
-					if( t == null ) throw new ArgumentException( "Scene \"" + name + "\" names a class that does not exist: " + className );
-					var go = new GameObject( className );
-					go.AddComponent( t );
+				// An entry is a class name (an object named after it), or "Object=ClassA+ClassB".
+				foreach( var entry in Scenes[name] ) {
+					string[] parts = entry.Split( '=' );
+					var go = new GameObject( parts[0] );
+					foreach( var className in parts[parts.Length - 1].Split( '+' ) ) {
+						Type t = FindType( className );
+						if( t == null ) throw new ArgumentException( "Scene \"" + name + "\" names a class that does not exist: " + className );
+						go.AddComponent( t );
+					}
 					roots.Add( go );
 				}
 			} finally {
@@ -274,7 +291,7 @@ namespace UnityEngine
 			foreach( var go in roots ) Activate( go );
 			if( !additive ) {
 				foreach( var mb in sBehaviours.ToArray() ) {
-					if( IsRunnable( mb ) ) mb.Call( MonoBehaviour.Message.OnLevelWasLoaded );
+					if( IsRunnable( mb ) ) mb.Call( Msg.OnLevelWasLoaded );
 				}
 			}
 		}

@@ -25,11 +25,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class GUIElement : Behaviour
-	{
-	}
-
-	public class GUIText : GUIElement
+	public class GUIText : Behaviour
 	{
 		public string text;
 	}

@@ -84,7 +84,11 @@ namespace UnityEngine
 			{
 				deg += 360f;
 			}
-			return deg;
+			if( deg >= 360f )
+			{
+				deg -= 360f;
+			}
+			return deg + 0f;
 		}
 
 		public static Quaternion operator *( Quaternion a, Quaternion b )

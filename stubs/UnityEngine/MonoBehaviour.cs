@@ -26,20 +26,7 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		internal enum Message
-		{
-			Awake,
-			Start,
-			Update,
-			LateUpdate,
-			FixedUpdate,
-			OnEnable,
-			OnDisable,
-			OnDestroy,
-			OnLevelWasLoaded,
-		}
-
-		static readonly string[] sMessageNames = Enum.GetNames( typeof( Message ) );
+		static readonly string[] sMessageNames = Enum.GetNames( typeof( Engine.Msg ) );
 		static Dictionary<Type, MethodInfo[]> sMessages = new Dictionary<Type, MethodInfo[]>();
 
 		internal bool mAwoken;
@@ -71,7 +58,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal object Call( Message message )
+		internal object Call( Engine.Msg message )
 		{
 			MethodInfo m = MessagesOf( GetType() )[(int)message];
 			if( m == null ) return null;
@@ -80,7 +67,7 @@ namespace UnityEngine
 
 		internal void CallStart()
 		{
-			IEnumerator routine = Call( Message.Start ) as IEnumerator;
+			IEnumerator routine = Call( Engine.Msg.Start ) as IEnumerator;
 			if( routine != null ) StartCoroutine( routine );
 		}
 
@@ -88,7 +75,7 @@ namespace UnityEngine
 		{
 			if( mLive == live ) return;
 			mLive = live;
-			Call( live ? Message.OnEnable : Message.OnDisable );
+			Call( live ? Engine.Msg.OnEnable : Engine.Msg.OnDisable );
 		}
 
 		public Coroutine StartCoroutine( IEnumerator routine )

@@ -8,13 +8,10 @@ namespace UnityEngine
 	public enum TextureWrapMode
 	{
 		Repeat,
-		Clamp,
 	}
 
 	public enum ScaleMode
 	{
-		StretchToFill,
-		ScaleAndCrop,
 		ScaleToFit,
 	}
 

@@ -13,30 +13,12 @@ namespace UnityEngine
 		bool mPlaying;
 		bool mPaused;
 		float mStartTime;
-		float mPausedAt;
 
 		public AudioClip clip;
 		public float volume = 1f;
 		public float pan;
 		public float panLevel = 1f;
 		public bool loop;
-
-		public float time
-		{
-			get
-			{
-				if( !mPlaying || clip == null )
-				{
-					return 0f;
-				}
-				float t = ( mPaused ? mPausedAt : Time.time ) - mStartTime;
-				if( loop && clip.length > 0f )
-				{
-					t %= clip.length;
-				}
-				return t;
-			}
-		}
 
 		public bool isPlaying
 		{
@@ -73,10 +55,9 @@ namespace UnityEngine
 
 		public void Pause()
 		{
-			if( mPlaying && !mPaused )
+			if( mPlaying )
 			{
 				mPaused = true;
-				mPausedAt = Time.time;
 			}
 		}
 	}

@@ -1,5 +1,4 @@
 // Engine stand-in: UnityEngine.Transform, an object's place: parent and children, local and world position, rotation and scale.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 

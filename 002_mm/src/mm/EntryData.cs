@@ -4,7 +4,7 @@ namespace mm
     /// Holds one enemy entry; the same three fields are read through two sets of names, depending
     /// on which constructor filled them.
     /// </summary>
-    public class EntryData
+    public partial class EntryData
     {
         public struct ENEMY_DATA
         {

@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace mm
+{
+	/// <summary>
+	/// The enemy group tables BattleMonster.EntryGroupTable reads: per EMonsterSet (START to MAX) a
+	/// list of enemy rows closed by a row whose id is -1 (its rnd is the random-placement flag),
+	/// and the placement positions the rows' pos numbers index. The first commit holds none of the
+	/// groups' rows, so every group is only its closing row.
+	/// </summary>
+	public partial class EntryData
+	{
+		private static ENEMY_DATA[][] sEntryGroupData = CreateGroupTable();
+		private static Vector2[] sEntryPosData = new Vector2[0];
+
+		private static ENEMY_DATA[][] CreateGroupTable()
+		{
+			ENEMY_DATA[][] table = new ENEMY_DATA[ (int)EMonsterSet.MAX + 1 ][];
+			for( int i = 0; i < table.Length; i++ ){
+				table[ i ] = new ENEMY_DATA[]{ new ENEMY_DATA( (short)0, (short)0, false ) };
+			}
+			return table;
+		}
+
+		public ENEMY_DATA[][] EntryGroupData { get { return sEntryGroupData; } }
+		public Vector2[] EntryPosData { get { return sEntryPosData; } }
+	}
+}

@@ -1,0 +1,114 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Runs tasks: an added task starts (DoInitTask) on the next UpdateTask and is updated on every
+/// UpdateTask until it is removed; removed tasks are dropped at the end of UpdateTask.
+/// </summary>
+public class TaskManager
+{
+	// Added, not yet started.
+	protected List<TaskBase>	mAddTaskList = new List<TaskBase>();
+	// Started, updated each UpdateTask.
+	protected List<TaskBase>	mUpdateTaskList = new List<TaskBase>();
+	// Finished, dropped from the lists at the end of UpdateTask.
+	protected List<TaskBase>	mDeleteTaskList = new List<TaskBase>();
+
+	public void AddTask( TaskBase inTask )
+	{
+		TaskManager owner = inTask.GetTaskManager();
+		if( owner != null )
+		{
+			// Already running here: a task is held once.
+			if( owner == this && !inTask.IsFinish )
+			{
+				return;
+			}
+			owner.DropTask( inTask );
+		}
+		mAddTaskList.Add( inTask );
+		inTask.SetTaskManager( this );
+	}
+
+	public void RemoveTask( TaskBase inTask )
+	{
+		inTask.FinishTask();
+		if( !mDeleteTaskList.Contains( inTask ) )
+		{
+			mDeleteTaskList.Add( inTask );
+		}
+	}
+
+	// The task is added here and not finished.
+	public bool IsEnableTask( TaskBase inTask )
+	{
+		if( inTask == null || inTask.IsFinish )
+		{
+			return false;
+		}
+		return mAddTaskList.Contains( inTask ) || mUpdateTaskList.Contains( inTask );
+	}
+
+	public void UpdateTask()
+	{
+		if( mAddTaskList.Count > 0 )
+		{
+			TaskBase[] addList = mAddTaskList.ToArray();
+			mAddTaskList.Clear();
+			foreach( TaskBase task in addList )
+			{
+				if( task.IsFinish )
+				{
+					continue;
+				}
+				mUpdateTaskList.Add( task );
+				task.DoInitTask();
+			}
+		}
+
+		foreach( TaskBase task in mUpdateTaskList.ToArray() )
+		{
+			if( task.IsFinish || task.GetTaskManager() != this )
+			{
+				continue;
+			}
+			task.UpdateTask();
+		}
+
+		DeleteTaskProcess();
+	}
+
+	public void DeleteAllTask()
+	{
+		foreach( TaskBase task in mAddTaskList.ToArray() )
+		{
+			task.FinishTask();
+			mDeleteTaskList.Add( task );
+		}
+		foreach( TaskBase task in mUpdateTaskList.ToArray() )
+		{
+			task.FinishTask();
+			mDeleteTaskList.Add( task );
+		}
+		DeleteTaskProcess();
+	}
+
+	private void DeleteTaskProcess()
+	{
+		foreach( TaskBase task in mDeleteTaskList.ToArray() )
+		{
+			DropTask( task );
+		}
+		mDeleteTaskList.Clear();
+	}
+
+	private void DropTask( TaskBase inTask )
+	{
+		mAddTaskList.Remove( inTask );
+		mUpdateTaskList.Remove( inTask );
+		mDeleteTaskList.Remove( inTask );
+		if( inTask.GetTaskManager() == this )
+		{
+			inTask.SetTaskManager( null );
+		}
+	}
+}
