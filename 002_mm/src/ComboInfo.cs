@@ -394,7 +394,7 @@ public class ComboInfo : TaskBase
 	public override void UpdateTask()
 	{
 		RequestProcess();
-		mStateFunc.Update();
+		State.Update();
 		UpdateDraw();
 	}
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using mm;
-using m2d;
 /// <summary>
 /// Keeps a fixed pool of cComboMax fall tasks so each combo hit can have its own rock in flight at
 /// once.

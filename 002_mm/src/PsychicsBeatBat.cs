@@ -247,9 +247,9 @@ public class PsychicsBeatBat : PsychicsBeat
 		if( ZOffset > 0f )
 		{
 			Gravity += GravityCof * 60f * Time.deltaTime;
-			if( Gravity > cObjectGravityMax )
+			if( Gravity > BattleObject.cObjectGravityMax )
 			{
-				Gravity = cObjectGravityMax;
+				Gravity = BattleObject.cObjectGravityMax;
 			}
 		}
 	}

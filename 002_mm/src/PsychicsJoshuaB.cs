@@ -477,7 +477,7 @@ public class PsychicsJoshuaB : PsychicsPartnerBase
 		Shadow.SetShow( true );
 		Phase = 0;
 		// The fall starts at maximum gravity so the drop from screen height is fast.
-		Gravity = cObjectGravityMax;
+		Gravity = BattleObject.cObjectGravityMax;
 		GravityCof = cGravityCofDefault;
 		// 落下中に攻撃開始
 		LaserProcess.ProcessStart( TouchPosition );
@@ -672,8 +672,8 @@ public class PsychicsJoshuaB : PsychicsPartnerBase
 		// the motion.
 		if ( ZOffset > 0.0f ) {
 			Gravity += GravityCof * 60.0f * Time.deltaTime;
-			if ( Gravity > cObjectGravityMax ) {
-				Gravity = cObjectGravityMax;
+			if ( Gravity > BattleObject.cObjectGravityMax ) {
+				Gravity = BattleObject.cObjectGravityMax;
 			}
 		} else if ( ZOffset < 0.0f ) {
 			ZOffset = 0.0f;
@@ -704,7 +704,7 @@ public class PsychicsJoshuaB : PsychicsPartnerBase
 		Vector2 aCorrectPos = ScreenPosition;
 		// Draw priority comes from the ground position before height is subtracted, so floating
 		// never changes the sort order.
-		JoshuaSprite.Priority = CalcDrawPriority( aCorrectPos );
+		JoshuaSprite.Priority = BattleObject.CalcDrawPriority( aCorrectPos );
 		aCorrectPos.y -= ZOffset;
 		JoshuaSprite.transform.position = CalcCamera.ScreenToGlobal( aCorrectPos, JoshuaSprite.Priority );
 

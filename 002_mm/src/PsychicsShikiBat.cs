@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using mini070;
 
 public class PsychicsShikiBat : PsychicsShiki
 {
