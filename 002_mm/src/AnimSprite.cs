@@ -7,6 +7,14 @@ using UnityEngine;
 public class AnimSprite
 {
 	/// <summary>
+	/// Animation numbers shared by callers; the first commit does not give their values.
+	/// </summary>
+	public enum eAnimID
+	{
+		PC0_GLOW_0,
+	}
+
+	/// <summary>
 	/// PackedSpriteから初期化する
 	/// </summary>
 	/// <param name="inSprite"></param>

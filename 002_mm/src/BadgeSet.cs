@@ -27,13 +27,13 @@ public class BadgeSet
 	}
 
 	/// <summary>
-	/// This entry uses the isSetSlotType: false constructor instead of a badge number. It fills row
+	/// This entry uses the inIsNow: false constructor instead of a badge number. It fills row
 	/// 0 (TUTORIAL00) and row 9 (BOSS02_PHASE2), so those scenarios get a one-entry set built by
 	/// that constructor.
 	/// </summary>
 	private static PlayerParam.SetBadgeInfo[] mBadgeSetBlank = new PlayerParam.SetBadgeInfo[1]
 	{
-		new PlayerParam.SetBadgeInfo(isSetSlotType: false)
+		new PlayerParam.SetBadgeInfo(inIsNow: false)
 	};
 
 	/// <summary>

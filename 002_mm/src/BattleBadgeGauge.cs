@@ -180,7 +180,7 @@ public class BattleBadgeGauge : BattleBadge {
     //ゲージベースの作成
 
     SpritePrefab.PrefabInfo tmpPrefabInfo = Prefab.FindSpritePrefab("Touch");
-    Sprite spriteGaugeBase = tmpPrefabInfo.CreateSprite(Vector2.zero);
+    PackedSprite spriteGaugeBase = tmpPrefabInfo.CreateSprite(Vector2.zero);
     GaugeBase = new AnimSprite(  spriteGaugeBase  );
     GaugeBase.PlayAnimation((int)eGaugeAnimID.Badge_Gage_Base);
     GaugeBase.Sprite.SetCamera(UICameraBase);
@@ -190,7 +190,7 @@ public class BattleBadgeGauge : BattleBadge {
     BattleUtility.AddTimeStopSprite(GaugeBase.Sprite); 
 
     //ゲージ本体の作成
-    Sprite SpriteGaugeMeter = tmpPrefabInfo.CreateSprite(Vector2.zero);
+    PackedSprite SpriteGaugeMeter = tmpPrefabInfo.CreateSprite(Vector2.zero);
     GaugeMeter = new AnimSprite(  SpriteGaugeMeter  );
     GaugeMeter.Sprite.SetCamera(UICameraBase);
     GaugeMeter.Sprite.gameObject.layer = UILayer;
@@ -201,7 +201,7 @@ public class BattleBadgeGauge : BattleBadge {
     BattleUtility.AddTimeStopSprite(GaugeMeter.Sprite); 
 
     //ゲージ発動エフェクトの作成
-    Sprite SpriteGaugeExec = tmpPrefabInfo.CreateSprite(Vector2.zero);
+    PackedSprite SpriteGaugeExec = tmpPrefabInfo.CreateSprite(Vector2.zero);
     GaugeExec = new AnimSprite(  SpriteGaugeExec  );
     GaugeExec.Sprite.SetCamera(UICameraBase);
     GaugeExec.Sprite.gameObject.layer = UILayer;

@@ -125,7 +125,7 @@ public class BattleBadgeStock : BattleBadge {
     //ゲージベースの作成
 
     SpritePrefab.PrefabInfo tmpPrefabInfo = Prefab.FindSpritePrefab("Touch");
-    Sprite spriteStockBase = tmpPrefabInfo.CreateSprite(Vector2.zero);
+    PackedSprite spriteStockBase = tmpPrefabInfo.CreateSprite(Vector2.zero);
     StockSprite = new AnimSprite(  spriteStockBase  );
     StockSprite.Sprite.SetCamera(UICameraBase);
     StockSprite.Sprite.gameObject.layer = UILayer;
@@ -133,7 +133,7 @@ public class BattleBadgeStock : BattleBadge {
     StockSprite.SetActive(false);
 
     //ゲージ発動エフェクトの作成
-    Sprite SpriteGaugeExec = tmpPrefabInfo.CreateSprite(Vector2.zero);
+    PackedSprite SpriteGaugeExec = tmpPrefabInfo.CreateSprite(Vector2.zero);
     StockExec = new AnimSprite(  SpriteGaugeExec  );
     StockExec.Sprite.SetCamera(UICameraBase);
     StockExec.Sprite.gameObject.layer = UILayer;

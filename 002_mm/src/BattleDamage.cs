@@ -25,6 +25,7 @@ public class BattleDamage {
 	public enum eDamageSrc {
 		PLAYER,			// 自機攻撃
 		ENEMY,			// 敵攻撃
+		OBSTACLE,		// 障害物
 	};
 
 	// 座標判定タイプ
@@ -860,7 +861,7 @@ public class BattleDamage {
 		}
 
 		// ヒットエフェクトを持っていない場合は処理を抜ける
-		if(inDamageData.EffectID == DamageParam.eDamageEffectID.None) {
+		if(inDamageData.EffectID == BattleEffectManager.eEffectType.NONE) {
 			return;
 		}
 
@@ -882,7 +883,7 @@ public class BattleDamage {
 		DamageParam.AdditionalData param;
 		
 		// パラメータがある場合はＳＥパラメータを使用する
-		if(inParam.AdditionalType != BattleObject.eAilmentsType.None) {
+		if(inParam.AdditionalType != DamageParam.eAdditionalStatus.None) {
 			param = DamageParam.GetAdditionalParam(inParam.AdditionalType);
 		} else {
 			param = DamageParam.GetAdditionalParam((DamageParam.eAdditionalStatus)inDamageData.ExtraID);

@@ -281,33 +281,33 @@ public class BattleEffectManager {
 		int	playerSE = -1;
 		switch ( inEffectType )
 		{
-		case eEffectType.SLASH_SMALL:		playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_SWORD_ATK_S;		break;
-		case eEffectType.SLASH_BIG:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_SWORD_ATK_L;		break;
+		case eEffectType.SLASH_SMALL:		playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_slash_s;		break;
+		case eEffectType.SLASH_BIG:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_slash_l;		break;
 
-		case eEffectType.STRIKE_SMALL:		playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_HAMER_ATK_S;		break;
-		case eEffectType.STRIKE_BIG:		playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_HAMER_ATK_L;		break;
+		case eEffectType.STRIKE_SMALL:		playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_strike_s;		break;
+		case eEffectType.STRIKE_BIG:		playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_strike_l;		break;
 
-		case eEffectType.ENEMY_SMALL:		playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_ENEMY_ATK_S;		break;
-		case eEffectType.ENEMY_BIG:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_ENEMY_ATK_L;		break;
+		case eEffectType.ENEMY_SMALL:		playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_enemy_s;		break;
+		case eEffectType.ENEMY_BIG:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_enemy_l;		break;
 
-		case eEffectType.POKE_S:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_SPEAR_ATK_S;		break;
-		case eEffectType.POKE_L:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_SPEAR_ATK_L;		break;
+		case eEffectType.POKE_S:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_poke_s;		break;
+		case eEffectType.POKE_L:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_poke_l;		break;
 
-		case eEffectType.LIGHT:				playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_LIGHT_ATK_S;		break;
-		case eEffectType.ICE:				playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_ICE_ATK_S;		break;
-		case eEffectType.FIRE:				playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_FIRE_ATK_S;		break;
-		case eEffectType.BLUEFIRE:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_BLUEFIRE_ATK_S;	break;
-		case eEffectType.DARK:				playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_DARK_ATK_S;		break;
-		case eEffectType.BLACK:				playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_BLACK_ATK_S;		break;
-		case eEffectType.BOMB_L:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_BOMB_L;			break;
-		case eEffectType.BOMB_S:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_BOMB_S;			break;
-		case eEffectType.THUNDER:			playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_THUNDER_ATK_S;	break;
+		case eEffectType.LIGHT:				playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_light;		break;
+		case eEffectType.ICE:				playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_ice;		break;
+		case eEffectType.FIRE:				playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_fire;		break;
+		case eEffectType.BLUEFIRE:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_bluefire;	break;
+		case eEffectType.DARK:				playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_dark;		break;
+		case eEffectType.BLACK:				playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_black;		break;
+		case eEffectType.BOMB_L:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_bomb_l;			break;
+		case eEffectType.BOMB_S:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_bomb_s;			break;
+		case eEffectType.THUNDER:			playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_thunder;	break;
 
-		case eEffectType.WATER:				playerSE	= (int)SoundManager.eSELabel.SE_SUBJA_WATER_S;			break;
+		case eEffectType.WATER:				playerSE	= (int)SoundManager.eSELabel.SE_btleffect_ug_water;			break;
 
 		case eEffectType.SMOKE:				playerSE	= -1;	break;
-		case eEffectType.WARPIN:			playerSE	= (int)SoundManager.eSELabel.SE_COMMON_WARP;	break;
-		case eEffectType.WARPOUT:			playerSE	= (int)SoundManager.eSELabel.SE_COMMON_WARP;	break;
+		case eEffectType.WARPIN:			playerSE	= (int)SoundManager.eSELabel.SE_psy_teleport01_01;	break;
+		case eEffectType.WARPOUT:			playerSE	= (int)SoundManager.eSELabel.SE_psy_teleport01_01;	break;
 		case eEffectType.GUARD:				playerSE	= -1;	break;
 		}
 

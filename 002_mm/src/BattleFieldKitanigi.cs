@@ -57,7 +57,7 @@ public class BattleFieldKitanigi : BattleField
 			this.BGSpriteList[i] = Sprite.Create("BGSprite" + i, CalcCamera.ScreenToGlobal(battleFieldKitanigiParam.ScreenCenter, 99f - 1f * (float)i));
 			this.BGSpriteList[i].Setup(xSize, ySize, UnityEngine.Vector2.zero, new UnityEngine.Vector2((float)this.BGTextureList[i].width, (float)this.BGTextureList[i].height), this.BGMaterialList[i]);
 			this.BGSpriteList[i].anchor = SpriteRoot.ANCHOR_METHOD.BOTTOM_CENTER;
-			this.BGSpriteList[i].CalcCamera = new SpriteRoot.CalcCameraFunc(CalcCamera.GetCamera);
+			this.BGSpriteList[i].CalcCamera = CalcCamera.GetCamera;
 		}
 		// The stop-time materials are fresh copies of the same two templates, so changing a
 		// texture here leaves the normal layers untouched.
@@ -80,7 +80,7 @@ public class BattleFieldKitanigi : BattleField
 			this.BGSpriteList[j + 2] = Sprite.Create("BGSprite" + j, CalcCamera.ScreenToGlobal(battleFieldKitanigiParam2.ScreenCenter, 99f - 1f * (float)j));
 			this.BGSpriteList[j + 2].Setup(xSize2, ySize2, UnityEngine.Vector2.zero, new UnityEngine.Vector2((float)this.BGTextureList[j + 2].width, (float)this.BGTextureList[j + 2].height), this.BGMaterialList[j + 2]);
 			this.BGSpriteList[j + 2].anchor = SpriteRoot.ANCHOR_METHOD.BOTTOM_CENTER;
-			this.BGSpriteList[j + 2].CalcCamera = new SpriteRoot.CalcCameraFunc(CalcCamera.GetCamera);
+			this.BGSpriteList[j + 2].CalcCamera = CalcCamera.GetCamera;
 			// Hidden and deactivated until ChangeTimeStop(true) swaps them in.
 			this.BGSpriteList[j + 2].Hide(true);
 			this.BGSpriteList[j + 2].gameObject.active = false;

@@ -210,7 +210,7 @@ public class BattleFieldSheep : BattleField
 		float xSize = CalcCamera.PixelSizeToWorldSize(this.RainTexture.width) * this.FieldParamData.ScreenSize.x / (float)this.RainTexture.width;
 		float ySize = CalcCamera.PixelSizeToWorldSize(this.RainTexture.height) * this.FieldParamData.ScreenSize.y / (float)this.RainTexture.height;
 		this.RainSprite = Sprite.Create("BGRain", CalcCamera.ScreenToGlobal(this.FieldParamData.ScreenCenter, 48f));
-		this.RainSprite.CalcCamera = new SpriteRoot.CalcCameraFunc(CalcCamera.GetCamera);
+		this.RainSprite.CalcCamera = CalcCamera.GetCamera;
 		this.RainSprite.Setup(xSize, ySize, UnityEngine.Vector2.zero, new UnityEngine.Vector2((float)this.RainTexture.width * this.FieldParamData.ScreenSize.x / (float)this.RainTexture.width, (float)this.RainTexture.height * this.FieldParamData.ScreenSize.y / (float)this.RainTexture.height), this.RainMaterial);
 		this.RainSprite.anchor = SpriteRoot.ANCHOR_METHOD.BOTTOM_CENTER;
 		// The rain is drawn at quarter opacity. At depth 48 it sits well in front of the
@@ -247,7 +247,7 @@ public class BattleFieldSheep : BattleField
 		for (int j = 0; j < 8; j++)
 		{
 			this.RainEffectSpriteList[j] = Sprite.Create("BGRain", CalcCamera.ScreenToGlobal(this.FieldParamData.ScreenCenter, 98.99999f));
-			this.RainEffectSpriteList[j].CalcCamera = new SpriteRoot.CalcCameraFunc(CalcCamera.GetCamera);
+			this.RainEffectSpriteList[j].CalcCamera = CalcCamera.GetCamera;
 			this.RainEffectSpriteList[j].Setup(xSize2, ySize2, UnityEngine.Vector2.zero, new UnityEngine.Vector2(num2 * this.FieldParamData.ScreenSize.x / num2, num3 * num / num3), this.RainEffectMaterialList[j]);
 			this.RainEffectSpriteList[j].anchor = SpriteRoot.ANCHOR_METHOD.BOTTOM_CENTER;
 			this.RainEffectSpriteList[j].Hide(true);
@@ -261,7 +261,7 @@ public class BattleFieldSheep : BattleField
 		this.LightningSprite = Sprite.Create("BGSprite", CalcCamera.ScreenToGlobal(this.FieldParamData.ScreenCenter, 99f));
 		this.LightningSprite.Setup(xSize3, ySize3, UnityEngine.Vector2.zero, new UnityEngine.Vector2((float)this.LightningTexture.width, (float)this.LightningTexture.height), this.LightningMaterial);
 		this.LightningSprite.anchor = SpriteRoot.ANCHOR_METHOD.BOTTOM_CENTER;
-		this.LightningSprite.CalcCamera = new SpriteRoot.CalcCameraFunc(CalcCamera.GetCamera);
+		this.LightningSprite.CalcCamera = CalcCamera.GetCamera;
 		this.LightningSprite.Hide(true);
 		this.RainOffset = UnityEngine.Vector2.zero;
 		this.RainHorizonAdd = 0f;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using mm;
 
-public class BattleMonster : BattleObject
+public partial class BattleMonster : BattleObject
 {
 	// ---------------------------------------------
 	// public

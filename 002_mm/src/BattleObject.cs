@@ -91,6 +91,16 @@ public abstract class BattleObject : MonoBehaviour
 		SIDE					= NONE,
 	}
 
+	/// <summary>
+	/// Steps of a psychic's Phase count in the player's states: start motion, action, end.
+	/// </summary>
+	public enum ePhase
+	{
+		START,
+		BATTLE,
+		END,
+	}
+
 	public enum eAilmentsType
 	{
 		None,

@@ -265,7 +265,7 @@ public class BattleObs : BattleObject
             BattleObject.AttackParam wAttackParam = ThrowInfo.AttackParam.CopyParam();
 
             // 障害物に余計なコリジョンを反応させるので、オブジェクト同士の反応はなしにしておく。
-            if ( ThrowInfo.DamageSrc == eDamageSrc.OBSTACLE )
+            if ( ThrowInfo.DamageSrc == BattleDamage.eDamageSrc.OBSTACLE )
             {
                 // Only obstacle-sourced throws deal damage, scaled by RevThrow percent; e.g. Power
                 // 50 with RevThrow 40 gives 20.
@@ -582,7 +582,7 @@ public class BattleObs : BattleObject
 
 
         // ノーマル障害物
-        if ( wBattleParam.Field >= FieldParamData.eFieldList.ＦＩＥＬＤ_41_出現数以降未登録 )
+        if ( wBattleParam.Field >= BattleParam.eBattleField.MAX )
         {
             return;
         }

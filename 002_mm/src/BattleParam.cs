@@ -87,6 +87,12 @@ public class BattleParam
 
 	public int SynchoComboCount { get; set; }
 
+	// Bits of DamageResultState: who has dealt damage this battle.
+	public enum eDamageResultState
+	{
+		Neku		= 1,
+		Partner		= 2,
+	}
 	public int DamageResultState { get; set; }
 
 	public int DamageMax { get; set; }
@@ -806,28 +812,28 @@ public class BattleParam
 		{
 		case PlayerParam.eDifficultyType.Easy:
 		{
-			PlayerParam.NoizeReportData.ReportData[] report = this.TempNoizeReport.Report;
+			PlayerParam.NoizeReportInfo[] report = this.TempNoizeReport.Report;
 			int num = enmIndex;
 			report[num].Drop |= 1;
 			break;
 		}
 		case PlayerParam.eDifficultyType.Normal:
 		{
-			PlayerParam.NoizeReportData.ReportData[] report2 = this.TempNoizeReport.Report;
+			PlayerParam.NoizeReportInfo[] report2 = this.TempNoizeReport.Report;
 			int num2 = enmIndex;
 			report2[num2].Drop |= 2;
 			break;
 		}
 		case PlayerParam.eDifficultyType.Hard:
 		{
-			PlayerParam.NoizeReportData.ReportData[] report3 = this.TempNoizeReport.Report;
+			PlayerParam.NoizeReportInfo[] report3 = this.TempNoizeReport.Report;
 			int num3 = enmIndex;
 			report3[num3].Drop |= 4;
 			break;
 		}
 		case PlayerParam.eDifficultyType.Ultimate:
 		{
-			PlayerParam.NoizeReportData.ReportData[] report4 = this.TempNoizeReport.Report;
+			PlayerParam.NoizeReportInfo[] report4 = this.TempNoizeReport.Report;
 			int num4 = enmIndex;
 			report4[num4].Drop |= 8;
 			break;

@@ -695,7 +695,7 @@ public partial class BattleResult : MonoBehaviour
         int result = -1;
         PlayerParam.ePartnerType type; 
 
-        // Row 0 is the jingle for Rank_S1 and row 1 the jingle for Rank_E. The columns are indexed
+        // Row 0 is the jingle for Rank_S and row 1 the jingle for Rank_E. The columns are indexed
         // by PartnerType, so that enum must stay within 0..3. When isNeku is set, column 0 is
         // always used.
         SoundManager.eStreamLabel[,] strm = new SoundManager.eStreamLabel[2,4]{{SoundManager.eStreamLabel.STRM_neku_btl_rizalt01,
@@ -715,7 +715,7 @@ public partial class BattleResult : MonoBehaviour
         else
         {
             // ストリームを鳴らす
-           if ( TempBattle.ResultTotalRank == ResultShare.eResultRank.Rank_S1)
+           if ( TempBattle.ResultTotalRank == ResultShare.eResultRank.Rank_S)
             {
                 if ( isNeku ){
                     _stream = SoundManager.PlayStream( strm[0,0]);

@@ -240,7 +240,7 @@ public partial class BattleResult : MonoBehaviour {
 					// The overshoot flag is cleared only after the touch is fully released with no
 					// flick pending. Clearing it earlier would let the same gesture flick again at
 					// once.
-					if(_mItemslideover && mUITouch.State == UITouch.TouchState.NONE && !mUITouch.isFlickDown() && !mUITouch.isFlickUp()){
+					if(_mItemslideover && mUITouch.State == UITouchControl.eTouchState.NONE && !mUITouch.isFlickDown() && !mUITouch.isFlickUp()){
 						_mItemslideover = false;
 					}
 				}

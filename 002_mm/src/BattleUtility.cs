@@ -147,7 +147,7 @@ public class BattleUtility
 		int	nItemID		= Item.ItemParam.GetTypeItemIndex( inALLItemID );
 		
 		PlayerParam	param = PlayerParam.GetPlayerParam;
-		ItemGet	itemGet = param.ItemGet;
+		PlayerParam.ItemGetData	itemGet = param.ItemGet;
 		if( itemGet.ItemGetArray[nItemID].IsAbilityFlag == false )
 		{
 			return false;

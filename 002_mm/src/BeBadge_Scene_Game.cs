@@ -988,7 +988,7 @@ internal class BeBadge_Scene_Game
 			}
 
 			// SE
-			var se = ((BadgePlayer[iidx1].Tsk_OtosuGame_badge_IsPiyo() == true) || (BadgePlayer[iidx2].Tsk_OtosuGame_badge_IsPiyo() == true)) ? SoundManager.eSELabel.SE_704 : SoundManager.eSELabel.SE_707;
+			var se = ((BadgePlayer[iidx1].Tsk_OtosuGame_badge_IsPiyo() == true) || (BadgePlayer[iidx2].Tsk_OtosuGame_badge_IsPiyo() == true)) ? SoundManager.eSELabel.SE_baybadge_piyori_hit : SoundManager.eSELabel.SE_baybadge_hit;
 			Vector2 offset = new Vector2();
 			offset = BadgePlayer[iidx2].Tsk_OtosuGame_badge_GetDrawOfs();
 			BeBadge_Scene_Game.SetSEPanVol(se, badgepos1, offset);

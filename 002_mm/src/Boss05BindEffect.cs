@@ -358,7 +358,7 @@ public class Boss05BindEffect : BattleMonster
 			//ダメージ判定IDはUパーツだが、裏世界->Uの順で切り替わるのでRはフェードする.
 			BattleDamage.eResult ret = BattleDamage.LocateDamage( BattleDamage.eDamageSrc.ENEMY, DamageParam.eDamageID.BOSS06_UG_BIND, BindAttack,
 																	ScreenPosition, ZOffset );
-			if( ret != BattleDamage.eResult.None )
+			if( ret != BattleDamage.eResult.NONE )
 			{
 				//束縛成功、束縛を開始.
 				ParentEnemy.BindShotState = BOSS05.eBindShotState.Bind;

@@ -139,7 +139,7 @@ public class Boss06BindEffect : BattleMonster
 		else if( BattlePlayerObject.ReviseMove != 0 )
 		{
 			BattleDamage.eResult resultVal = BattleDamage.LocateDamage( BattleDamage.eDamageSrc.ENEMY, DamageParam.eDamageID.BOSS06_UG_BIND, BindAttack, ScreenPosition, ZOffset );
-			if( resultVal != BattleDamage.eResult.NO_DAMAGE )
+			if( resultVal != BattleDamage.eResult.NONE )
 			{
 				BOSS06.BindShotState = BOSS06.eBindShotState.Bind;
 				State.SetState( "Bind" );
@@ -519,7 +519,7 @@ public class Boss06BindEffect : BattleMonster
 	{
 		GameObject obj = new GameObject( "Boss06BindEffect" );
 		Boss06BindEffect instance = obj.AddComponent<Boss06BindEffect>();
-		instance.CreateEnemyParam( inParentEnemy, (int)DataTable.ENEMY_PARAM_ID.ENEMY_BOSS_06_BIND_EFFECT );
+		instance.CreateEnemyParam( inParentEnemy, (int)mm.EMonster.Boss06_BindShot_a );
 		
 		instance.ScreenPosition = inScreenPosition;
 		instance.ZOffset        = inZOffset;

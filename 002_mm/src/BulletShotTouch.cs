@@ -239,7 +239,7 @@ public class BulletShotTouch : PsychicsBase {
 		// exactly.
 		mMuzzleFlash.Position = CalcCamera.ScreenToGlobal( Pos, PlayerObject.Priority - 0.0001f );
 		// A 180 degree turn about Y mirrors the flash for a player facing left.
-		if( PlayerObject.Dir==BattleObject.SlideDir.RIGHT ) {
+		if( PlayerObject.Dir==BattleObject.eBattleObjectDir.RIGHT ) {
 			mMuzzleFlash.transform.rotation = Quaternion.Euler(0,0,0);
 		} else {
 			mMuzzleFlash.transform.rotation = Quaternion.Euler(0,180,0);

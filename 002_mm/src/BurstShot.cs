@@ -280,7 +280,7 @@ public class BurstShot : PsychicsBase {
 	private void UpdateMuzzleFlashPos() {
 		Vector2 Pos = BulleteShotChild.BulletShotChildTask.BulletShotCreateParam.ShotSrcPosition( PlayerObject );
 		mMuzzleFlash.Position = CalcCamera.ScreenToGlobal( Pos, PlayerObject.Priority - 0.0001f );
-		if( PlayerObject.Dir==BattleObject.SlideDir.RIGHT ) {
+		if( PlayerObject.Dir==BattleObject.eBattleObjectDir.RIGHT ) {
 			mMuzzleFlash.transform.rotation = Quaternion.Euler(0,0,0);
 		} else {
 			mMuzzleFlash.transform.rotation = Quaternion.Euler(0,180,0);

@@ -691,7 +691,7 @@ public class CardGameWithShiki : CardGame
         bool isPlayable = false;
         foreach (SikiCard card in mCurrentSideCards)
         {
-            if (card.NowEffType != SikiCard.eEffType.NONE)
+            if (card.NowEffType != SikiCard.eEffType.NO_EFF)
             {
                 isPlayable = true;
             }

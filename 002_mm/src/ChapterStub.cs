@@ -210,7 +210,7 @@ public class ChapterStub
 	/// </summary>
 	/// <param name="inRoad">eで決められた道路を指定</param>
 	/// <param name="inStatus">オープンや閉鎖などのステータス指定</param>
-	public static void FldInitSetRoadStatus(FieldMapJump.eRoad inRoad, FieldMapJump.FLD_PASSAGE inStatus)
+	public static void FldInitSetRoadStatus(FieldMapJump.eRoad inRoad, FieldMapJump.FLD_PASSAGE inStatus = FieldMapJump.FLD_PASSAGE.USE)
 	{
 		// The road enum value is used directly as the RoadStatus index. There is no bounds check
 		// here.

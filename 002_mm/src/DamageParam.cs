@@ -1137,6 +1137,7 @@ public class DamageParam
 		
 		//!< 定数
 		BACK_END = BLOW_SHORT,		//!< BACK_ 終端
+		Blow = BLOW_SHORT,			//!< BLOW_ 先頭
 	}
 	
 	//!< ダメージ情報

@@ -269,7 +269,7 @@ public class DebugBattleResult : MonoBehaviour
 		string text = string.Empty;
 		// Entry 0 of FoodInfoList is always read, so the list must hold at least one entry.
 		ResultShare.ResultTemporaryBattle.ResultFoodInfo resultFoodInfo = this.TempBattle.FoodInfoList[0];
-		if (resultFoodInfo.Status == ResultShare.eFoodStatus.None)
+		if (resultFoodInfo.Status == ResultShare.ResultTemporaryBattle.ResultFoodInfo.eStatus.NoDigest)
 		{
 			text = "未消化";
 		}
@@ -283,7 +283,7 @@ public class DebugBattleResult : MonoBehaviour
 			GUILayout.Height(28f)
 		});
 		GUILayout.Space(5f);
-		if (resultFoodInfo.Status != ResultShare.eFoodStatus.None)
+		if (resultFoodInfo.Status != ResultShare.ResultTemporaryBattle.ResultFoodInfo.eStatus.NoDigest)
 		{
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			GUILayout.Space(30f);
@@ -320,10 +320,10 @@ public class DebugBattleResult : MonoBehaviour
 			GUILayout.Space(5f);
 		}
 		// Entry 1 is the partner's and is read only when a partner is set.
-		if (PlayerParam.GetPlayerParam.Neku.Partner != NPC_ID.NONE)
+		if (PlayerParam.GetPlayerParam.Neku.Partner != PlayerParam.ePartnerType.None)
 		{
 			resultFoodInfo = this.TempBattle.FoodInfoList[1];
-			if (resultFoodInfo.Status == ResultShare.eFoodStatus.None)
+			if (resultFoodInfo.Status == ResultShare.ResultTemporaryBattle.ResultFoodInfo.eStatus.NoDigest)
 			{
 				text = "未消化";
 			}
@@ -337,7 +337,7 @@ public class DebugBattleResult : MonoBehaviour
 				GUILayout.Height(28f)
 			});
 			GUILayout.Space(5f);
-			if (resultFoodInfo.Status != ResultShare.eFoodStatus.None)
+			if (resultFoodInfo.Status != ResultShare.ResultTemporaryBattle.ResultFoodInfo.eStatus.NoDigest)
 			{
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 				GUILayout.Space(30f);

@@ -559,7 +559,7 @@ public class EventBG : MonoBehaviour {
 		// 寿司屋
 		else
 		if(mIdx == 47) {
-			if(Global.LanguageType == Language.TYPE.JAPAN){
+			if(Global.LanguageType == Global.eLanguageType.JA){
 				id  =EventBG.BGID.SH015_01;
 			}else{
 				id  =EventBG.BGID.N_SH015_01;
@@ -593,7 +593,7 @@ public class EventBG : MonoBehaviour {
 				}
 				else
 				if(mIdx == 8) {
-				if(Global.LanguageType == Language.TYPE.JAPAN){
+				if(Global.LanguageType == Global.eLanguageType.JA){
 					id  =EventBG.BGID.NO005_01;
 					}else{
 					id  =EventBG.BGID.N_NO005_01;

@@ -2207,14 +2207,53 @@ public partial class EventList
 		FLD_EVENT_b_08_w12d,
 		FLD_EVENT_b_08_w13d,
 		/// <summary>
-		/// FLD_EVENT_PDLC is 2026, the highest named value.
+		/// FLD_EVENT_PDLC is 2026.
 		/// </summary>
 		FLD_EVENT_PDLC,
 		/// <summary>
-		/// MAX is 2027, one above every named value. This equals the count of distinct values 0 to
-		/// 2026, but it is one less than the count of names because of the START_Y alias. An array
-		/// indexed by value needs MAX entries. Casting a stored int outside 0 to 2026 to FLD_EVENT
-		/// does not throw, and Enum.IsDefined returns false for it.
+		/// Events the chapters start that the first commit's list lacks; they follow PDLC, from 2027 on.
+		/// </summary>
+		FLD_ENENT_0415,
+		FLD_EVENT_CHAREASE_BOSS_AFTER,
+		FLD_EVENT_b_01_mail04,
+		FLD_EVENT_b_02_001_i01,
+		FLD_EVENT_b_05_100,
+		FLD_EVENT_b_06_005_i02,
+		FLD_EVENT_b_06_100,
+		FLD_EVENT_b_07_003_i01,
+		FLD_EVENT_b_07_006_i03,
+		FLD_EVENT_e_03_017_end,
+		FLD_EVENT_e_03_018_btl,
+		FLD_EVENT_e_03_betx,
+		FLD_EVENT_e_03_betx02,
+		FLD_EVENT_e_03_shopM,
+		FLD_EVENT_e_03_shopR,
+		FLD_EVENT_e_03_shopR2,
+		FLD_EVENT_e_04_js01,
+		FLD_EVENT_e_04_js02,
+		FLD_EVENT_e_04_js03,
+		FLD_EVENT_e_04_tutrial_E02,
+		FLD_EVENT_r_01_000,
+		FLD_EVENT_r_01_004_i03,
+		FLD_EVENT_r_03_Bit_05,
+		FLD_EVENT_r_05_0041,
+		FLD_EVENT_r_05_0081,
+		FLD_EVENT_r_05_0091,
+		FLD_EVENT_r_05_011,
+		FLD_EVENT_r_06_003_i00,
+		FLD_EVENT_r_06_003_i03,
+		FLD_EVENT_r_06_005_i00,
+		FLD_EVENT_r_06_005_i05,
+		FLD_EVENT_r_06_006_i01,
+		FLD_EVENT_r_06_tutrial_root,
+		FLD_EVENT_r_07_005_w02,
+		FLD_EVENT_tutrial_SP1,
+		FLD_EVENT_tutrial_shopa,
+		STARTEVENT,
+		/// <summary>
+		/// MAX is one above every named value. It is one less than the count of names because of the
+		/// START_Y alias. An array indexed by value needs MAX entries. Casting a stored int outside 0
+		/// to MAX - 1 to FLD_EVENT does not throw, and Enum.IsDefined returns false for it.
 		/// </summary>
 		MAX,
 	}

@@ -17,8 +17,8 @@ public partial class EventList
 	/// Keep each name unique so that a name points to one position. The first six entries are
 	/// built-in ones that come before all content. Positions 0 and 4 both play cEndEvent, 1 plays
 	/// cKeywordSet, 2 plays cItemSet, 3 plays cEnd_ScreenToMove and 5 plays cEndEventHatiCancel.
-	/// New content placed anywhere moves the final "PDLC" entry, which must stay paired with the
-	/// last element of cEventList.
+	/// "PDLC" stays at 2026, paired with cEvent_PDLC; the names after it are the events the chapters
+	/// start that the first commit's list lacks, each paired with cEndEvent.
 	/// </summary>
 	public static readonly string[] cEventListName = new string[]{
 		"NoEvent",
@@ -2272,6 +2272,44 @@ public partial class EventList
 		"b_08_w13d",
 
 		"PDLC",
+
+		"FLD_ENENT_0415",
+		"CHAREASE_BOSS_AFTER",
+		"b_01_mail04",
+		"b_02_001_i01",
+		"b_05_100",
+		"b_06_005_i02",
+		"b_06_100",
+		"b_07_003_i01",
+		"b_07_006_i03",
+		"e_03_017_end",
+		"e_03_018_btl",
+		"e_03_betx",
+		"e_03_betx02",
+		"e_03_shopM",
+		"e_03_shopR",
+		"e_03_shopR2",
+		"e_04_js01",
+		"e_04_js02",
+		"e_04_js03",
+		"e_04_tutrial_E02",
+		"r_01_000",
+		"r_01_004_i03",
+		"r_03_Bit_05",
+		"r_05_0041",
+		"r_05_0081",
+		"r_05_0091",
+		"r_05_011",
+		"r_06_003_i00",
+		"r_06_003_i03",
+		"r_06_005_i00",
+		"r_06_005_i05",
+		"r_06_006_i01",
+		"r_06_tutrial_root",
+		"r_07_005_w02",
+		"tutrial_SP1",
+		"tutrial_shopa",
+		"STARTEVENT",
 	};
 
 	//終了専用イベント
@@ -4602,5 +4640,43 @@ public partial class EventList
 		Event_wall_b.b_08_w13d,
 
 		cEvent_PDLC,
+
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
+		cEndEvent,
 	};
 };

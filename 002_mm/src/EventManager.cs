@@ -308,11 +308,11 @@ public class EventManager : MonoBehaviour
 		}
 
 		int idx;
-		// Numbers from 2027 up are shifted down into the same table range, so 2027 + 5 and 5 load
+		// Numbers from MAX up are shifted down into the same table range, so MAX + 5 and 5 load
 		// the same command list.
-		if( inIdx >= 2027 )
+		if( inIdx >= (int)EventList.FLD_EVENT.MAX )
 		{
-			idx = inIdx - 2027;
+			idx = inIdx - (int)EventList.FLD_EVENT.MAX;
 		}
 		else {
 			idx = inIdx;

@@ -1298,7 +1298,7 @@ public class EventOnePicture : MonoBehaviour
 			string fileName =  picDataTbl[ (int)mID ].mFileName;
 			// Outside Japanese, rows flagged mHasEVersion load the prefab with "_e" appended to
 			// the file name. All other rows use the same file name in every language.
-			if( (Global.LanguageType != Global.Language.JAPANESE) && picDataTbl[(int)inPicID].mHasEVersion )
+			if( (Global.LanguageType != Global.eLanguageType.JAPANESE) && picDataTbl[(int)inPicID].mHasEVersion )
 			{
 				fileName = fileName + "_e";
 			}

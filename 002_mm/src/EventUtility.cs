@@ -4,6 +4,10 @@ using UnityEngine;
 public class EventUtility
 {
 	private const float cSortTop = 50.0f;
+	/// <summary>
+	/// Scale from the original screen's pixel to the event screen's field unit.
+	/// </summary>
+	public const float FIELD_WIDTH = 2.0f;
 
 	/// <summary>
 	/// Maps a sort weight to a z depth: weight 50 gives 0, lower weights give more negative z.

@@ -212,7 +212,7 @@ public class FieldLocaTitle : MonoBehaviour
 	
 	public void Entry()
 	{
-        string prefix = ( Global.LanguageType == Global.LANGUAGE_TYPE.JAPAN )
+        string prefix = ( Global.LanguageType == Global.eLanguageType.JA )
             ? cJpPrefix
             : cEnPrefix;
 

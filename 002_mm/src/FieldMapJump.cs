@@ -232,6 +232,8 @@ public class FieldMapJump{
 		LV2,							//2週クリア後
 		LV3,							//3週クリア後
 		LV4,
+		UNUSE = STOP,
+		USE = ALLPASS,
 	};
 
 	/// <summary>

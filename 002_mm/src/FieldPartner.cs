@@ -123,7 +123,7 @@ public class FieldPartner : MonoBehaviour
 										dstPos, 
 										Quaternion.identity);
 		mSprite.CalcCamera = CalcCamera.GetCamera;
-		mSprite.Hide();
+		mSprite.Hide(true);
 		mSprite.PlayAnim( (int)eAnim.IDLE_FF );
 		mAnim = eAnim.IDLE_FF;
 		
@@ -148,7 +148,7 @@ public class FieldPartner : MonoBehaviour
 										dstPos, 
 										Quaternion.identity);
 		mShadowSprite.CalcCamera = CalcCamera.GetCamera;
-		mShadowSprite.Hide();
+		mShadowSprite.Hide(true);
 		mShadowSprite.PlayAnim((int)eAnim.SHADOW);
 		
 		mShadowSprite.transform.localScale = new Vector3(scale * 1.0f,
@@ -167,8 +167,8 @@ public class FieldPartner : MonoBehaviour
 				mSprite.Hide(false);
 				mShadowSprite.Hide(false);
 			}else{
-				mSprite.Hide();
-				mShadowSprite.Hide();
+				mSprite.Hide(true);
+				mShadowSprite.Hide(true);
 			}
 		}
 		
@@ -871,8 +871,8 @@ public class FieldPartner : MonoBehaviour
 	
 	public int SetBattleIn()
 	{
-		mSprite.Hide();
-		mShadowSprite.Hide();
+		mSprite.Hide(true);
+		mShadowSprite.Hide(true);
 		
 		// Once this is set, Update no longer changes visibility. Nothing shown here clears it.
 		mIsBattleIn = true;

@@ -231,10 +231,10 @@ public class Frostbiten : PsychicsBase
         // The two sprites sit just in front of the target at slightly different depths so the snow
         // draws over the body.
         this.BodySprite.transform.position =
-            this.CalcCamera.ScreenToGlobal(
+            CalcCamera.ScreenToGlobal(
                 pos, pri - 0.0001f);
         this.SnowSprite.transform.position =
-            this.CalcCamera.ScreenToGlobal(
+            CalcCamera.ScreenToGlobal(
                 pos, pri - 0.0002f);
     }
 

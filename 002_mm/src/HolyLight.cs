@@ -287,7 +287,7 @@ public class HolyLight : PsychicsBase
         this.CircleFront.transform.localScale = new Vector3(
             scale, scale, 1.0f);
         this.CircleFront.transform.position =
-            this.CalcCamera.ScreenToGlobal(
+            CalcCamera.ScreenToGlobal(
                 pos, pri - 0.0001f);
 
 
@@ -299,14 +299,14 @@ public class HolyLight : PsychicsBase
         this.CircleBack.transform.localScale = new Vector3(
             scale, scale, 1.0f);
         this.CircleBack.transform.position =
-            this.CalcCamera.ScreenToGlobal(
+            CalcCamera.ScreenToGlobal(
                 pos, pri + 0.0002f);
 
         // flare
         if (this.FlareEffect.IsShow() == true)
         {
             this.FlareEffect.transform.position =
-            this.CalcCamera.ScreenToGlobal(
+            CalcCamera.ScreenToGlobal(
                 pos, pri - 0.0002f);
         }
     }

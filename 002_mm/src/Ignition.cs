@@ -288,7 +288,7 @@ public class Ignition : PsychicsBase
                 item.PlayAnimation((int)eAnimID.RubEffect, true);
 
                 item.transform.position =
-                this.CalcCamera.ScreenToGlobal(
+                CalcCamera.ScreenToGlobal(
                     pos, pri - 0.00030f);
 
                 break;
@@ -325,7 +325,7 @@ public class Ignition : PsychicsBase
                 item.PlayAnimation(anim_id, true);
 
                 item.transform.position =
-                    this.CalcCamera.ScreenToGlobal(
+                    CalcCamera.ScreenToGlobal(
                         pos, pri - 0.0001f);
 
                 // 炎の音だが、ここで

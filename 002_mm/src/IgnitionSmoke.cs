@@ -120,7 +120,7 @@ public class IgnitionSmoke : TaskBase
         this.SmokeSprite.Color = Color.white;
 
         this.SmokeSprite.transform.position =
-            this.CalcCamera.ScreenToGlobal(
+            CalcCamera.ScreenToGlobal(
                 inPosition, inPriority);
         BattleUtility.BattlePlaySE3D(SoundManager.eSELabel.SE_psy_firehold_fire01_02, this.SmokeSprite.Position);
 

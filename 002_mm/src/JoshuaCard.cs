@@ -128,10 +128,10 @@ public class JoshuaCard : SpecialBattleCard
 
 	public void Display()
 	{
-		mMainCard.Hide(is_hide: false);
+		mMainCard.Hide(false);
 		if (mShadowCard != null)
 		{
-			mShadowCard.Hide(is_hide: false);
+			mShadowCard.Hide(false);
 		}
 	}
 

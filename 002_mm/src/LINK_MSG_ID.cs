@@ -182,7 +182,7 @@ public class LINK_MSG_ID
 	{
 		// Only JP selects the Japanese table; every other language type falls through to the
 		// English titles.
-		if (Global.LanguageType == LANGUAGE_TYPE.JP)
+		if (Global.LanguageType == Global.eLanguageType.JP)
 		{
 			return LINK_MSG_ID._JP_[num];
 		}

@@ -23,7 +23,7 @@ public class LightningArrestor : PsychicsBase
 		}
 		// The rank value counts frames and is divided by 60 to give seconds. For example, 120
 		// gives 2 seconds of loop.
-		this.LoopFrame = PsychicsBase.RankParam.RankValue[0] / 60f;
+		this.LoopFrame = base.RankParam.RankValue[0] / 60f;
 		base.State.Add(new StateFuncs.StateFuncBase("Shot", new StateFuncs.dStateFunc(this.Func_Shot), null));
 		base.State.Add(new StateFuncs.StateFuncBase("Wait", new StateFuncs.dStateFunc(this.Func_Wait), null));
 	}

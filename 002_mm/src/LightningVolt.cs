@@ -14,7 +14,7 @@ public class LightningVolt : PsychicsBase
 		{
 			this.ChildTaskList[i] = new LightningShotChild.LightningChildTask(this, spriteInfo);
 		}
-		this.LoopFrame = PsychicsBase.RankParam.RankValue[0] / 60f;
+		this.LoopFrame = base.RankParam.RankValue[0] / 60f;
 		base.State.Add(new StateFuncs.StateFuncBase("Start", new StateFuncs.dStateFunc(this.Func_Start), null));
 		base.State.Add(new StateFuncs.StateFuncBase("AddShot", new StateFuncs.dStateFunc(this.Func_AddShot), null));
 	}

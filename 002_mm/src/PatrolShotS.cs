@@ -96,7 +96,7 @@ public class PatrolShotS : PsychicsBase
 		BulleteShotChild.eBulleteType NormalShotType = ShotParam.Type;
 		// The pool holds 5 volleys of PSYCHICS_1 bullets. For example, a value of 3 gives 15
 		// tasks. A value of 0 leaves the pool empty, so shots still use energy but fire nothing.
-		int ChildMaxNum = cChildSpriteMax * (int)RankParam.RankValue[(int)RankParam.eRankValueType.PSYCHICS_1];
+		int ChildMaxNum = cChildSpriteMax * (int)RankParam.RankValue[(int)PsychicsRankParam.PsychicsRankData.eRankValueType.PSYCHICS_1];
 		//弾の数だけ配列を作る
 		mChildTaskList = new BulleteShotChild.BulletShotChildTask[ChildMaxNum];
 		for( int i = 0; i < ChildMaxNum; ++i ){
@@ -265,7 +265,7 @@ public class PatrolShotS : PsychicsBase
 	{
 		// The bullet count is read again on every shot, not cached from the constructor, so the
 		// pool size and this count should come from the same value.
-		int MuzzleNum = (int)RankParam.RankValue[(int)RankParam.eRankValueType.PSYCHICS_1];
+		int MuzzleNum = (int)RankParam.RankValue[(int)PsychicsRankParam.PsychicsRankData.eRankValueType.PSYCHICS_1];
 					
 		//射撃タイプが拡散ならば
 		BulleteShotChild.BulletShotChildTask.BulletShotCreateParam ShotParam = 

@@ -96,7 +96,7 @@ public class PatrolShotT : PsychicsBase
 		BulleteShotChild.eBulleteType NormalShotType = ShotParam.Type;
 		// The pool holds 5 volleys of PSYCHICS_1 bullets. For example, a value of 2 gives 10
 		// tasks.
-		int ChildMaxNum = cChildSpriteMax * (int)RankParam.RankValue[(int)RankParam.eRankValueType.PSYCHICS_1];
+		int ChildMaxNum = cChildSpriteMax * (int)RankParam.RankValue[(int)PsychicsRankParam.PsychicsRankData.eRankValueType.PSYCHICS_1];
 		//弾の数だけ配列を作る
 		mChildTaskList = new BulleteShotChild.BulletShotChildTask[ChildMaxNum];
 		for( int i = 0; i < ChildMaxNum; ++i ){
@@ -268,7 +268,7 @@ public class PatrolShotT : PsychicsBase
 	{
 		// The bullet count is read again on every shot, so it should match the value used to size
 		// the pool.
-		int MuzzleNum = (int)RankParam.RankValue[(int)RankParam.eRankValueType.PSYCHICS_1];
+		int MuzzleNum = (int)RankParam.RankValue[(int)PsychicsRankParam.PsychicsRankData.eRankValueType.PSYCHICS_1];
 		
 		//射撃タイプが拡散ならば
 		BulleteShotChild.BulletShotChildTask.BulletShotCreateParam ShotParam = 

@@ -826,6 +826,12 @@ public class PlayerParam
 		/// name. It sizes TrendData and matches cTrendAreaMax.
 		/// </summary>
 		TrendAreaMax = 21,	// それぞれの地域にあるランクBGの数
+
+		// The fields past the trend areas, as BattleUtility reads them: the first one after the
+		// trend areas, and the electric town with its outer live venues.
+		MarkCity_Parking = TrendAreaMax,
+		MarkCity_SaftyZone = MK001,
+		MarkCity_EX = EX006,
 	}
 
 	/// <summary>

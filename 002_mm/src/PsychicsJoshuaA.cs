@@ -143,7 +143,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 		FallProcess.ProcessStart(TouchPosition);
 		AttackBootFrame = 0.25f;
 		SetDimensionEffect();
-		SetBlur(inFlag: true);
+		SetBlur(true);
 	}
 
 	private void Func_FrameIn()
@@ -178,7 +178,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 				// the jump goes on from the same point.
 				PrevGravity = Gravity;
 				Gravity = 0f;
-				ChangeDimensionEffect(inIsEntry: true);
+				ChangeDimensionEffect(true);
 				PhaseTimer = 0f;
 				Phase = 2;
 			}
@@ -186,7 +186,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 		case 2:
 			if (PsychicInEffect.IsShow() && !PsychicInEffect.IsAnimating())
 			{
-				PsychicInEffect.Hide(inIsDelete: true);
+				PsychicInEffect.Hide(true);
 			}
 			Gravity = 0f;
 			PhaseTimer += Time.deltaTime;
@@ -196,7 +196,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 			{
 				Gravity = PrevGravity;
 				Phase = 3;
-				ClearDimensionEffect(inIsEntry: true);
+				ClearDimensionEffect(true);
 				ReferenceSprite.SuperUnpauseAnim();
 			}
 			break;
@@ -290,7 +290,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 			FallProcess.ProcessStart(touchToScreenPos);
 			ParentBadge.UseFlash();
 			ParentBadge.UsePsychics();
-			SetAttackVoice(inIsFinish: false);
+			SetAttackVoice(false);
 			JoshuaSprite.PlayAnimation(1);
 		}
 		if (!JoshuaSprite.IsAnimating())
@@ -405,7 +405,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 				PhaseTimer = 0f;
 				Phase = 2;
 				JoshuaSprite.PlayAnimation(21);
-				SetAttackVoice(inIsFinish: false);
+				SetAttackVoice(false);
 				FallProcess.ProcessStart(TouchPosition);
 				AttackBootFrame = 0.25f;
 				SetLookDir(TouchPosition);
@@ -485,7 +485,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 				PrevGravity = Gravity;
 				Gravity = 0f;
 				StartMoveTimer = PhaseTimer;
-				ChangeDimensionEffect(inIsEntry: false);
+				ChangeDimensionEffect(false);
 				PhaseTimer = 0f;
 				Phase = 2;
 			}
@@ -505,7 +505,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 				PhaseTimer = StartMoveTimer;
 				Phase = 3;
 				SetDimensionEffect();
-				SetBlur(inFlag: true);
+				SetBlur(true);
 				ReferenceSprite.SuperUnpauseAnim();
 			}
 			break;
@@ -672,7 +672,7 @@ public class PsychicsJoshuaA : PsychicsPartnerBase
 	{
 		FrameEffect.RemoveRequestTask();
 		FinishPartnerPsychics();
-		JoshuaSprite.Hide(inIsDelete: true);
+		JoshuaSprite.Hide(true);
 		JoshuaSprite.SetActive(false);
 		Shadow.SetShow(false);
 	}

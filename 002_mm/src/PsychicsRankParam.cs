@@ -12,6 +12,17 @@ public class PsychicsRankParam
 	public class PsychicsRankData
 	{
 		/// <summary>
+		/// Names of the four RankValue indices, counted from 1.
+		/// </summary>
+		public enum eRankValueType
+		{
+			PSYCHICS_1,
+			PSYCHICS_2,
+			PSYCHICS_3,
+			PSYCHICS_4,
+		}
+
+		/// <summary>
 		/// The getter hands out the entry's own array, not a copy. Every caller that looks up the
 		/// same type and rank receives the same instance from the static table. Writing into
 		/// RankValue[i] changes the value for all later lookups for the rest of the process, so

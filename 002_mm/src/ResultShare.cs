@@ -86,6 +86,14 @@ public class ResultShare
 		Rank_D,		//ランクD
 		Rank_E,		//ランクE
 	}
+
+	// Kind of row on the battle result's belt.
+	public enum eModeFlag
+	{
+		BDGOBJ,		// badge got
+		FOODOBJ,	// food digested
+		SPEOBJ,		// bonus
+	}
 	
 	private static readonly int[] getitemid = new int[]{ 679 ,RANDOMBADGE ,RANDOMBADGE
 		,681 ,RANDOMBADGE ,RANDOMBADGE

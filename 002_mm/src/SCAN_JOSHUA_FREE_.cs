@@ -336,7 +336,7 @@ public class SCAN_JOSHUA_FREE_
 		// The language is read on every call, so a change to Global.LanguageType takes effect on
 		// the next lookup without any caching here. Only JP selects the Japanese table. Every
 		// other language setting falls through to English.
-		if (Global.LanguageType == Global.LANGUAGE_TYPE.JP)
+		if (Global.LanguageType == Global.eLanguageType.JP)
 		{
 			return _JP_[num];
 		}

@@ -455,7 +455,7 @@ public class SCAN_KAIKETSU_FREE_
 	{
 		// Only JP selects the Japanese table; every other language setting, including any added
 		// later, falls through to English, so a new language needs its own array and branch here.
-		if( Global.LanguageType == Global.LANGUAGE_TYPE.JP )
+		if( Global.LanguageType == Global.eLanguageType.JP )
 			return _JP_[num];
 		else
 			return _EN_[num];

@@ -1301,7 +1301,7 @@ public class SCAN_MAP_
 	{
 		// Only an exact match on the Japanese language value selects the Japanese table. Any other
 		// value, including one added later, falls through to English.
-		if (Global.LanguageType == GameMessage.LANG.JPN)
+		if (Global.LanguageType == Global.eLanguageType.JA)
 		{
 			// Japanese path. The same index that points at a title in the English table points at
 			// the matching Japanese title, because the two arrays line up.

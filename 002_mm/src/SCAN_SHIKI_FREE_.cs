@@ -465,7 +465,7 @@ public class SCAN_SHIKI_FREE_ {
     public static string GetMessage(int num) {
         // Only JAPANESE picks the Japanese table. Every other LangType value falls through to
         // English.
-        if (Global.LanguageType == Global.LangType.JAPANESE) {
+        if (Global.LanguageType == Global.eLanguageType.JAPANESE) {
             return _JP_[num];
         } else {
             return _EN_[num];

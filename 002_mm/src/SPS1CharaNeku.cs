@@ -253,7 +253,7 @@ public class SPS1CharaNeku
 			// position.
 			mRule = inRule.logicCopy();
 			mBulerSprite = SPBRent.getInstance().rentSprite(inAdress);
-			mBulerSprite.Hide(enable: true);
+			mBulerSprite.Hide(true);
 			mBulerSprite.PlayAnim(inAnimNum);
 			mBulerSprite.SuperPauseAnim();
 			if (inIsFlip)
@@ -277,7 +277,7 @@ public class SPS1CharaNeku
 		private void State_Idle_Init()
 		{
 			mTime = 0f;
-			mBulerSprite.Hide(enable: false);
+			mBulerSprite.Hide(false);
 		}
 
 		private void State_Idle()
@@ -309,7 +309,7 @@ public class SPS1CharaNeku
 			}
 			else
 			{
-				mBulerSprite.Hide(enable: true);
+				mBulerSprite.Hide(true);
 			}
 			if (mRule.isNowMove())
 			{
@@ -586,7 +586,7 @@ public class SPS1CharaNeku
 	{
 		mSprite = SPBRent.getInstance().rentSprite(mPrefabName);
 		mSprite.transform.position = CalcCamera.ScreenToGlobal(mScreenposition + mRect.center, mZOffset);
-		mSprite.Hide(enable: true);
+		mSprite.Hide(true);
 	}
 
 	private void State_Idle()
@@ -611,7 +611,7 @@ public class SPS1CharaNeku
 		{
 			mSprite.transform.eulerAngles = new Vector3(0f, 180f, 0f);
 		}
-		mSprite.Hide(enable: false);
+		mSprite.Hide(false);
 		for (int i = 0; i < 3; i++)
 		{
 			// Three afterimages trail the main sprite. Each starts 0.1 s later than the one before
@@ -662,7 +662,7 @@ public class SPS1CharaNeku
 			mEffectSprite.transform.eulerAngles = new Vector3(0f, 180f, 0f);
 		}
 		mEffectSprite.PlayAnim(mEffectAnimNum);
-		mEffectSprite.Hide(enable: false);
+		mEffectSprite.Hide(false);
 	}
 
 	private void State_PlayAnim()
@@ -696,7 +696,7 @@ public class SPS1CharaNeku
 			SPS1Buler item = new SPS1Buler(mPrefabName, mAnimNum, mMoveProc, new Color(1f, 0f, 0f, 1f), mZOffset - 0.01f * (float)i, mScreenposition, mIsFlip, 0.05f * (float)(i + 1));
 			mBluers.Add(item);
 		}
-		mSprite.Hide(enable: false);
+		mSprite.Hide(false);
 		SoundManager.PlaySE3D(SoundManager.eSELabel.SE_sp_shiki_fall, mSprite.transform.position);
 	}
 
@@ -714,10 +714,10 @@ public class SPS1CharaNeku
 	private void MakeMaskSprite()
 	{
 		mEffectSprite = SPBRent.getInstance().rentSprite(mPrefabName);
-		mEffectSprite.Hide(enable: true);
+		mEffectSprite.Hide(true);
 		// The mask starts fully transparent. The charge states fade it in.
 		SPBRent.getInstance().SetColorMask(mEffectSprite, new Color(1f, 1f, 1f, 0f));
-		mEffectSprite.Hide(enable: false);
+		mEffectSprite.Hide(false);
 	}
 
 	private void State_ShikiCharge_Init()
@@ -747,7 +747,7 @@ public class SPS1CharaNeku
 
 	private void State_ShikiJump_Init()
 	{
-		mEffectSprite.Hide(enable: true);
+		mEffectSprite.Hide(true);
 		mSprite.PlayAnim(3);
 		// Lands back at the y where the jump started. Speed starts at -1000 (upwards on screen)
 		// and grows by 5000 per second, so the peak comes after 0.2 s.
@@ -791,7 +791,7 @@ public class SPS1CharaNeku
 	{
 		if (mStateFunc.Timer > 0.5f)
 		{
-			mSprite.Hide(enable: true);
+			mSprite.Hide(true);
 			mStateFunc.SetState("End");
 		}
 		else
@@ -812,7 +812,7 @@ public class SPS1CharaNeku
 		}
 		mSprite.PlayAnim(7);
 		mSprite.transform.eulerAngles = new Vector3(0f, 180f, 0f);
-		mSprite.Hide(enable: false);
+		mSprite.Hide(false);
 	}
 
 	private void State_SDollCome()
@@ -854,7 +854,7 @@ public class SPS1CharaNeku
 
 	private void State_SDollThrow_Init()
 	{
-		mEffectSprite.Hide(enable: true);
+		mEffectSprite.Hide(true);
 		mSprite.PlayAnim(9);
 		// Holds a fixed frame of the jump animation while the sprite rises off screen at 3000
 		// units per second.
@@ -881,7 +881,7 @@ public class SPS1CharaNeku
 		mSprite.transform.position = CalcCamera.ScreenToGlobal(mScreenposition + mRect.center, mZOffset);
 		mSprite.PlayAnim(1);
 		mSprite.transform.localScale = new Vector3(1f, 1f, 1f);
-		mSprite.Hide(enable: false);
+		mSprite.Hide(false);
 		// Falls downward on screen from the start, starting at 2000 and speeding up by 1000 per
 		// second. It stops at y 0.
 		mSpeed = 2000f;

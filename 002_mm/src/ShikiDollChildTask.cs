@@ -693,7 +693,7 @@ public class ShikiDollChildTask : TaskBase
                 }
 
                 //画面外に出たらステートを遷移させる
-                if (BattleField.GetBattleField.IsScreenOver(DrawPosition))
+                if (BattleField.GetBattleField.IsScreenOver(DrawPosition, 0f, 0f))
                 {
                     Phase = 11;
                 }

@@ -88,6 +88,7 @@ public class SoundManager : MonoBehaviour
 	};
 
 	public enum eSELabel{
+		NONE = -1,
 		SE_field_wo,
 		SE_battle_in,
 		SE_battle_out,

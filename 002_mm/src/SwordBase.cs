@@ -1,7 +1,7 @@
 using UnityEngine;
 
 // 制定剣用派生クラス
-public class SwordBase : PsychicsBase
+public abstract class SwordBase : PsychicsBase
 {
     /// <summary>
     /// Position correction starts within 324 units of a clip edge.

@@ -368,6 +368,12 @@ public class TOUCH_TEXT
 		d03_q01_SHRINE_06,
 		d03_q01_SHRINE_07,
 		MAX,		
+		// Where each puzzle's run starts, as the shinigami event reads them.
+		E5_D01_Q01_stop_first_touch = d01_q01_question,
+		E5_D02_Q01_stop_first_touch = d02_q01_question,
+		E5_D02_Q02_stop_first_touch = d02_q02_question,
+		E5_D02_Q03_stop_first_touch = d02_q03_question,
+		B3_D03_Q01_stop_first_touch = d03_q01_question,
 	};
 
 	/// <summary>

@@ -125,12 +125,12 @@ public class TSK_Arrow
 		// Each player uses an adjacent pair of animations: the plate at 139 + 2n and the arrow one
 		// above.
 		anm_pl.PlayAnim(139 + playerno * 2);
-		anm_pl.Hide(flag: false);
+		anm_pl.Hide(false);
 		anm_pl.gameObject.active = false;
 		anm_ar = PackedSprite.Instantiate(BayBg.uiPrefab);
 		anm_ar.CalcCamera = CalcCamera.GetCamera;
 		anm_ar.PlayAnim(140 + playerno * 2);
-		anm_ar.Hide(flag: false);
+		anm_ar.Hide(false);
 		anm_ar.gameObject.active = false;
 		S_FuncInit();
 	}

@@ -628,7 +628,7 @@ public class TSK_Badge
 		}
 		// tame_timer equals TAME_TIME (16) only on the frame of a charged release, which picks the
 		// power sound.
-		SoundManager.eSELabel thistype = tame_timer == 16 ? SoundManager.eSELabel.SE_baybadge_slash_power : SoundManager.eSELabel.SE_baybadge_slash;
+		SoundManager.eSELabel thistype = tame_timer == 16 ? SoundManager.eSELabel.SE_baybadge_move_tame : SoundManager.eSELabel.SE_baybadge_move;
 		BeBadge_Scene_Game.SetSEPanVol(thistype, pos, draw_ofs);
 	}
 	

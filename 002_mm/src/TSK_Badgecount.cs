@@ -160,7 +160,7 @@ public class TSK_Badgecount {
         }
 
         // "BP"の文字アニメをセット
-        if (Global.LanguageType == Global.Language.JAPANESE) {
+        if (Global.LanguageType == Global.eLanguageType.JA) {
             // Each player owns a block of 8 animations from 97; slot 7 of that block is the
             // Japanese "BP" label, and the count digits use the lower slots.
             anm_bpspr[3].PlayAnim(97 + parent * 8 + 7);

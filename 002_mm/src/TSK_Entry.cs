@@ -23,6 +23,10 @@ public class TSK_Entry {
 	//-----------------------------------------------------------
 	private const int ANIMOFS		= 78;
 	private const int ANIMOFSE		= 151;
+
+	// Announcement numbers for Tsk_OtosuGame_entry_WakeUp
+	public const int DRAW_IN		= 1;
+	public const int DRAW_SELECT	= 2;
 	
 	//-----------------------------------------------------------
 	// 変数
@@ -218,7 +222,7 @@ public class TSK_Entry {
         if (!anm.gameObject.active) {
             anm.gameObject.active = true;
         }
-        if (Global.LanguageType == Global.Language.JAPANESE) {
+        if (Global.LanguageType == Global.eLanguageType.JA) {
             // Animation numbers are ianm_no - 1 from a language-specific base: 78 for Japanese,
             // 151 for other languages, so 1 maps to 78 or 151.
             anm.PlayAnim(ANIMOFS + ianm_no - 1);
@@ -233,7 +237,7 @@ public class TSK_Entry {
             if (!anm_last.gameObject.active) {
                 anm_last.gameObject.active = true;
             }
-            if (Global.LanguageType == Global.Language.JAPANESE) {
+            if (Global.LanguageType == Global.eLanguageType.JA) {
                 // The last-round banner uses one fixed animation per language: 80 for Japanese,
                 // 153 otherwise.
                 anm_last.PlayAnim(80);

@@ -197,7 +197,7 @@ public class TSK_Gameover {
             }
             // Only the time-up banner has a separate non-Japanese animation (154); win, lose and
             // draw use one animation for every language.
-            if (Global.LanguageType == Global.Language.JAPANESE) {
+            if (Global.LanguageType == Global.eLanguageType.JA) {
                 anm.PlayAnim(ANM_TIMEUP_);
             } else {
                 anm.PlayAnim(ANM_TIMEUPE_);

@@ -1,6 +1,15 @@
 using UnityEngine;
 
 /// <summary>
+/// Marker levels shown over a badge: 0 is none.
+/// </summary>
+public enum MARKER_TYPE
+{
+	MARKER_TYPE_SIGHT = 1,
+	MARKER_TYPE_LOCKON
+}
+
+/// <summary>
 /// Shows a marker over a badge whose type and tint follow the badge's marker level (0 hides it).
 /// </summary>
 public class TSK_Marker

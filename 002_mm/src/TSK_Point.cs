@@ -255,7 +255,7 @@ public class TSK_Point
 				anm[ii].gameObject.active = true;
 			}
 
-			if( Global.LanguageType == LanguageType.JAPANESE )
+			if( Global.LanguageType == Global.eLanguageType.JA )
 			{
 				anm[ii].PlayAnim( animofs[ii] );
 			}

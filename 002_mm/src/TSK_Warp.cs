@@ -49,7 +49,7 @@ public class TSK_Warp{
 		{
 			if( anm.IsAnimating() )
 			{
-				BadgePlayer_Game Badge = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent];
+				TSK_Badge Badge = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent];
 				// The owner player's draw offset is picked up every frame so the effect lines up
 				// with that player.
 				ofs = Badge.Tsk_OtosuGame_badge_GetDrawOfs();

@@ -67,7 +67,7 @@ public class TSK_Track{
 			}else{
 				// It follows the owner player's draw offset each frame, so the trail moves with
 				// that player's shake or scroll.
-				BadgePlayer_Game Badge = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent];
+				TSK_Badge Badge = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent];
 				ofs = Badge.Tsk_OtosuGame_badge_GetDrawOfs();
 		
 				pos = VEC2D.Add(pos,speed);

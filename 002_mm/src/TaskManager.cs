@@ -38,6 +38,25 @@ public class TaskManager
 		}
 	}
 
+	// Removes every task of this name.
+	public void DeleteFindNameTask( string inName )
+	{
+		foreach( TaskBase task in mAddTaskList.ToArray() )
+		{
+			if( task.Name == inName )
+			{
+				RemoveTask( task );
+			}
+		}
+		foreach( TaskBase task in mUpdateTaskList.ToArray() )
+		{
+			if( task.Name == inName )
+			{
+				RemoveTask( task );
+			}
+		}
+	}
+
 	// The task is added here and not finished.
 	public bool IsEnableTask( TaskBase inTask )
 	{

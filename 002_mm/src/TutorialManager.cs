@@ -474,7 +474,7 @@ public class TutorialManager : MonoBehaviour
     string getGraphAdress()
     {
         string adress   
-            = (int)Global.LanguageType == (int)LanguageManager.eLanguageType.JP ?
+            = (int)Global.LanguageType == (int)Global.eLanguageType.JP ?
               "Textures/BG/tutBG_000" : 
               "Textures/BG/N_tutBG_000";
 

@@ -836,7 +836,7 @@ public class UIBackScreen : MonoBehaviour
             {
                 mScrollDir = 0;
                 mItemsListtop -= (mItemsListtop % height);
-                if (mItemslideover && mUITouchControl.State == UITouchControl.eTouchState.FLIC_END)
+                if (mItemslideover && mUITouchControl.State == UITouchControl.eTouchState.NONE)
                 {
                     mItemslideover = false;
                 }
@@ -857,7 +857,7 @@ public class UIBackScreen : MonoBehaviour
         if (mItemOnDrugging)
         {
             // ドラッグ終了、アイテムボックスにのせて終わり？
-            if(mUITouchControl.State == UITouchControl.eTouchState.FLIC_END)
+            if(mUITouchControl.State == UITouchControl.eTouchState.NONE)
             {
                 // In this method sameitem_f means the dragged item itself is already in a slot.
                 // anotheritem_f means some slot holds an item of the same kind. storeboxdraw and
@@ -1703,7 +1703,7 @@ public class UIBackScreen : MonoBehaviour
 
             if (mSetBoxOnDrugging)
             {
-                if (mUITouchControl.State == UITouchControl.eTouchState.FLIC_END)
+                if (mUITouchControl.State == UITouchControl.eTouchState.NONE)
                 {
                     // Dropping below y 246, onto the item list, empties the slot.
                     if (mUITouchControl.Position.y > 246)

@@ -1,4 +1,3 @@
-using env;
 using UnityEngine;
 
 public partial class UIBadgeLayout : MonoBehaviour
@@ -11,7 +10,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 		// Total scroll height of the badge list: the item count in rows of four, times the row
 		// pitch. The division is integer, so a partial last row is dropped. For example, 256 items
 		// / 4 = 64 rows, and 64 * 120 = 7680.
-		float num2 = (float)(Mb_Work.MB_GetLstMax() / 4 * this.ybaundary);
+		float num2 = (float)(Mb_Work.MB_GetLstMax() / 4 * ybaundary);
 		// Flick and drag scrolling apply only while no badge is being carried. A carried badge is
 		// handled further down.
 		if (!this.mItemOnDrugging)
@@ -25,14 +24,14 @@ public partial class UIBadgeLayout : MonoBehaviour
 					if (this.mItemListDrugf)
 					{
 						this.mItemListYofs = this.mUITouch.OPosition.y - this.mItemListDrugOfs;
-						this.mItemListTop = this.mItemListTopBack - this.mItemListYofs;
-						if (this.mItemListTop < -240f)
+						mItemListTop = this.mItemListTopBack - this.mItemListYofs;
+						if (mItemListTop < -240f)
 						{
-							this.mItemListTop = -240f;
+							mItemListTop = -240f;
 						}
 						// Past either end, the overshoot flag is set. This keeps further flicks
 						// from being taken until the list springs back.
-						if (this.mItemListTop < 0f || this.mItemListTop > num2 - num)
+						if (mItemListTop < 0f || mItemListTop > num2 - num)
 						{
 							this.mItemslideover = true;
 						}
@@ -43,21 +42,21 @@ public partial class UIBadgeLayout : MonoBehaviour
 					this.mItemListDrugOfs = 0f;
 					// The flick moves the list at a frame-rate independent speed, scaled to a 60
 					// fps frame.
-					this.mItemListTop += this.mUITouch.GetFlickMagY() * 60f * Time.deltaTime;
+					mItemListTop += this.mUITouch.GetFlickMagY() * 60f * Time.deltaTime;
 					// A hard stop half a screen beyond the bottom limit. The flick is cancelled
 					// and the direction reversed so the list heads back.
-					if (this.mItemListTop > num2 - num / 2f)
+					if (mItemListTop > num2 - num / 2f)
 					{
-						this.mItemListTop = num2 - num / 2f;
+						mItemListTop = num2 - num / 2f;
 						this.mItemslideover = true;
 						this.mScrollDir = -1;
 						this.mUITouch.ResetFlick();
 					}
-					else if (this.mItemListTop > num2 - num - 120f)
+					else if (mItemListTop > num2 - num - 120f)
 					{
 						// Rubber band: only half of the overshoot past the bottom limit is kept,
 						// so the list resists being flicked past its end.
-						this.mItemListTop = num2 - num + (this.mItemListTop - (num2 - num)) / 2f;
+						mItemListTop = num2 - num + (mItemListTop - (num2 - num)) / 2f;
 						this.mUITouch.ResetFlick();
 						this.mScrollDir = 1;
 					}
@@ -74,7 +73,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 				{
 					this.mUITouch.ResetFlick();
 					this.mItemListDrugOfs = this.mUITouch.OPosition.y;
-					this.mItemListTopBack = this.mItemListTop;
+					this.mItemListTopBack = mItemListTop;
 					this.mItemListYofs = 0f;
 				}
 			}
@@ -85,12 +84,12 @@ public partial class UIBadgeLayout : MonoBehaviour
 					if (this.mItemListDrugf)
 					{
 						this.mItemListYofs = this.mUITouch.OPosition.y - this.mItemListDrugOfs;
-						this.mItemListTop = this.mItemListTopBack - this.mItemListYofs;
-						if (this.mItemListTop < -240f)
+						mItemListTop = this.mItemListTopBack - this.mItemListYofs;
+						if (mItemListTop < -240f)
 						{
-							this.mItemListTop = -240f;
+							mItemListTop = -240f;
 						}
-						if (this.mItemListTop < 0f || this.mItemListTop > num2 - num)
+						if (mItemListTop < 0f || mItemListTop > num2 - num)
 						{
 							this.mItemslideover = true;
 						}
@@ -99,21 +98,21 @@ public partial class UIBadgeLayout : MonoBehaviour
 					}
 					this.mItemListYofs = 0f;
 					this.mItemListDrugOfs = 0f;
-					this.mItemListTop -= this.mUITouch.GetFlickMagY() * 60f * Time.deltaTime;
-					if (this.mItemListTop < -num / 2f)
+					mItemListTop -= this.mUITouch.GetFlickMagY() * 60f * Time.deltaTime;
+					if (mItemListTop < -num / 2f)
 					{
-						this.mItemListTop = -num / 2f;
+						mItemListTop = -num / 2f;
 						this.mScrollDir = 1;
 						this.mItemslideover = true;
 						this.mUITouch.ResetFlick();
 					}
-					else if (this.mItemListTop < 60f)
+					else if (mItemListTop < 60f)
 					{
-						if (this.mItemListTop < 0f)
+						if (mItemListTop < 0f)
 						{
 							// A top above the list start is halved for the same rubber-band effect
 							// as at the bottom.
-							this.mItemListTop /= 2f;
+							mItemListTop /= 2f;
 						}
 						this.mUITouch.ResetFlick();
 						this.mScrollDir = -1;
@@ -131,11 +130,11 @@ public partial class UIBadgeLayout : MonoBehaviour
 				{
 					this.mUITouch.ResetFlick();
 					this.mItemListDrugOfs = this.mUITouch.OPosition.y;
-					this.mItemListTopBack = this.mItemListTop;
+					this.mItemListTopBack = mItemListTop;
 					this.mItemListYofs = 0f;
 				}
 			}
-			else if (this.mItemListTop % 120f < 1f || this.mItemslideover)
+			else if (mItemListTop % 120f < 1f || this.mItemslideover)
 			{
 				this.flicksoundenable = true;
 				if (!this.mItemOnDrugging && !this.mItemListDrugf && this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(512f, 224f, 448f, 344f))))
@@ -144,7 +143,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					{
 						this.mScrollDir = 0;
 						this.mItemListDrugOfs = this.mUITouch.OPosition.y;
-						this.mItemListTopBack = this.mItemListTop;
+						this.mItemListTopBack = mItemListTop;
 						// Clamps the saved start of a drag to one screen above the top and to the
 						// full height, so a drag cannot begin from an extreme overshoot.
 						if (this.mItemListTopBack < -num)
@@ -158,7 +157,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 						this.mItemListYofs = 0f;
 						this.scrollbar_dest = 1f;
 					}
-					else if (Mathf.Abs(this.mItemListDrugOfs - this.mUITouch.OPosition.y) > this.mainframe_distance)
+					else if (Mathf.Abs(this.mItemListDrugOfs - this.mUITouch.OPosition.y) > mainframe_distance)
 					{
 						this.mItemListDrugf = true;
 						this.mItemListYofs = this.mUITouch.OPosition.y - this.mItemListDrugOfs;
@@ -166,28 +165,28 @@ public partial class UIBadgeLayout : MonoBehaviour
 				}
 				if (!this.mItemListDrugf)
 				{
-					if (this.mItemListTop < 0f)
+					if (mItemListTop < 0f)
 					{
 						// Springs back toward 0 at 900 units per second. Reaching it clears the
 						// overshoot and resets touch so the finish isn't read as a new gesture.
-						this.mItemListTop += 900f * Time.deltaTime;
+						mItemListTop += 900f * Time.deltaTime;
 						this.mItemslideover = true;
-						if (this.mItemListTop >= 0f)
+						if (mItemListTop >= 0f)
 						{
-							this.mItemListTop = 0f;
+							mItemListTop = 0f;
 							this.mItemslideover = false;
 							this.mUITouch.ResetState();
 						}
 						this.mScrollDir = 0;
 					}
-					else if (this.mItemListTop > num2 - num)
+					else if (mItemListTop > num2 - num)
 					{
 						// Same spring-back toward the bottom limit.
-						this.mItemListTop -= 900f * Time.deltaTime;
+						mItemListTop -= 900f * Time.deltaTime;
 						this.mItemslideover = true;
-						if (this.mItemListTop <= num2 - num)
+						if (mItemListTop <= num2 - num)
 						{
-							this.mItemListTop = num2 - num;
+							mItemListTop = num2 - num;
 							this.mItemslideover = false;
 							this.mUITouch.ResetState();
 						}
@@ -199,10 +198,10 @@ public partial class UIBadgeLayout : MonoBehaviour
 						// Snaps down to a whole row. The index comes from dividing by 120 but is
 						// multiplied by ybaundary, so this only lands on row edges while ybaundary
 						// is 120.
-						this.mItemListTop = (float)((int)(this.mItemListTop / 120f) * this.ybaundary);
+						mItemListTop = (float)((int)(mItemListTop / 120f) * ybaundary);
 						// Overshoot is cleared only once the finger is up and no flick remains.
 						// Otherwise a late flick could fling the list again.
-						if (this.mItemslideover && this.mUITouch.State == env.touch.TouchState.INACTIVE && !this.mUITouch.isFlickDown() && !this.mUITouch.isFlickUp())
+						if (this.mItemslideover && this.mUITouch.State == UITouchControl.eTouchState.NONE && !this.mUITouch.isFlickDown() && !this.mUITouch.isFlickUp())
 						{
 							this.mItemslideover = false;
 						}
@@ -218,7 +217,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					{
 						this.mScrollDir = 0;
 						this.mItemListDrugOfs = this.mUITouch.OPosition.y;
-						this.mItemListTopBack = this.mItemListTop;
+						this.mItemListTopBack = mItemListTop;
 						if (this.mItemListTopBack < -num)
 						{
 							this.mItemListTopBack = -num;
@@ -230,54 +229,54 @@ public partial class UIBadgeLayout : MonoBehaviour
 						this.mItemListYofs = 0f;
 						this.scrollbar_dest = 1f;
 					}
-					else if (Mathf.Abs(this.mItemListDrugOfs - this.mUITouch.OPosition.y) > this.mainframe_distance)
+					else if (Mathf.Abs(this.mItemListDrugOfs - this.mUITouch.OPosition.y) > mainframe_distance)
 					{
 						this.mItemListDrugf = true;
 						this.mItemListYofs = this.mUITouch.OPosition.y - this.mItemListDrugOfs;
 					}
 				}
-				float num3 = this.mItemListTop % 120f;
+				float num3 = mItemListTop % 120f;
 				switch (this.mScrollDir)
 				{
 				case 1:
-					this.mItemListTop += 240f * Time.deltaTime;
+					mItemListTop += 240f * Time.deltaTime;
 					// Stops once this step carries the top past a row boundary. The previous
 					// remainder was above 60 and the new one is below it. For example, 118 + 4 =
 					// 122 gives 122 % 120 = 2, which snaps to 120.
-					if (num3 > 60f && this.mItemListTop % 120f < 60f)
+					if (num3 > 60f && mItemListTop % 120f < 60f)
 					{
-						this.mItemListTop = (float)((int)(this.mItemListTop / 120f) * this.ybaundary);
+						mItemListTop = (float)((int)(mItemListTop / 120f) * ybaundary);
 						this.mScrollDir = 0;
 					}
 					break;
 				case -1:
-					this.mItemListTop -= 240f * Time.deltaTime;
-					if (num3 < 60f && this.mItemListTop % 120f > 60f)
+					mItemListTop -= 240f * Time.deltaTime;
+					if (num3 < 60f && mItemListTop % 120f > 60f)
 					{
 						// The step is added back before truncating so the snap lands on the
 						// boundary just crossed, not the row below. For example, 122 - 4 = 118 and
 						// 118 % 120 = 118 > 60; (118 + 4) / 120 = 1 snaps to 120.
-						this.mItemListTop = (float)((int)((this.mItemListTop + 240f * Time.deltaTime) / 120f) * this.ybaundary);
+						mItemListTop = (float)((int)((mItemListTop + 240f * Time.deltaTime) / 120f) * ybaundary);
 						this.mScrollDir = 0;
 					}
 					break;
 				default:
 					if (num3 <= 60f)
 					{
-						this.mItemListTop -= 240f * Time.deltaTime;
-						if (this.mItemListTop % 120f > 60f)
+						mItemListTop -= 240f * Time.deltaTime;
+						if (mItemListTop % 120f > 60f)
 						{
 							// Same add-back as the downward case: snap to the boundary crossed,
 							// not one row past it.
-							this.mItemListTop = (float)((int)((this.mItemListTop + 240f * Time.deltaTime) / 120f) * this.ybaundary);
+							mItemListTop = (float)((int)((mItemListTop + 240f * Time.deltaTime) / 120f) * ybaundary);
 						}
 					}
 					else
 					{
-						this.mItemListTop += 240f * Time.deltaTime;
-						if (this.mItemListTop % 120f < 60f)
+						mItemListTop += 240f * Time.deltaTime;
+						if (mItemListTop % 120f < 60f)
 						{
-							this.mItemListTop = (float)((int)(this.mItemListTop / 120f) * this.ybaundary);
+							mItemListTop = (float)((int)(mItemListTop / 120f) * ybaundary);
 						}
 					}
 					break;
@@ -286,7 +285,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 		}
 		if (this.mItemOnDrugging)
 		{
-			if (this.mUITouch.State == env.touch.TouchState.INACTIVE)
+			if (this.mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
 				bool flag = false;
 				// Drop onto a deck slot: only low on the screen, and only for slots below expMax,
@@ -357,7 +356,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 								}
 								else
 								{
-									for (int l = 0; l < this.MSTBDG_MAX; l++)
+									for (int l = 0; l < MSTBDG_MAX; l++)
 									{
 										if (Mb_Work.mstLst[l].id == Mb_Work.selBdg.id)
 										{
@@ -373,10 +372,10 @@ public partial class UIBadgeLayout : MonoBehaviour
 												Mb_Work.setLst[(int)Mb_Work.deck, i].btlNum = Mb_Work.mstLst[l].btlNum;
 												Mb_Work.mstLst[l].SetNullData();
 											}
-											l = this.MSTBDG_MAX;
+											l = MSTBDG_MAX;
 										}
 									}
-									for (int m = 0; m < this.MSTBDG_MAX; m++)
+									for (int m = 0; m < MSTBDG_MAX; m++)
 									{
 										if (Mb_Work.orgMstLst[m].id == Mb_Work.selBdg.id)
 										{
@@ -385,7 +384,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 											{
 												Mb_Work.orgMstLst[m].SetNullData();
 											}
-											m = this.MSTBDG_MAX;
+											m = MSTBDG_MAX;
 										}
 									}
 								}
@@ -393,7 +392,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 								// elsewhere can now point to other badges.
 								Mb_Work.MB_BadgeDataSort(0, param.Neku.BadgeSortMode);
 								Mb_Work.MB_BadgeDataSort(1, param.Neku.BadgeSortMode);
-								this.isSetUseCursor = true;
+								isSetUseCursor = true;
 								this.SetCursorPos = i;
 								this.SetCursorBank = Mb_Work.deck;
 								this.setcursorpos(new Vector3((float)(this.setbadgeposx[i] - 12), (float)(this.setbadgeposy - 12), 14.05f));
@@ -436,7 +435,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 								{
 									// Counts matching stock entries up to BADGE_NUM_MAX. The first
 									// match is the one the window sells from.
-									if (Mb_Work.stkBdgAve < this.BADGE_NUM_MAX && Mb_Work.selBdg.isSame(Mb_Work.stkLst[n]))
+									if (Mb_Work.stkBdgAve < BADGE_NUM_MAX && Mb_Work.selBdg.isSame(Mb_Work.stkLst[n]))
 									{
 										if (this.sellfromnum == 256)
 										{
@@ -471,26 +470,26 @@ public partial class UIBadgeLayout : MonoBehaviour
 							else
 							{
 								this.sellFrom = UIBadgeLayout.SELLFROM.MASTER;
-								this.sellfromnum = this.MSTBDG_MAX;
-								for (int num6 = 0; num6 < this.MSTBDG_MAX; num6++)
+								this.sellfromnum = MSTBDG_MAX;
+								for (int num6 = 0; num6 < MSTBDG_MAX; num6++)
 								{
 									if (Mb_Work.selBdg.id == Mb_Work.mstLst[num6].id)
 									{
 										this.sellfromnum = num6;
-										num6 = this.MSTBDG_MAX;
+										num6 = MSTBDG_MAX;
 									}
 								}
-								this.sellfromorgnum = this.MSTBDG_MAX;
-								for (int num7 = 0; num7 < this.MSTBDG_MAX; num7++)
+								this.sellfromorgnum = MSTBDG_MAX;
+								for (int num7 = 0; num7 < MSTBDG_MAX; num7++)
 								{
 									if (Mb_Work.selBdg.id == Mb_Work.orgMstLst[num7].id)
 									{
 										this.sellfromorgnum = num7;
-										num7 = this.MSTBDG_MAX;
+										num7 = MSTBDG_MAX;
 									}
 								}
 								this.sellwinitemset();
-								if (this.sellfromnum == this.MSTBDG_MAX)
+								if (this.sellfromnum == MSTBDG_MAX)
 								{
 									this.mIsSelWinOpen = false;
 									this.selwindowanimcount = 0f;
@@ -526,7 +525,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 							}
 							else
 							{
-								for (int num10 = 0; num10 < this.MSTBDG_MAX; num10++)
+								for (int num10 = 0; num10 < MSTBDG_MAX; num10++)
 								{
 									if (Mb_Work.selBdg.id == Mb_Work.orgMstLst[num10].id)
 									{
@@ -534,7 +533,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 										break;
 									}
 								}
-								for (int num11 = 0; num11 < this.MSTBDG_MAX; num11++)
+								for (int num11 = 0; num11 < MSTBDG_MAX; num11++)
 								{
 									if (Mb_Work.selBdg.id == Mb_Work.mstLst[num11].id)
 									{
@@ -577,20 +576,20 @@ public partial class UIBadgeLayout : MonoBehaviour
 			if (!this.mUITouch.isInSideRect(this.calctouchoffset(new Rect(1f, 1f, 960f, 640f))))
 			{
 				this.mItemListYofs = this.mUITouch.OPosition.y - this.mItemListDrugOfs;
-				this.mItemListTop = this.mItemListTopBack - this.mItemListYofs;
-				if (this.mItemListTop < -240f)
+				mItemListTop = this.mItemListTopBack - this.mItemListYofs;
+				if (mItemListTop < -240f)
 				{
-					this.mItemListTop = -240f;
+					mItemListTop = -240f;
 				}
-				if (this.mItemListTop < 0f)
+				if (mItemListTop < 0f)
 				{
-					this.mItemListTop /= 2f;
+					mItemListTop /= 2f;
 				}
-				else if (this.mItemListTop > num2 - num)
+				else if (mItemListTop > num2 - num)
 				{
-					this.mItemListTop = num2 - num + (this.mItemListTop - (num2 - num)) / 2f;
+					mItemListTop = num2 - num + (mItemListTop - (num2 - num)) / 2f;
 				}
-				if (this.mItemListTop < 0f || this.mItemListTop > num2 - num)
+				if (mItemListTop < 0f || mItemListTop > num2 - num)
 				{
 					this.mItemslideover = true;
 					this.mUITouch.ResetFlick();
@@ -604,14 +603,14 @@ public partial class UIBadgeLayout : MonoBehaviour
 			else
 			{
 				this.mItemListYofs = this.mUITouch.OPosition.y - this.mItemListDrugOfs;
-				this.mItemListTop = this.mItemListTopBack - this.mItemListYofs;
-				if (this.mItemListTop < 0f)
+				mItemListTop = this.mItemListTopBack - this.mItemListYofs;
+				if (mItemListTop < 0f)
 				{
-					this.mItemListTop /= 2f;
+					mItemListTop /= 2f;
 				}
-				else if (this.mItemListTop > num2 - num)
+				else if (mItemListTop > num2 - num)
 				{
-					this.mItemListTop = num2 - num + (this.mItemListTop - (num2 - num)) / 2f;
+					mItemListTop = num2 - num + (mItemListTop - (num2 - num)) / 2f;
 				}
 			}
 		}
@@ -620,7 +619,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 			float num12 = 520f;
 			// First index shown: whole rows scrolled past, times four per row. The loops below
 			// cover 12 cells, three rows of four.
-			int num13 = (int)(this.mItemListTop / 120f) * 4;
+			int num13 = (int)(mItemListTop / 120f) * 4;
 			for (int num14 = 0; num14 < 12; num14 += 4)
 			{
 				for (int num15 = 0; num15 < 4; num15++)
@@ -629,7 +628,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					{
 						// Cell rectangle. The row offset is num14 / 4 + 1, so the first visible
 						// row sits one pitch below yitemtop.
-						if (this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(num12 + (float)this.xbaundary * (float)num15, (float)(this.yitemtop + this.ybaundary * (num14 / 4 + 1)), 96f, 118f))))
+						if (this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))))
 						{
 							// A badge must be held this long before it lifts: 8 frames at 60 fps,
 							// or 6 when the low frame-rate target is set.
@@ -643,7 +642,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 									{
 										this.mItemOnDrugging = true;
 										this.mItemStaycount = 0f;
-										this.mItemMovingPosition = new Rect(num12 + (float)this.xbaundary * (float)num15, (float)(this.yitemtop + this.ybaundary * (num14 / 4 + 1)), 96f, 118f);
+										this.mItemMovingPosition = new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f);
 										this.mItemActiveOffset.x = this.mUITouch.OPosition.x - this.mItemMovingPosition.x;
 										this.mItemActiveOffset.y = this.mUITouch.OPosition.y - this.mItemMovingPosition.y;
 										SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_iconfit);
@@ -653,7 +652,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 								{
 									this.mItemOnDrugging = true;
 									this.mItemStaycount = 0f;
-									this.mItemMovingPosition = new Rect(num12 + (float)this.xbaundary * (float)num15, (float)(this.yitemtop + this.ybaundary * (num14 / 4 + 1)), 96f, 118f);
+									this.mItemMovingPosition = new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f);
 									this.mItemActiveOffset.x = this.mUITouch.OPosition.x - this.mItemMovingPosition.x;
 									this.mItemActiveOffset.y = this.mUITouch.OPosition.y - this.mItemMovingPosition.y;
 									SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_iconfit);
@@ -671,10 +670,10 @@ public partial class UIBadgeLayout : MonoBehaviour
 										// Same rule as a tap selection.
 										Mb_Work.selBdg.btlNum = 0u;
 									}
-									this.mItemSelNo = this.mItemDrugNo;
-									this.SetCursorMode = Mb_Work.mode;
+									mItemSelNo = this.mItemDrugNo;
+									SetCursorMode = Mb_Work.mode;
 									this.mDetailDrawID = 65535;
-									this.isSetUseCursor = false;
+									isSetUseCursor = false;
 								}
 							}
 							else
@@ -692,7 +691,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					}
 					else
 					{
-						if (this.mUITouch.isTouchOnRect(this.calctouchoffset(new Rect(num12 + (float)this.xbaundary * (float)num15, (float)(this.yitemtop + this.ybaundary * (num14 / 4 + 1)), 96f, 118f))))
+						if (this.mUITouch.isTouchOnRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))))
 						{
 							if (Mb_Work.mode == 0)
 							{
@@ -704,7 +703,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 									this.mItemStaycount = 0f;
 								}
 							}
-							else if (num13 + num14 + num15 < this.MSTBDG_MAX && num13 + num14 + num15 >= 0 && Mb_Work.mstLst[num13 + num14 + num15].num > 0)
+							else if (num13 + num14 + num15 < MSTBDG_MAX && num13 + num14 + num15 >= 0 && Mb_Work.mstLst[num13 + num14 + num15].num > 0)
 							{
 								this.mItemDrugNo = num13 + num14 + num15;
 								this.mItemStaycount = 0f;
@@ -712,28 +711,28 @@ public partial class UIBadgeLayout : MonoBehaviour
 						}
 						// A tap is a click on the cell that is no longer active, meaning the
 						// finger was released there.
-						if (this.mUITouch.isClickRect(this.calctouchoffset(new Rect(num12 + (float)this.xbaundary * (float)num15, (float)(this.yitemtop + this.ybaundary * (num14 / 4 + 1)), 96f, 118f))) && !this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(num12 + (float)this.xbaundary * (float)num15, (float)(this.yitemtop + this.ybaundary * (num14 / 4 + 1)), 96f, 118f))))
+						if (this.mUITouch.isClickRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))) && !this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))))
 						{
 							if (Mb_Work.mode == 0)
 							{
 								if (num13 + num14 + num15 >= 0 && num13 + num14 + num15 < 256 && Mb_Work.stkLst[num13 + num14 + num15].num > 0)
 								{
 									Mb_Work.selBdg.Copy(Mb_Work.stkLst[num13 + num14 + num15]);
-									this.mItemSelNo = num13 + num14 + num15;
-									this.SetCursorMode = Mb_Work.mode;
+									mItemSelNo = num13 + num14 + num15;
+									SetCursorMode = Mb_Work.mode;
 									this.mDetailDrawID = 65535;
-									this.isSetUseCursor = false;
+									isSetUseCursor = false;
 									SoundManager.PlaySE(SoundManager.eSELabel.Menu_Msystem_cursor);
 								}
 							}
-							else if (num13 + num14 + num15 >= 0 && num13 + num14 + num15 < this.MSTBDG_MAX && Mb_Work.mstLst[num13 + num14 + num15].num > 0)
+							else if (num13 + num14 + num15 >= 0 && num13 + num14 + num15 < MSTBDG_MAX && Mb_Work.mstLst[num13 + num14 + num15].num > 0)
 							{
 								Mb_Work.selBdg.Copy(Mb_Work.mstLst[num13 + num14 + num15]);
 								Mb_Work.selBdg.btlNum = 0u;
-								this.mItemSelNo = num13 + num14 + num15;
-								this.SetCursorMode = Mb_Work.mode;
+								mItemSelNo = num13 + num14 + num15;
+								SetCursorMode = Mb_Work.mode;
 								this.mDetailDrawID = 65535;
-								this.isSetUseCursor = false;
+								isSetUseCursor = false;
 								SoundManager.PlaySE(SoundManager.eSELabel.Menu_Msystem_cursor);
 							}
 							this.mItemStaycount = 0f;
@@ -749,7 +748,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					if (this.mItemListDrugOfs == 0f)
 					{
 						this.mItemListDrugOfs = this.mUITouch.OPosition.y;
-						this.mItemListTopBack = this.mItemListTop;
+						this.mItemListTopBack = mItemListTop;
 						this.mItemListYofs = 0f;
 						this.scrollbar_dest = 1f;
 					}
@@ -776,9 +775,9 @@ public partial class UIBadgeLayout : MonoBehaviour
 		}
 		// The scrollbar stays shown while the list is touched or still moving, and fades once the
 		// top has stopped.
-		if (this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(520f, 218f, 416f, 360f))) || this.mItemListTop != this.itemlistbackpos)
+		if (this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(520f, 218f, 416f, 360f))) || mItemListTop != this.itemlistbackpos)
 		{
-			this.itemlistbackpos = this.mItemListTop;
+			this.itemlistbackpos = mItemListTop;
 		}
 		else
 		{
@@ -811,7 +810,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					// the new deck's style.
 					for (int j = Mb_Work.expMax; j < 6; j++)
 					{
-						this.cover_cover_spr[j].transform.position = this.calcoffset(new Vector3((float)this.coverposx[j], (float)this.coverposy, this.floating_distance));
+						this.cover_cover_spr[j].transform.position = this.calcoffset(new Vector3((float)this.coverposx[j], (float)this.coverposy, floating_distance));
 						this.cover_cover_spr[j].PlayAnim(UIBadgeLayout.FLG_BAR_DRAG2 + i);
 						this.cover_cover_spr[j].SetColor(new Color(0.5f, 0.5f, 0.5f, 1f));
 						this.cover_cover_spr[j].Hide(false);
@@ -842,7 +841,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					}
 					// If the set cursor belongs to the deck just chosen, the selection is
 					// refreshed from that slot.
-					if (this.isSetUseCursor && (int)Mb_Work.deck == this.SetCursorBank)
+					if (isSetUseCursor && (int)Mb_Work.deck == this.SetCursorBank)
 					{
 						Mb_Work.selBdg.Copy(Mb_Work.setLst[i, this.SetCursorPos]);
 					}
@@ -865,7 +864,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 	private void sellwinitemset()
 	{
 		Mb_Work.sellNum = 1;
-		this.regimoneytext.Text = "[#1C1C1C]" + this.commatext(Mb_Work.MB_GetBadgePrice((uint)Mb_Work.selBdg.yenBase, (uint)Mb_Work.selBdg.yenAdd, (byte)Mb_Work.selBdg.nowLv));
+		this.regimoneytext.Text = "[#1C1C1C]" + commatext(Mb_Work.MB_GetBadgePrice((uint)Mb_Work.selBdg.yenBase, (uint)Mb_Work.selBdg.yenAdd, (byte)Mb_Work.selBdg.nowLv));
 		this.regimoneytext.transform.position = this.calcoffset(new Vector3(566f, (float)(402 + this.mTextYoffset), 13.8f));
 		this.reginumtext.Text = "[#1C1C1C]1";
 		this.reginumtext.transform.position = this.calcoffset(new Vector3(510f, (float)(322 + this.mTextYoffset), 13.8f));

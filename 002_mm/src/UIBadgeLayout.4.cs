@@ -191,10 +191,10 @@ public partial class UIBadgeLayout : MonoBehaviour
                 		// Unless a set-cursor is active, the selection goes back to the top of the
                 		// list now on show. This reads element 0 of stkLst or mstLst, so that list
                 		// must have at least one entry.
-                		if (!this.isSetUseCursor) {
-                    			this.mItemListTop = 0;
-                    			this.mItemSelNo = 0;
-                    			this.SetCursorMode = Mb_Work.mode;
+                		if (!isSetUseCursor) {
+                    			mItemListTop = 0;
+                    			mItemSelNo = 0;
+                    			SetCursorMode = Mb_Work.mode;
                     			if (Mb_Work.mode == 0) {
                         			Mb_Work.selBdg.Copy( Mb_Work.stkLst[0] );
                     			} else {
@@ -222,10 +222,10 @@ public partial class UIBadgeLayout : MonoBehaviour
 				mIsSortWinOpen = false;
 				mOnAnimation = true;
 				sortwindowanimcount = 1.0f;
-                		if (!this.isSetUseCursor) {
-                    			this.mItemListTop = 0;
-                    			this.mItemSelNo = 0;
-                    			this.SetCursorMode = Mb_Work.mode;
+                		if (!isSetUseCursor) {
+                    			mItemListTop = 0;
+                    			mItemSelNo = 0;
+                    			SetCursorMode = Mb_Work.mode;
                     			if (Mb_Work.mode == 0) {
                         			Mb_Work.selBdg.Copy( Mb_Work.stkLst[0] );
                     			} else {
@@ -253,10 +253,10 @@ public partial class UIBadgeLayout : MonoBehaviour
 				mIsSortWinOpen = false;
 				mOnAnimation = true;
 				sortwindowanimcount = 1.0f;
-                		if (!this.isSetUseCursor) {
-                    			this.mItemListTop = 0;
-                    			this.mItemSelNo = 0;
-                    			this.SetCursorMode = Mb_Work.mode;
+                		if (!isSetUseCursor) {
+                    			mItemListTop = 0;
+                    			mItemSelNo = 0;
+                    			SetCursorMode = Mb_Work.mode;
                     			if (Mb_Work.mode == 0) {
                         			Mb_Work.selBdg.Copy( Mb_Work.stkLst[0] );
                     			} else {
@@ -284,10 +284,10 @@ public partial class UIBadgeLayout : MonoBehaviour
 				mIsSortWinOpen = false;
 				mOnAnimation = true;
 				sortwindowanimcount = 1.0f;
-                		if (!this.isSetUseCursor) {
-                    			this.mItemListTop = 0;
-                    			this.mItemSelNo = 0;
-                    			this.SetCursorMode = Mb_Work.mode;
+                		if (!isSetUseCursor) {
+                    			mItemListTop = 0;
+                    			mItemSelNo = 0;
+                    			SetCursorMode = Mb_Work.mode;
                     			if (Mb_Work.mode == 0) {
                         			Mb_Work.selBdg.Copy( Mb_Work.stkLst[0] );
                     			} else {
@@ -397,7 +397,7 @@ void arrowdraw()
         		this.animcount = 0.0f;
     	}
     	//点滅中 animalphaの範囲内で
-    	this.animalpha = this.alphamax * Mathf.Sin( 3.14159265f * ( this.animcount / 1.0f ) );
+    	this.animalpha = alphamax * Mathf.Sin( 3.14159265f * ( this.animcount / 1.0f ) );
 
 }
 
@@ -459,7 +459,7 @@ void arrowdraw()
     {
         for ( int i = 0; i < Mb_Work.expMax ; i ++) {
             if (Mb_Work.setLst[Mb_Work.deck,i].id != 0xFFFF) {
-				this.badgesel_spr[i].transform.position = this.calcoffset(new Vector3( (float)setbadgeposx[i], setbadgeposy, this.onframe_distance ));
+				this.badgesel_spr[i].transform.position = this.calcoffset(new Vector3( (float)setbadgeposx[i], setbadgeposy, onframe_distance ));
 				this.badgesel_spr[i].PlayAnim( (int)Mb_Work.setLst[Mb_Work.deck,i].grpID );
                 this.badgesel_spr[i].Hide( false );
                 this.levelsel_spr[i].Hide( false );
@@ -793,10 +793,10 @@ void arrowdraw()
                 // excess is stored so the error message can show it; with 3 over the limit,
                 // overBdgNum is 3.
                 ushort num = Mb_Work.MB_GetStkBdgNum();
-	            if (num > this.STKBDG_HAVE_MAX)
+	            if (num > STKBDG_HAVE_MAX)
 	            {
 	                SoundManager.PlaySE(SoundManager.eSELabel.Menu_Msystem_kinshi);
-	                Mb_Work.overBdgNum = (ushort)(num - this.STKBDG_HAVE_MAX);
+	                Mb_Work.overBdgNum = (ushort)(num - STKBDG_HAVE_MAX);
 					Mb_Work.textMode = TEXT_.ERROR_STKBDG_MAX;
     				errwintextset();
 	            }

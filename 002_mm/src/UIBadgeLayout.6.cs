@@ -505,7 +505,7 @@ public partial class UIBadgeLayout : MonoBehaviour {
 	/// Picks the text template matching the game language so fonts fit the text shown.
 	/// </summary>
 	SpriteText getInstantiate() {
-		if( Global.LanguageType == Global.GAMELANGUAGE.JAPANESE ){
+		if( Global.LanguageType == Global.eLanguageType.JAPANESE ){
 			return Instantiate( textsprbase ) as SpriteText;
 		}else{
 			return Instantiate( textsprbaseE ) as SpriteText;

@@ -70,7 +70,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 mstLst[cnt].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[bf_cnt, 2];
                 mstLst[cnt].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[bf_cnt, 3];
                 
-                mstLst[cnt].bpConst = Global_CalBdgNextBp(mstLst[cnt].maxLV, mstLst[cnt].lvupType);
+                mstLst[cnt].bpConst = ParameterUtility.CalcBadgeNextBP(mstLst[cnt].maxLV, mstLst[cnt].lvupType);
 				// bpConst is split half for battle and a quarter each for access and sleep, using
 				// integer division. For example, 1001 gives 500, 250 and 250, so up to 3 points
 				// are lost to rounding.
@@ -183,7 +183,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         setLst[deckCnt, p].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[ird, 2];
                         setLst[deckCnt, p].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[ird, 3];
                         
-                        setLst[deckCnt, p].bpConst = Global_CalBdgNextBp(setLst[deckCnt, p].maxLV, setLst[deckCnt, p].lvupType);
+                        setLst[deckCnt, p].bpConst = ParameterUtility.CalcBadgeNextBP(setLst[deckCnt, p].maxLV, setLst[deckCnt, p].lvupType);
                         if(this.MB_CheckBadgeSlotAlways(setLst[deckCnt, p].psyID,setLst[deckCnt, p].ability, setLst[deckCnt, p].trgType) == true)
                         {
                             setLst[deckCnt, p].sc = PlayerParam.eBadgeSlotType.Always;
@@ -250,7 +250,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     stkLst[sp].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[hrd, 2];
                     stkLst[sp].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[hrd, 3];
                     
-                    stkLst[sp].bpConst = Global_CalBdgNextBp(stkLst[sp].maxLV, stkLst[sp].lvupType);
+                    stkLst[sp].bpConst = ParameterUtility.CalcBadgeNextBP(stkLst[sp].maxLV, stkLst[sp].lvupType);
                     if(this.MB_CheckBadgeSlotAlways(stkLst[sp].psyID,stkLst[sp].ability, stkLst[sp].trgType) == true)
                     {
                         stkLst[sp].sc = PlayerParam.eBadgeSlotType.Always;
@@ -330,7 +330,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     mstLst[sp].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[brd, 2];
                     mstLst[sp].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[brd, 3];
                     
-                    mstLst[sp].bpConst = Global_CalBdgNextBp(mstLst[sp].maxLV, mstLst[sp].lvupType);
+                    mstLst[sp].bpConst = ParameterUtility.CalcBadgeNextBP(mstLst[sp].maxLV, mstLst[sp].lvupType);
                     if(MB_CheckBadgeSlotAlways((ushort)spd.PsychicsID, (ushort)spd.AbilityID, (ushort)spd.PsychicsTrigger) == true)
                     {
                         mstLst[sp].sc = PlayerParam.eBadgeSlotType.Always;

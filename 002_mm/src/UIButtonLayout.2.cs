@@ -277,7 +277,7 @@ public partial class UIButtonLayout : MonoBehaviour {
 						// flick is pending. This keeps a held flick from scrolling again.
 						if(mItemslideover == true)
 						{
-							if(mUITouch.State == UITouchControl.eTouchState.eNone)
+							if(mUITouch.State == UITouchControl.eTouchState.NONE)
 							{
 								if(mUITouch.isFlickDown() == false && mUITouch.isFlickUp() == false)
 								{
@@ -296,7 +296,7 @@ public partial class UIButtonLayout : MonoBehaviour {
 		}
 		if(mItemOnDrugging == true)
 		{
-			if(mUITouch.State == UITouchControl.eTouchState.eNone)
+			if(mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
 				// The drop test uses the horizontal centre of the 98-wide icon, which is x + 49.
 				float movxpos = mItemMovingPosition.x + 49;
@@ -699,7 +699,7 @@ public partial class UIButtonLayout : MonoBehaviour {
 
 		if(mSetBoxOnDrugging == true)
 		{
-			if(mUITouch.State == UITouchControl.eTouchState.eNone)
+			if(mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
 				if(mUITouch.OPosition.y > 356 - 88)
 				{

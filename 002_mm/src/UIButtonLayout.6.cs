@@ -99,7 +99,7 @@ public partial class UIButtonLayout : MonoBehaviour
         CursorSpr[1].SetOffset(new Vector3(offsetX, offsetY, 0f));
         CursorSpr[2].SetOffset(new Vector3(-offsetX, -offsetY, 0f));
         CursorSpr[3].SetOffset(new Vector3(offsetX, -offsetY, 0f));
-        if (GameClearFlag && (param.Neku.Partner != PlayerParam.ePartnerMode.NONE))
+        if (GameClearFlag && (param.Neku.Partner != PlayerParam.ePartnerType.None))
         {
             PselCursorSpr[0].SetOffset(new Vector3(-offsetX, offsetY, 0f));
             PselCursorSpr[1].SetOffset(new Vector3(offsetX, offsetY, 0f));
@@ -252,27 +252,27 @@ public partial class UIButtonLayout : MonoBehaviour
     {
         // Only Japanese uses texttexturebase. Every other language, including any not listed,
         // falls back to texttexturebaseE.
-        if (Global.LanguageType == Global.ELanguage.JAPAN)
+        if (Global.LanguageType == Global.eLanguageType.JA)
         {
             return Instantiate(texttexturebase) as SpriteText;
         }
         // français
-        else if (Global.LanguageType == Global.ELanguage.FRANCE)
+        else if (Global.LanguageType == Global.eLanguageType.EN)
         {
             return Instantiate(texttexturebaseE) as SpriteText;
         }
         // Italiano
-        else if (Global.LanguageType == Global.ELanguage.ITALIA)
+        else if (Global.LanguageType == Global.eLanguageType.EN)
         {
             return Instantiate(texttexturebaseE) as SpriteText;
         }
         // Deutsch
-        else if (Global.LanguageType == Global.ELanguage.GERMANY)
+        else if (Global.LanguageType == Global.eLanguageType.EN)
         {
             return Instantiate(texttexturebaseE) as SpriteText;
         }
         // Español
-        else if (Global.LanguageType == Global.ELanguage.SPAIN)
+        else if (Global.LanguageType == Global.eLanguageType.EN)
         {
             return Instantiate(texttexturebaseE) as SpriteText;
         }

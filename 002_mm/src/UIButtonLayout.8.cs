@@ -313,18 +313,18 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 num += this.setLst[(int)chrID,i].brave;
             }
             // Brave from slots 0 to 3 is summed as a ushort and then capped at PARAM_BRV_MAX.
-            if ((int)num > (int)this.PARAM_BRV_MAX)
+            if ((int)num > (int)PARAM_BRV_MAX)
             {
-                num = this.PARAM_BRV_MAX;
+                num = PARAM_BRV_MAX;
             }
             return num;
         }
         public ushort ME_GetBraveMax(ushort ibrave, ushort ilvMax)
         {
             ushort num = (ushort)(ibrave + ilvMax - 1);
-            if ((int)num > (int)this.PARAM_BRV_MAX)
+            if ((int)num > (int)PARAM_BRV_MAX)
             {
-                num = this.PARAM_BRV_MAX;
+                num = PARAM_BRV_MAX;
             }
             return num;
         }
@@ -543,7 +543,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                     {
                         // This bonus is whatever cItemIconListNum currently holds, not a fixed
                         // value.
-                        result = (short)this.cItemIconListNum;
+                        result = (short)cItemIconListNum;
                     }
                     break;
                 case AbilityParam.eAbilityID.ABILITY_5602:
@@ -573,7 +573,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 case AbilityParam.eAbilityID.ABILITY_5606:
                     if (ichrID == 2)
                     {
-                        result = (short)this.cItemIconListNum;
+                        result = (short)cItemIconListNum;
                     }
                     break;
                 case AbilityParam.eAbilityID.ABILITY_5607:
@@ -652,9 +652,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             }
             // Attack is capped by PARAM_BRV_MAX, not by a separate attack limit. ME_GetDefAdd uses
             // the same cap.
-            if ((int)num > (int)this.PARAM_BRV_MAX)
+            if ((int)num > (int)PARAM_BRV_MAX)
             {
-                num = (short)this.PARAM_BRV_MAX;
+                num = (short)PARAM_BRV_MAX;
             }
             return num;
         }
@@ -690,9 +690,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            if ((int)num > (int)this.PARAM_BRV_MAX)
+            if ((int)num > (int)PARAM_BRV_MAX)
             {
-                num = (short)this.PARAM_BRV_MAX;
+                num = (short)PARAM_BRV_MAX;
             }
             return num;
         }
@@ -770,19 +770,19 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             // The gain always goes to the current partner's status entry, not to the character who
             // ate. A Partner of 0 has already returned above, so this never adds to status[0].
             this.status[(int)this.param.Neku.Partner].sync += num2;
-            if ((int)this.status[(int)this.param.Neku.Partner].sync > (int)this.PARAM_SYNC_MAX)
+            if ((int)this.status[(int)this.param.Neku.Partner].sync > (int)PARAM_SYNC_MAX)
             {
-                this.status[(int)this.param.Neku.Partner].sync = this.PARAM_SYNC_MAX;
+                this.status[(int)this.param.Neku.Partner].sync = PARAM_SYNC_MAX;
             }
         }
         public void ME_ItemAbilityFullOpen()
         {
-            for (int i = 0; i < this.ITEM_MAX; i++)
+            for (int i = 0; i < ITEM_MAX; i++)
             {
                 // Because i is always less than ITEM_MAX, i % ITEM_MAX is just i. Item ids
                 // therefore run from 304 to 304 + ITEM_MAX - 1, and itmLst index i holds item 304
                 // + i.
-                ushort num = (ushort)(304 + i % this.ITEM_MAX);
+                ushort num = (ushort)(304 + i % ITEM_MAX);
                 ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(num);
                 Item.eItemType itemType = Item.ItemParam.GetItemType(num);
                 if (itemType == Item.eItemType.Equip)
@@ -793,9 +793,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         }
         public void ME_ItemAbilityFullClose()
         {
-            for (int i = 0; i < this.ITEM_MAX; i++)
+            for (int i = 0; i < ITEM_MAX; i++)
             {
-                ushort num = (ushort)(304 + i % this.ITEM_MAX);
+                ushort num = (ushort)(304 + i % ITEM_MAX);
                 ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(num);
                 Item.eItemType itemType = Item.ItemParam.GetItemType(num);
                 if (itemType == Item.eItemType.Equip)
@@ -806,9 +806,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         }
         public void ME_ItemData_SetAll()
         {
-            for (int i = 0; i < this.ITEM_MAX; i++)
+            for (int i = 0; i < ITEM_MAX; i++)
             {
-                ushort num = (ushort)(304 + i % this.ITEM_MAX);
+                ushort num = (ushort)(304 + i % ITEM_MAX);
                 ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(num);
                 ushort num2 = (ushort)Item.ItemParam.GetItemType(num);
                 // Every slot is written only when its id is one of the three types handled here. A

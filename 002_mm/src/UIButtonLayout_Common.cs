@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using UIData;
 
 
 
@@ -421,7 +420,7 @@ public partial class UIButtonLayout : MonoBehaviour
 			this.param.equipEnterTime = time;
 
 			// Holding item 741 refills the stomach limit on every entry, whatever the day.
-			if (UIData.ParameterUtility.GetItemNum(741) > 0)
+			if (ParameterUtility.GetItemNum(741) > 0)
 			{
 				//満腹度回復アイテムを持っていたら
 				for (int i = 0; i < 4; i++)

@@ -891,7 +891,7 @@ public class UIChapterLayout : MonoBehaviour {
                     // The offset is already within range and aligned here, so this only removes
                     // fractions.
                     mItemListTop = (int)(mItemListTop / (float)col) * ybaundary;
-                    if( mItemslideover == true && mUITouch.State == UITouchControl.TouchState.eNotTouch
+                    if( mItemslideover == true && mUITouch.State == UITouchControl.eTouchState.NONE
                             && mUITouch.isFlickDown() == false && mUITouch.isFlickUp() == false ) {
                         mItemslideover = false;
                     }

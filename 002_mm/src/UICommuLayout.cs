@@ -1591,7 +1591,7 @@ public class UICommuLayout : MonoBehaviour
 						Destroy(chara_spr.gameObject);
 						chara_spr = PackedSprite.Instantiate(PackedSprite.LoadFromResource(charaprefabfolder + ((int)((sendData.charID)/MiscParam.FRIENDANIMMAX)+1).ToString("000"))) as PackedSprite;
 						chara_spr.CalcCamera = CalcCamera.GetCamera;
-						chara_spr.PlayAnim((uint)((sendData.charID)%MiscParam.FRIENDANIMMAX));
+						chara_spr.PlayAnim((int)((sendData.charID)%MiscParam.FRIENDANIMMAX));
 						chara_spr.transform.position = calcoffset(new Vector3(charaposx,charaposy,onframe_distance+3.8f));
 						chara_spr.transform.localScale = new Vector3(1.5f,1.5f,1.0f);
 						chara_spr.Hide(false);
@@ -1705,7 +1705,7 @@ public class UICommuLayout : MonoBehaviour
 							// "...003" and plays animation 3.
 							chara_spr = PackedSprite.Instantiate(PackedSprite.LoadFromResource(charaprefabfolder + ((int)((sendData.charID)/MiscParam.FRIENDANIMMAX)+1).ToString("000"))) as PackedSprite;
 							chara_spr.CalcCamera = CalcCamera.GetCamera;
-							chara_spr.PlayAnim((uint)((sendData.charID)%MiscParam.FRIENDANIMMAX));
+							chara_spr.PlayAnim((int)((sendData.charID)%MiscParam.FRIENDANIMMAX));
 							chara_spr.transform.position = calcoffset(new Vector3(charawinposx,charawinposy,floating_distance - 0.2f));
 							chara_spr.transform.localScale = new Vector3(1.5f,1.5f,1.0f);
 							chara_spr.Hide(false);
@@ -1729,7 +1729,7 @@ public class UICommuLayout : MonoBehaviour
 							Destroy(chara_spr.gameObject);
 							chara_spr = PackedSprite.Instantiate(PackedSprite.LoadFromResource(charaprefabfolder + ((int)((sendData.charID)/MiscParam.FRIENDANIMMAX)+1).ToString("000"))) as PackedSprite;
 							chara_spr.CalcCamera = CalcCamera.GetCamera;
-							chara_spr.PlayAnim((uint)((sendData.charID)%MiscParam.FRIENDANIMMAX));
+							chara_spr.PlayAnim((int)((sendData.charID)%MiscParam.FRIENDANIMMAX));
 							chara_spr.transform.position = calcoffset(new Vector3(charawinposx,charawinposy,floating_distance - 0.2f));
 							chara_spr.transform.localScale = new Vector3(1.5f,1.5f,1.0f);
 							chara_spr.Hide(false);
@@ -2433,7 +2433,7 @@ public class UICommuLayout : MonoBehaviour
 
 		chara_spr = PackedSprite.Instantiate(PackedSprite.LoadFromResource(charaprefabfolder + ((int)((sendData.charID)/MiscParam.FRIENDANIMMAX)+1).ToString("000"))) as PackedSprite;
 		chara_spr.CalcCamera = CalcCamera.GetCamera;
-		chara_spr.PlayAnim((uint)((sendData.charID)%MiscParam.FRIENDANIMMAX));
+		chara_spr.PlayAnim((int)((sendData.charID)%MiscParam.FRIENDANIMMAX));
 		chara_spr.transform.position = calcoffset(new Vector3(charaposx,charaposy,onframe_distance+3.8f));
 		chara_spr.transform.localScale = new Vector3(1.5f,1.5f,1.0f);
 

@@ -346,7 +346,7 @@ public class UIDepartLayout : MonoBehaviour
             }
 
             //BGM
-            BGM = (UInt16)((UInt16)SoundManager.eBGMLabel.BGM_BGM52_DepaBika + ShopData.ShopDataArray[depID, 2]);
+            BGM = (UInt16)((UInt16)SoundManager.eBGMLabel.S01 + ShopData.ShopDataArray[depID, 2]);
 
             //表示すべきショップ数
             shopNum = DE_GetShopLstMax(depID);
@@ -752,7 +752,7 @@ public class UIDepartLayout : MonoBehaviour
 
 		// The track is the base label plus the stored BGM value mod 3, so only three labels from
 		// the base are ever chosen.
-		SoundManager.PlayBGM((SoundManager.eBGMLabel)( SoundManager.eBGMLabel.BGM_BGM52_DepaBika + De_Work.BGM % 3));
+		SoundManager.PlayBGM((SoundManager.eBGMLabel)( SoundManager.eBGMLabel.S01 + De_Work.BGM % 3));
         Global.CameraFade.StartFade(new Color(1.0f, 1.0f, 1.0f, 0.0f), 0.2f, FadeinDelegate);
         tempSprite = null;
         // Runs after the template reference is dropped so the template can be unloaded.

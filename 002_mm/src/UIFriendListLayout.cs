@@ -1804,7 +1804,7 @@ public class UIFriendListLayout : MonoBehaviour
                         {
                             mScrollDir = 0;
                             mItemListTop = (int)(mItemListTop / 70f) * platedis;
-                            if (mItemslideover && mUITouch.State == UITouchControl.eState.None && !mUITouch.isFlickDown() && !mUITouch.isFlickUp())
+                            if (mItemslideover && mUITouch.State == UITouchControl.eTouchState.NONE && !mUITouch.isFlickDown() && !mUITouch.isFlickUp())
                             {
                                 mItemslideover = false;
                             }

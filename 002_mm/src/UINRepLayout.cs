@@ -354,4 +354,17 @@ public partial class UINRepLayout : MonoBehaviour
     private animTask AnimTask;
     private float textsize = 48f;
     private float mTextAreaWidth = 508f;
+
+	// Work records the screen declares and nothing fills yet.
+	private class NREPGBLPRM
+	{
+	}
+
+	private class NRWORK
+	{
+	}
+
+	private class animTask
+	{
+	}
 }

@@ -2082,7 +2082,7 @@ public class UIPDLCLayout : MonoBehaviour
 			// While dragging, the plates follow the finger directly.
 			ScrollOffsets = mUITouch.OPosition.x - ScrollStartPosX;
 			
-			if (mUITouch.State == UITouchControl.TouchEvList.UP)
+			if (mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
 				// A release more than 400 pixels from the start turns a page. The side of the
 				// screen centre (480) where the finger was released sets the direction. A shorter

@@ -54,7 +54,7 @@ public partial class UIShopLayout : MonoBehaviour
 			{
 				case 1:
 				default:
-					this.detail_ind_spr.PlayAnim(this.ANIM_PlateShadow);
+					this.detail_ind_spr.PlayAnim(ANIM_PlateShadow);
 					break;
 				case 2:
 					this.detail_ind_spr.PlayAnim(39 + this.Sh_Work.textTab);
@@ -97,16 +97,16 @@ public partial class UIShopLayout : MonoBehaviour
 			}
 			else
 			{
-				this.detailpricetext.Text = "[#000000]" + this.commatext(this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].price);
+				this.detailpricetext.Text = "[#000000]" + commatext(this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].price);
 			}
 			// The price y position includes a per-language text offset.
-			this.detailpricetext.transform.position = this.calcoffset(new Vector3(288, 250 + this.langtextofsy, this.onframe_distance));
+			this.detailpricetext.transform.position = this.calcoffset(new Vector3(288, 250 + langtextofsy, onframe_distance));
 			this.detailpricetext.Hide(false);
 			
 			// Clears every detail line before the type switch writes its own, so a type that fills
 			// fewer lines than the previous one leaves no stale text. Lines are hidden here and
 			// only the text is set below.
-			for (num = 0; num < this.bsize; num ++)
+			for (num = 0; num < bsize; num ++)
 			{
 				this.detailtext[num].Text		= string.Empty;
 				this.detailtext[num].Hide(true);

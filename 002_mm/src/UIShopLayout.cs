@@ -392,7 +392,7 @@ public partial class UIShopLayout : MonoBehaviour
 		// While an item is held, the list does not scroll; releasing the touch either buys the
 		// item or cancels the drag.
 		if((Sh_Work.flg&FLG_DRAG_START)!=0){
-			if(mUITouch.State == UITouchControl.TOUCH_NOT)
+			if(mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
 				// The drag flag is cleared before the drop is tested, so the next frame returns to
 				// list input whatever the outcome.
@@ -865,7 +865,7 @@ public partial class UIShopLayout : MonoBehaviour
 							// cleared only once the finger is up and no flick is still being read.
 							mItemListTop = ((int)(mItemListTop/(xbaund))) * (xbaund);
 							if( mItemslideover
-							    && (mUITouch.State == UITouchControl.TOUCH_NOT)
+							    && (mUITouch.State == UITouchControl.eTouchState.NONE)
 							    && !mUITouch.isFlickRight()
 							    && !mUITouch.isFlickLeft() )
 							{

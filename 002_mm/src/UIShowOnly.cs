@@ -512,7 +512,7 @@ public class UIShowOnly : MonoBehaviour {
 					// quarter-step easing.
 					mScrollDir = 0;
 					mItemsListtop -= (mItemsListtop%102f);
-					if (mItemslideover && mUITouchControl.State == UITouchControl.eTouchState.IDLE) {
+					if (mItemslideover && mUITouchControl.State == UITouchControl.eTouchState.NONE) {
 						mItemslideover = false;
 					}
 				}
@@ -521,7 +521,7 @@ public class UIShowOnly : MonoBehaviour {
 		
 		// Drop on release. Only the band y 86 to 196 over the equip boxes takes an item.
 		if (mItemOnDrugging == true) {
-			if (mUITouchControl.State == UITouchControl.eTouchState.IDLE) {
+			if (mUITouchControl.State == UITouchControl.eTouchState.NONE) {
 				bool	flag = false;
 				bool	flag2 = false;
 
@@ -880,7 +880,7 @@ public class UIShowOnly : MonoBehaviour {
 		}
 		
 		if (mSetBoxOnDrugging) {
-			if (mUITouchControl.State == UITouchControl.eTouchState.IDLE) {
+			if (mUITouchControl.State == UITouchControl.eTouchState.NONE) {
 				// Dropping below the equip area (y over 246) unequips the item.
 				if (mUITouchControl.Position.y > 246f) {
 					// remove item

@@ -147,7 +147,7 @@ public class UITextControl : MonoBehaviour
     /// Japanese text keeps its line breaks; for other languages all newlines are removed.
     /// </summary>
     public static string MakeAutoLFMessage(string instring){
-        if(Global.LanguageType == eLanguageType.JAPANESE){
+        if(Global.LanguageType == Global.eLanguageType.JAPANESE){
             return instring;
         }
         string outstring = instring.Replace("\n", string.Empty);

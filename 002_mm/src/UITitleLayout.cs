@@ -1073,7 +1073,7 @@ public class UITitleLayout : MonoBehaviour {
 			// While dragging, the pages follow the finger.
 			mScrollOfs = mUITouch.OPosition.x - mScrollStartPos;
 			
-			if( mUITouch.State == UITouchControl.TouchState._NONE ){
+			if( mUITouch.State == UITouchControl.eTouchState.NONE ){
 				// 判定が難しいので1.5倍位のスライド
 				if( Mathf.Abs(mScrollStartPos - mUITouch.OPosition.x ) > 400.0f )
 				{

@@ -1490,7 +1490,7 @@ new UITopLayout.subseq(this.S_SeqFadeIn),new UITopLayout.subseq(this.S_SeqWait),
 		{
 			// On release the knob snaps to off (594) or on (682). 638 is the midpoint of that
 			// 88-unit travel.
-			if (this.mUITouch.State == UITouchControl.UITOUCH_STATE.END)
+			if (this.mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
 				this.SlideSwitchActX = this.mUITouch.OPosition.x - this.SlideSwitchOfsx;
 				if (this.SlideSwitchActX <= 638f)
@@ -1526,7 +1526,7 @@ new UITopLayout.subseq(this.S_SeqFadeIn),new UITopLayout.subseq(this.S_SeqWait),
 		}
 		else if (this.isSlideSwitchDrugging2)
 		{
-			if (this.mUITouch.State == UITouchControl.UITOUCH_STATE.END)
+			if (this.mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
 				this.SlideSwitchActX2 = this.mUITouch.OPosition.x - this.SlideSwitchOfsx2;
 				if (this.SlideSwitchActX2 <= 638f)
@@ -2496,7 +2496,7 @@ MENU_BRAND_.GetMessage(0 + (int)PlayerParam.GetPorkCityEnableBrand((PlayerParam.
 		{
 			charLabel = MENU_SYSTEM_.MENU_SYSTEM_L.SHIKI;
 		}
-		else if (chapterID <= PlayerParam.eChapterType.Joushu_Day7)
+		else if (chapterID <= PlayerParam.eChapterType.Joshua_Day7)
 		{
 			charLabel = MENU_SYSTEM_.MENU_SYSTEM_L.JOSHUA;
 		}

@@ -25,6 +25,30 @@ public class Utility
 		return	change;
 	}
 	
+	/// <summary>
+	/// Where segment Src crosses segment Dst; false when they do not cross or run parallel.
+	/// </summary>
+	public static bool GetCrossLinePoint( Vector2 inSrcLineStart , Vector2 inSrcLineEnd , Vector2 inDstLineStart , Vector2 inDstLineEnd , out Vector2 outCrossPoint )
+	{
+		outCrossPoint = Vector2.zero;
+		Vector2 src = inSrcLineEnd - inSrcLineStart;
+		Vector2 dst = inDstLineEnd - inDstLineStart;
+		float cross = src.x * dst.y - src.y * dst.x;
+		if ( cross == 0f )
+		{
+			return false;
+		}
+		Vector2 diff = inDstLineStart - inSrcLineStart;
+		float s = ( diff.x * dst.y - diff.y * dst.x ) / cross;
+		float t = ( diff.x * src.y - diff.y * src.x ) / cross;
+		if ( s < 0f || s > 1f || t < 0f || t > 1f )
+		{
+			return false;
+		}
+		outCrossPoint = inSrcLineStart + src * s;
+		return true;
+	}
+
 	/**
 		線分クロス判定
 		

@@ -97,7 +97,7 @@ public class VelocityBase : PsychicsBase
 	*/
 	private void Func_Idle()
 	{
-		if( PlayerObject.Phase == BattleObject.ePhase.BATTLE )
+		if( PlayerObject.Phase == (int)BattleObject.ePhase.BATTLE )
 		{
 			State.SetState( "StartEffect" );
 		}

@@ -8,8 +8,14 @@ public class Sprite : SpriteBase
 
 	public static Sprite Create( string name, Vector3 pos )
 	{
+		return Create( name, pos, Quaternion.identity );
+	}
+
+	public static Sprite Create( string name, Vector3 pos, Quaternion rotation )
+	{
 		GameObject go = new GameObject( name );
 		go.transform.position = pos;
+		go.transform.rotation = rotation;
 		return go.AddComponent<Sprite>();
 	}
 

@@ -1,6 +1,7 @@
 // Engine stand-in: UnityEngine.Application, scene loading from the host's scene table, paths and quitting.
 using System;
 using System.IO;
+using System.IO.Compression;
 
 namespace UnityEngine
 {
@@ -35,8 +36,25 @@ namespace UnityEngine
 
 		public static bool isEditor { get { return false; } }
 
-		// The installed program's folder.
-		public static string dataPath { get { return AppContext.BaseDirectory.TrimEnd( Path.DirectorySeparatorChar ); } }
+		// The installed package: on the device a zip archive of the app. This one holds no files.
+		public static string dataPath
+		{
+			get
+			{
+				string path = Path.Combine( AppContext.BaseDirectory, "base.apk" );
+				lock( sPackageLock ) {
+					if( !File.Exists( path ) ) {
+						string temp = path + "." + Guid.NewGuid().ToString( "N" );
+						using( ZipFile.Open( temp, ZipArchiveMode.Create ) ) {
+						}
+						File.Move( temp, path, true );
+					}
+				}
+				return path;
+			}
+		}
+
+		static readonly object sPackageLock = new object();
 
 		public static string persistentDataPath
 		{

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -286,12 +287,29 @@ namespace UnityEngine
 			} finally {
 				sSuspendAwake--;
 			}
+			foreach( var go in roots ) {
+				foreach( var c in go.mComponents ) FillSceneReferences( c );
+			}
 			if( !additive ) sLoadedLevelName = name;
 			Log( "scene: " + name );
 			foreach( var go in roots ) Activate( go );
 			if( !additive ) {
 				foreach( var mb in sBehaviours.ToArray() ) {
 					if( IsRunnable( mb ) ) mb.Call( Msg.OnLevelWasLoaded );
+				}
+			}
+		}
+
+		// The scenes are not written, so a behaviour's inspector references to art and prefabs (its public
+		// fields of an engine object type, left unset) get blank placeholders named after the field.
+		static void FillSceneReferences( Component c )
+		{
+			if( !( c is MonoBehaviour ) ) return;
+			for( Type t = c.GetType(); t != null && t != typeof( MonoBehaviour ); t = t.BaseType ) {
+				foreach( var f in t.GetFields( BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly ) ) {
+					if( !typeof( Object ).IsAssignableFrom( f.FieldType ) || f.FieldType.IsAbstract || f.IsInitOnly ) continue;
+					if( !ReferenceEquals( f.GetValue( c ), null ) ) continue;
+					f.SetValue( c, Resources.Blank( f.FieldType, f.Name ) );
 				}
 			}
 		}

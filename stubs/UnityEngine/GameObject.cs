@@ -13,6 +13,8 @@ namespace UnityEngine
 		internal bool mAsset;
 		// Kept across LoadLevel (DontDestroyOnLoad).
 		internal bool mKeep;
+		// A blank stand-in for a missing prefab (and its copies): it holds whatever component is asked of it.
+		internal bool mPlaceholder;
 		string mTag = "Untagged";
 
 		public GameObject() : this( "New Game Object" )
@@ -77,7 +79,7 @@ namespace UnityEngine
 			foreach( var c in mComponents ) {
 				if( !c.mDestroyed && type.IsInstanceOfType( c ) ) return c;
 			}
-			return null;
+			return PlaceholderPart( type );
 		}
 
 		public T GetComponent<T>() where T : Component
@@ -94,7 +96,13 @@ namespace UnityEngine
 					if( t.Name == type ) return c;
 				}
 			}
-			return null;
+			return mPlaceholder ? PlaceholderPart( Engine.FindType( type ) ) : null;
+		}
+
+		Component PlaceholderPart( Type type )
+		{
+			if( !mPlaceholder || mDestroyed || type == null || type.IsAbstract || !typeof( Component ).IsAssignableFrom( type ) ) return null;
+			return AddComponent( type );
 		}
 
 		public Component GetComponentInChildren( Type type )

@@ -138,6 +138,26 @@ namespace UnityEngine
 			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
 		}
 
+		public static bool operator ==( Rect lhs, Rect rhs )
+		{
+			return lhs.m_XMin == rhs.m_XMin && lhs.m_YMin == rhs.m_YMin && lhs.m_Width == rhs.m_Width && lhs.m_Height == rhs.m_Height;
+		}
+
+		public static bool operator !=( Rect lhs, Rect rhs )
+		{
+			return !( lhs == rhs );
+		}
+
+		public override bool Equals( object other )
+		{
+			return other is Rect && this == (Rect)other;
+		}
+
+		public override int GetHashCode()
+		{
+			return m_XMin.GetHashCode() ^ ( m_Width.GetHashCode() << 2 ) ^ ( m_YMin.GetHashCode() >> 2 ) ^ ( m_Height.GetHashCode() >> 1 );
+		}
+
 		public override string ToString()
 		{
 			return String.Format( "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height );

@@ -141,6 +141,7 @@ namespace UnityEngine
 		{
 			var clone = new GameObject( source.name );
 			clone.mActiveSelf = source.mActiveSelf;
+			clone.mPlaceholder = source.mPlaceholder;
 			clone.tag = source.tag;
 			clone.layer = source.layer;
 			map[source] = clone;

@@ -39,6 +39,10 @@ namespace UnityEngine
 			if( type == typeof( Object ) ) type = file != null ? TypeOfFile( file ) : typeof( GameObject );
 			string name = path.Substring( path.LastIndexOf( '/' ) + 1 );
 			asset = Blank( type, name );
+			if( file == null ) {
+				GameObject holder = asset is Component ? ( (Component)asset ).mGameObject : asset as GameObject;
+				if( holder != null ) holder.mPlaceholder = true;
+			}
 			TextAsset text = asset as TextAsset;
 			if( text != null && file != null ) text.mText = ReadText( file );
 			sCache[key] = asset;
@@ -50,7 +54,7 @@ namespace UnityEngine
 			return new AsyncOperation();
 		}
 
-		static Object Blank( Type type, string name )
+		internal static Object Blank( Type type, string name )
 		{
 			if( type == typeof( GameObject ) ) return new GameObject( name, true );
 			if( typeof( Component ).IsAssignableFrom( type ) ) {

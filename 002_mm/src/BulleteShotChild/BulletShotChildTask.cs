@@ -58,37 +58,6 @@ namespace BulleteShotChild
 			Fire_Init				= 26,
 			Fire_Loop				= 27,
 
-			// The rest keep the Muzzle, Init, Loop order above; only the two burst body IDs are
-			// given by the code (62 and 114, each looping on the ID 4 below).
-			Ice_Muzzle				= 30,
-			Ice_Init				= 31,
-			Water_Muzzle			= 33,
-			Water_Init				= 34,
-			N_Wave_Muzzle			= 36,
-			N_Wave_Init				= 37,
-			Bomb_Muzzle				= 39,
-			Bomb_Init				= 40,
-			N_ArrowHead_Init		= 42,
-			N_Wave_Black_Muzzle		= 44,
-			N_Wave_Black_Init		= 45,
-			N_Arrow_Init			= 47,
-			Diamond_Init			= 49,
-			Diamond_A_Init			= 51,
-			Dagger_Init				= 53,
-			Gimlet_Init				= 55,
-
-			BurstBody_Init			= 62,
-			Burst_Muzzle			= 63,
-			Burst_Child				= 64,
-			Boomerang_T				= 65,
-			Boomerang_S				= 66,
-
-			BurstBody_A_init		= 114,
-			Burst_A_Muzzle			= 115,
-			Burst_A_Child			= 116,
-			Boomerang_A_T			= 117,
-			Boomerang_A_S			= 118,
-
 			Ice_Muzzle				= 29,
 			Ice_Init				= 30,
 			Ice_Loop				= 31,
@@ -485,7 +454,7 @@ namespace BulleteShotChild
 
 			hitResult = PsychicUtility.DamageDisplay(mParentPsychics, damageID, DispPosition);
 
-			if (hitResult != BattleDamage.eResult.NOTHING)
+			if (hitResult != BattleDamage.eResult.NONE)
 			{	
 				// A shot with a HitDelegate always ends on a hit, even if IsThrough is set;
 				// without a delegate, only piercing shots survive a hit.

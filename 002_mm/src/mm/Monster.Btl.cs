@@ -24,6 +24,11 @@ namespace mm
 			get { return mBattleMonster; }
 		}
 
+		public AnimSprite Sprite
+		{
+			get { return mSprite; }
+		}
+
 		public int ParamID
 		{
 			get { return mParamID; }

@@ -1,0 +1,148 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The damage rules of BattleDamage (player damage, attribute resistance, invincibility, dodge and
+// guard), called on the game's own battle objects. The rules are BattleDamage's private steps, so
+// they are reached by name.
+public class BattleTests
+{
+	static object Call( string inMethod, params object[] inArgs )
+	{
+		MethodInfo method = typeof( BattleDamage ).GetMethod( inMethod, BindingFlags.NonPublic | BindingFlags.Static );
+		Assert.NotNull( method );
+		try {
+			return method.Invoke( null, inArgs );
+		}
+		catch( TargetInvocationException e ) {
+			throw e.InnerException;
+		}
+	}
+
+	static DamageParam.DamageData Data( int inAttack, DamageParam.eAttribute inAttribute, bool inIsPlayer, bool inIsUG, bool inIsSpecial, int inHitInvalid )
+	{
+		return new DamageParam.DamageData( "test", 0, inAttack, 0, 0, inHitInvalid, Vector3.zero, 0, 0,
+			(int)inAttribute, inIsPlayer, inIsUG, false, false, inIsSpecial, false, 0, 0 );
+	}
+
+	static BattleObject.AttackParam Attack( int inPower )
+	{
+		BattleObject.AttackParam param = new BattleObject.AttackParam();
+		param.Power = inPower;
+		param.AttackUp = 100;
+		param.AttackDown = 100;
+		return param;
+	}
+
+	static BattlePlayer Player( int inDefence )
+	{
+		BattlePlayer player = new GameObject( "Player" ).AddComponent<BattlePlayer>();
+		player.MaxHP = 100;
+		player.HP = 100;
+		player.BaseDefence = inDefence;
+		return player;
+	}
+
+	static BattleMonster Monster( int inRegSla, int inRegPsy )
+	{
+		BattleMonster monster = new GameObject( "Monster" ).AddComponent<BattleMonster>();
+		monster.RegSla = inRegSla;
+		monster.RegPsy = inRegPsy;
+		return monster;
+	}
+
+	static int PlayerDamage( PlayerParam.eDifficultyType inDifficulty, int inRound, int inDefence, int inPower, int inAttack )
+	{
+		BattleParam param = new BattleParam();
+		param.Difficulty = inDifficulty;
+		param.Round = inRound;
+		BattlePlayer player = Player( inDefence );
+		return (int)Call( "CalcPlayerDamage", player, Data( inAttack, DamageParam.eAttribute.None, false, true, false, 0 ), Attack( inPower ), Vector2.zero );
+	}
+
+	[Fact]
+	public void PlayerDamageIsPowerPlusAttackLessDefence()
+	{
+		// (20 + 10) at Normal, round 0, less 5 defence.
+		Assert.Equal( 25, PlayerDamage( PlayerParam.eDifficultyType.Normal, 0, 5, 20, 10 ) );
+	}
+
+	[Fact]
+	public void PlayerDamageFollowsDifficultyAndRound()
+	{
+		// Easy halves it, Hard doubles it, and the second round of a chain adds 20%.
+		Assert.Equal( 15, PlayerDamage( PlayerParam.eDifficultyType.Easy, 0, 0, 20, 10 ) );
+		Assert.Equal( 60, PlayerDamage( PlayerParam.eDifficultyType.Hard, 0, 0, 20, 10 ) );
+		Assert.Equal( 36, PlayerDamage( PlayerParam.eDifficultyType.Normal, 1, 0, 20, 10 ) );
+	}
+
+	[Fact]
+	public void PlayerDamageNeverHeals()
+	{
+		Assert.Equal( 0, PlayerDamage( PlayerParam.eDifficultyType.Normal, 0, 100, 20, 10 ) );
+	}
+
+	[Fact]
+	public void ResistanceFollowsTheAttackAttribute()
+	{
+		BattleMonster monster = Monster( 50, 150 );
+		Assert.Equal( 50, (int)Call( "CalcDamageResist", monster, Data( 10, DamageParam.eAttribute.Slash, true, true, false, 0 ), false ) );
+		Assert.Equal( 150, (int)Call( "CalcDamageResist", monster, Data( 10, DamageParam.eAttribute.Psychics, true, true, false, 0 ), false ) );
+		Assert.Equal( 100, (int)Call( "CalcDamageResist", monster, Data( 10, DamageParam.eAttribute.None, true, true, false, 0 ), false ) );
+	}
+
+	[Fact]
+	public void SynchroHitIgnoresResistanceButKeepsWeakness()
+	{
+		Assert.Equal( 100, (int)Call( "CalcDamageResist", Monster( 50, 150 ), Data( 10, DamageParam.eAttribute.Slash, true, true, false, 0 ), true ) );
+		Assert.Equal( 150, (int)Call( "CalcDamageResist", Monster( 50, 150 ), Data( 10, DamageParam.eAttribute.Psychics, true, true, false, 0 ), true ) );
+	}
+
+	[Fact]
+	public void InvincibilityBlocksHitsByWhoseFrameRuns()
+	{
+		BattleMonster monster = Monster( 100, 100 );
+		DamageParam.DamageData ug = Data( 10, DamageParam.eAttribute.Slash, true, true, false, 0 );
+		DamageParam.DamageData partner = Data( 10, DamageParam.eAttribute.Slash, true, false, false, 0 );
+		DamageParam.DamageData special = Data( 10, DamageParam.eAttribute.Slash, true, true, true, 0 );
+
+		Assert.False( (bool)Call( "IsCheckInvalid", monster, ug ) );
+
+		monster.InvalidFrame = 0.5f;
+		Assert.True( (bool)Call( "IsCheckInvalid", monster, ug ) );
+		Assert.False( (bool)Call( "IsCheckInvalid", monster, partner ) );
+		// A special attack goes through invincibility frames.
+		Assert.False( (bool)Call( "IsCheckInvalid", monster, special ) );
+
+		monster.InvalidFrame = 0f;
+		monster.InvalidFramePartner = 0.5f;
+		Assert.True( (bool)Call( "IsCheckInvalid", monster, partner ) );
+		Assert.False( (bool)Call( "IsCheckInvalid", monster, ug ) );
+
+		// The ignore flag blocks everything, special attacks too.
+		monster.SetFlag( BattleObject.eFlag.IGNORE );
+		Assert.True( (bool)Call( "IsCheckInvalid", monster, special ) );
+	}
+
+	[Fact]
+	public void DodgingTargetAsksToDodge()
+	{
+		BattleMonster monster = Monster( 100, 100 );
+		Assert.False( (bool)Call( "IsCheckDodge", monster ) );
+
+		monster.SetFlag( BattleObject.eFlag.DODGE );
+		Assert.True( (bool)Call( "IsCheckDodge", monster ) );
+		Assert.Equal( BattleObject.eRequestType.DODGE, monster.Request );
+	}
+
+	[Fact]
+	public void TargetNotGuardingTakesTheHit()
+	{
+		BattleMonster monster = Monster( 100, 100 );
+		DamageParam.DamageData data = Data( 10, DamageParam.eAttribute.Slash, true, true, false, 30 );
+		Assert.False( (bool)Call( "IsCheckGuard", monster, data, Vector2.zero ) );
+		// No guard, so no guard invincibility was given.
+		Assert.Equal( 0f, monster.InvalidFrame );
+	}
+}
