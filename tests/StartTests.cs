@@ -46,6 +46,7 @@ public class StartTests : IDisposable
 		Global.mGlobal = null;
 		new PlayerParam();
 		new FieldParam();
+		new MiscParam();
 	}
 
 	[Fact]
@@ -63,6 +64,18 @@ public class StartTests : IDisposable
 
 		// A second start finds the save the first one wrote.
 		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+	}
+
+	[Fact]
+	public void SecondBootFindsTheSaveAndStaysAtTheTitle()
+	{
+		Boot(30);
+		mLog.Clear();
+
+		Boot(30);
+
+		Assert.Contains("scene: UI_Title", mLog);
+		Assert.DoesNotContain("scene: UI_MbsRank", mLog);
 	}
 
 	[Fact]

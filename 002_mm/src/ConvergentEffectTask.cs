@@ -72,7 +72,6 @@ public class ConvergentEffectTask : TaskBase
 	private BattleObject TargetObject { get; set; }
 	private int MaxDegree { get; set; }
 	private ConvergentRay[] RayList { get; set; }
-	private bool IsEntryTask { get; set; }
 
 	public ConvergentRay[] GetConvergentRayList()
 	{
@@ -96,15 +95,11 @@ public class ConvergentEffectTask : TaskBase
 
 	public void EntryRequestTask()
 	{
-		if( IsEntryTask ) return;
-		IsEntryTask = true;
 		BattleManager.GetBattleManager.PsychicsTaskManager.AddTask( this );
 	}
 
 	public void RemoveRequestTask()
 	{
-		if( ! IsEntryTask ) return;
-		IsEntryTask = false;
 		foreach( ConvergentRay ray in RayList ){
 			if( ! ray.IsIdleProcess ) ray.RemoveRay();
 		}

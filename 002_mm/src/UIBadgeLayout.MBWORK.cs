@@ -390,7 +390,14 @@ public partial class UIBadgeLayout : MonoBehaviour
 	{
 		MENU_SYSTEM_.Destroy();
 		MENU_BDGNAME_.Destroy();
+		MENU_BRAND_.Destroy();
+		MENU_BDGPSY_.Destroy();
+		MENU_ABILITYNAME_.Destroy();
+		MENU_BDGHELP1_.Destroy();
+		MENU_BDGHELP2_.Destroy();
+		MENU_BDGHELPM_.Destroy();
 		MENU_HELPMESS_.Destroy();
+		MENU_MAP_.Destroy();
 	}
 
 	// The select button on the sell box switches between selling on drop and asking first.

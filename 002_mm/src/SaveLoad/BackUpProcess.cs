@@ -54,8 +54,10 @@ namespace SaveLoad
 			// back if the read fails.
 			PlayerParam oldPlayerParam = PlayerParam.GetPlayerParam;
 			FieldParam oldFieldParam = FieldParam.GetFieldParam;
+			MiscParam oldMiscParam = MiscParam.GetMiscParam;
 			PlayerParam playerParam = new PlayerParam();
 			FieldParam fieldParam = new FieldParam();
+			MiscParam miscParam = new MiscParam();
 			try
 			{
 				using( MemoryStream ms = new MemoryStream(data, cHeaderSize, data.Length - cHeaderSize) )
@@ -63,6 +65,7 @@ namespace SaveLoad
 				{
 					playerParam.Deserialize(reader);
 					fieldParam.Deserialize(reader);
+					miscParam.Deserialize(reader);
 					if( ms.Position != ms.Length )
 					{
 						throw new InvalidDataException();
@@ -73,6 +76,7 @@ namespace SaveLoad
 			{
 				PlayerParam.SetPlayerParam = oldPlayerParam;
 				FieldParam.SetFieldParam = oldFieldParam;
+				MiscParam.SetMiscParam = oldMiscParam;
 				return eLoadResult.FileBroken;
 			}
 
@@ -82,6 +86,7 @@ namespace SaveLoad
 			{
 				Global.SetPlayerParam(playerParam);
 				Global.SetFieldParam(fieldParam);
+				Global.SetMiscParam(miscParam);
 			}
 			return eLoadResult.Success;
 		}
@@ -99,6 +104,7 @@ namespace SaveLoad
 				writer.Write((uint)0);
 				PlayerParam.GetPlayerParam.Serialize(writer);
 				CurrentFieldParam().Serialize(writer);
+				MiscParam.GetMiscParam.Serialize(writer);
 				writer.Flush();
 				data = ms.ToArray();
 			}

@@ -1142,7 +1142,7 @@ namespace mm {
                 bool a = false;
                 if (!this.S_IsBoss(this._ver) && this.BtlEnm_IsRestHpPercent(33) && this.BtlMath_LengthP2_2D((UnityEngine.Vector2) this._ply, (UnityEngine.Vector2) this._obj) < 192f) {
                     float b = this.Randf(384f, 768f);
-                    int c = this.BtlObj_SafeMoveAngle(this._obj, b, this.BTLENM_GVA);
+                    int c = this.BtlObj_SafeMoveAngle(this._obj, b, BTLENM_GVA);
                     // c is a bitmask of safe directions. The loop finds the d-th set bit, chosen
                     // at random. e reaches 32 only when c has no bits set, and then the code falls
                     // back to a random point on the field.
@@ -1162,7 +1162,7 @@ namespace mm {
                     }
 
                     if (e < 32) {
-                        UnityEngine.Vector2 f = this.BtlMath_Ellipse_Deg((float) e * 11.25f, b, this.BTLENM_GVA);
+                        UnityEngine.Vector2 f = this.BtlMath_Ellipse_Deg((float) e * 11.25f, b, BTLENM_GVA);
                         this._n.x = this._obj_x + f.x;
                         this._n.y = this._obj_y + f.y;
                         this._n.z = 0f;
@@ -2083,7 +2083,7 @@ namespace mm {
                     this._cirObs[b].isActive = false;
                     this._cirObs[b].Obs = null;
                     a.SetRequest(BattleObject.eRequestType.THROW);
-                    a.GravityCof = this.BTLENM_GVA;
+                    a.GravityCof = BTLENM_GVA;
                 } else {
                     if (!this._cirObs[b].isActive && a != null) {
                         // Obstacles that are invalid, or already caught or thrown by something
@@ -2123,12 +2123,12 @@ namespace mm {
                     a.CollisionInfo.DisableCollision();
                     if (this._cirObs[b].radius != this._cirObs[b].maxRadius) {
                         if (this._cirObs[b].radius < this._cirObs[b].maxRadius) {
-                            this._cirObs[b].radius += this.BTLENM_GVA;
+                            this._cirObs[b].radius += BTLENM_GVA;
                             if (this._cirObs[b].radius >= this._cirObs[b].maxRadius) {
                                 this._cirObs[b].radius = this._cirObs[b].maxRadius;
                             }
                         } else if (this._cirObs[b].radius > this._cirObs[b].maxRadius) {
-                            this._cirObs[b].radius -= this.BTLENM_GVA;
+                            this._cirObs[b].radius -= BTLENM_GVA;
                             if (this._cirObs[b].radius <= this._cirObs[b].maxRadius) {
                                 this._cirObs[b].radius = this._cirObs[b].maxRadius;
                             }
@@ -2181,7 +2181,7 @@ namespace mm {
                     b.Obs.DeleteFlag(BattleObject.eFlag.CLIP_OFF);
                     b.Obs.CollisionInfo.EnabelCollision();
                     b.Obs.SetRequest(BattleObject.eRequestType.THROW);
-                    b.Obs.GravityCof = this.BTLENM_GVA;
+                    b.Obs.GravityCof = BTLENM_GVA;
                     b.Obs.InertiaVector = UnityEngine.Vector2.zero;
                     b.Obs.Gravity = -24f;
                     b.Obs = null;

@@ -35,19 +35,19 @@ namespace mm
 		}
 
 		// 耐性・行動頻度 (the battle object's copy of the parameter table)
-		public int RegSla { get { return BattleMonster.RegSla; } }
-		public int RegPsy { get { return BattleMonster.RegPsy; } }
-		public bool RegCatch { get { return BattleMonster.RegCatch; } }
-		public bool RegBlow { get { return BattleMonster.RegBlow; } }
-		public bool RegSlip { get { return BattleMonster.RegSlip; } }
-		public bool RegStun { get { return BattleMonster.RegStun; } }
-		public bool RegAtkdown { get { return BattleMonster.RegAtkdown; } }
-		public bool RegDefdown { get { return BattleMonster.RegDefdown; } }
-		public bool RegForward { get { return BattleMonster.RegForward; } }
-		public bool RegBack { get { return BattleMonster.RegBack; } }
-		public int Frq { get { return BattleMonster.Frq; } }
-		public int FrqAtk { get { return BattleMonster.FrqAtk; } }
-		public int AgiAtk { get { return BattleMonster.AgiAtk; } }
+		public int RegSla { get { return BattleMonster.RegSla; } set { BattleMonster.RegSla = value; } }
+		public int RegPsy { get { return BattleMonster.RegPsy; } set { BattleMonster.RegPsy = value; } }
+		public bool RegCatch { get { return BattleMonster.RegCatch; } set { BattleMonster.RegCatch = value; } }
+		public bool RegBlow { get { return BattleMonster.RegBlow; } set { BattleMonster.RegBlow = value; } }
+		public bool RegSlip { get { return BattleMonster.RegSlip; } set { BattleMonster.RegSlip = value; } }
+		public bool RegStun { get { return BattleMonster.RegStun; } set { BattleMonster.RegStun = value; } }
+		public bool RegAtkdown { get { return BattleMonster.RegAtkdown; } set { BattleMonster.RegAtkdown = value; } }
+		public bool RegDefdown { get { return BattleMonster.RegDefdown; } set { BattleMonster.RegDefdown = value; } }
+		public bool RegForward { get { return BattleMonster.RegForward; } set { BattleMonster.RegForward = value; } }
+		public bool RegBack { get { return BattleMonster.RegBack; } set { BattleMonster.RegBack = value; } }
+		public int Frq { get { return BattleMonster.Frq; } set { BattleMonster.Frq = value; } }
+		public int FrqAtk { get { return BattleMonster.FrqAtk; } set { BattleMonster.FrqAtk = value; } }
+		public int AgiAtk { get { return BattleMonster.AgiAtk; } set { BattleMonster.AgiAtk = value; } }
 
 		// Monster flags (Dead, Idling) kept in mFlag.
 		public uint GetFlag()
@@ -163,29 +163,40 @@ namespace mm
 				&& _obj_y >= field.ClipTop(_obj_x) && _obj_y <= field.ClipDown;
 		}
 
-		// Steps away from the position as far as the field lets; the angle (deg) that keeps the
-		// point of the ellipse of the given radius inside the field, the nearest to the player.
-		public float BtlObj_SafeMoveAngle(Vector3 pos, float radius, float flat)
+		// The safe directions: bit n is set when the point of the ellipse of the given radius at
+		// sector n (of 32, 11.25 degrees each) around pos lies inside the field.
+		public int BtlObj_SafeMoveAngle(Vector3 pos, float radius, float flat)
 		{
-			float best = 0f;
-			float bestLen = float.MaxValue;
+			int mask = 0;
 			for (int i = 0; i < 32; i++)
 			{
-				float deg = i * 11.25f;
-				Vector2 v = BtlMath_Ellipse_Deg(deg, radius, flat);
-				Vector2 p = new Vector2(pos.x + v.x, pos.y + v.y);
-				if (!BtlFld_PointIn(p))
+				Vector2 v = BtlMath_Ellipse_Deg(i * 11.25f, radius, flat);
+				if (BtlFld_PointIn(new Vector2(pos.x + v.x, pos.y + v.y)))
 				{
-					continue;
-				}
-				float len = BtlMath_LengthP2_2D(p, _ply);
-				if (len < bestLen)
-				{
-					bestLen = len;
-					best = deg;
+					mask |= 1 << i;
 				}
 			}
-			return best;
+			return mask;
+		}
+
+		public bool TestFlag(Monster.Flag flag)
+		{
+			return (mFlag & (uint)flag) != 0;
+		}
+
+		public void BtlObj_SetFlag(BattleObject.eFlag flag)
+		{
+			BattleMonster.SetFlag(flag);
+		}
+
+		public void BtlObj_ResFlag(BattleObject.eFlag flag)
+		{
+			BattleMonster.DeleteFlag(flag);
+		}
+
+		public bool BtlObj_GetFlag(BattleObject.eFlag flag)
+		{
+			return BattleMonster.IsFlag(flag);
 		}
 
 		// ---------------------------------------------
@@ -606,7 +617,7 @@ namespace mm
 		}
 
 		// The number of bits set.
-		public static int MATH_CountPopulation(uint bits)
+		public int MATH_CountPopulation(uint bits)
 		{
 			int num = 0;
 			for (; bits != 0; bits &= bits - 1)

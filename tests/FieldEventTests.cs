@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class FieldEventTests : IDisposable
+{
+	readonly string mDataFolder = Path.Combine(Path.GetTempPath(), "field-event-tests-" + Guid.NewGuid().ToString("N"));
+
+	public void Dispose()
+	{
+		if( Directory.Exists(mDataFolder) ) Directory.Delete(mDataFolder, true);
+	}
+
+	void FreshEngine()
+	{
+		Engine.Reset();
+		Engine.DataFolder = mDataFolder;
+		Engine.Scenes = Host.ReadScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
+		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
+		Global.mGlobal = null;
+		new PlayerParam();
+		new FieldParam();
+	}
+
+	// e_01_002 of the first chapter: the Event scene runs its script from EventList to END, and the
+	// chapter's end handler sets the flag of the scene that follows.
+	[Fact]
+	public void EventFromListRunsToItsEndAndSetsItsFlag()
+	{
+		FreshEngine();
+		PlayerParam.GetPlayerParam.ChapterID = PlayerParam.eChapterType.Shiki_Day1;
+		Global.GetFieldParam().isFromField = true;
+		Global.GetFieldParam().IsSetEvent = false;
+		Global.GetFieldParam().EventNum = (int)EventList.FLD_EVENT.FLD_EVENT_e_01_002;
+		Assert.True(ChapterStub.isFlagOFF((int)ChapterE1.FLG.e_01_003));
+
+		Application.LoadLevel("Event");
+		for( int i = 0; i < 600 && ChapterStub.isFlagOFF((int)ChapterE1.FLG.e_01_003); i++ ) {
+			Engine.Frame();
+		}
+
+		Assert.True(ChapterStub.isFlagON((int)ChapterE1.FLG.e_01_003));
+	}
+}
