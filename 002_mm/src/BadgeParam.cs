@@ -7,11 +7,12 @@ public class BadgeParam
 {
 	/// <summary>
 	/// Psychic kinds. PsychicsRankParam indexes its rows by this value; the order is the one
-	/// BattleBadge lists them in. None lies outside the table.
+	/// BattleBadge lists them in, after None, which puts the boomerang shots on the rows that hold
+	/// their shot counts.
 	/// </summary>
 	public enum ePsychicsType
 	{
-		None = -1,
+		None,
 
 		FIREWAVE_D,
 		FIRESTORM_P,

@@ -1116,7 +1116,7 @@ public class FieldManager : MonoBehaviour
     //--■■■================================■■■--
     //--■ フィールド座標からワールド座標 ■--
     //--■■■================================■■■--
-    public static Vector3 FieldToWorldPos(Vector2 inPos, float inZ)
+    public static Vector3 FieldToWorldPos(Vector2 inPos, float inZ = 0.0f)
     {
         return new Vector3(CalcCamera.PixelSizeToWorldSize(inPos.x), CalcCamera.PixelSizeToWorldSize(inPos.y), inZ);
     }
