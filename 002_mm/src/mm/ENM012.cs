@@ -1146,7 +1146,7 @@ namespace mm {
                     // c is a bitmask of safe directions. The loop finds the d-th set bit, chosen
                     // at random. e reaches 32 only when c has no bits set, and then the code falls
                     // back to a random point on the field.
-                    int d = this.Randi(this.MATH_CountPopulation((uint) c));
+                    int d = this.Randi(MATH_CountPopulation((uint) c));
                     int e = 0;
                     while (e < 32) {
                         if ((c & 1) != 0) {

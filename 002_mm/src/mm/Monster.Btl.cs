@@ -617,7 +617,7 @@ namespace mm
 		}
 
 		// The number of bits set.
-		public int MATH_CountPopulation(uint bits)
+		public static int MATH_CountPopulation(uint bits)
 		{
 			int num = 0;
 			for (; bits != 0; bits &= bits - 1)
