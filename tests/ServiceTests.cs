@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using ICSharpCode.SharpZipLib.Zip;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class ServiceTests : IDisposable
+{
+	readonly string mDataFolder = Path.Combine(Path.GetTempPath(), "service-tests-" + Guid.NewGuid().ToString("N"));
+	readonly List<string> mLog = new List<string>();
+	readonly Action<string> mOldLog = Engine.Log;
+
+	static string UtilitiesClass
+	{
+		get { return Global.mPackageName + ".Utilities"; }
+	}
+
+	public ServiceTests()
+	{
+		Engine.Log = line => mLog.Add(line);
+	}
+
+	public void Dispose()
+	{
+		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 0L);
+		Engine.Log = mOldLog;
+		if( Directory.Exists(mDataFolder) ) Directory.Delete(mDataFolder, true);
+	}
+
+	void FreshParams()
+	{
+		Engine.Reset();
+		Engine.DataFolder = mDataFolder;
+		Global.mGlobal = null;
+		new PlayerParam();
+		new FieldParam();
+		new MiscParam();
+	}
+
+	[Fact]
+	public void PurchaseTheStoreLeavesUnpaidUnlocksNothing()
+	{
+		FreshParams();
+		InAppPurchasesControl.Initialize();
+
+		// Pack 1 adds item 1104 once the store reports the purchase complete.
+		Assert.True(ParameterUtility.CheckPDLCPurchase(1));
+		InAppPurchasesControl.InAppPurchaseStart(1);
+		Assert.NotEqual(InAppPurchasesControl.eTransactionState.Complite, InAppPurchasesControl.GetTransactionState());
+		Assert.Equal(0, ParameterUtility.GetItemNum(1104));
+		Assert.True(ParameterUtility.CheckPDLCPurchase(1));
+
+		// A restore finds nothing to give back.
+		int restored = -1;
+		GameObject go = Engine.CreateSceneObject("Restore", typeof(IABRestoreProcess));
+		go.GetComponent<IABRestoreProcess>().StartRestore(count => restored = count);
+		for( int frame = 0; frame < 10; frame++ ) Engine.Frame();
+		Assert.Equal(0, restored);
+		Assert.Equal(0, ParameterUtility.GetItemNum(1104));
+	}
+
+	[Fact]
+	public void FirstStartExtractsTheExpansionZipWithProgress()
+	{
+		string obbFolder = Path.Combine(mDataFolder, "obb");
+		Directory.CreateDirectory(obbFolder);
+		byte[] payload = new byte[10000];
+		for( int i = 0; i < payload.Length; i++ ) payload[i] = (byte)(i * 7);
+		using( ZipOutputStream zip = new ZipOutputStream(File.Create(Path.Combine(obbFolder, "main.1." + Global.mPackageName + ".obb"))) )
+		{
+			zip.PutNextEntry(new ZipEntry("Data/movie.mp4"));
+			zip.Write(payload, 0, payload.Length);
+			zip.PutNextEntry(new ZipEntry("readme.txt"));
+			zip.Write(new byte[] { 1 }, 0, 1);
+		}
+		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L << 30);
+
+		// No save: the title sends the first start to the extraction screen.
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		Host.Run(30, new Dictionary<int, List<string[]>>());
+		Assert.Contains("scene: UI_MbsRank", mLog);
+		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
+		Assert.False(bar.IsCompleteProgress);
+
+		Host.Run(240, new Dictionary<int, List<string[]>>());
+
+		Assert.True(bar.IsInternalUsable);
+		Assert.True(bar.IsCompleteProgress);
+		Assert.Equal(payload.Length, bar.MaxZipEntrySize);
+		Assert.Equal(payload.Length, bar.ZipEntrySize);
+		Assert.Equal(payload, File.ReadAllBytes(Path.Combine(mDataFolder, "Data", "movie.mp4")));
+		Assert.False(File.Exists(Path.Combine(mDataFolder, "readme.txt")));
+		// The bar's sprite is stretched to the written fraction: all of it.
+		Sprite barSprite = null;
+		foreach( Sprite sprite in (Sprite[])UnityEngine.Object.FindObjectsOfType(typeof(Sprite)) )
+		{
+			if( sprite.gameObject.name == "ProgressBar" ) barSprite = sprite;
+		}
+		Assert.Equal(1f, barSprite.transform.localScale.x, 3);
+	}
+
+	[Fact]
+	public void FriendAddedAndRemovedIsKeptInTheSave()
+	{
+		FreshParams();
+		MiscParam.ExchangeData friend = MiscParam.GetMiscParam.friendData[0];
+		friend.uniqueID = "peer-1";
+		friend.name = "peer";
+		friend.exchangeCount = 1;
+		friend.ExchangeDateSet();
+		Assert.Equal(SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.SaveProcess());
+
+		new MiscParam();
+		Assert.Equal(0, MiscParam.GetMiscParam.GetFriendNum());
+		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+		Assert.Equal(1, MiscParam.GetMiscParam.GetFriendNum());
+		Assert.Equal("peer", MiscParam.GetMiscParam.friendData[0].name);
+
+		MiscParam.GetMiscParam.friendData[0].Delete();
+		Assert.Equal(SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.SaveProcess());
+		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+		Assert.Equal(0, MiscParam.GetMiscParam.GetFriendNum());
+	}
+
+	[Fact]
+	public void PeerSearchFindsNoOne()
+	{
+		FreshParams();
+		CommRaw.GameKitControl.Initialize();
+		CommRaw.GameKitControl.CommOpenPeer();
+
+		for( int frame = 0; frame < 60; frame++ )
+		{
+			Assert.False(CommRaw.GameKitControl.CommCheckPeer());
+			Assert.Equal(0, CommRaw.GameKitControl.CommCheckFriendData());
+		}
+		Assert.Null(CommRaw.GameKitControl.CommGetExchangeData());
+		CommRaw.GameKitControl.CommClose();
+	}
+}
