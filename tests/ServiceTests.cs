@@ -83,6 +83,12 @@ public class ServiceTests : IDisposable
 		Assert.Contains("scene: UI_MbsRank", mLog);
 		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
 		Assert.False(bar.IsCompleteProgress);
+		Sprite barSprite = null;
+		foreach( Sprite sprite in (Sprite[])UnityEngine.Object.FindObjectsOfType(typeof(Sprite)) )
+		{
+			if( sprite.gameObject.name == "ProgressBar" ) barSprite = sprite;
+		}
+		Assert.Equal(0f, barSprite.transform.localScale.x, 3);
 
 		Host.Run(240, new Dictionary<int, List<string[]>>());
 
@@ -93,12 +99,24 @@ public class ServiceTests : IDisposable
 		Assert.Equal(payload, File.ReadAllBytes(Path.Combine(mDataFolder, "Data", "movie.mp4")));
 		Assert.False(File.Exists(Path.Combine(mDataFolder, "readme.txt")));
 		// The bar's sprite is stretched to the written fraction: all of it.
-		Sprite barSprite = null;
-		foreach( Sprite sprite in (Sprite[])UnityEngine.Object.FindObjectsOfType(typeof(Sprite)) )
-		{
-			if( sprite.gameObject.name == "ProgressBar" ) barSprite = sprite;
-		}
 		Assert.Equal(1f, barSprite.transform.localScale.x, 3);
+	}
+
+	[Fact]
+	public void FirstStartWithoutExpansionZipReportsTheExtractionError()
+	{
+		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L << 30);
+
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		Host.Run(30, new Dictionary<int, List<string[]>>());
+		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
+		Assert.True(bar.IsInternalUsable);
+
+		// After its three-second wait the bar finds no archive to read.
+		Host.Run(240, new Dictionary<int, List<string[]>>());
+		Assert.False(bar.IsInternalUsable);
+		Assert.True(bar.IsExtractErorr);
+		Assert.False(bar.IsCompleteProgress);
 	}
 
 	[Fact]

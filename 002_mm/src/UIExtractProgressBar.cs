@@ -164,6 +164,10 @@ public class UIExtractProgressBar : MonoBehaviour
 					IsInternalUsable = false;
 				}
 			} catch (Exception e) {
+				// No readable archive: reported as an extraction error, which the menu shows
+				// without a size.
+				IsInternalUsable = false;
+				IsExtractErorr = true;
 			}
 		}
 	}
