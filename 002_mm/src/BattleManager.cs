@@ -61,6 +61,8 @@ public class BattleManager : MonoBehaviour
 		/// deleting it clears both.
 		/// </summary>
 		ACTIVE_SPECIAL      = ACTIVE_CUTIN | ACTIVE_MULTIPLE,
+		BTL_FLAG_WAIT       = FORBID_PAUSE,
+		BTL_FLAG_ENEMY2     = FORBID_CUTIN,
 		EXIT_BATTLE         = FORBID_PAUSE | FORBID_CUTIN
 	}
 

@@ -135,7 +135,7 @@ public class ChapterB1
 
         // Both So002 branches fire once each; the second needs b_01_008 set, so it can only come
         // after the first.
-        if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.So002)
+        if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.so002)
         {
             if (ChapterStub.isMapJumpEnter(FieldMapJump.eRoad.So002toEx001) && ChapterStub.isFlagOFF((int)FLG.b_01_008))
             {

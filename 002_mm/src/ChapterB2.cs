@@ -50,7 +50,7 @@ public class ChapterB2
     static public bool PreMove()
     {
         // Each rule here waits for the item flag set by the matching reward scene after a battle.
-        if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.We001 && ChapterStub.isFlagON((int)FLG.b_02_itm01) && ChapterStub.isFlagOFF((int)FLG.b_02_007))
+        if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.we001 && ChapterStub.isFlagON((int)FLG.b_02_itm01) && ChapterStub.isFlagOFF((int)FLG.b_02_007))
         {
             ChapterStub.SetFlag((int)FLG.b_02_007);
             ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_b_02_007);
@@ -106,7 +106,7 @@ public class ChapterB2
             return true;
         }
         
-        if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.We001)
+        if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.we001)
         {
             // The first visit to We001 always plays scene 006; the other branches are only checked
             // on later visits.

@@ -381,7 +381,7 @@ public class ChapterB3 {
 		}
 
 		// 子泣き天狗
-		if(map_idx == (short)FieldMap.eIdx.no037){
+		if(map_idx == (short)FieldMap.eIdx.mk014){
 			if( ChapterStub.isFlagOFF( (int) FLG.b_03_mini) )
 			{
 				ChapterStub.SetFlag( (int)FLG.b_03_mini );

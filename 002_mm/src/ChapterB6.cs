@@ -133,7 +133,7 @@ public class ChapterB6
     //***************************************************************
     public static bool PreMove()
     {
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no012 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no009 )
         {
             // b_06_itm01 is set when the itm01 scene ends, after battle B6_SPB_01. Scene 007 then
             // ends the chapter.
@@ -152,9 +152,9 @@ public class ChapterB6
     public static bool Move()
     {
         //  開始セリフ
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no000 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce001 )
         {
-            // The same opening line is checked on no000, no011, no012 and no013, and b_06_002
+            // The same opening line is checked on ce001, no008, no009 and no010, and b_06_002
             // makes sure it plays only once in total. It never plays once b_06_003 has played.
             if ( ChapterStub.isScanEnd( -2 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_003 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_002 ) )
             {
@@ -164,7 +164,7 @@ public class ChapterB6
             }
         }
 
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no011 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no008 )
         {
             if ( ChapterStub.isScanEnd( -2 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_003 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_002 ) )
             {
@@ -175,7 +175,7 @@ public class ChapterB6
         }
 
         //  ラストバトル
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no012 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no009 )
         {
             //  開始セリフ
             if ( ChapterStub.isScanEnd( -2 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_003 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_002 ) )
@@ -208,7 +208,7 @@ public class ChapterB6
         }
 
         //  クリア後会話
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no013 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no010 )
         {
             if ( ChapterStub.isScanEnd( -2 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_003 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_002 ) )
             {
@@ -218,7 +218,7 @@ public class ChapterB6
             }
         }
 
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no019 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.we001 )
         {
             //  ラーメンイベント
             if ( ChapterStub.isMapJumpEnter( FieldMapJump.eRoad.We001toShopL ) && ChapterStub.isFlagON( (ushort)FLG.b_06_DarkRamen ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_011 ) )
@@ -237,7 +237,7 @@ public class ChapterB6
         }
 
         //  最初の部長戦ムービー後 No.014へ
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no014 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ea001 )
         {
             if ( ChapterStub.isMapJumpEnter( FieldMapJump.eRoad.Ea001toEa003 ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_003 ) )
             {
@@ -248,7 +248,7 @@ public class ChapterB6
         }
 
         //  さるわた前
-        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no016 )
+        if ( Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ea003 )
         {
             //  ウーロン茶を差し出されている
             if ( ChapterStub.isMapJumpEnter( FieldMapJump.eRoad.Ea003toShopR ) && ChapterStub.isFlagOFF( (ushort)FLG.b_06_004 ) )

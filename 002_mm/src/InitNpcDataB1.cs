@@ -45,12 +45,12 @@ public class InitNpcDataB1
 	/// </summary>
 	public static FieldHuman.HUMAN_DATA[] chapterB1_InitNpc(ref int ioSize)
 	{
-		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.CE001)
+		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce001)
 		{
 			ioSize = B1_human_ce001.Length;
 			return B1_human_ce001;
 		}
-		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.CE004)
+		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce004)
 		{
 			ioSize = B1_human_ce004.Length;
 			return B1_human_ce004;

@@ -43,12 +43,12 @@ public class InitNpcDataB2
 	/// </summary>
 	public static FieldHuman.HUMAN_DATA[] chapterB2_InitNpc(ref int ioSize)
 	{
-		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.WE003)
+		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.we003)
 		{
 			ioSize = B2_human_we003.Length;
 			return B2_human_we003;
 		}
-		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.WE005)
+		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.we005)
 		{
 			ioSize = B2_human_we005.Length;
 			return B2_human_we005;

@@ -154,22 +154,22 @@ public class InitNpcDataB3
 	/// </summary>
 	public static FieldHuman.HUMAN_DATA[] chapterB3_InitNpc(ref int ioSize)
 	{
-		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.CE001)
+		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce001)
 		{
 			ioSize = B3_human_ce001.Length;
 			return B3_human_ce001;
 		}
-		else if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.CE002 && ChapterStub.isFlagOFF(39) == true) //主人公の家族徘徊中でないなら
+		else if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce002 && ChapterStub.isFlagOFF(39) == true) //主人公の家族徘徊中でないなら
 		{
 			ioSize = B3_human_ce002.Length;
 			return B3_human_ce002;
 		}
-		else if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.NO002)
+		else if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no002)
 		{
 			ioSize = B3_human_no002.Length;
 			return B3_human_no002;
 		}
-		else if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.SO001)
+		else if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.so001)
 		{
 			ioSize = B3_human_so001.Length;
 			return B3_human_so001;

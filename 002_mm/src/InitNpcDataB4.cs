@@ -202,12 +202,12 @@ public class InitNpcDataB4
 	/// </summary>
 	public static FieldHuman.HUMAN_DATA[] chapterB4_InitNpc(ref int ioSize)
 	{
-		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.EA001)
+		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ea001)
 		{
 			ioSize = B4_human_ea001.Length;
 			return B4_human_ea001;
 		}
-		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.EA002)
+		if(Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ea002)
 		{
 			ioSize = B4_human_ea002.Length;
 			return B4_human_ea002;

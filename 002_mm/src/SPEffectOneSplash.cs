@@ -35,6 +35,10 @@ public class SPEffectOneSplash
 		SHIKI,
 		JOSHUA,
 		BEAT,
+		NekuSplash,
+		BeatSplash,
+		POISON,
+		POISON_MAGENTA,
 	};
 	
 	private float mZOffset;
@@ -51,8 +55,8 @@ public class SPEffectOneSplash
 	/// <summary>
 	/// Indexed by (int)eEffType, so both arrays need one entry per enum value in enum order.
 	/// </summary>
-	private readonly string[]	mHitMarkAdress		= new string[] { cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress, };
-	private readonly string[]	mHitMarkAnims		= new string[] { "Hiteff_strike_sml_0:", "Hiteff_strike_sml_P1", "Hiteff_strike_sml_P2", "Hiteff_strike_sml_P3" };
+	private readonly string[]	mHitMarkAdress		= new string[] { cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress,  cHitMarkAdress, };
+	private readonly string[]	mHitMarkAnims		= new string[] { "Hiteff_strike_sml_0:", "Hiteff_strike_sml_P1", "Hiteff_strike_sml_P2", "Hiteff_strike_sml_P3", "Hiteff_strike_sml_0:", "Hiteff_strike_sml_P3", "Hiteff_strike_sml_0:", "Hiteff_strike_sml_0:" };
 	
 	private bool mIsNeedHitMark = true;
 	
@@ -122,6 +126,9 @@ public class SPEffectOneSplash
 			switch( mEffType )
 			{
 				case eEffType.NEKU:
+				case eEffType.NekuSplash:
+				case eEffType.POISON:
+				case eEffType.POISON_MAGENTA:
 				mSprites[i] = PackedSprite.Instantiate( PackedSprite.LoadFromResource( cNekuSplashAddress ), Vector3.zero, Quaternion.identity );
 				mSprites[i].CalcCamera = CalcCamera.GetCamera;
 				switch( UnityEngine.Random.Range(0, 5) )
@@ -191,6 +198,7 @@ public class SPEffectOneSplash
 				break;
 				
 				case eEffType.BEAT:
+				case eEffType.BeatSplash:
 				mSprites[i] = PackedSprite.Instantiate( PackedSprite.LoadFromResource( cBeatSplashAdress ), Vector3.zero, Quaternion.identity );
 				mSprites[i].CalcCamera = CalcCamera.GetCamera;
 				switch( UnityEngine.Random.Range(0, 5) )
@@ -214,6 +222,10 @@ public class SPEffectOneSplash
 				break;
 			}
 
+			if( mEffType == eEffType.POISON_MAGENTA )
+			{
+				mSprites[i].SetColor( new Color( 1.0f, 0.0f, 1.0f, 1.0f ) );
+			}
 			mSprites[i].pixelPerfect = true;
 			mSprites[i].autoResize = true;
 			Vector3 tmpScale = mSprites[i].transform.localScale;

@@ -11,6 +11,7 @@ public class SPUISeal : TouchSeal
 		SEARCH,
 		LICH,
 		TEN_YEN,
+		MAX,
 		NO_SEAL = -10,
 	}
 

@@ -8,6 +8,8 @@ namespace UnityEngine
 	{
 		// Answers a test has given for a Java class's methods or fields, by class name and member name.
 		private static Dictionary<string, object> sAnswers = new Dictionary<string, object>();
+		// The store's transaction state by class: a purchase or restore started is refused (3) until reset.
+		private static Dictionary<string, int> sTransaction = new Dictionary<string, int>();
 
 		protected string mClassName;
 		private object[] mArgs;
@@ -16,6 +18,12 @@ namespace UnityEngine
 		{
 			mClassName = className;
 			mArgs = args ?? new object[0];
+		}
+
+		internal static void Reset()
+		{
+			sAnswers.Clear();
+			sTransaction.Clear();
 		}
 
 		public static void SetAnswer( string className, string memberName, object value )
@@ -34,6 +42,11 @@ namespace UnityEngine
 
 		public void CallStatic( string methodName, params object[] args )
 		{
+			if( methodName == "_inAppPurchaseStart" || methodName == "_restoreStart" ) {
+				sTransaction[mClassName] = 3;
+			} else if( methodName == "_resetTransaction" ) {
+				sTransaction.Remove( mClassName );
+			}
 		}
 
 		public T CallStatic<T>( string methodName, params object[] args )
@@ -79,6 +92,13 @@ namespace UnityEngine
 			}
 			if( mClassName == "java.io.File" && ( name == "getPath" || name == "getAbsolutePath" ) && mArgs.Length > 0 ) {
 				return mArgs[0] as string;
+			}
+			if( name == "_getTransactionState" ) {
+				int state;
+				return sTransaction.TryGetValue( mClassName, out state ) ? state : 0;
+			}
+			if( mClassName.EndsWith( ".Utilities" ) && name == "getInternalUseableSize" ) {
+				return new System.IO.DriveInfo( Application.persistentDataPath ).AvailableFreeSpace;
 			}
 			return null;
 		}

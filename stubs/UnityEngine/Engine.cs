@@ -73,6 +73,7 @@ namespace UnityEngine
 			Input.Clear();
 			Input.sMousePosition = Vector3.zero;
 			Resources.sCache.Clear();
+			AndroidJavaObject.Reset();
 			Application.targetFrameRate = -1;
 		}
 
