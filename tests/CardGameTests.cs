@@ -1,7 +1,85 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
 using Xunit;
 
-public class CardGameTests
+[Collection("Engine")]
+public class CardGameTests : IDisposable
 {
+	const BindingFlags cAll = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+	readonly Action<string> mOldLog = Engine.Log;
+
+	public void Dispose()
+	{
+		Engine.Log = mOldLog;
+	}
+
+	// The listener the special battle hands to its card game: counts what the game reports.
+	class Listener : SPCardGamelistener
+	{
+		public int Starts;
+		public int Ends;
+		public int Hits;
+		public void GameStart() { Starts++; }
+		public void GameEnd() { Ends++; }
+		public void addHitCount(int hitcount) { Hits += hitcount; }
+	}
+
+	static object Get(object o, string name)
+	{
+		for( Type t = o.GetType(); t != null; t = t.BaseType ) {
+			FieldInfo f = t.GetField(name, cAll);
+			if( f != null ) return f.GetValue(o);
+		}
+		throw new MissingMemberException(o.GetType().Name, name);
+	}
+
+	static object Call(object o, string name, params object[] args)
+	{
+		for( Type t = o.GetType(); t != null; t = t.BaseType ) {
+			foreach( MethodInfo m in t.GetMethods(cAll) ) {
+				if( m.Name == name && m.GetParameters().Length == args.Length ) {
+					try {
+						return m.Invoke(o, args);
+					}
+					catch( TargetInvocationException e ) {
+						throw e.InnerException;
+					}
+				}
+			}
+		}
+		throw new MissingMethodException(o.GetType().Name, name);
+	}
+
+	// The Global scene and the battle camera the card games draw on.
+	void OpenBattleCamera()
+	{
+		Engine.Log = line => { };
+		Engine.Reset();
+		Engine.Scenes = Host.ReadScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
+		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
+		Utility.ChangeLoadLevel("Global");
+		Engine.Frame();
+		GameObject go = new GameObject("BattleCamera");
+		go.AddComponent<Camera>();
+		go.AddComponent<BattleCamera>();
+		Engine.Frame();
+		Engine.Frame();
+	}
+
+	// What the special battle does before it starts its card game.
+	static Listener Ready(CardGame game)
+	{
+		Listener listener = new Listener();
+		game.SynchroBarAndMultiplyMake();
+		game.InitSynchroBarPerset();
+		game.BarAndMultiSetup();
+		game.addListener(listener);
+		return listener;
+	}
+
 	// The badge game's round: in single play the player (slot 0) wins with the most points and
 	// loses when a computer badge has more.
 	[Fact]
@@ -17,5 +95,92 @@ public class CardGameTests
 		MiscParam.GetMiscParam.OtosuGame_BP[0] = 5;
 		MiscParam.GetMiscParam.OtosuGame_BP[1] = 12;
 		Assert.Equal(TSK_Gameover.GAMEOVER_TYPE.TYPE_LOSE, scene.CheckWin());
+	}
+
+	// Joshua's cards are taken by number from 1 up: the next number scores, any other card or a
+	// reversed one does not.
+	[Fact]
+	public void JoshuaCardsAreTakenInNumberOrder()
+	{
+		OpenBattleCamera();
+		CardGameWithJoshua game = new CardGameWithJoshua();
+		Listener listener = Ready(game);
+		Call(game, "TurnInitialSetUp");
+
+		JoshuaCard[] cards = (JoshuaCard[])Get(game, "mCurrentBattleCards");
+		int first = Array.FindIndex(cards, c => c.CardNumber == 1 && !c.IsInverse);
+		int wrong = Array.FindIndex(cards, c => c.CardNumber != 1 || c.IsInverse);
+		Assert.True(first >= 0);
+		Assert.True(wrong >= 0);
+
+		Assert.False((bool)Call(game, "checkCorrect", wrong));
+		Assert.Equal(1.0f, game.getMyMult().getVal, 3);
+		Assert.Equal(1, (int)Get(game, "mGameNumber"));
+
+		Assert.True((bool)Call(game, "checkCorrect", first));
+		Assert.Equal(1.1f, game.getMyMult().getVal, 3);
+		Assert.Equal(1, listener.Hits);
+	}
+
+	// Beat's touched card clears with the neighbours that carry its mark; a card whose neighbours
+	// differ makes no combo.
+	[Fact]
+	public void BeatTouchedCardCombosWithSameMarkNeighbours()
+	{
+		OpenBattleCamera();
+		CardGameWithBeat game = new CardGameWithBeat();
+		Ready(game);
+		game.FirstSetup();
+
+		BeatCard[] cards = (BeatCard[])Get(game, "mEnemyCards");
+		BeatCard.eMark[] marks = { BeatCard.eMark.SPADE, BeatCard.eMark.DIA };
+		for( int i = 0; i < cards.Length; i++ ) {
+			cards[i].setMark(marks[i % 2]);
+		}
+		cards[3].setMark(BeatCard.eMark.CLUB);
+		cards[4].setMark(BeatCard.eMark.CLUB);
+
+		Assert.False((bool)Call(game, "CheckEachSide", cards[8]));
+		Assert.False(cards[7].IsNowEffectionState);
+		Assert.False(cards[9].IsNowEffectionState);
+
+		Assert.True((bool)Call(game, "CheckEachSide", cards[4]));
+		Assert.Equal(BeatCard.eEnemyCardType.Commbo, cards[3].mEnemyCardType);
+		Assert.True(cards[3].IsGoGabage);
+		Assert.False(cards[5].IsNowEffectionState);
+	}
+
+	// A card game as the special battle runs it: dealt, the player touches the next card each turn,
+	// each hit raises the multiplier, and the game ends when the synchro bar runs out.
+	[Fact]
+	public void JoshuaCardGamePlaysToItsEnd()
+	{
+		OpenBattleCamera();
+		CardGameWithJoshua game = new CardGameWithJoshua();
+		Listener listener = Ready(game);
+		game.StartCardGame();
+		Assert.Equal(1, listener.Starts);
+
+		for( int frame = 0; frame < 60 * 60 && !game.IsEnd(); frame++ ) {
+			StateFuncs state = (StateFuncs)Get(game, "mStateFunc");
+			JoshuaCard[] cards = (JoshuaCard[])Get(game, "mCurrentBattleCards");
+			if( state.GetStateName() == "Select" && cards != null && frame % 10 == 0 ) {
+				int number = (int)Get(game, "mGameNumber");
+				JoshuaCard next = Array.Find(cards, c => c.CardNumber == number && !c.IsInverse && !c.IsCorrected);
+				if( next != null ) {
+					// The touch the game reads back as the card's centre on its screen.
+					Vector2 p = next.mCurrentPosition + SpecialBattleDraw.GetOffsetCenter();
+					Vector3 touch = Camera.main.WorldToScreenPoint(CalcCamera.ScreenToGlobal(p));
+					Engine.Touch(touch.x, touch.y, TouchPhase.Began);
+				}
+			}
+			game.CardGameUpdate();
+			Engine.Frame();
+		}
+
+		Assert.True(game.IsEnd());
+		Assert.Equal(1, listener.Ends);
+		Assert.True(listener.Hits > 0);
+		Assert.True(game.getMyMult().getVal > 1.0f);
 	}
 }

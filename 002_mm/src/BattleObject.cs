@@ -89,6 +89,12 @@ public abstract class BattleObject : MonoBehaviour
 		INVALID_OBJWORD			= NONE,
 		ATTACK					= NONE,
 		SIDE					= NONE,
+
+		// Only set and cleared by the enemies, read by no code: no bit is left for them either.
+		IGNORE_SPECIAL			= NONE,
+		ATTACK_SAFETY			= NONE,
+		HITSTOP_2				= NONE,
+		SCR_ENM_ZOFS			= NONE,
 	}
 
 	/// <summary>
@@ -275,6 +281,11 @@ public abstract class BattleObject : MonoBehaviour
 	public float GravityCof { get; set; }
 	// 全オブジェクトが持つパラメータ
 	static public float cObjectGravityMax = 15f;
+
+	// The lanes of an enemy's fiber (mm.Fiber): its main step, its current process, its drawing.
+	public const int PIPELINE_MAIN = 0;
+	public const int PIPELINE_PROC = 1;
+	public const int PIPELINE_DRAW = 2;
 	private int mHP;
 	/// <summary>
 	/// The clamp reads MaxHP at assignment time, so MaxHP must be set before HP or the value is cut

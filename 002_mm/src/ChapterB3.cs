@@ -96,7 +96,7 @@ public class ChapterB3 {
 		// ※３章用、ここからー
 		//-------------------------------------------------------------
 		// もし袋があったら
-		if( ChapterStub.CheickItemTreasureHave( (uint)ItemBookTreasure.eIdx.i712, 1 ) )
+		if( ChapterStub.CheickItemTreasureHave( (int)ItemBookTreasure.eIdx.i712, 1 ) )
 		{
 			// Owning treasure i712 at startup sets b_03_GameClear, which later lets
 			// FLD_EVENT_b_03_013_i01 continue into the bag box event.
@@ -734,8 +734,8 @@ public class ChapterB3 {
 			ChapterStub.SetFlag((int) FLG.b_03_015_before);
 			// Gives treasure i801 only when the player does not already have one, so no duplicate
 			// is created.
-			if(!ChapterStub.CheickItemTreasureHave( (uint)ItemBookTreasure.eIdx.i801, 1 ) ){
-				ChapterStub.SetItemTreasure((uint) ItemBookTreasure.eIdx.i801);
+			if(!ChapterStub.CheickItemTreasureHave( (int)ItemBookTreasure.eIdx.i801, 1 ) ){
+				ChapterStub.SetItemTreasure((int)ItemBookTreasure.eIdx.i801);
 			}
 			ChapterStub.FldEventNpcInit();
 			break;
@@ -760,10 +760,10 @@ public class ChapterB3 {
 			ChapterStub.EventJump( EventList.FLD_EVENT.FLD_EVENT_b_03_006);
 			return true;
 		case	EventList.FLD_EVENT.FLD_EVENT_b_03_006:
-			ChapterStub.SetMasterBadge((uint) BadgeBookMas.eIdx.i253);
+			ChapterStub.SetMasterBadge((int)BadgeBookMas.eIdx.i253);
 
-			ChapterStub.SetItemTreasure((uint) ItemBookTreasure.eIdx.i733);
-			ChapterStub.SetItemTreasure((uint) ItemBookTreasure.eIdx.i734);
+			ChapterStub.SetItemTreasure((int)ItemBookTreasure.eIdx.i733);
+			ChapterStub.SetItemTreasure((int)ItemBookTreasure.eIdx.i734);
 			break;
 
 		//------------------------
@@ -814,10 +814,10 @@ public class ChapterB3 {
 			// instead, and that is awarded again every time.
 			if( ChapterStub.isFlagOFF( (int) FLG.b_03_mini_win ) ){
 				ChapterStub.SetFlag( (int)FLG.b_03_mini_win );
-				ChapterStub.SetStockBadge( (uint) BadgeBookStock.eIdx.i239);
+				ChapterStub.SetStockBadge( (int)BadgeBookStock.eIdx.i239);
 			}
 			else {
-				ChapterStub.SetMasterBadge( (uint) BadgeBookMas.eIdx.i250);		// キャチクイーンバッジ
+				ChapterStub.SetMasterBadge( (int)BadgeBookMas.eIdx.i250);		// キャチクイーンバッジ
 			}
 			ChapterStub.SET_MAPJUMP(FieldMap.eIdx.no002, 495, 205, false);
 			break;
@@ -922,25 +922,25 @@ public class ChapterB3 {
 			ChapterStub.SetFlag((int) FLG.b_03_w01c);
 			ChapterStub.FldInitSetRoadStatus(FieldMapJump.eRoad.So001toSo002, FieldMapJump.FLD_PASSAGE.ALLPASS);
 			// 三カエル
-			ChapterStub.SetMasterBadge((uint) BadgeBookMas.eIdx.i252);
-			ChapterStub.SetItemFood((uint) ItemBookFood.eIdx.i587);
+			ChapterStub.SetMasterBadge((int)BadgeBookMas.eIdx.i252);
+			ChapterStub.SetItemFood((int)ItemBookFood.eIdx.i587);
 			ChapterStub.FldEventNpcInit();
 			break;
 
 		case	EventList.FLD_EVENT.FLD_EVENT_b_03_itm01:				// 鎌をみつけた
 			ChapterStub.SetFlag((int) FLG.b_03_itm01);
-			ChapterStub.SetMasterBadge((uint) BadgeBookMas.eIdx.i254);
-			ChapterStub.SetStockBadge((uint) BadgeBookStock.eIdx.i029);
-			ChapterStub.SetItemTreasure( (uint)ItemBookTreasure.eIdx.i732 );
+			ChapterStub.SetMasterBadge((int)BadgeBookMas.eIdx.i254);
+			ChapterStub.SetStockBadge((int)BadgeBookStock.eIdx.i029);
+			ChapterStub.SetItemTreasure( (int)ItemBookTreasure.eIdx.i732 );
 			break;
 
 		case	EventList.FLD_EVENT.FLD_EVENT_b_03_box:					// 袋宝箱を取ったら
 			ChapterStub.SetFlag((int) FLG.b_03_ChapterItem_01);		// 袋を手に入れた
 			// An owner of equipment i570 gets master badge i250 instead of a second copy.
-			if(ChapterStub.CheickItemEquipHave((uint) ItemBookEquipment.eIdx.i570, 1 ) ){
-				ChapterStub.SetMasterBadge((uint) BadgeBookMas.eIdx.i250);
+			if(ChapterStub.CheickItemEquipHave((int)ItemBookEquipment.eIdx.i570, 1 ) ){
+				ChapterStub.SetMasterBadge((int)BadgeBookMas.eIdx.i250);
 			} else {
-				ChapterStub.SetItemEquip((uint) ItemBookEquipment.eIdx.i570);	// 道標ヨウ
+				ChapterStub.SetItemEquip((int)ItemBookEquipment.eIdx.i570);	// 道標ヨウ
 			}
 			ChapterStub.FldEventNpcInit();
 			break;

@@ -174,7 +174,7 @@ public class ChapterE5
         ChapterStub.FldInitSetComicEvent(FlashDef.IDX.CATCH_E5);
 
         //開始イベント
-        ChapterStub.FldInitSetEvent((EventList.FLD_EVENT)FieldMapTable.FLD_MAP_EVENT._e05_001);//  開始
+        ChapterStub.FldInitSetEvent(EventList.FLD_EVENT.FLD_EVENT_e_05_001);//  開始
     }
 
     /// <summary>
@@ -316,7 +316,7 @@ public class ChapterE5
             if (ChapterStub.isMapJumpEnter (FieldMapJump.eRoad.No003toShop) == true && ChapterStub.isFlagOFF ((int)FLG.e_05_002_i01) == true && ChapterStub.isFlagOFF ((int)FLG.e_05_itm02) == true)
             {
                 ChapterStub.SetFlag((int)FLG.e_05_002_i01);
-                ChapterStub.MoveToEvent((EventList.FLD_EVENT)FieldMapTable.FLD_MAP_EVENT._e05_002_i01);
+                ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_e_05_002_i01);
                 return true;
             }
 
@@ -1080,7 +1080,7 @@ public class ChapterE5
             case EventList.FLD_EVENT.FLD_EVENT_e_05_011:
                 // This queues FLD_EVENT_e_05_012 before the battle starts, so the chapter end runs
                 // afterwards.
-                ChapterStub.FldInitSetEvent((EventList.FLD_EVENT)FieldMapTable.FLD_MAP_EVENT._e05_012);    // 終わりフラグを出す
+                ChapterStub.FldInitSetEvent(EventList.FLD_EVENT.FLD_EVENT_e_05_012);    // 終わりフラグを出す
                 ChapterStub.EventToBattle(BattleParam.eBattleID.E5_SPB_01);
             break;
             

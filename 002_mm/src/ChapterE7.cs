@@ -64,19 +64,19 @@ public class ChapterE7
 		bool result = false;
 		// The chapter ending plays only on map 0, after flag 36 (scene 006 done). Flag 37 makes it
 		// play once.
-		if (Global.GetFieldParam().FldMap == 0 && ChapterStub.isFlagON(36u) && ChapterStub.isFlagOFF(37u))
+		if (Global.GetFieldParam().FldMap == 0 && ChapterStub.isFlagON(36) && ChapterStub.isFlagOFF(37))
 		{
 			ChapterStub.SetFlag(37);
 			ChapterStub.EventToComicEventChapterEnd(FlashDef.IDX.COMIC_E7_END);
 			result = true;
 		}
-		else if (Global.GetFieldParam().FldMap == 17 && ChapterStub.isFlagON(40u) && ChapterStub.isFlagOFF(39u))
+		else if (Global.GetFieldParam().FldMap == 17 && ChapterStub.isFlagON(40) && ChapterStub.isFlagOFF(39))
 		{
 			ChapterStub.SetFlag(39);
 			ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_e_07_003_i05);
 			result = true;
 		}
-		else if (ChapterStub.isFlagON(61u) && ChapterStub.isFlagON(41u) && ChapterStub.isFlagOFF(36u))
+		else if (ChapterStub.isFlagON(61) && ChapterStub.isFlagON(41) && ChapterStub.isFlagOFF(36))
 		{
 			ChapterStub.SetFlag(36);
 			ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_e_07_006);
@@ -91,9 +91,9 @@ public class ChapterE7
 		// Flags 55 and 56 track whether equip 417 is held while flag 54 is on and flag 2 (w01
 		// reward) is still off. Losing the item after gaining it sets 56 and clears 55, so the
 		// flags follow the inventory on every call.
-		if (ChapterStub.isFlagON(54u) && ChapterStub.isFlagOFF(2u))
+		if (ChapterStub.isFlagON(54) && ChapterStub.isFlagOFF(2))
 		{
-			if (ChapterStub.isFlagOFF(55u))
+			if (ChapterStub.isFlagOFF(55))
 			{
 				if (ChapterStub.CheickItemEquipHave(417, 1))
 				{
@@ -107,9 +107,9 @@ public class ChapterE7
 			}
 		}
 		// Badge 12 is tracked the same way with flags 58 and 59, until flag 4 (w04 reward) is set.
-		if (ChapterStub.isFlagON(57u) && ChapterStub.isFlagOFF(4u))
+		if (ChapterStub.isFlagON(57) && ChapterStub.isFlagOFF(4))
 		{
-			if (ChapterStub.isFlagOFF(58u))
+			if (ChapterStub.isFlagOFF(58))
 			{
 				if (ChapterStub.CheickItemBadgeHave(12, 1, 0))
 				{
@@ -124,13 +124,13 @@ public class ChapterE7
 		}
 		// Flag 44 is set once the chain count reaches 3 after w05b started counting with flag 43.
 		// w05a then branches to w05c instead of w05b.
-		if (ChapterStub.Get_ChainCnt() >= 3 && ChapterStub.isFlagON(43u) && ChapterStub.isFlagOFF(44u))
+		if (ChapterStub.Get_ChainCnt() >= 3 && ChapterStub.isFlagON(43) && ChapterStub.isFlagOFF(44))
 		{
 			ChapterStub.SetFlag(44);
 		}
 		// Entering Ce004toSo001 on map 3 plays i01 only before the chain task begins (flag 43
 		// off), and only once through flag 33.
-		if (Global.GetFieldParam().FldMap == 3 && ChapterStub.isMapJumpEnter(FieldMapJump.eRoad.Ce004toSo001) && ChapterStub.isFlagOFF(33u) && ChapterStub.isFlagOFF(43u))
+		if (Global.GetFieldParam().FldMap == 3 && ChapterStub.isMapJumpEnter(FieldMapJump.eRoad.Ce004toSo001) && ChapterStub.isFlagOFF(33) && ChapterStub.isFlagOFF(43))
 		{
 			ChapterStub.SetFlag(33);
 			ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_e_07_003_i01);
@@ -138,7 +138,7 @@ public class ChapterE7
 		}
 		// Map 17 square check, with arguments as given to isSquare. The scene repeats on every
 		// call until flag 6 is set when i03/i04 ends, so leaving that flag unset loops the event.
-		if (Global.GetFieldParam().FldMap == 17 && ChapterStub.isSquare(0, 370f, 1400f, 670f) && ChapterStub.isFlagOFF(6u))
+		if (Global.GetFieldParam().FldMap == 17 && ChapterStub.isSquare(0, 370, 1400, 670) && ChapterStub.isFlagOFF(6))
 		{
 			ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_e_07_003_i04);
 			return true;
@@ -146,13 +146,13 @@ public class ChapterE7
 		if (Global.GetFieldParam().FldMap == 18)
 		{
 			// The first entry to map 18 always plays scene 004 before any route check on that map.
-			if (ChapterStub.isFlagOFF(32u))
+			if (ChapterStub.isFlagOFF(32))
 			{
 				ChapterStub.SetFlag(32);
 				ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_e_07_004);
 				return true;
 			}
-			if (ChapterStub.isMapJumpEnter(FieldMapJump.eRoad.So002toEx001) && ChapterStub.isFlagOFF(35u))
+			if (ChapterStub.isMapJumpEnter(FieldMapJump.eRoad.So002toEx001) && ChapterStub.isFlagOFF(35))
 			{
 				// Only flag 61 is set here. The scene itself fires in the next block, so the
 				// trigger also works when flag 61 was set earlier.
@@ -161,7 +161,7 @@ public class ChapterE7
 		}
 		// Flag 35 limits this scene to one play, and with it off PreMove's 006 branch cannot fire
 		// unless flag 41 is set.
-		if (ChapterStub.isFlagON(61u) && ChapterStub.isFlagOFF(35u))
+		if (ChapterStub.isFlagON(61) && ChapterStub.isFlagOFF(35))
 		{
 			ChapterStub.SetFlag(35);
 			ChapterStub.MoveToEvent((EventList.FLD_EVENT)33004);
@@ -276,7 +276,7 @@ public class ChapterE7
 		case EventList.FLD_EVENT.FLD_EVENT_e_07_003:
 			break;
 		case EventList.FLD_EVENT.FLD_EVENT_e_07_w05a:
-			if (ChapterStub.isFlagON(44u))
+			if (ChapterStub.isFlagON(44))
 			{
 				ChapterStub.EventJump(EventList.FLD_EVENT.FLD_EVENT_e_07_w05c);
 				return true;
@@ -285,7 +285,7 @@ public class ChapterE7
 			return true;
 		case EventList.FLD_EVENT.FLD_EVENT_e_07_w05b:
 			// Flag 43 keeps the chain count from restarting when w05b plays again.
-			if (ChapterStub.isFlagOFF(43u))
+			if (ChapterStub.isFlagOFF(43))
 			{
 				ChapterStub.SetFlag(43);
 				ChapterStub.Start_ChainCnt();
@@ -357,7 +357,7 @@ public class ChapterE7
 			ChapterStub.FldEventNpcInit();
 			break;
 		case EventList.FLD_EVENT.FLD_EVENT_e_07_w02a:
-			if (ChapterStub.isFlagOFF(42u))
+			if (ChapterStub.isFlagOFF(42))
 			{
 				ChapterStub.SetFlag(42);
 				ChapterStub.EventJump(EventList.FLD_EVENT.FLD_EVENT_e_07_w02b);
@@ -384,7 +384,7 @@ public class ChapterE7
 		case EventList.FLD_EVENT.FLD_EVENT_e_07_w02_ans03:
 			// The pass needs the answer trio B, C, C, which are flags 46, 50 and 53. Any other mix
 			// goes to miss.
-			if (ChapterStub.isFlagON(46u) && ChapterStub.isFlagON(50u) && ChapterStub.isFlagON(53u))
+			if (ChapterStub.isFlagON(46) && ChapterStub.isFlagON(50) && ChapterStub.isFlagON(53))
 			{
 				ChapterStub.EventJump(EventList.FLD_EVENT.FLD_EVENT_e_07_w02_pass);
 				return true;

@@ -209,7 +209,7 @@ public class ChapterR1 {
 	public static bool EventChoiceR01_C01()
 	{
 		// choice is used as an index into choiceTbl, so it must stay below the table's length.
-		uint	choicePos = EventManager.instance.choice;
+		uint	choicePos = (uint)EventManager.instance.choice;
 		switch( EventManager.instance.choiceTbl[ choicePos ] )
 		{
 		case KEYWORD_.KEYWORD_L.R1_C01_01 :
@@ -226,7 +226,7 @@ public class ChapterR1 {
 	}	
 	public static bool EventChoiceR01_C02()
 	{
-		uint	choicePos = EventManager.instance.choice;
+		uint	choicePos = (uint)EventManager.instance.choice;
 		switch( EventManager.instance.choiceTbl[ choicePos ] )
 		{
 		case KEYWORD_.KEYWORD_L.R1_C02_01 :

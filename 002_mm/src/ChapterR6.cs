@@ -1,7 +1,5 @@
 using UnityEngine;
 using ICSharpCode.SharpZipLib.Zip;
-using Dpm05r;
-using Dpm05r.Util;
 
 
 /// <summary>
@@ -146,7 +144,7 @@ public class ChapterR6
 	public static bool PreMove()
 	{
 		// チュートリアル
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.ce001)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce001)
 		{
 			// The jump tutorial plays once, on the first arrival at ce001.
 			if (ChapterStub.isFlagOFF((int)FLG.tutrial_R_jump))
@@ -156,7 +154,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no001)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no001)
 		{
 			// Each later check needs the item flag that EventEnd sets when that item is picked up,
 			// plus a one-shot flag. The follow-up scene therefore plays only on the first visit
@@ -168,7 +166,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no002)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no002)
 		{
 			if (ChapterStub.isFlagON((int)FLG.r_06_itm03) && ChapterStub.isFlagOFF((int)FLG.r_06_004))
 			{
@@ -177,7 +175,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no004)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no004)
 		{
 			if (ChapterStub.isFlagON((int)FLG.r_06_itm04) && ChapterStub.isFlagOFF((int)FLG.r_06_005_i04))
 			{
@@ -186,7 +184,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no006)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no006)
 		{
 			if (ChapterStub.isFlagON((int)FLG.r_06_itm05) && ChapterStub.isFlagOFF((int)FLG.r_06_007))
 			{
@@ -199,7 +197,7 @@ public class ChapterR6
 	}
 	public static bool Move()
 	{
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.ce001)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce001)
 		{
 			// Entering the road from ce001 to ce003 starts the first battle scene. Its end event
 			// queues the r_06_itm01 pickup, and that pickup enables the next check.
@@ -216,7 +214,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.ce003)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.ce003)
 		{
 			// The first event on ce003 fires whenever the map is entered and its flag is still
 			// off. It does not depend on a road.
@@ -227,7 +225,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no001)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no001)
 		{
 			if (ChapterStub.isFlagOFF((int)FLG.r_06_002_i02))
 			{
@@ -248,7 +246,7 @@ public class ChapterR6
 				}
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no002)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no002)
 		{
 			if (ChapterStub.isFlagOFF((int)FLG.r_06_003))
 			{
@@ -297,7 +295,7 @@ public class ChapterR6
 				ChapterStub.ResetFlag((int)FLG.r_06_mini02_retry);
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no004)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no004)
 		{
 			if (ChapterStub.isFlagOFF((int)FLG.r_06_005_i01))
 			{
@@ -306,7 +304,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		if (Global.GetFieldParam().FldMap == (int)R.FldNo0.no006)
+		if (Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.no006)
 		{
 			if (ChapterStub.isFlagOFF((int)FLG.r_06_006))
 			{
@@ -315,7 +313,7 @@ public class ChapterR6
 				return true;
 			}
 		}
-		// This map is given by number, not by R.FldNo0. Any arrival here offers the mini-game,
+		// This map is given by number, not by FieldMap.eIdx. Any arrival here offers the mini-game,
 		// using the same flag state as the shop entrance.
 		if (Global.GetFieldParam().FldMap == 37)
 		{

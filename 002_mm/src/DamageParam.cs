@@ -476,6 +476,16 @@ public class DamageParam
 	};
 
 	/// <summary>
+	/// What the enemies' BtlDmg_* calls return: nothing hit, the player hit, or the player guarded.
+	/// </summary>
+	public static class RET
+	{
+		public const int NONE = 0;
+		public const int HIT = 1;
+		public const int GUARD = 2;
+	}
+
+	/// <summary>
 	/// Each member is used as a direct index into mAdditionalTable, so the member order must match
 	/// the table row order exactly. None through P_STUN_02 are 32 values (0 to 31), one per table
 	/// row. Adding a member without adding a row at the same position shifts every later lookup

@@ -718,7 +718,7 @@ public class EventBG : MonoBehaviour {
 		// ユイタの特技を知っている　or 8章以上
 		if(
 			ParameterUtility.CheckItemHave(712, 1 , 0)
-			|| PlayerParam.GetPlayerParam.ChapterID > 2
+			|| (int)PlayerParam.GetPlayerParam.ChapterID > 2
 		){
 			return true;
 		}

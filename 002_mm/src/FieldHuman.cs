@@ -240,6 +240,8 @@ public class FieldHuman{
 		MOVE				= 9,
 		MOVE_LINE			= 9,
 		MOVE_RADIATION		= 10,
+
+		STOP = STOP_RAND, WALK = MOVE, LINE = MOVE_LINE,
 	}
 	
     //スプライト種別定義

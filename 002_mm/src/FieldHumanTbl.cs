@@ -2693,6 +2693,9 @@ public class FieldHumanTbl
 	/// the second value never exceeds 3 while every area that has data holds six positions. Areas
 	/// with null positions use new int[2], which holds {0,0}.
 	/// </summary>
+	// Column of cHashTagNpcNum: the fewest and the most hashtag people of an area.
+	public enum cHashTagNpcNumParam { MIN, MAX }
+
 	public static readonly int[][] cHashTagNpcNum = new int[][]
 	{
 		new int[]

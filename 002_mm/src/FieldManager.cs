@@ -7,6 +7,9 @@ using UnityEngine;
 /// </summary>
 public class FieldManager : MonoBehaviour
 {
+	// Maps the shared field code names that this game does not have; none is ever loaded.
+	public enum eMAP { PDLC_CE001001 = FieldMap.eIdx.ShopMax }
+
     public const int HEAD_Y = 44;
     public const int CE001_MES_MAX = 6;
     /// <summary>

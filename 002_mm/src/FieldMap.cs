@@ -2728,8 +2728,58 @@ public partial class FieldMap : MonoBehaviour
 		outDstMap=FieldMapJump.cLineDstTbl[inMapIdx][inIdx].mDstMap;
 
 		Rect	left_top;
-		GetMapJumpLine2Sq(inMapIdx,(FieldMapJump.eLine)inIdx, out left_top,out outDir,out outPos);
+		GetMapJumpLine2Sq(inMapIdx,FieldMapJump.cLineDstTbl[inMapIdx][inIdx].mSrcLine, out left_top,out outDir,out outPos);
 		return (2);
+	}
+
+	//------------------------------------------------------------
+	//! ジャンプラインの枠・方向・所定位置を得る（戻り値は移動オフセット）
+	//------------------------------------------------------------
+	public static int GetMapJumpLine2Sq(int inMapIdx, FieldMapJump.eLine inLine, out Rect outFrame, out FieldMapJump.eDir outDir, out Vector2 outPos)
+	{
+		// Area exits are kept in FieldMapLineDst from NORMAL_MAX on.
+		if (inLine >= FieldMapJump.eLine.NORMAL_MAX)
+		{
+			int line = (int)(inLine - FieldMapJump.eLine.NORMAL_MAX);
+			outFrame = FieldMapLineDst.GetFrame(line);
+			outDir = FieldMapLineDst.GetDir(line);
+			outPos = FieldMapLineDst.GetArrowPos(line);
+			return FieldMapLineDst.GetOffset(line);
+		}
+
+		// The generic edge exits split each side of the map's player frame into thirds, 90 deep,
+		// like the edge exits listed in FieldMapLineDst.
+		Rect map = new Rect(0.0f, 0.0f, 0.0f, 0.0f);
+		FieldDef.eNo no = IdxToNo((eIdx)inMapIdx);
+		if ((int)no < FieldDef.GetMapNum())
+		{
+			map = FieldDef.GetPlayerFrame((int)no);
+		}
+		const float depth = 90.0f;
+		int part = (int)inLine % 3;
+		float w3 = map.width / 3.0f;
+		float h3 = map.height / 3.0f;
+		switch ((int)inLine / 3)
+		{
+		case 0:		// Up
+			outFrame = new Rect(map.xMin + w3 * part, map.yMax - depth, w3, depth);
+			outDir = FieldMapJump.eDir.U;
+			break;
+		case 1:		// Down
+			outFrame = new Rect(map.xMin + w3 * part, map.yMin, w3, depth);
+			outDir = FieldMapJump.eDir.D;
+			break;
+		case 2:		// Right (Up, Center, Down)
+			outFrame = new Rect(map.xMax - depth, map.yMax - h3 * (part + 1), depth, h3);
+			outDir = FieldMapJump.eDir.R;
+			break;
+		default:	// Left
+			outFrame = new Rect(map.xMin, map.yMax - h3 * (part + 1), depth, h3);
+			outDir = FieldMapJump.eDir.L;
+			break;
+		}
+		outPos = outFrame.center;
+		return 50;
 	}
 
 	//------------------------------------------------------------

@@ -165,7 +165,7 @@ public partial class FieldMapEnmSet : object
 		FieldMapEnmSet.MAPENM_DAT[] chapterTable;
 		// Chapter IDs of 22 and above reuse the same per-map chapter lists, shifted down by 22.
 		// Each map table therefore needs at least 22 chapter lists, or the indexing here throws.
-		if (PlayerParam.GetPlayerParam.ChapterID < 22)
+		if ((int)PlayerParam.GetPlayerParam.ChapterID < 22)
 		{
 			chapterTable = mapTable[(int)PlayerParam.GetPlayerParam.ChapterID];
 		}

@@ -8,4 +8,90 @@ public partial class FieldMapParts
 	public FieldMapParts()
 	{
 	}
+
+	/// <summary>
+	/// One background part of a map: where it stands, its draw priority, which prefab and
+	/// animation it uses, and the offsets (pairs of start and end points) it is moved and bent by
+	/// as the camera scrolls. The offsets are indexed in the order of the getters below.
+	/// </summary>
+	private class PartsData {
+		public Vector2 pos;
+		public float pri;
+		public int prefabNo;
+		public string name;
+		public int[] offset;
+		public PartsData(Vector2 inPos, float inPri, int inPrefabNo, string inName, params int[] inOffset) {
+			pos = inPos;
+			pri = inPri;
+			prefabNo = inPrefabNo;
+			name = inName;
+			offset = new int[OFFSET_NUM];
+			for (int i = 0; i < inOffset.Length && i < OFFSET_NUM; i++) {
+				offset[i] = inOffset[i];
+			}
+		}
+	}
+	private const int OFFSET_NUM = 40;
+
+	/// <summary>
+	/// Parts of each map, indexed by map number (FieldMap.IdxToNo). The first commit holds no
+	/// part data, so every map is listed with none; a map then loads without background parts.
+	/// </summary>
+	private static readonly PartsData[][] cData = new PartsData[FieldDef.GetMapNum()][];
+
+	private static PartsData Get(int inMapNo, int inIdx) { return cData[inMapNo][inIdx]; }
+
+	public static int GetPartsNum(int inMapNo)
+	{
+		if (inMapNo < 0 || inMapNo >= cData.Length || cData[inMapNo] == null) {
+			return 0;
+		}
+		return cData[inMapNo].Length;
+	}
+
+	public static Vector2 GetPos(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).pos; }
+	public static float GetPri(int inMapNo, int inIdx)		{ return Get(inMapNo, inIdx).pri; }
+	public static int GetPrefabNo(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).prefabNo; }
+	public static string GetName(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).name; }
+
+	public static int GetHorizMoveX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[0]; }
+	public static int GetHorizMoveY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[1]; }
+	public static int GetHorizMoveX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[2]; }
+	public static int GetHorizMoveY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[3]; }
+	public static int GetVertMoveX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[4]; }
+	public static int GetVertMoveY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[5]; }
+	public static int GetVertMoveX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[6]; }
+	public static int GetVertMoveY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[7]; }
+	public static int GetHorizTransTopLeftX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[8]; }
+	public static int GetHorizTransTopLeftY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[9]; }
+	public static int GetHorizTransTopLeftX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[10]; }
+	public static int GetHorizTransTopLeftY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[11]; }
+	public static int GetHorizTransTopRightX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[12]; }
+	public static int GetHorizTransTopRightY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[13]; }
+	public static int GetHorizTransTopRightX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[14]; }
+	public static int GetHorizTransTopRightY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[15]; }
+	public static int GetHorizTransBottomLeftX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[16]; }
+	public static int GetHorizTransBottomLeftY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[17]; }
+	public static int GetHorizTransBottomLeftX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[18]; }
+	public static int GetHorizTransBottomLeftY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[19]; }
+	public static int GetHorizTransBottomRightX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[20]; }
+	public static int GetHorizTransBottomRightY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[21]; }
+	public static int GetHorizTransBottomRightX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[22]; }
+	public static int GetHorizTransBottomRightY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[23]; }
+	public static int GetVertTransTopLeftX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[24]; }
+	public static int GetVertTransTopLeftY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[25]; }
+	public static int GetVertTransTopLeftX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[26]; }
+	public static int GetVertTransTopLeftY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[27]; }
+	public static int GetVertTransTopRightX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[28]; }
+	public static int GetVertTransTopRightY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[29]; }
+	public static int GetVertTransTopRightX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[30]; }
+	public static int GetVertTransTopRightY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[31]; }
+	public static int GetVertTransBottomLeftX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[32]; }
+	public static int GetVertTransBottomLeftY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[33]; }
+	public static int GetVertTransBottomLeftX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[34]; }
+	public static int GetVertTransBottomLeftY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[35]; }
+	public static int GetVertTransBottomRightX0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[36]; }
+	public static int GetVertTransBottomRightY0(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[37]; }
+	public static int GetVertTransBottomRightX1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[38]; }
+	public static int GetVertTransBottomRightY1(int inMapNo, int inIdx)	{ return Get(inMapNo, inIdx).offset[39]; }
 }

@@ -22,7 +22,8 @@ public class FieldNSymbol
 		HOLE5,
 		HOLE6,
 		HOLE7,
-		HOLE8
+		HOLE8,
+		WAIT = STOP, RANDOM = RAND, FOLLOW = NEGATIVE,
 	}
 
 	private const int	TMP_IDX = 0;
@@ -243,7 +244,11 @@ public class FieldNSymbol
 		NEGATIVE_HUMANTYPE,		//7 人型		
 		NEGATIVE_MAX,	// ネガティブ禁断奥義		
 
-		MAX = NEGATIVE_MAX	/// 最大値
+		MAX = NEGATIVE_MAX,	/// 最大値
+
+		// Range names the shared field code uses for the groups above.
+		PLAYER = SMALLBEAST, NEG = NEGATIVE_START, WIZARD = FORBIDDEN_START, FOREST = NEGATIVE_START,
+		MIMIC_NORMAL_1 = BOSS_START, MIMIC_NORMAL_2 = FORBIDDEN_START, MIMIC_ARMED = NEGATIVE_START,
 	}
 
 	enum NSYMBOL_STATUS

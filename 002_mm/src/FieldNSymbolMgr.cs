@@ -245,7 +245,7 @@ public class FieldNSymbolMgr : MonoBehaviour {
 
 		// The exit symbol appears only on this map and only once the road-door status is 4 or
 		// more.
-		if(	Global.GetFieldParam().FldMap == (int)FieldMap.IDX.GRE_MAIN_E1_MAP27 &&		// トンネル平地
+		if(	Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.mk004 &&		// トンネル平地
 			Global.GetFieldParam().RoadStatus[(int)FieldParam.GRE_MAIN_FLAG.ROAD_DOOR] >= (FieldMapJump.FLD_PASSAGE)4)		// ドアが開通して入れる状態か
 		{
 			// 出口シンボルの初期化
@@ -267,7 +267,7 @@ public class FieldNSymbolMgr : MonoBehaviour {
 			//リゲインとかバトルチケットを持っていない場合は吹っ飛ばす
 
 			if((noiseData.flag & FieldParam.FIX_NOISE_OF_FLAG_KIND.FLAG_REGAIN_FORBIDDEN)!= 0){
-				if(!ParameterUtility.CheckItemHave(712, 1)){
+				if(!ParameterUtility.CheckItemHave(712, 1, 0)){
 					continue;
 				}
 			}
@@ -482,8 +482,8 @@ public class FieldNSymbolMgr : MonoBehaviour {
 	}
 		
 		//エリアの外にある場合
-		if(Global.GetFieldParam().FldMap < (int)FieldMap.IDX.GRE_MAIN_E1_MAP24 ||
-		   (int)FieldMap.IDX.GRE_MAIN_E1_MAP36 < Global.GetFieldParam().FldMap){
+		if(Global.GetFieldParam().FldMap < (int)FieldMap.eIdx.mk001 ||
+		   (int)FieldMap.eIdx.mk013 < Global.GetFieldParam().FldMap){
 			return false;
 		}
 		
@@ -526,7 +526,7 @@ public class FieldNSymbolMgr : MonoBehaviour {
 			
 			//リゲインとかバトルチケットを持っていない場合は吹っ飛ばす
 			if((FieldNoiseOfFlag.fixNoiseOfFlagKind[i].flag & FieldParam.FIX_NOISE_OF_FLAG_KIND.FLAG_REGAIN_FORBIDDEN)!= 0){
-				if(!ParameterUtility.CheckItemHave(712, 1)){
+				if(!ParameterUtility.CheckItemHave(712, 1, 0)){
 					continue;
 				}
 			}

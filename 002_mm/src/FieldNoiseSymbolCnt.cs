@@ -43,6 +43,7 @@ public class FieldNoiseSymbolCnt
 	public enum SYMBOL_CNT_KIND
 	{
 		NORMAL,
+		NONE = NORMAL,
 		FORBIDDEN,
 		/// <summary>
 		/// No column backs this kind, and Fld_NoiseSymbolKindCnt returns 0 for it.

@@ -19,6 +19,7 @@ public class FieldScan : MonoBehaviour
 	public enum ERESULT
 	{
 		TO_BATTLE = 0,
+		OK = TO_BATTLE,
 		CANCEL,
 		CHOOSE,
 		DOOR

@@ -6,6 +6,9 @@ using UnityEngine;
 /// </summary>
 public class MonsterParam {
 
+	// Enemy state bit (Monster.BtlEnm_SetFlag) an enemy holds while its fall is slowed.
+	public const uint STAT_GVASLOWER = 0x100;
+
 	// 静的にこのクラスのインスタンスを参照するためのプロパティ
 	private static MonsterParam sInstance = null;
 	public static MonsterParam GetInstance { get { return sInstance;} }

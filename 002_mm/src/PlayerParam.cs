@@ -712,6 +712,7 @@ public class PlayerParam
 		BayBadge,	// バッジ
 		None,		// 未登録用
 		MAX,		// 最大数
+		Invalid = None,
 
 		/// <summary>
 		/// Alias equal to 13, the count of the zodiac brands Rat to Cat. It shares its value with
@@ -757,6 +758,8 @@ public class PlayerParam
 		/// </summary>
 		MAX,			// 章の最大値
 		None,			// 未登録用
+		// Chapters the shared field code names that this game does not have.
+		Beat_Trio1_Day1, Beat_Trio1_Day2, PDLC_Day1,
 	};
 
 	/// <summary>
@@ -769,6 +772,11 @@ public class PlayerParam
 		Ultimate,		// アルティメット
 		None,			// 未登録用
 	}
+
+	// Badge, treasure and equipment numbers the B chapters name; each value is the number in its name.
+	public enum eBADGE { PD15 = 15, PD20 = 20, PD70 = 70, PD71 = 71 }
+	public enum eITEMTREA_NO { FM0018_01 = 18, FM0032_01 = 32, TP81 = 81, TP82 = 82, TP83 = 83 }
+	public enum eITEMEQU_NO { EM76 = 76, EM81 = 81 }
 
 	/// <summary>
 	///  フィールドのタイプ
@@ -903,6 +911,7 @@ public class PlayerParam
 		SAME = 60,			// ねこのねセロリ
 		ZOU = 63,			// にごリー・ばなな
 		BUTA = 66,			// ニコ☆ちん
+		BUTA1, BUTA4, BUTA5, BUTA6, BUTA7, BUTA8, BUTA9, BUTA10, BUTA11,	// 67..75: the forms of ENM026
 		SINI_1 = 76,		// サイレントサイプシー
 		SINI_2 = 77,		// カゲロマイマイ
 		SINI_3 = 78,		// ドレッドフライデー
@@ -928,6 +937,10 @@ public class PlayerParam
 		/// number 0 to 95, including the gaps between named IDs.
 		/// </summary>
 		MAX,
+		// Reports kept outside the 96-entry table.
+		WANWAN, BossPlayer01,
+		// Boss reports under the names GetEnmIndex uses.
+		Boss02_Tora = TORA, Boss03_Lion = LION, Boss15_ARC = LEADER_1, Boss16_ARC = SUBLEAD_1, BOS003_04 = HANEKOMA,
 	};
 		
 	/// <summary>
@@ -954,6 +967,7 @@ public class PlayerParam
 		/// Tutorial and Last come after MAX, so they have no slot in PartnerData.
 		/// </summary>
 		MAX,	// パートナー数
+		Max = MAX,
 		Tutorial,	// チュートリアル用
 		Last,		// 最終ボス用
 	};

@@ -238,7 +238,9 @@ public class SpecialBattleManager : SPCardGamelistener
 	public void SetupSpecialBattle(ePartnerType inPartner)
 	{
 		mPartnerType = inPartner;
-		mStateFunc.SetState("AllSetup");
+		// The start is asked for in the same frame, before AllSetup's init would run.
+		SetUpAll();
+		mStateFunc.SetState("AllReady");
 	}
 	
 	public void DoStartSpecialBattle(int inLv,SPBattle_CutInDelegate inDelegate_BeforeCutIn,SPBattle_SpecialEffectDelegate inDelegate_BeforeSpecialEffect)
@@ -737,7 +739,8 @@ public class SpecialBattleManager : SPCardGamelistener
 	
 	public bool IsFinished()
 	{
-		return mIsFinished;
+		// A start asked for since the last finish has not run its init yet.
+		return mIsFinished && mStateFunc.GetStateName() == "AllReady";
 	}
 	
 	//破棄

@@ -2590,14 +2590,14 @@ namespace elledex
 			_isFirst		= true;
 			// Death effect data: entry 8 for the final-form sprite and entry 7 for the base
 			// sprite.
-			var	data2	= Monster.S_DeadExp1Data[8];
+			var	data2	= S_DeadExp1Data[8];
 
 			var	exp1	= new BossDeadEffect.BossExp1Arg( Boss00_PrefabName[1,2], ANM_ID_FIDLE, new Vector2( data2.exp1_OffsetX, data2.exp1_OffsetY )  )
 						{
 							mDeadDirType = BossDeadEffect.eDeadDirectionType.HIT_DIR,
 							mAnimFrame	 = 152,
 						};
-			var	data1 	= Monster.S_DeadExp1Data[7];
+			var	data1 	= S_DeadExp1Data[7];
 			var	exp2  	= new BossDeadEffect.BossExp1Arg( Boss00_PrefabName[1,0], 25, new Vector2( data1.exp1_OffsetX, data1.exp1_OffsetY )  )
 						{
 							mDeadDirType = BossDeadEffect.eDeadDirectionType.HIT_DIR,

@@ -243,21 +243,21 @@ namespace elledex
 		BattleFieldDragon BattleFieldDragonObject{ get; set; }
 		
 		protected int		Phase										{ get; private set; }
-		protected float 	Timer 										{ get; private set; }
-		protected float 	PhaseTimer 									{ get; private set; }
-		protected float 	Limit 										{ get; private set; }
+		protected float 	Timer 										{ get; set; }
+		protected float 	PhaseTimer 									{ get; set; }
+		protected float 	Limit 										{ get; set; }
 		protected bool	 	IsPlaySE 									{ get; private set; }
 		protected int 		DamageCount 								{ get; private set; }
 		protected int 		HPPrev 										{ get; private set; }
-		public    Rect 	FieldDispRect 								{ get; private set; }
+		public    Rect 	FieldDispRect 								{ get; protected set; }
 		protected Vector2 						BossPosition 			{ get; private set; }
 		
 		bool 					IsBiteEffect								{ get; set; }
 		
-		protected BattleObject.AttackParam		AttackParam							{ get; private set; }
+		protected BattleObject.AttackParam		AttackParam							{ get; set; }
 		
-		protected Material[]                    CopyMaterial                        { get; private set; }
-		public eVirtualAnimID                   VirtualAnimID                       { get; private set; }
+		protected Material[]                    CopyMaterial                        { get; set; }
+		public eVirtualAnimID                   VirtualAnimID                       { get; protected set; }
 		protected AnimSprite                    ReferenceSprite                     { get; private set; }
 		
 		BossVectorMove VectorMoveObject { get; set; }

@@ -986,7 +986,7 @@ namespace elledex
 				if ( _hit == 0 ) {
 					DamageParam.eDamageID dprm = ( mVersion == 2 )
 						? DamageParam.eDamageID.ENM024_UG_5
-						: DamageParam.eDamageID.ENM024_UG;
+						: DamageParam.eDamageID.ENM024_UG_0;
 					Vector3 hitpos = _obj;
 					// The super kick's damage point is shifted 96 toward the enemy's back.
 					if ( _atkStatus == ENM024_ATKSTATUS_SUPERKICK ) {
@@ -1079,10 +1079,10 @@ namespace elledex
 						break;
 				}
 				BtlAnm_SetAnm( ENM024_ANM_ID_ATTACK1_0, 1 );
-				BtlObj_SetFlag( (Int32)BattleObject.eFlag.ATTACK_SAFETY );
+				BtlObj_SetFlag( BattleObject.eFlag.ATTACK_SAFETY );
 				_hit = 0;
 				_phase = ENM024UG_JUMPSTEP_CHARGE;
-				_cnt = ENM024UG_JUMP_CHARGETIME;
+				_cnt = ENM024_JUMP_CHARGETIME;
 				break;
 			case ENM024UG_JUMPSTEP_CHARGE:
 				if( BtlAnm_IsEnd() ) {
@@ -1224,7 +1224,7 @@ namespace elledex
 					_flgSdwoff = false;
 
 					BtlCol_Sleep( false );
-					BtlObj_ResFlag( (Int32)BattleObject.eFlag.ATTACK_SAFETY );
+					BtlObj_ResFlag( BattleObject.eFlag.ATTACK_SAFETY );
 
 					// The stun length is picked by attack status. The values are borrowed from
 					// other constants: 90 for the high jump, 75 after a double jump, and 60
@@ -1475,7 +1475,7 @@ namespace elledex
 				switch( mState ) {
 					case StateDamage:
 						// <被弾>
-						if ( BtlMgr_GetFlag( BTL_STATE_FLAG.TIMESTOP ) ) {
+						if ( BtlMgr_GetFlag( BTLMGR_FLG_ACTIVE_TIMESTOP ) ) {
 							_obj_z = 0f;
 						}
 						BtlCol_Sleep( false );
@@ -1509,7 +1509,7 @@ namespace elledex
 						S_SetProc( S_ProcSpecial );
 						S_LeaveEffectTask();
 						Hor_SetTargetOff( false );
-						BtlObj_ResFlag( (Int32)BattleObject.eFlag.ATTACK_SAFETY );
+						BtlObj_ResFlag( BattleObject.eFlag.ATTACK_SAFETY );
 						BtlCol_Sleep( false );
 						_flgSdwoff = false;
 						_sdwOfsx = 0f;
@@ -1525,7 +1525,7 @@ namespace elledex
 			// The uppercut cooldown counts down only outside demo and time stop, and is floored at
 			// 0.
 			if( !BtlEnm_GetFlag( (UInt32)ENM_FLAG.DEMO )
-			&&	!BtlMgr_GetFlag( BTL_STATE_FLAG.TIMESTOP ) ) {
+			&&	!BtlMgr_GetFlag( BTLMGR_FLG_ACTIVE_TIMESTOP ) ) {
 				_timerUpper -= GetDeltaTime;
 				if ( _timerUpper < 0 ) {
 					_timerUpper = 0;

@@ -229,7 +229,7 @@ namespace mm
 
                     // The shadow hits at most once: after the first result that is not a miss,
                     // _blHit stays false.
-                    if (atk != (int)MonsterData.eAttackResult.TYPE_MISS)
+                    if (atk != DamageParam.RET.NONE)
                     {
                         // 当たった.
                         _blHit = false;

@@ -77,7 +77,7 @@ namespace mm
 				{
 					// The offset is random within ±192 by ±144 screen units around the player, for
 					// example (-64*3, 47*3) = (-192, 141).
-					pos = new Vector2( Random.Range( -64, 64 )*3, Random.Range( -48, 48 )*3 );
+					pos = new Vector2( UnityEngine.Random.Range( -64, 64 )*3, UnityEngine.Random.Range( -48, 48 )*3 );
 					mCommon.Boss02_BadgeEntry( this, 2, bpos+pos , 0f, 0f);
 				}
 			}

@@ -530,7 +530,7 @@ namespace mm {
 						BtlAnm_SetAnm( 0, 18, 0 );
 						BattleField.ClipMoveField laClipField = BattleField.GetBattleField.GetClipField();
 						_n = _obj;
-						if( Orient == Orient.LEFT ) {
+						if( Orient == ORIENT.LEFT ) {
 							// The rush always ends 144 dots plus Thick inside the clip edge the
 							// lion is facing.
 							_n.x = laClipField.ClipLeft + this.BattleMonster.Thick + 144.0f;
@@ -563,7 +563,7 @@ namespace mm {
 						BtlAnm_SetAnm( 0, 19, 1 );
 
 						_n = _obj;
-						if( Orient == Orient.LEFT ) {
+						if( Orient == ORIENT.LEFT ) {
 							_n.x -= 96.0f;	//少し前にいく処理まで
 						} else {
 							_n.x += 96.0f;	
@@ -586,7 +586,7 @@ namespace mm {
 						BtlAnm_SetAnm( 0, 20, 0 );
 
 						_n = _obj;
-						if( Orient == Orient.LEFT ) {
+						if( Orient == ORIENT.LEFT ) {
 							_n.x -= 48.0f;	//少し前にいく処理まで
 						} else {
 							_n.x += 48.0f;	
@@ -825,7 +825,7 @@ namespace mm {
 						 }
 
 						Vector3 laVec = _obj;	//座標固定
-						if( Orient == Orient.LEFT ) {
+						if( Orient == ORIENT.LEFT ) {
 							laVec.x -= 192.0f;
 						} else {
 							laVec.x += 192.0f;
@@ -864,7 +864,7 @@ namespace mm {
 						 ) {
 							Vector3 laVec = _obj;	//座標固定
 							float laSpd;
-							if( Orient == Orient.LEFT ) {
+							if( Orient == ORIENT.LEFT ) {
 								laVec.x -= 192.0f;
 								laSpd = -12.0f;
 							} else {

@@ -183,8 +183,8 @@ namespace mm
 		{
 			this.mNextState = string.Empty;
 			this.S_FuncInit ();
-			this.Next (MonoBehaviourEx.eMethodType.Update, this.S_FuncMain);
-			this.Next (MonoBehaviourEx.eMethodType.LateUpdate, this.S_FuncDraw);
+			this.Next (PIPELINE_MAIN, this.S_FuncMain);
+			this.Next (PIPELINE_DRAW, this.S_FuncDraw);
 		}
 		
 		// 後始末.
@@ -362,7 +362,7 @@ namespace mm
 				{
 				case StateDead:
 					Action action_dead = this.GetAction (
-						(int)MonoBehaviourEx.eMethodType.FixedUpdate);
+						PIPELINE_PROC);
 					
 					// Delegates compare by target and method, so this detects whether the
 					// special-attack process is running; if so the sprite it hid is shown again
@@ -376,7 +376,7 @@ namespace mm
 					break;
 				case StateSpecial:
 					Action action_special = this.GetAction (
-						(int)MonoBehaviourEx.eMethodType.FixedUpdate);
+						PIPELINE_PROC);
 					
 					// Saving only when the current process is not S_ProcSpecial keeps a repeated
 					// special request from overwriting the saved process with S_ProcSpecial

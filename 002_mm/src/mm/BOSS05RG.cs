@@ -393,7 +393,7 @@ namespace mm
             // parent's fiber manager.
             if (Parent != null)
             {
-                Parent.FiberManager.Attach(this);
+                ((World)Parent).FiberManager.Attach(this);
             }
         }
 
@@ -419,8 +419,8 @@ namespace mm
         {
             mNextState = string.Empty;
             S_FuncInit();
-            Next(STATE_NORMAL, S_FuncMain);
-            Next(STATE_STAY, S_FuncDraw);
+            Next(PIPELINE_MAIN, S_FuncMain);
+            Next(PIPELINE_DRAW, S_FuncDraw);
         }
 
         protected override void settle()
@@ -687,7 +687,7 @@ namespace mm
                     case StateDead:
                         // When dying during a special, the sprites were hidden, so Idle is
                         // restored first to make the part visible for the death sequence.
-                        if (GetAction(1) == S_ProcSpecial)
+                        if (GetAction(PIPELINE_PROC) == S_ProcSpecial)
                         {
                             SetAnimation(eVirtualAnimID.Idle);
                         }

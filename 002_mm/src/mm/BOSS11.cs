@@ -536,7 +536,7 @@ namespace mm
 						// back-move animation when that is away from the facing direction.
 						if (_obj_x < _aim.x)
 						{
-							if (Orient == eObjDir.Forward)
+							if (Orient == ORIENT.L)
 							{
 								BtlAnm_SetAnm(ANM_ID_MOVE_BACK_START, BattleMonster.ANIME_ID.CLEAR);
 							}
@@ -547,7 +547,7 @@ namespace mm
 						}
 						else
 						{
-							if (Orient == eObjDir.Forward)
+							if (Orient == ORIENT.L)
 							{
 								BtlAnm_SetAnm(ANM_ID_MOVE_FORWARD_START, BattleMonster.ANIME_ID.CLEAR);
 							}
@@ -593,7 +593,7 @@ namespace mm
 
 					if (_obj_x < _aim.x)
 					{
-						if (Orient == eObjDir.Forward)
+						if (Orient == ORIENT.L)
 						{
 							BtlAnm_SetAnm(ANM_ID_MOVE_BACK_LOOP, BattleMonster.ANIME_ID.NULL);
 						}
@@ -604,7 +604,7 @@ namespace mm
 					}
 					else
 					{
-						if (Orient == eObjDir.Forward)
+						if (Orient == ORIENT.L)
 						{
 							BtlAnm_SetAnm(ANM_ID_MOVE_FORWARD_LOOP, BattleMonster.ANIME_ID.NULL);
 						}
@@ -1119,7 +1119,7 @@ namespace mm
 
 						Vector3 pos = _obj;
 
-						if (Orient == eObjDir.Forward)
+						if (Orient == ORIENT.L)
 						{
 							pos.x -= WINDMILL_OFS_X;
 						}
@@ -1340,7 +1340,7 @@ namespace mm
 						_is_attack_short = true;
 
 						Vector3 pos = _obj;
-						if (Orient == eObjDir.Forward)
+						if (Orient == ORIENT.L)
 						{
 							pos.x -= 168f;
 						}
@@ -1595,7 +1595,7 @@ namespace mm
 
 				switch (mState)
 				{
-					case BattleObject.StateDamage:
+					case Monster.StateDamage:
 						if (Randi(2) != 0)
 						{
 							BtlEnm_PlaySE(SoundManager.eStreamLabel.STRM_kita_btl_dmg01);
@@ -1605,7 +1605,7 @@ namespace mm
 							BtlEnm_PlaySE(SoundManager.eStreamLabel.STRM_kita_btl_dmg02);
 						}
 						break;
-					case BattleObject.StateBlow:
+					case Monster.StateBlow:
 						if (Randi(2) != 0)
 						{
 							BtlEnm_PlaySE(SoundManager.eStreamLabel.STRM_kita_btl_dmg_L01);
@@ -1616,11 +1616,11 @@ namespace mm
 						}
 						S_SetProc(S_ProcBlow);
 						break;
-					case BattleObject.StateDead:
+					case Monster.StateDead:
 						BtlCol_Sleep(true);
 						S_SetProc(S_ProcDead);
 						break;
-					case BattleObject.StateSpecial:
+					case Monster.StateSpecial:
 						S_SetProc(S_ProcSpecial);
 						break;
 				}

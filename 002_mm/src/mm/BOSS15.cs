@@ -385,8 +385,8 @@ namespace mm
 						this._is_attack_machinegun = true;
 						if ((this.Orient == Rigidbody.ORIENT.L && this._obj_x - 120f > this._ply_x) || (this.Orient == Rigidbody.ORIENT.R && this._obj_x + 120f < this._ply_x))
 						{
-							Monster.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 21, DamageParam.eDamageID.BOSS15_UG_MACHINEGUN);
-							Monster.BtlEnmShot_SetStatus(ref this._shot, BTLENMSHOT_STATUS_USEFLASH);
+							this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 21, DamageParam.eDamageID.BOSS15_UG_MACHINEGUN);
+							this.BtlEnmShot_SetStatus(ref this._shot, BTLENMSHOT_STATUS_USEFLASH);
 							if (this.Orient == Rigidbody.ORIENT.L)
 							{
 								this._shot.pos.x = this._shot.pos.x - 120f;
@@ -404,7 +404,7 @@ namespace mm
 							{
 								this._shot.sndIdx = 548;
 							}
-							Monster.BtlEnmShot_MachineGun_EntryEx(this._shot, 13.5f, 6, 20, 1, true, 180, true);
+							this.BtlEnmShot_MachineGun_EntryEx(this._shot, 13.5f, 6, 20, 1, true, 180, true);
 						}
 						else
 						{
@@ -522,10 +522,10 @@ namespace mm
 					this._cnt += 1f;
 					this.BtlAnm_SetAnm(33, 0);
 					this._limit = 60;
-					Monster.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 35, DamageParam.eDamageID.BOSS15_UG_OPTION);
+					this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 35, DamageParam.eDamageID.BOSS15_UG_OPTION);
 					this._shot.pos.z = this._shot.pos.z + this.BattleMonster.Height / 2f;
 					this._shot.sndIdx = 550;
-					Monster.BtlEnmShot_Option_EntryEx(this._shot, 9f, 300, 120, 120, 24);
+					this.BtlEnmShot_Option_EntryEx(this._shot, 9f, 300, 120, 120, 24);
 					this.BtlEnm_PlaySE(SoundManager.eSELabel.SE_B001_option01);
 				}
 				if (this._cnt > (float)this._limit)
@@ -600,10 +600,10 @@ namespace mm
 				{
 					this._cnt += 1f;
 					this.BtlAnm_SetAnm(14, 1);
-					Monster.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 16, DamageParam.eDamageID.BOSS15_UG_FOCUS);
-					Monster.BtlEnmShot_ResEndFlg(ref this._shot, 1);
-					Monster.BtlEnmShot_SetEndFlg(ref this._shot, 4);
-					Monster.BtlEnmShot_SetEndFlg(ref this._shot, 64);
+					this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 16, DamageParam.eDamageID.BOSS15_UG_FOCUS);
+					this.BtlEnmShot_ResEndFlg(ref this._shot, 1);
+					this.BtlEnmShot_SetEndFlg(ref this._shot, 4);
+					this.BtlEnmShot_SetEndFlg(ref this._shot, 64);
 					// The shot's own counter starts at 240 rather than 0. The end flags are
 					// changed before entry, so they must be set between Init and EntryBoss15Ex.
 					this._shot.cnt = 240f;
@@ -617,7 +617,7 @@ namespace mm
 					}
 					this._shot.pos.z = this._shot.pos.z + 96f;
 					this._shot.sndIdx = 547;
-					Monster.BtlEnmShot_Focus_EntryBoss15Ex(this._shot, 180f, 0.25f, 12f, 0.4f, 0.4f, this._ply);
+					this.BtlEnmShot_Focus_EntryBoss15Ex(this._shot, 180f, 0.25f, 12f, 0.4f, 0.4f, this._ply);
 					if (this.mVersion < 2)
 					{
 						if (this.Randi(2) != 0)
@@ -790,8 +790,8 @@ namespace mm
 				if (this.BtlAnm_GetFrame() >= 8 && !this._is_attack_charge)
 				{
 					this._is_attack_charge = true;
-					Monster.BtlEnmShot_Init(ref this._shotc, this.GetPrefabName(), 30, DamageParam.eDamageID.BOSS15_UG_CHARGE_C);
-					Monster.BtlEnmShot_Init(ref this._shotb, this.GetPrefabName(), 31, DamageParam.eDamageID.BOSS15_UG_CHARGE_B);
+					this.BtlEnmShot_Init(ref this._shotc, this.GetPrefabName(), 30, DamageParam.eDamageID.BOSS15_UG_CHARGE_C);
+					this.BtlEnmShot_Init(ref this._shotb, this.GetPrefabName(), 31, DamageParam.eDamageID.BOSS15_UG_CHARGE_B);
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
 						this._shotc.pos.x = this._shotc.pos.x - 108f;
@@ -811,7 +811,7 @@ namespace mm
 					dir -= this._shotc.pos;
 					dir.Normalize();
 					dir *= 9f;
-					Monster.BtlEnmShot_Charge_Entry(this._shotc, this._shotb, dir);
+					this.BtlEnmShot_Charge_Entry(this._shotc, this._shotb, dir);
 				}
 				if (this.BtlAnm_IsEnd())
 				{
@@ -1432,7 +1432,7 @@ namespace mm
 			}
 			// While teamed, at or below 40% combined HP, a homing-shot hit passes the aura to the
 			// partner.
-			if (this.BtlBoss1516_IsCombi() && BattleParam.GetBattleParam.BossNowHP <= BattleParam.GetBattleParam.BossMaxHP * 0.4f && Monster.BtlEnmShot_Focus_IsHit() == 1)
+			if (this.BtlBoss1516_IsCombi() && BattleParam.GetBattleParam.BossNowHP <= BattleParam.GetBattleParam.BossMaxHP * 0.4f && this.BtlEnmShot_Focus_IsHit() == 1)
 			{
 				this.BtlEnmAura_Pass();
 			}

@@ -995,7 +995,7 @@ namespace mm
             // The partner is looked up by spawn id; when found, the boss battle tracks the sum of
             // both bosses' max and current HP, so all health thresholds in this class refer to
             // that shared total.
-            _pair = BtlEnm_GetPairID((int)MonsterManager.SPAWN_ID.BOSS15_UG) as BOSS15;
+            _pair = BtlEnm_GetPairID((int)EMonster.Boss15UG_a) as BOSS15;
             if (_pair != null)
             {
                 BtlMgr_SetBossBattle(BattleMonster.MaxHP + _pair.BattleMonster.MaxHP, BattleMonster.HP + _pair.BattleMonster.HP);

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace mm
 {
-    public	class	ENM006	:	Monster
+    public	partial	class	ENM006	:	Monster
     {
         // ------------------------------------------------------------------------
         // 定数
@@ -1784,7 +1784,7 @@ namespace mm
                         BattlePlayer ply				=	(BattlePlayer)_Object;
                         Vector2			v_vector		=	ply.InertiaVector;
 
-                        if( ply.Dir == ORIENT.L ) {
+                        if( ply.Dir == BattleObject.eBattleObjectDir.LEFT ) {
                             // The player is thrown opposite to the direction they face, 4.5 units
                             // per frame, with strong upward gravity, then blown away.
                             v_vector.x =	4.5f;

@@ -75,7 +75,7 @@ namespace mm
 		public override void OnDamage()
 		{
 			// State Setting
-			mNextState	= MonsterControl.StateDamage;
+			mNextState	= Monster.StateDamage;
 
 			// Super Call
 			base.OnDamage();
@@ -84,7 +84,7 @@ namespace mm
 		public override void OnBlow()
 		{
 			// State Setting
-			mNextState	= MonsterControl.StateBlow;
+			mNextState	= Monster.StateBlow;
 
 			// Super Call
 			base.OnBlow();
@@ -93,7 +93,7 @@ namespace mm
 		public override void OnDead()
 		{
 			// State Setting
-			mNextState	= MonsterControl.StateDead;
+			mNextState	= Monster.StateDead;
 
 			// Super Call
 			base.OnDead();
@@ -353,9 +353,9 @@ namespace mm
 
 				switch( mState )
 				{
-					case MonsterControl.StateDamage:
-					case MonsterControl.StateBlow:
-					case MonsterControl.StateDead:
+					case Monster.StateDamage:
+					case Monster.StateBlow:
+					case Monster.StateDead:
 						S_SetProc( S_ProcKaeBubbleLeave );
 						break;
 				}

@@ -175,7 +175,7 @@ namespace mm
 			{
 				mState = mNextState;
 
-				     if( ( mState == MonsterControl.StateDamage ) || ( mState == MonsterControl.StateBlow ) )
+				     if( ( mState == Monster.StateDamage ) || ( mState == Monster.StateBlow ) )
 				{
 					BtlAnm_SetAnm( 2, 0 );
 					mEnemy.Enm023_ResetStatus( ref _status, 1 );
@@ -184,8 +184,8 @@ namespace mm
 					// ENM023UG_FIRE_IDLETIME.
 					_cnt = ENM023RG_FIRE_DIST;
 				}
-				else if( mState == MonsterControl.StateCatch	)	{ _phase = ENM023UG_FIRESTEP_CATCH; }
-				else if( mState == MonsterControl.StateThrow	)	{ _phase = ENM023UG_FIRESTEP_RELEASE; }
+				else if( mState == Monster.StateCatch	)	{ _phase = ENM023UG_FIRESTEP_CATCH; }
+				else if( mState == Monster.StateThrow	)	{ _phase = ENM023UG_FIRESTEP_RELEASE; }
 
 				mNextState = string.Empty;
 			}

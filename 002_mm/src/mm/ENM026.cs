@@ -632,7 +632,7 @@ namespace mm
 				_obj_y += ya * GetDeltaTime;
 				var ret	= BtlDmg_LocateID( DamageParam.eDamageID.ENM026_UG_0, _obj );
 
-				if( ret == ( (int)BattleObject.eAttackResult.HIT ) )
+				if( ret == ( DamageParam.RET.HIT ) )
 					_numAtk = 0;
 
 				_cnt -= GetDeltaTime;

@@ -625,7 +625,7 @@ namespace mm
 		{
 			// The version string is matched case-insensitively. An unmatched value leaves mVersion
 			// at 0, so the v1 prefab and animations are used.
-			string text = mParam[Monster.Params.Member.Version];
+			string text = mParam[Params.Member.Version];
 			switch (text.ToLower())
 			{
 			case "v1":

@@ -888,7 +888,7 @@ namespace mm
 		/// </summary>
 		public bool BtlEnm_ProcDamage(int id)
 		{
-			if (!base._BtlAnm_IsSetAnm())
+			if (!this._BtlAnm_IsSetAnm())
 			{
 				return false;
 			}
@@ -915,7 +915,7 @@ namespace mm
 					{
 						this._BtlEnm_cnt += 1f;
 						this.BtlEnm_PlaySE(this.GetEnmSndTbl(this.mParamID).damage);
-						base.BtlAnm_SetAnm(id, 1);
+						this.BtlAnm_SetAnm(id, 1);
 						this.BtlAnm_Reboot();
 						this.BtlObj_SetFlag(2U);
 						// The sprite turns against the knock-back direction, so the enemy faces
@@ -959,7 +959,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						base.BtlAnm_SetAnm(id + 1, 1);
+						this.BtlAnm_SetAnm(id + 1, 1);
 					}
 					// Phase 1 moves on only after motion has stopped (or air resistance is 0), the
 					// enemy is on its rest height (or gravity is off), and PainFrame has run out.
@@ -1000,7 +1000,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						base.BtlAnm_SetAnm(id + 2, 1);
+						this.BtlAnm_SetAnm(id + 2, 1);
 						this.BattleMonster.AirRes = 0.3f;
 						if (num > 0)
 						{
@@ -1031,7 +1031,7 @@ namespace mm
 		{
 			const int POSZERO = 0;
 
-			if (!base._BtlAnm_IsSetAnm())
+			if (!this._BtlAnm_IsSetAnm())
 			{
 				return false;
 			}
@@ -1060,7 +1060,7 @@ namespace mm
 						{
 							this.BtlEnm_SetFlipH(false);
 						}
-						base.BtlAnm_SetAnm(id, 1);
+						this.BtlAnm_SetAnm(id, 1);
 						this.S_BackupClip();
 						this.BattleMonster.AirRes = 0.3f;
 						this.BattleMonster.GravityCof = 0.75f;
@@ -1069,7 +1069,7 @@ namespace mm
 					{
 						// Once the first animation ends, the airborne loop at id + n - 2 takes
 						// over. With n = 2 this replays id itself.
-						base.BtlAnm_SetAnm(id + n - 2, 0);
+						this.BtlAnm_SetAnm(id + n - 2, 0);
 					}
 					// The counter must be above zero before landing is tested, so the first frame
 					// always runs its setup even if the enemy starts on the ground.
@@ -1108,7 +1108,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						base.BtlAnm_SetAnm(id + n - 1, 1);
+						this.BtlAnm_SetAnm(id + n - 1, 1);
 						this.BtlObj_ResFlag(16386U);
 					}
 					if (this.BtlAnm_IsEnd() && this.BattleMonster.InertiaVector == UnityEngine.Vector2.zero)
@@ -1149,7 +1149,7 @@ namespace mm
 		/// </summary>
 		public bool BtlEnm_ProcCatch(int id)
 		{
-			if (!base._BtlAnm_IsSetAnm())
+			if (!this._BtlAnm_IsSetAnm())
 			{
 				return false;
 			}
@@ -1177,7 +1177,7 @@ namespace mm
 		/// </summary>
 		public bool BtlEnm_ProcRelease(int id)
 		{
-			if (!base._BtlAnm_IsSetAnm())
+			if (!this._BtlAnm_IsSetAnm())
 			{
 				return false;
 			}
@@ -1187,7 +1187,7 @@ namespace mm
 				case 0:
 					if (this._BtlEnm_cnt == 0f)
 					{
-						base.BtlAnm_SetAnm(id, 0);
+						this.BtlAnm_SetAnm(id, 0);
 						this.BtlObj_SetFlag(1024U);
 						this.S_BackupClip();
 					}
@@ -1210,7 +1210,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						base.BtlAnm_SetAnm(id + 1, 1);
+						this.BtlAnm_SetAnm(id + 1, 1);
 						this.BattleMonster.AirRes = 0.3f;
 						this.BattleMonster.GravityCof = 0.75f;
 					}

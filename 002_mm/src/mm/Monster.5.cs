@@ -349,7 +349,7 @@ namespace mm
             // parent.
             if (this.Parent != null)
             {
-                ((CoreFramework.World)this.Parent).FiberManager.Attach(this);
+                ((mm.World)this.Parent).FiberManager.Attach(this);
             }
         }
 
@@ -478,7 +478,7 @@ namespace mm
             base.OnPost();
         }
 
-        public override void OnDetached(CoreFramework.Object parent)
+        public override void OnDetached(mm.Object parent)
         {
             if (this.mBattleMonster == null)
             {

@@ -29,11 +29,6 @@ namespace mm
 			get { return mSprite; }
 		}
 
-		public int ParamID
-		{
-			get { return mParamID; }
-		}
-
 		// 耐性・行動頻度 (the battle object's copy of the parameter table)
 		public int RegSla { get { return BattleMonster.RegSla; } set { BattleMonster.RegSla = value; } }
 		public int RegPsy { get { return BattleMonster.RegPsy; } set { BattleMonster.RegPsy = value; } }
@@ -563,29 +558,40 @@ namespace mm
 			return new Vector2(Mathf.Cos(rad) * radius, Mathf.Sin(rad) * radius * flat);
 		}
 
-		// Sets move to the step from pos toward next, no longer than speed; true once it arrives.
-		public bool BtlMath_LimitMoveByP2Speed_2D(ref Vector2 move, Vector2 pos, Vector2 next, float speed)
+		// The frames it takes to go from pos to next at no more than speed a frame; move is set to
+		// the even step that arrives on the last of them (zero when already there).
+		public int BtlMath_LimitMoveByP2Speed_2D(ref Vector2 move, Vector2 pos, Vector2 next, float speed)
 		{
 			Vector2 d = next - pos;
-			if (d.magnitude <= speed)
-			{
-				move = d;
-				return true;
-			}
-			move = d.normalized * speed;
-			return false;
+			int frame = BtlMath_LimitFrame(d.magnitude, speed);
+			move = (frame > 0) ? d / frame : Vector2.zero;
+			return frame;
 		}
 
-		public bool BtlMath_LimitMoveByP2Speed_3D(ref Vector3 move, Vector3 pos, Vector3 next, float speed)
+		public int BtlMath_LimitMoveByP2Speed_2D(ref Vector3 move, Vector2 pos, Vector2 next, float speed)
+		{
+			Vector2 step = Vector2.zero;
+			int frame = BtlMath_LimitMoveByP2Speed_2D(ref step, pos, next, speed);
+			move.x = step.x;
+			move.y = step.y;
+			return frame;
+		}
+
+		public int BtlMath_LimitMoveByP2Speed_3D(ref Vector3 move, Vector3 pos, Vector3 next, float speed)
 		{
 			Vector3 d = next - pos;
-			if (d.magnitude <= speed)
+			int frame = BtlMath_LimitFrame(d.magnitude, speed);
+			move = (frame > 0) ? d / frame : Vector3.zero;
+			return frame;
+		}
+
+		private static int BtlMath_LimitFrame(float len, float speed)
+		{
+			if (len <= 0f || speed <= 0f)
 			{
-				move = d;
-				return true;
+				return 0;
 			}
-			move = d.normalized * speed;
-			return false;
+			return Mathf.CeilToInt(len / speed);
 		}
 
 		// The index whose share of the ratio table holds r (0..99).
