@@ -104,14 +104,14 @@ public class EnemyTests
 	{
 		var m = Make();
 		Vector3 move = Vector3.zero;
-		bool arrived = m.BtlMath_LimitMoveByP2Speed_3D(ref move, Vector3.zero, new Vector3(30f, 40f, 0f), 10f);
+		int frames = m.BtlMath_LimitMoveByP2Speed_3D(ref move, Vector3.zero, new Vector3(30f, 40f, 0f), 10f);
 
-		Assert.False(arrived);
+		Assert.Equal(5, frames);
 		Assert.Equal(6f, move.x, 3);
 		Assert.Equal(8f, move.y, 3);
 
-		arrived = m.BtlMath_LimitMoveByP2Speed_3D(ref move, Vector3.zero, new Vector3(3f, 4f, 0f), 10f);
-		Assert.True(arrived);
+		frames = m.BtlMath_LimitMoveByP2Speed_3D(ref move, Vector3.zero, new Vector3(3f, 4f, 0f), 10f);
+		Assert.Equal(1, frames);
 		Assert.Equal(5f, m.BtlMath_LengthP2_3D(Vector3.zero, move), 3);
 	}
 

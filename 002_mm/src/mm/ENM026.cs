@@ -1020,18 +1020,17 @@ namespace mm
 			int ver = _ver;
 			Monster mon;
 			Vector2 pos;
-			float left, right, top, down;
+			float left, right, down;
 
 			BattleField.ClipMoveField clip = BattleField.GetBattleField.GetClipField();
 			left	= clip.ClipLeft	+ BattleMonster.Thick;
 			right	= clip.ClipRight - BattleMonster.Thick;
-			top		= clip.ClipTop();
 			down	= clip.ClipDown;
 
 			for(int i = 0; i < num; i++)
 			{
 				pos.x = Randf( left, right );
-				pos.y = Randf( top, down );
+				pos.y = Randf( clip.ClipTop( pos.x ), down );
 				mon = new ENM026( mParamID, ver, pos, 2 + i);
 				global::BattleMonster.SetMonster(global::BattleMonster.WORLD_ID.UG,mon);
 			}
