@@ -95,6 +95,7 @@ public abstract class BattleObject : MonoBehaviour
 		ATTACK_SAFETY			= NONE,
 		HITSTOP_2				= NONE,
 		SCR_ENM_ZOFS			= NONE,
+		NO_DROPITEM				= NONE,
 	}
 
 	/// <summary>

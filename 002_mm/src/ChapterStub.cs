@@ -5,6 +5,15 @@ using UnityEngine;
 /// </summary>
 public class ChapterStub
 {
+	/// <summary>
+	/// Flags of the three tutorial-battle noise symbols (E2 so002), read by the help tutorial
+	/// </summary>
+	public enum eADV_FLAG
+	{
+		SECRET_PICNIC = (int)ChapterE2.FLG.e_02_so002_01,
+		CHAIN_STRIKE = (int)ChapterE2.FLG.e_02_so002_02,
+		GUARD = (int)ChapterE2.FLG.e_02_so002_03,
+	}
 
 	#region _ItemFuncs_
 	/// <summary>

@@ -61,7 +61,23 @@ public class EventDef
 		/// MESSAGE_MAX is one past the last kind and equals FUKIDASI_GREEN (31). The green
 		/// constants below are built as base kind plus 31, so they start right after this range.
 		/// </summary>
-		MESSAGE_MAX = 31
+		MESSAGE_MAX = 31,
+
+		// Kinds from MIZUKI_START are a base kind plus POSITION_MAX (the green bubbles).
+		POSITION_MAX = 31,
+		MIZUKI_START = 31,
+		// SPEAK_03R placed beside the speaker (FUKIDASI_KIND_TALK_MOYAMOYA_POSCHECK).
+		SPEAK_03R_S = 93
+	};
+
+	/// <summary>
+	/// Bubble target X markers, kept unscaled by EventWindow (same values as BUSTSHOT_POS.MES_END_DEFAULT_*)
+	/// </summary>
+	public enum EVENT_MOVE_POS : int
+	{
+		MB_SET_LEFT = -1024,
+		MB_SET_RIGHT = -1023,
+		BALLOON_X = -1022
 	};
 
 	/// <summary>
@@ -235,7 +251,9 @@ public class EventDef
 		TALKEVENT_MES_UP = 31,
 		ONEPICTURE_BACK = 32,
 		BG = 34,
-		TOUCH_EVENT_MIN = 35
+		TOUCH_EVENT_MIN = 35,
+		BALLOON = FLD_CURENT_MES,
+		NORMAL = FLD_BUSTSHOT_NORMAL
 	}
 
 	/// <summary>

@@ -1665,6 +1665,7 @@ public class EventManager : MonoBehaviour
     };
     public enum TOUCHCHECK
     {
+        NO,
         MOVEING,
         FASTMOVEING,
         NOTMOVE,

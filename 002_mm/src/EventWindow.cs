@@ -131,6 +131,12 @@ public class EventWindow : MonoBehaviour
 
     public class Hdl
     {
+        private enum STATE
+        {
+            WAIT,
+            MOVE,
+        }
+
         private class Shake
         {
             public Shake(int inFrame, int inX, int inY)

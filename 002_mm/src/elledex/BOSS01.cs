@@ -1133,7 +1133,7 @@ namespace elledex
             }
 
             // post.
-            BtlObj_State();
+            BtlEnm_Main();
         }
         
         void S_FuncDraw(){

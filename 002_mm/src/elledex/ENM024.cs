@@ -10,6 +10,12 @@ namespace elledex
 		private const int PIPELINE_PROC = 1;
 		private const int PIPELINE_DRAW = 2;
 
+		// Enemy flag bit of a demo in progress, in the bits the library's BTLENM_FLAG values leave free.
+		private enum ENM_FLAG : uint
+		{
+			DEMO = 0x100,
+		}
+
 		// <アニメーション>
 		private enum ENM024_prefab
 		{

@@ -363,9 +363,9 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                     if (_cnt == 0.0f)
                     {
                         S_SetAnm(ANM_ID_MOVE, 0);
-                        BtlObj_SetFlag(BtlObj.HOLD);
-                        BtlObj_SetFlag(BtlObj.NO_DMG);
-                        BtlObj_SetFlag(BtlObj.NO_DROPITEM);
+                        BtlObj_SetFlag(BTLOBJ_FLG_TARGET_OFF);
+                        BtlObj_SetFlag(BTLOBJ_FLG_IGNORE);
+                        BtlObj_SetFlag(BattleObject.eFlag.NO_DROPITEM);
 
                         // The flight time is a random 30 to 59 frames-worth of delta time. Each
                         // axis eases toward the target over the time left, _limit - _cnt.
@@ -379,11 +379,11 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                     // On arrival the spawn flag picks the form. Spark-flagged helpers become a
                     // storm cloud with one of three random idles, and the stored _type later
                     // chooses the matching damage clip. The others hover as paper with a random
-                    // facing. HOLD and NO_DMG are lifted only here, so the helper cannot be hit
+                    // facing. TARGET_OFF and IGNORE are lifted only here, so the helper cannot be hit
                     // while it is still flying in.
                     if (_cnt > _limit)
                     {
-                        if ((_flag & (BOSS00.FLAG_SPARK_L | BOSS00.FLAG_SPARK_R)) != 0)
+                        if ((_flag & (BOSS00.BTLENM_FLAG_CONNECTL | BOSS00.BTLENM_FLAG_CONNECTR)) != 0)
                         {
                             _type = Randi(3);
                             S_SetAnm(ANM_ID_IDLE_TYPE[_type], 0);
@@ -396,8 +396,8 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                             S_SetProc(S_ProcIdle);
                         }
 
-                        BtlObj_ResFlag(BtlObj.HOLD);
-                        BtlObj_ResFlag(BtlObj.NO_DMG);
+                        BtlObj_ResFlag(BTLOBJ_FLG_TARGET_OFF);
+                        BtlObj_ResFlag(BTLOBJ_FLG_IGNORE);
                     }
                     else
                     {
@@ -415,9 +415,9 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                     {
                         S_SetAnm(ANM_ID_MOVE, 0);
 
-                        BtlObj_SetFlag(BtlObj.HOLD);
-                        BtlObj_SetFlag(BtlObj.NO_DMG);
-                        BtlObj_SetFlag(BtlObj.NO_DROPITEM);
+                        BtlObj_SetFlag(BTLOBJ_FLG_TARGET_OFF);
+                        BtlObj_SetFlag(BTLOBJ_FLG_IGNORE);
+                        BtlObj_SetFlag(BattleObject.eFlag.NO_DROPITEM);
                     }
 
                     _obj_x = SMOOTH_cnt2(_obj_x, _bx, _limit - _cnt);
@@ -429,7 +429,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
 
                     if (_cnt >= _limit)
                     {
-                        if ((_flag & (BOSS00.FLAG_SPARK_L | BOSS00.FLAG_SPARK_R)) != 0)
+                        if ((_flag & (BOSS00.BTLENM_FLAG_CONNECTL | BOSS00.BTLENM_FLAG_CONNECTR)) != 0)
                         {
                             _type = Randi(3);
                             S_SetAnm(ANM_ID_IDLE_TYPE[_type], 0);
@@ -442,8 +442,8 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                             S_SetProc(S_ProcIdle);
                         }
 
-                        BtlObj_ResFlag(BtlObj.HOLD);
-                        BtlObj_ResFlag(BtlObj.NO_DMG);
+                        BtlObj_ResFlag(BTLOBJ_FLG_TARGET_OFF);
+                        BtlObj_ResFlag(BTLOBJ_FLG_IGNORE);
                     }
                     else
                     {
@@ -528,13 +528,13 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
         {
             // The damage flag and the no-drop flag are cleared on every frame of this proc, so
             // once it has been hit, dying can drop items.
-            BtlEnm_ResFlag(BtlEnm.DAMAGE);
-            BtlObj_ResFlag(BtlObj.NO_DROPITEM);
+            BtlObj_ResFlag(BTLOBJ_FLG_DAMAGE);
+            BtlObj_ResFlag(BattleObject.eFlag.NO_DROPITEM);
 
             Monster.BTLPOS bPos = new Monster.BTLPOS();
             if (_cnt == 0.0f)
             {
-                if ((_flag & (BOSS00.FLAG_SPARK_L | BOSS00.FLAG_SPARK_R)) != 0)
+                if ((_flag & (BOSS00.BTLENM_FLAG_CONNECTL | BOSS00.BTLENM_FLAG_CONNECTR)) != 0)
                 {
                     S_SetAnm(ANM_ID_DAMAGE_TYPE[_type], 1);
 
@@ -559,7 +559,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
 
             // The paper form is knocked toward its target x and y and toward a depth of 120 over
             // about ten counts, while turning to face the centre.
-            if ((_flag & (BOSS00.FLAG_SPARK_L | BOSS00.FLAG_SPARK_R)) == 0)
+            if ((_flag & (BOSS00.BTLENM_FLAG_CONNECTL | BOSS00.BTLENM_FLAG_CONNECTR)) == 0)
             {
                 _obj_x = SMOOTH_cnt(_obj_x, _bx, 10.0f - _cnt);
                 _obj_y = SMOOTH_cnt(_obj_y, _by, 10.0f - _cnt);
@@ -570,7 +570,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
 
             if (BtlAnm_IsEnd() == true)
             {
-                if ((_flag & (BOSS00.FLAG_SPARK_L | BOSS00.FLAG_SPARK_R)) != 0)
+                if ((_flag & (BOSS00.BTLENM_FLAG_CONNECTL | BOSS00.BTLENM_FLAG_CONNECTR)) != 0)
                 {
                     S_SetAnm(ANM_ID_IDLE_TYPE[_type], 0);
                     S_SetProc(S_ProcDIdle);
@@ -724,7 +724,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
             _orgIdle.y = mArg.pos.y;
             _orgIdle.z = 192.0f;
 
-            BtlObj_SetFlag(BtlObj.HOLD);
+            BtlObj_SetFlag(BTLOBJ_FLG_TARGET_OFF);
 
             BtlEnm_SetFlipH(_bx > lCenterX);
 
@@ -746,7 +746,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
             // While the battle manager is stopped, a helper still in its supplementary entry keeps
             // taking requests and skips all state handling and animation updates. S_FuncDraw hides
             // it for the same case.
-            if (BtlMgr_GetFlag(BtlMgr.STOP) == true)
+            if (BtlMgr_GetFlag(BTLMGR_FLG_ACTIVE_TIMESTOP) == true)
             {
                 if (_pvProc == S_ProcSupple)
                 {
@@ -761,10 +761,10 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                 switch (mState)
                 {
                     case StateDamage:
-                        // Damage is ignored while HOLD is set, which covers the whole flight in.
+                        // Damage is ignored while TARGET_OFF is set, which covers the whole flight in.
                         // The state still changes and mNextState is cleared, so that hit is
                         // dropped rather than queued.
-                        if (BtlObj_GetFlag(BtlObj.HOLD) == false)
+                        if (BtlObj_GetFlag(BTLOBJ_FLG_TARGET_OFF) == false)
                         {
                             S_SetProc(S_ProcDamage);
                         }
@@ -775,7 +775,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                     case StateSpecial:
                         // Only the paper form reacts to the special catch state. A storm cloud
                         // carries on as it was.
-                        if ((_flag & (BOSS00.FLAG_SPARK_L | BOSS00.FLAG_SPARK_R)) == 0)
+                        if ((_flag & (BOSS00.BTLENM_FLAG_CONNECTL | BOSS00.BTLENM_FLAG_CONNECTR)) == 0)
                         {
                             S_SetProc(S_ProcSpecial);
                         }
@@ -785,7 +785,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
             }
 
             // 真偽対応の狭間のポリゴンのための処理
-            BtlObj_State();
+            BtlEnm_Main();
 
             if (mSIndex != -1)
             {
@@ -799,7 +799,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
 
         private void S_FuncDraw()
         {
-            if (BtlMgr_GetFlag(BtlMgr.STOP) == true)
+            if (BtlMgr_GetFlag(BTLMGR_FLG_ACTIVE_TIMESTOP) == true)
             {
                 if (_pvProc == S_ProcSupple)
                 {
@@ -840,9 +840,9 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
             {
                 if (mSIndex != -1)
                 {
-                    // During the entry, the paper sprite stays hidden while the APPEAR flag is
+                    // During the entry, the paper sprite stays hidden while the display-off flag is
                     // set.
-                    if (BtlEnm_GetFlag(BtlEnm.APPEAR))
+                    if (BtlEnm_GetFlag(BTLENM_FLAG_DISPOFF))
                     {
                         BtlAnm_Hide(mBoss.mSmallSpr[mSIndex]);
                         this.BattleMonster.HideShadow();
@@ -874,7 +874,7 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
                     BtlAnm_Hide(mBoss.mDenkiSpr[mDIndex]);
                 }
             }
-            else if ((_flag & (BOSS00.FLAG_SPARK_L | BOSS00.FLAG_SPARK_R)) != 0)
+            else if ((_flag & (BOSS00.BTLENM_FLAG_CONNECTL | BOSS00.BTLENM_FLAG_CONNECTR)) != 0)
             {
                 if (mSIndex != -1)
                 {
@@ -937,21 +937,21 @@ new Monster.BTLANM_OFFSET( -1, 0f ,0f),
         private void S_FuncTerm()
         {
             // カウンタのデクリメント
-            if ((_flag & BOSS00.FLAG_SPARK_L) != 0)
+            if ((_flag & BOSS00.BTLENM_FLAG_CONNECTL) != 0)
             {
                 mBoss._ConSuu_L--;
             }
-            else if ((_flag & BOSS00.FLAG_SPARK_R) != 0)
+            else if ((_flag & BOSS00.BTLENM_FLAG_CONNECTR) != 0)
             {
                 mBoss._ConSuu_R--;
             }
-            else if ((_flag & BOSS00.FLAG_COMBO) != 0)
+            else if ((_flag & BOSS00.BTLENM_FLAG_SBAT_GUARD) != 0)
             {
                 mBoss._GrdSuu--;
             }
 
             // 魔物全滅
-            if (BtlEnm_GetEntryNumByType(BTLENM_DEF_TYPE.MONSTER) == 1)
+            if (BtlEnm_GetEntryNumByType(-1) == 1)
             {
                 mBoss._ConSuu_L = 0;
                 mBoss._ConSuu_R = 0;

@@ -196,7 +196,7 @@ namespace mm
             if (_blRecover)
             {
                 int ro = (int)(BattleMonster.MaxHP * 0.03f);
-                mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_fb06, (SoundManager.eStreamLabel) (-1), _obj_x);
+                mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_fb06, (SoundManager.eStreamLabel) (-1), _obj_x);
                 BtlMgr_GainEnmHP(ro);
                 BtlPop_Recover(ro);
             }
@@ -210,7 +210,7 @@ namespace mm
         private void S_ReqChaosStun()
         {
             BtlObj_ResFlag(16u);
-            mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg03, (SoundManager.eStreamLabel) (-1), _obj_x);
+            mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg03, (SoundManager.eStreamLabel) (-1), _obj_x);
             BtlDmg_DirectID(DamageParam.eDamageID.BOSS02_NOISE, _atk, BattleMonster, _obj);
             _stnCnt = 480f;
             _dmgSrc = 1;
@@ -302,11 +302,11 @@ namespace mm
                 _cnt++;
                 if (mState == StateDamage)
                 {
-                    mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg01, SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg_L01, _obj_x);
+                    mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg01, SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg_L01, _obj_x);
                 }
                 else
                 {
-                    mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg02, (SoundManager.eStreamLabel) (-1), _obj_x);
+                    mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg02, (SoundManager.eStreamLabel) (-1), _obj_x);
                 }
             }
             if (_dmgSrc == 0)

@@ -58,6 +58,35 @@ namespace mm
 
         private const SoundManager.eStreamLabel STRM_NONE = (SoundManager.eStreamLabel)(-1);
 
+        // Clips of the Boss02 prefab, numbered as BOSS02.Boss02_prefab lists them.
+        private enum Anm_Enm
+        {
+            WALK_WAIT = (int)BOSS02.Boss02_prefab.Boss02_00_0,
+            WALK = (int)BOSS02.Boss02_prefab.Boss02_00_1,
+            DASH = (int)BOSS02.Boss02_prefab.Boss02_00_2,
+            KAGENNSHIN_DAMAGE = (int)BOSS02.Boss02_prefab.Boss02_02_0,
+            KAGENNSHIN_B = (int)BOSS02.Boss02_prefab.Boss02_12_0,
+            KAGENNSHIN_LOOP = (int)BOSS02.Boss02_prefab.Boss02_12_1,
+            KAGENNSHIN_LOOP2 = (int)BOSS02.Boss02_prefab.Boss02_12_2,
+        }
+
+        private enum PartsFoot
+        {
+            WHITE = (int)BOSS02.Boss02_prefab.Boss02_14_0,
+            BLACK = (int)BOSS02.Boss02_prefab.Boss02_14_1,
+        }
+
+        private enum PartsHeart
+        {
+            HEART = (int)BOSS02.Boss02_prefab.Boss02_15_0,
+        }
+
+        private enum PartsShadow
+        {
+            ENEMY = (int)BOSS02.Boss02_prefab.Boss02shadow_L,
+            PLAYER = (int)BOSS02.Boss02_prefab.Boss02shadow_S,
+        }
+
         /// <summary>
         /// All boss phases share one BOSS02 instance. It is created here only if none exists yet.
         /// </summary>
@@ -267,7 +296,7 @@ namespace mm
                 if (this.mCommon._sdwB_Hdl[i] == null)
                 {
                     Vector3 vec = this._obj;
-                    if ((int)this.Orient == (int)Dir.Type.RIGHT)
+                    if (this.Orient == Rigidbody.ORIENT.RIGHT)
                     {
                         vec.x += 24;
                     }
@@ -275,7 +304,7 @@ namespace mm
                     {
                         vec.x -= 24;
                     }
-                    this.mCommon._sdwB_Hdl[i] = BtlEnm_EntryTask((int)BattleTaskID.SdwB, vec);
+                    this.mCommon._sdwB_Hdl[i] = BtlEnm_EntryTask((int)EMonster.Boss02_SdwB02_a, vec);
                     
                     this._sdwB++;
 
@@ -347,11 +376,11 @@ namespace mm
                 this._is_appear_flag = true;
             }
 
-            if (this._is_appear_flag == true && this.BtlEnm_GetPhase() == (int)BattleObject.eTaskPhase.DISP)
+            if (this._is_appear_flag == true && this.BtlEnm_GetPhase() == 1)
             {
                 this._is_appear_flag = false;
 
-                this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_other02, STRM_NONE, this._obj_x);
+                this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_other02, STRM_NONE, this._obj_x);
                 this.BtlSnd_PlaySE(SoundManager.eSELabel.SE_B008_badge, this.BtlFld_GetCenterX());
 
                 Vector3 pos = this._ply;
@@ -393,7 +422,7 @@ namespace mm
                     if (BtlAnm_IsEnd() == true)
                     {
                         BtlAnm_SetAnm((int)Anm_Enm.KAGENNSHIN_LOOP, ANM_LOOP);
-                        this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_atcM03, STRM_NONE, this._obj_x);
+                        this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_atcM03, STRM_NONE, this._obj_x);
 
                         this._phase++;
                         this._delta = 60;
@@ -563,11 +592,11 @@ namespace mm
 
                 if (this.mState == StateDamage)
                 {
-                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg01, SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg_L01, this._obj_x);
+                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg01, SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg_L01, this._obj_x);
                 }
                 else
                 {
-                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg02, STRM_NONE, this._obj_x);
+                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg02, STRM_NONE, this._obj_x);
                 }
             }
 
@@ -605,7 +634,7 @@ namespace mm
         {
             this.BtlEnm_Init();
 
-            this.BtlAnm_SetMode((int)BattleAnimator.eAnmMode.Direct);
+            this.BtlAnm_SetMode(BTLANM_MODE_INDEX);
             this.BtlAnm_SetAnm((int)Anm_Enm.WALK_WAIT, ANM_LOOP, true);
 
             this._mode = BOSS02_02_UG_MODE_IDLE;
@@ -885,7 +914,7 @@ namespace mm
 
                 if (this._bfCol != 1 && this._enmFootAnm == null && this._plyFootAnm == null)
                 {
-                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_btl_dmg01, STRM_NONE, this._btlobj.Monster._obj_x);
+                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_btl_dmg01, STRM_NONE, this._btlobj.Monster._obj_x);
                     
                     this.mMonster.BtlAnm_Entry(ref this._enmFootAnm, this.mCommon.GetPrefabName(0), (int)PartsFoot.WHITE);
                     this.mMonster.BtlAnm_Entry(ref this._plyFootAnm, this.mCommon.GetPrefabName(0), (int)PartsFoot.BLACK);
@@ -911,7 +940,7 @@ namespace mm
 
                 if (this._bfCol != 2)
                 {
-                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_zalvalor_n_event_yorokobiM01, STRM_NONE, this._btlobj.Monster._obj_x);
+                    this.mCommon.Boss02_PlayStrm(SoundManager.eStreamLabel.STRM_konishi_n_event_yorokobiM01, STRM_NONE, this._btlobj.Monster._obj_x);
                     for (int i = 0; i < 3; i++)
                     {
                         this._enmEffDelay[i] = this.mMonster.Randi(30);

@@ -197,7 +197,7 @@ namespace mm
 					
 					BOSS02.ARG_Boss02_SdwA arg;
 					arg.pos = _obj;
-					arg.dir = ( Orient == OBJ_ORIENT_LEFT ) ? (int)(BOSS02.DIR.LEFT) : (int)(BOSS02.DIR.RIGHT);
+					arg.dir = (int)Orient;
 					arg.id  = 140;
 					
 					new BOSS02.BOSS02_SdwA( mCommon, this, arg );
@@ -210,7 +210,7 @@ namespace mm
 		
 		void S_ProcDamage()
 		{
-			if( IsFlag( BattleObject.eFlag.DMG_FLASH ) == true ){
+			if( BattleMonster.IsFlag( BattleObject.eFlag.DMG_FLASH ) == true ){
 				return;
 			}
 			
@@ -236,7 +236,7 @@ namespace mm
 		void S_FuncInit()
 		{
 			BtlEnm_Init();
-			BtlAnm_SetMode(  ePlayMode.CONTINUE );
+			BtlAnm_SetMode(  BTLANM_MODE_INDEX );
 			BtlAnm_SetAnm(   3, 0, true );
 			BtlEnm_Flip2Ply();
 			BtlObj_SetFlag(  1048576u );
@@ -254,7 +254,7 @@ namespace mm
 			}
 			
 			// 強制変更
-			if( IsFlag( BattleObject.eFlag.DMG_FLASH ) == true && _pvProc != new Action( this.S_ProcDamage ) ){
+			if( BattleMonster.IsFlag( BattleObject.eFlag.DMG_FLASH ) == true && _pvProc != new Action( this.S_ProcDamage ) ){
 				mNextState = StateDamage;
 			}
 			
