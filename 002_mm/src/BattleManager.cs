@@ -24,6 +24,16 @@ public class BattleManager : MonoBehaviour
         Escape,
     }
 
+    // The battle's flow as the enemies read it (BtlMgr_GetSeq): START while a round is made and
+    // shown, SPECIAL during a special's direction, BATTLE while fighting, END after.
+    public enum FLOW : int
+    {
+        START = 0,
+        SPECIAL,
+        BATTLE,
+        END,
+    }
+
     public enum eFlag : int
     {
         ACTIVE_SANDSTORM    = 0x00000001,

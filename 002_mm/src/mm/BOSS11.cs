@@ -780,7 +780,7 @@ namespace mm
 
 			_root.eoa = EndOfAerialFlag.BindKillAll;
 
-			_shot.sndIdx = (int)(SoundManager.eStreamLabel.STRM_kita_btl_wind02);
+			_shot.sndIdx = (int)(SoundManager.eSELabel.SE_B009_rootlazer03);
 
 			Monster.SHOT_ROOTLASER rootLaser = new Monster.SHOT_ROOTLASER();
 
@@ -804,7 +804,7 @@ namespace mm
 			rootLaser.wait = 0;
 			rootLaser.lsrWait = ROOTLASER_WAIT_LASER;
 			rootLaser.rtMov = 0;
-			rootLaser.sndIdx1 = (int)(SoundManager.eStreamLabel.STRM_kita_btl_dbeam01);
+			rootLaser.sndIdx1 = (int)(SoundManager.eSELabel.SE_B009_shot_lazer);
 			rootLaser.sndIdx2 = -1;
 
 			BtlEnmShot_RootLaser_EntryEx(rootLaser);
@@ -882,8 +882,8 @@ namespace mm
 
 			_root.eoa = EndOfAerialFlag.BindKillAll;
 
-			_shot.sndIdx = (int)(SoundManager.eStreamLabel.STRM_kita_btl_wind02);
-			_root.sndIdx = (int)(SoundManager.eStreamLabel.STRM_kita_btl_wind01);
+			_shot.sndIdx = (int)(SoundManager.eSELabel.SE_B009_rootlazer03);
+			_root.sndIdx = (int)(SoundManager.eSELabel.SE_B009_rootlazer01);
 
 			Monster.SHOT_ROOTLASER rootLaser = new Monster.SHOT_ROOTLASER();
 
@@ -907,7 +907,7 @@ namespace mm
 			rootLaser.lsrWait = ROOTLASER_WAIT_LASER;
 			rootLaser.rtMov = rtMov;
 			rootLaser.sndIdx1 = -1;
-			rootLaser.sndIdx2 = (int)(SoundManager.eStreamLabel.STRM_kita_btl_dbeam02);
+			rootLaser.sndIdx2 = (int)(SoundManager.eSELabel.SE_B009_rootlazer02);
 
 			BtlEnmShot_RootLaser_EntryEx(rootLaser);
 		}
@@ -1034,7 +1034,7 @@ namespace mm
 
 			_shot.pos = pos;
 
-			_shot.sndIdx = (int)(SoundManager.eStreamLabel.STRM_kita_btl_wind_mill02);
+			_shot.sndIdx = (int)(SoundManager.eSELabel.SE_B009_wind_mill02);
 
 			BtlEnmShot_WindMill_Entry(_shot, WINDMILL_SPEED, WINDMILL_ANGLE, WINDMILL_SPIN, WINDMILL_WAY, WINDMILL_REL, WINDMILL_NUM, WINDMILL_FLAT);
 		}
@@ -1229,14 +1229,14 @@ namespace mm
 						BtlEnmShot_ResEndFlg(ref _shotG, 1);
 						_shotG.pos.z += GENERATOR_OFS_Z;
 
-						_shotG.sndIdx = (int)(SoundManager.eStreamLabel.STRM_kita_btl_wind_mill01);
+						_shotG.sndIdx = (int)(SoundManager.eSELabel.SE_B009_genelator01);
 
 						BtlEnmShot_Init(ref _shotC, Boss11_PrefabName, ANM_ID_SHOT_GENERATOR_C, DamageParam.eDamageID.BOSS11_UG_GENERATOR);
 						BtlEnmShot_SetEndFlg(ref _shotC, 4);
 						BtlEnmShot_SetEndFlg(ref _shotC, 64);
 						_shotC.cnt = 300f;
 
-						_shotC.sndIdx = (int)(SoundManager.eStreamLabel.STRM_kita_btl_wind_mill3);
+						_shotC.sndIdx = (int)(SoundManager.eSELabel.SE_B009_genelator02);
 
 						BtlEnmShot_Generator_Entry(_shotG, 0f, GENERATOR_G_V0, GENERATOR_G_DEC, _shotC, 90f, 20f, GENERATOR_SPEED, GENERATOR_REL, GENERATOR_CNT, GENERATOR_FLAT);
 						BtlEnmShot_Generator_Entry(_shotG, 180f, GENERATOR_G_V0, GENERATOR_G_DEC, _shotC, 270f, -20f, GENERATOR_SPEED, GENERATOR_REL, GENERATOR_CNT, GENERATOR_FLAT);
@@ -1430,7 +1430,7 @@ namespace mm
 					{
 						_is_stop = true;
 
-						if (BtlMgr_GetFlag(BattleController.BT_FLAG_SPECIAL))
+						if (BtlMgr_GetFlag(BTLMGR_FLG_ACTIVE_SPECIAL))
 						{
 							SndMgr_StopSE(SoundManager.eStreamLabel.STRM_kita_btl_fb07);
 
@@ -1568,7 +1568,7 @@ namespace mm
 		{
 			BtlEnm_Init();
 
-			BtlAnm_SetMode(AnimSprite.SpriteMode.Named);
+			BtlAnm_SetMode(BTLANM_MODE_INDEX);
 			BtlAnm_SetAnm(ANM_ID_IDLE, ANM_ID_IDLE, true);
 
 			BtlEnm_Flip2Ply();
@@ -2374,7 +2374,7 @@ namespace mm
 
 			void S_FuncDraw()
 			{
-				if (mMonster.BtlMgr_GetFlag(BattleController.BT_FLAG_ABSORBING))
+				if (mMonster.BtlMgr_GetFlag(BTLMGR_FLG_ACTIVE_CUTIN))
 				{
 					mMonster.BtlAnm_Hide(_anm);
 					mMonster.BtlSdw_Hide(_anmSdw);

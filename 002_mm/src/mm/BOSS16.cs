@@ -288,11 +288,11 @@ namespace mm
                         _shot.pos.z += GUN_OFS_Z;
                         if (mVersion == BTLBOSS16_VER_SDW)
                         {
-                            _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_kage_new_03;
+                            _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_kage_fuku_machine_gun;
                         }
                         else
                         {
-                            _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_new_03;
+                            _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_fuku_machine_gun;
                         }
                         BtlEnmShot_MachineGun_EntryEx(_shot, MACHINEGUN_SPEED, MACHINEGUN_NUM, MACHINEGUN_REL, 0, true, (int)HOMING_ANGLE_L, true);
 
@@ -515,11 +515,11 @@ namespace mm
 
                     if (mVersion == BTLBOSS16_VER_SDW)
                     {
-                        _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_kage_new_04;
+                        _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_kage_homing;
                     }
                     else
                     {
-                        _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_new_04;
+                        _shot.sndIdx = (int)SoundManager.eSELabel.SE_B002_homing;
                     }
 
                     BtlEnmShot_Homing_Entry(_shot, angle, HOMING_START_SPEED, HOMING_SPEED, HOMING_TURN_SPEED, HOMING_CNT);

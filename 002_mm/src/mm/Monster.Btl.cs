@@ -222,10 +222,22 @@ namespace mm
 			return BattleManager.GetBattleManager.IsFlag((BattleManager.eFlag)BtlMgr_ToFlag(flag));
 		}
 
-		// The round of a chain battle: 0 on the first entry.
+		// The battle manager's flow (BattleManager.FLOW) by the state it runs.
 		public int BtlMgr_GetSeq()
 		{
-			return BattleParam.GetBattleParam.Round;
+			switch (BattleManager.GetBattleManager.DebugStateString)
+			{
+			case "Main":
+				return (int)BattleManager.FLOW.BATTLE;
+			case "SpecialDirect":
+				return (int)BattleManager.FLOW.SPECIAL;
+			case "PostBattle":
+			case "EndDirect":
+			case "FadeOut":
+				return (int)BattleManager.FLOW.END;
+			default:
+				return (int)BattleManager.FLOW.START;
+			}
 		}
 
 		public EMonsterSet BtlMgr_GetMonsterSet()
