@@ -10,10 +10,20 @@ public class CardGameTests : IDisposable
 	const BindingFlags cAll = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
 
 	readonly Action<string> mOldLog = Engine.Log;
+	readonly string mOldResources = Engine.ResourcesFolder;
+
+	public CardGameTests()
+	{
+		// The placeholder materials sit in Resources/ at the top of the tree.
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists(Path.Combine(dir, "Resources", "Materials")) ) dir = Path.GetDirectoryName(dir);
+		if( dir != null ) Engine.ResourcesFolder = Path.Combine(dir, "Resources");
+	}
 
 	public void Dispose()
 	{
 		Engine.Log = mOldLog;
+		Engine.ResourcesFolder = mOldResources;
 	}
 
 	// The listener the special battle hands to its card game: counts what the game reports.
@@ -53,7 +63,9 @@ public class CardGameTests : IDisposable
 		throw new MissingMethodException(o.GetType().Name, name);
 	}
 
-	// The Global scene and the battle camera the card games draw on.
+	// The Global scene, then the Battle scene's field and cameras the card games draw on and read
+	// touches with. The camera's frame step waits on the BattleManager, so the camera is started by
+	// hand and its draw rect worked out once, as the field does when it changes.
 	void OpenBattleCamera()
 	{
 		Engine.Log = line => { };
@@ -62,10 +74,17 @@ public class CardGameTests : IDisposable
 		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
 		Utility.ChangeLoadLevel("Global");
 		Engine.Frame();
+		// The battle's ability list, as the BattleManager makes it: no ability on.
+		new BattleAbility();
+		new GameObject("BattleField").AddComponent<BattleField>().EntryBattleFieldParam();
+		new GameObject("TouchCamera").AddComponent<Camera>();
 		GameObject go = new GameObject("BattleCamera");
 		go.AddComponent<Camera>();
-		go.AddComponent<BattleCamera>();
+		BattleCamera camera = go.AddComponent<BattleCamera>();
+		camera.enabled = false;
 		Engine.Frame();
+		Call(camera, "Start");
+		camera.UpdateFieldRectFix();
 		Engine.Frame();
 	}
 
@@ -85,6 +104,8 @@ public class CardGameTests : IDisposable
 	[Fact]
 	public void BadgeRoundIsWonByTheMostPoints()
 	{
+		// The params Global makes when it wakes.
+		new MiscParam();
 		MiscParam.GetMiscParam.IS_TUSIN = false;
 		BeBadge_Scene_Game.SceneGameBuf scene = new BeBadge_Scene_Game.SceneGameBuf(2);
 

@@ -1,9 +1,85 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
-public class EnemyTests
+[Collection("Engine")]
+public class EnemyTests : IDisposable
 {
+	readonly string mDataFolder = Path.Combine(Path.GetTempPath(), "enemy-tests-" + Guid.NewGuid().ToString("N"));
+	readonly string mOldResources = Engine.ResourcesFolder;
+	readonly Action<string> mOldLog = Engine.Log;
+
+	public void Dispose()
+	{
+		Engine.Log = mOldLog;
+		Engine.ResourcesFolder = mOldResources;
+		if( Directory.Exists(mDataFolder) ) Directory.Delete(mDataFolder, true);
+	}
+
+	// The program from its start to the title, then the battle the code's way with one monster set.
+	void StartTitle()
+	{
+		Engine.Log = line => { };
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists(Path.Combine(dir, "Resources", "mm")) ) dir = Path.GetDirectoryName(dir);
+		Engine.ResourcesFolder = Path.Combine(dir, "Resources");
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		Host.Run(30, new Dictionary<int, List<string[]>>());
+	}
+
+	void StartBattle(mm.EMonsterSet inSet)
+	{
+		StartTitle();
+		BattleParam.GetBattleParam.EnemySet[0] = inSet;
+		BattleParam.GetBattleParam.Chain = 1;
+		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
+		Utility.ChangeLoadLevel("Battle");
+		Host.Run(10, new Dictionary<int, List<string[]>>());
+	}
+
+	// Every monster id through the factory: the class its Params label names, or none for the ids that
+	// other monsters create themselves (the small BOSS00, the bind shots, the player boss).
+	[Fact]
+	public void FactoryCreatesTheClassEachLabelNames()
+	{
+		StartTitle();
+		new GameObject("MonsterManager").AddComponent<MonsterManager>();
+		// The bosses stand on their own fields, as BattleField.EntryBattleField picks them for their sets.
+		var fields = new Dictionary<string, BattleField> {
+			{ "BOSS00", new GameObject("BattleField").AddComponent<BattleFieldBat>() },
+			{ "BOSS02", new GameObject("BattleField").AddComponent<BattleFieldTiger>() },
+			{ "BOSS04", new GameObject("BattleField").AddComponent<BattleFieldSheep>() },
+			{ "BOSS05", new GameObject("BattleField").AddComponent<BattleFieldCobra>() },
+			{ "BOSS06", new GameObject("BattleField").AddComponent<BattleFieldDragon>() },
+			{ "BOSS11", new GameObject("BattleField").AddComponent<BattleFieldKitanigi>() },
+		};
+		BattleField plain = new GameObject("BattleField").AddComponent<BattleField>();
+
+		foreach( mm.EMonster id in Enum.GetValues(typeof(mm.EMonster)) ) {
+			string label = MonsterManager.Instance.Param[(int)id][mm.Params.Member.Label];
+			BattleField field;
+			(fields.TryGetValue(label.Length > 6 ? label.Substring(0, 6) : label, out field) ? field : plain).EntryBattleFieldParam();
+			mm.Monster monster = mm.Monster.Factory(id, 0f, 0f);
+			if( label.StartsWith("BOSS00SML") || label.Contains("BINDSHOT") || label.StartsWith("BOSSPLAYER") ) {
+				Assert.Null(monster);
+				continue;
+			}
+			Assert.NotNull(monster);
+			string name = monster.GetType().Name.ToUpper();
+			Assert.True(label.StartsWith(name) || label.StartsWith(name.Replace("LRG", "")) || name == "BOSS00" && label == "BOSS00LRG", id + " " + label + " " + name);
+		}
+	}
+
+	[Fact]
+	public void Scratch()
+	{
+		Engine.Log = Console.WriteLine;
+		StartBattle(mm.EMonsterSet.Pig_10);
+		Host.Run(600, new Dictionary<int, List<string[]>>());
+	}
+
 	class Probe : mm.Fiber
 	{
 		public Probe(uint priority, List<uint> log) : base(priority)

@@ -20,8 +20,9 @@ public class FieldEventTests : IDisposable
 		Engine.Scenes = Host.ReadScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
 		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
 		Global.mGlobal = null;
-		new PlayerParam();
-		new FieldParam();
+		// The Global scene makes the object that holds the params, as at boot.
+		Application.LoadLevel("Global");
+		Engine.Frame();
 	}
 
 	// e_01_002 of the first chapter: the Event scene runs its script from EventList to END, and the

@@ -150,9 +150,10 @@ public class MenuTests : IDisposable
 		Assert.Equal(0, ParameterUtility.GetItemNum(foodID));
 	}
 
-	// Badge 5 at level 1 as the only stock badge, worth 300.
+	// Badge 5 at level 1 as the only stock badge, of the first class, worth 300.
 	(UIBadgeLayout screen, object work) BadgeScreenWithStockBadge(uint yen)
 	{
+		BadgeParam.GetBadgeData(5).Class = 1;
 		BadgeParam.GetBadgeData(5).YenBase = 300;
 		UIBadgeLayout screen = Open<UIBadgeLayout>("UI_Badge", p => {
 			p.Neku.Yen = yen;

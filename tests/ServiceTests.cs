@@ -11,6 +11,7 @@ public class ServiceTests : IDisposable
 	readonly string mDataFolder = Path.Combine(Path.GetTempPath(), "service-tests-" + Guid.NewGuid().ToString("N"));
 	readonly List<string> mLog = new List<string>();
 	readonly Action<string> mOldLog = Engine.Log;
+	readonly string mOldResources = Engine.ResourcesFolder;
 
 	static string UtilitiesClass
 	{
@@ -20,12 +21,17 @@ public class ServiceTests : IDisposable
 	public ServiceTests()
 	{
 		Engine.Log = line => mLog.Add(line);
+		// The placeholder text tables sit in Resources/ at the top of the tree.
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists(Path.Combine(dir, "Resources", "Language")) ) dir = Path.GetDirectoryName(dir);
+		if( dir != null ) Engine.ResourcesFolder = Path.Combine(dir, "Resources");
 	}
 
 	public void Dispose()
 	{
 		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 0L);
 		Engine.Log = mOldLog;
+		Engine.ResourcesFolder = mOldResources;
 		if( Directory.Exists(mDataFolder) ) Directory.Delete(mDataFolder, true);
 	}
 

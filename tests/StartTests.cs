@@ -10,6 +10,7 @@ public class StartTests : IDisposable
 	readonly string mDataFolder = Path.Combine(Path.GetTempPath(), "start-tests-" + Guid.NewGuid().ToString("N"));
 	readonly List<string> mLog = new List<string>();
 	readonly Action<string> mOldLog = Engine.Log;
+	readonly string mOldResources = Engine.ResourcesFolder;
 
 	static string ScenesPath
 	{
@@ -24,11 +25,16 @@ public class StartTests : IDisposable
 	public StartTests()
 	{
 		Engine.Log = line => mLog.Add(line);
+		// The placeholder text tables sit in Resources/ at the top of the tree.
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists(Path.Combine(dir, "Resources", "Language")) ) dir = Path.GetDirectoryName(dir);
+		if( dir != null ) Engine.ResourcesFolder = Path.Combine(dir, "Resources");
 	}
 
 	public void Dispose()
 	{
 		Engine.Log = mOldLog;
+		Engine.ResourcesFolder = mOldResources;
 		if( Directory.Exists(mDataFolder) ) Directory.Delete(mDataFolder, true);
 	}
 

@@ -241,7 +241,7 @@ public class FieldHuman{
 		MOVE_LINE			= 9,
 		MOVE_RADIATION		= 10,
 
-		STOP = STOP_RAND, WALK = MOVE, LINE = MOVE_LINE,
+		STOP = STOP_RAND, WALK = MOVE_RADIATION, LINE = MOVE_LINE,
 	}
 	
     //スプライト種別定義

@@ -272,7 +272,9 @@ public class MiscParam
 	// 通信
 	public bool IS_TUSIN { get; set; }
 	public COMERR_ CommErrCode { get; set; }
-	public MBSMENU_ mbsMenuKind { get; set; }
+	// The menu to run is kept across a params reset: the broken-save menu renews the params midway and runs on.
+	private static MBSMENU_ sMbsMenuKind;
+	public MBSMENU_ mbsMenuKind { get { return sMbsMenuKind; } set { sMbsMenuKind = value; } }
 	public ushort TusinMenu_Num_Player { get; set; }
 	public ushort TusinMenu_SelfPlayerNum { get; set; }
 	public ushort TusinMenu_SelMap { get; set; }

@@ -623,7 +623,7 @@ public partial class UIShopLayout : MonoBehaviour
 
                         // A default black colour tag is added unless the text already starts with
                         // a markup tag.
-                        if (tempstr.ToCharArray()[0] != '[')
+                        if (tempstr != string.Empty && tempstr.ToCharArray()[0] != '[')
                         {
                             tempstr = "[#000000]" + tempstr;
                         }
@@ -723,7 +723,7 @@ public partial class UIShopLayout : MonoBehaviour
 
                     {
                         string tempstr = MENU_SYSTEM_.GetMessage(265);
-                        if (tempstr.ToCharArray()[0] != '[')
+                        if (tempstr != string.Empty && tempstr.ToCharArray()[0] != '[')
                         {
                             tempstr = "[#000000]" + tempstr;
                         }

@@ -45,6 +45,8 @@ namespace UnityEngine
 			}
 			TextAsset text = asset as TextAsset;
 			if( text != null && file != null ) text.mText = ReadText( file );
+			GameObject root = asset is Component ? ( (Component)asset ).mGameObject : asset as GameObject;
+			if( root != null && file != null && Path.GetExtension( file ).ToLowerInvariant() == ".prefab" ) AddPrefabChildren( root, file );
 			sCache[key] = asset;
 			return asset;
 		}
@@ -117,6 +119,26 @@ namespace UnityEngine
 				if( found == null && string.Equals( Path.GetFileNameWithoutExtension( fileName ), leaf, StringComparison.OrdinalIgnoreCase ) ) found = file;
 			}
 			return found;
+		}
+
+		// A prefab file lists the prefab's child objects, one a line: a name (an empty object) or "Name=ClassA+ClassB".
+		static void AddPrefabChildren( GameObject root, string file )
+		{
+			foreach( var line in File.ReadAllLines( file ) ) {
+				string entry = line.Trim();
+				if( entry.Length == 0 || entry.StartsWith( "#" ) ) continue;
+				string[] parts = entry.Split( '=' );
+				var child = new GameObject( parts[0].Trim(), true );
+				if( parts.Length > 1 ) {
+					foreach( var className in parts[1].Split( new[] { '+' }, StringSplitOptions.RemoveEmptyEntries ) ) {
+						Type t = Engine.FindType( className.Trim() );
+						if( t == null ) throw new ArgumentException( "Prefab \"" + file + "\" names a class that does not exist: " + className );
+						child.AddComponent( t );
+					}
+				}
+				child.mTransform.mParent = root.mTransform;
+				root.mTransform.mChildren.Add( child.mTransform );
+			}
 		}
 
 		static string ReadText( string file )
