@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -11,6 +12,7 @@ public class CardGameTests : IDisposable
 
 	readonly Action<string> mOldLog = Engine.Log;
 	readonly string mOldResources = Engine.ResourcesFolder;
+	readonly string mDataFolder = Path.Combine(Path.GetTempPath(), "card-tests-" + Guid.NewGuid().ToString("N"));
 
 	public CardGameTests()
 	{
@@ -24,6 +26,15 @@ public class CardGameTests : IDisposable
 	{
 		Engine.Log = mOldLog;
 		Engine.ResourcesFolder = mOldResources;
+		if( Directory.Exists(mDataFolder) ) Directory.Delete(mDataFolder, true);
+	}
+
+	// The program from its start to the title.
+	void StartTitle()
+	{
+		Engine.Log = line => { };
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		Host.Run(30, new Dictionary<int, List<string[]>>());
 	}
 
 	// The listener the special battle hands to its card game: counts what the game reports.
@@ -203,5 +214,34 @@ public class CardGameTests : IDisposable
 		Assert.Equal(1, listener.Ends);
 		Assert.True(listener.Hits > 0);
 		Assert.True(game.getMyMult().getVal > 1.0f);
+	}
+
+	// A single badge round started from the story: the computer's badges play it out, and the
+	// round ends in the result screen with the rank it computes.
+	[Fact]
+	public void BadgeRoundEndsInTheResultScreen()
+	{
+		StartTitle();
+		Console.WriteLine("title " + Application.loadedLevelName);
+		MiscParam.GetMiscParam.OtosuGame_Single_RoundNum = 0;
+		Global.GetFieldParam().ToMiniGame = true;
+		Utility.ChangeLoadLevel("Bay");
+		int i;
+		object game = null;
+		var lines = new List<string>();
+		Engine.Log = l => lines.Add(l);
+		for( i = 0; i < 60 * 10 && Application.loadedLevelName != "Bay"; i++ ) {
+			Host.Run(1, new Dictionary<int, List<string[]>>());
+		}
+		Console.WriteLine("bay at " + i + " " + Application.loadedLevelName);
+		for( i = 0; i < 60 * 180 && Application.loadedLevelName != "UI_MbsRank"; i++ ) {
+			if( i % 60 == 0 ) Console.WriteLine(i + " " + Application.loadedLevelName);
+			if( BayBg.instance != null ) game = Get(BayBg.instance, "mGame");
+			Host.Run(1, new Dictionary<int, List<string[]>>());
+		}
+		var sc = game == null ? null : Get(game, "mScene") as BeBadge_Scene_Game.SceneGameBuf;
+		Console.WriteLine(i + " " + (sc == null ? "null" : sc.result + " " + MiscParam.GetMiscParam.OtosuGame_BP[0] + " " + MiscParam.GetMiscParam.OtosuGame_BP[1]) + "\n" + string.Join("\n", lines));
+		Assert.Equal("UI_MbsRank", Application.loadedLevelName);
+		Host.Run(120, new Dictionary<int, List<string[]>>());
 	}
 }

@@ -46,14 +46,10 @@ public class EnemyTests : IDisposable
 	{
 		StartTitle();
 		new GameObject("MonsterManager").AddComponent<MonsterManager>();
-		// The bosses stand on their own fields, as BattleField.EntryBattleField picks them for their sets.
+		// The two bosses that take their own field when made, as BattleField.EntryBattleField picks it for their sets.
 		var fields = new Dictionary<string, BattleField> {
-			{ "BOSS00", new GameObject("BattleField").AddComponent<BattleFieldBat>() },
-			{ "BOSS02", new GameObject("BattleField").AddComponent<BattleFieldTiger>() },
-			{ "BOSS04", new GameObject("BattleField").AddComponent<BattleFieldSheep>() },
 			{ "BOSS05", new GameObject("BattleField").AddComponent<BattleFieldCobra>() },
 			{ "BOSS06", new GameObject("BattleField").AddComponent<BattleFieldDragon>() },
-			{ "BOSS11", new GameObject("BattleField").AddComponent<BattleFieldKitanigi>() },
 		};
 		BattleField plain = new GameObject("BattleField").AddComponent<BattleField>();
 
@@ -67,16 +63,17 @@ public class EnemyTests : IDisposable
 				continue;
 			}
 			Assert.NotNull(monster);
-			string name = monster.GetType().Name.ToUpper();
-			Assert.True(label.StartsWith(name) || label.StartsWith(name.Replace("LRG", "")) || name == "BOSS00" && label == "BOSS00LRG", id + " " + label + " " + name);
+			Assert.StartsWith(monster.GetType().Name.ToUpper(), label);
 		}
 	}
 
 	[Fact]
 	public void Scratch()
 	{
-		Engine.Log = Console.WriteLine;
-		StartBattle(mm.EMonsterSet.Pig_10);
+		try { StartBattle(mm.EMonsterSet.Pig_10); } catch( Exception ) {
+			Console.WriteLine("DBG field " + (BattleField.GetBattleField != null) + " coll " + (BattlePlayer.GetBattlePlayer.CollisionInfo != null) + " bm " + (BattleManager.GetBattleManager != null) + " scene " + Application.loadedLevelName);
+			throw;
+		}
 		Host.Run(600, new Dictionary<int, List<string[]>>());
 	}
 

@@ -109,8 +109,11 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
-	public void FirstStartWithoutExpansionZipReportsTheExtractionError()
+	public void FirstStartWithBrokenExpansionZipReportsTheExtractionError()
 	{
+		string obbFolder = Path.Combine(mDataFolder, "obb");
+		Directory.CreateDirectory(obbFolder);
+		File.WriteAllBytes(Path.Combine(obbFolder, "main.1." + Global.mPackageName + ".obb"), new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
 		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L << 30);
 
 		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
@@ -118,11 +121,34 @@ public class ServiceTests : IDisposable
 		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
 		Assert.True(bar.IsInternalUsable);
 
-		// After its three-second wait the bar finds no archive to read.
+		// After its three-second wait the bar finds the archive unreadable.
 		Host.Run(240, new Dictionary<int, List<string[]>>());
 		Assert.False(bar.IsInternalUsable);
 		Assert.True(bar.IsExtractErorr);
 		Assert.False(bar.IsCompleteProgress);
+	}
+
+	[Fact]
+	public void FirstStartWithoutRoomStopsBeforeExtracting()
+	{
+		string obbFolder = Path.Combine(mDataFolder, "obb");
+		Directory.CreateDirectory(obbFolder);
+		using( ZipOutputStream zip = new ZipOutputStream(File.Create(Path.Combine(obbFolder, "main.1." + Global.mPackageName + ".obb"))) )
+		{
+			zip.PutNextEntry(new ZipEntry("Data/movie.mp4"));
+			zip.Write(new byte[3 * 1024 * 1024], 0, 3 * 1024 * 1024);
+		}
+		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L * 1024 * 1024);
+
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		Host.Run(270, new Dictionary<int, List<string[]>>());
+		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
+
+		// 3 MB of entries against 1 MB free: 2 MB short, nothing written.
+		Assert.False(bar.IsInternalUsable);
+		Assert.False(bar.IsExtractErorr);
+		Assert.Equal(2f, bar.LackSize);
+		Assert.False(File.Exists(Path.Combine(mDataFolder, "Data", "movie.mp4")));
 	}
 
 	[Fact]
@@ -158,9 +184,59 @@ public class ServiceTests : IDisposable
 		for( int frame = 0; frame < 60; frame++ )
 		{
 			Assert.False(CommRaw.GameKitControl.CommCheckPeer());
-			Assert.Equal(0, CommRaw.GameKitControl.CommCheckFriendData());
 		}
+		// With no peer linked the link reads as cut.
+		Assert.Equal(-1, CommRaw.GameKitControl.CommCheckFriendData());
 		Assert.Null(CommRaw.GameKitControl.CommGetExchangeData());
 		CommRaw.GameKitControl.CommClose();
+	}
+
+	[Fact]
+	public void ExchangeScreenSearchTimesOutWithNoPeer()
+	{
+		Engine.Reset();
+		Engine.DataFolder = mDataFolder;
+		Engine.Scenes = Host.ReadScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
+		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
+		Utility.ChangeLoadLevel("Global");
+		Engine.Frame();
+		new PlayerParam();
+		new FieldParam();
+		new MiscParam();
+		CommRaw.GameKitControl.Initialize();
+		Utility.ChangeLoadLevel("UI_Commu");
+		Host.Run(120, new Dictionary<int, List<string[]>>());
+		UICommuLayout commu = (UICommuLayout)UnityEngine.Object.FindObjectOfType(typeof(UICommuLayout));
+		Assert.True((bool)Field(commu, "isMainScreen"));
+
+		// The exchange control: layout (704,562,256,78), touch y counted from the bottom.
+		Host.Run(10, Touches("0 830 40 Began", "5 830 40 Ended"));
+		Assert.False((bool)Field(commu, "isMainScreen"));
+		Assert.Equal(0, (int)Field(commu, "commstep"));
+
+		// Sixty seconds without a peer end the search with the OK button.
+		Host.Run(61 * 60, new Dictionary<int, List<string[]>>());
+		Assert.Equal(4, (int)Field(commu, "commstep"));
+		Assert.True((bool)Field(commu, "mesisOK"));
+		Assert.Equal(0, MiscParam.GetMiscParam.GetFriendNum());
+	}
+
+	// Touch lines as the host's input file holds them, the frames counted from this run's start.
+	static Dictionary<int, List<string[]>> Touches(params string[] lines)
+	{
+		var touches = new Dictionary<int, List<string[]>>();
+		foreach( string line in lines )
+		{
+			string[] parts = line.Split(' ');
+			int frame = int.Parse(parts[0]);
+			if( !touches.ContainsKey(frame) ) touches[frame] = new List<string[]>();
+			touches[frame].Add(parts);
+		}
+		return touches;
+	}
+
+	static object Field(object o, string name)
+	{
+		return o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(o);
 	}
 }

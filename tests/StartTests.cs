@@ -145,5 +145,37 @@ public class StartTests : IDisposable
 
 		Assert.Contains("scene: UI_MbsRank", mLog);
 		Assert.Equal(MiscParam.MBSMENU_.BROKENDATA, MiscParam.GetMiscParam.mbsMenuKind);
+
+		// The menu renews the params and writes them; a tap after the new save reads back, a tap
+		// on the closing window, and the title comes back.
+		Host.Run(600, Touches("270 480 320 Began", "275 480 320 Ended", "470 480 320 Began", "475 480 320 Ended"));
+		Assert.Equal(2, mLog.FindAll(line => line == "scene: UI_Title").Count);
+		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+	}
+
+	[Fact]
+	public void FirstBootThenStartControlLeavesTheTitle()
+	{
+		// Dismiss the first-time window, watch the whole opening, then tap the start control:
+		// layout (38,396,152,152), touch y counted from the bottom.
+		Host.Start(ScenesPath, mDataFolder);
+		Host.Run(1300, Touches("300 480 320 Began", "305 480 320 Ended", "1200 114 168 Began", "1205 114 168 Ended"));
+
+		Assert.Equal(2, mLog.FindAll(line => line == "scene: UI_Title").Count);
+		Assert.Contains("scene: Movie", mLog);
+	}
+
+	// Touch lines as the host's input file holds them, the frames counted from this run's start.
+	static Dictionary<int, List<string[]>> Touches(params string[] lines)
+	{
+		var touches = new Dictionary<int, List<string[]>>();
+		foreach( string line in lines )
+		{
+			string[] parts = line.Split(' ');
+			int frame = int.Parse(parts[0]);
+			if( !touches.ContainsKey(frame) ) touches[frame] = new List<string[]>();
+			touches[frame].Add(parts);
+		}
+		return touches;
 	}
 }

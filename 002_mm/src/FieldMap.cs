@@ -1279,6 +1279,14 @@ public partial class FieldMap : MonoBehaviour
 		mCollisionPos = new Vector3( 0,0,0);
 		mCollisionObject.transform.position = mCollisionPos;
 		mCollisionObject.transform.eulerAngles = new Vector3( -90,180,0);
+
+		// The ground under the collision mesh: the player frame the map data gives, its top at height 0.
+		Rect groundFrame = FieldDef.GetPlayerFrame( mapNo );
+		GameObject ground = new GameObject( "Ground" );
+		BoxCollider groundBox = ground.AddComponent<BoxCollider>();
+		groundBox.size = new Vector3( groundFrame.width*m, 1, groundFrame.height*m );
+		ground.transform.position = new Vector3( ( groundFrame.x + groundFrame.width/2 )*m, -0.5f, ( groundFrame.y + groundFrame.height/2 )*m );
+		ground.transform.parent = mCollisionObject.transform;
 		
 		// 追加パーツロード
 		

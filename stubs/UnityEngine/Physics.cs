@@ -1,4 +1,4 @@
-// Engine stand-in: the physics queries the game makes (ray casts) and the character controller, its only collider.
+// Engine stand-in: the physics queries the game makes (ray casts), the character controller and the box collider.
 using System;
 
 namespace UnityEngine
@@ -10,6 +10,45 @@ namespace UnityEngine
 		{
 			normal = Vector3.zero;
 			return -1f;
+		}
+	}
+
+	// A box about center with the given size, in the object's own space.
+	public class BoxCollider : Collider
+	{
+		public Vector3 center = new Vector3( 0f, 0f, 0f );
+		public Vector3 size = new Vector3( 1f, 1f, 1f );
+
+		internal override float Intersect( Vector3 origin, Vector3 direction, out Vector3 normal )
+		{
+			normal = Vector3.zero;
+			// The ray in local space keeps its parameter, so t is still the world distance.
+			Vector3 lo = transform.InverseTransformPoint( origin );
+			Vector3 ld = transform.InverseTransformPoint( origin + direction ) - lo;
+			float[] o = { lo.x, lo.y, lo.z };
+			float[] d = { ld.x, ld.y, ld.z };
+			float[] c = { center.x, center.y, center.z };
+			float[] h = { size.x * 0.5f, size.y * 0.5f, size.z * 0.5f };
+			float near = float.NegativeInfinity;
+			float far = float.PositiveInfinity;
+			int axis = -1;
+			for( int i = 0; i < 3; i++ )
+			{
+				if( Math.Abs( d[i] ) < 1E-12f )
+				{
+					if( Math.Abs( o[i] - c[i] ) > h[i] ) return -1f;
+					continue;
+				}
+				float t0 = ( c[i] - h[i] - o[i] ) / d[i];
+				float t1 = ( c[i] + h[i] - o[i] ) / d[i];
+				if( t0 > t1 ) { float t = t0; t0 = t1; t1 = t; }
+				if( t0 > near ) { near = t0; axis = i; }
+				if( t1 < far ) far = t1;
+			}
+			if( axis < 0 || near > far || near < 0f ) return -1f;
+			float side = d[axis] > 0f ? -1f : 1f;
+			normal = ( transform.rotation * new Vector3( axis == 0 ? side : 0f, axis == 1 ? side : 0f, axis == 2 ? side : 0f ) ).normalized;
+			return near;
 		}
 	}
 
