@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -6,6 +8,7 @@ using Xunit;
 // The damage rules of BattleDamage (player damage, attribute resistance, invincibility, dodge and
 // guard), called on the game's own battle objects. The rules are BattleDamage's private steps, so
 // they are reached by name.
+[Collection("Engine")]
 public class BattleTests
 {
 	static object Call( string inMethod, params object[] inArgs )
@@ -144,5 +147,40 @@ public class BattleTests
 		Assert.False( (bool)Call( "IsCheckGuard", monster, data, Vector2.zero ) );
 		// No guard, so no guard invincibility was given.
 		Assert.Equal( 0f, monster.InvalidFrame );
+	}
+
+	// The field scan's encounter: its symbol's monster set goes into the battle parameters as a random
+	// encounter and the Battle scene loads; after the opening scroll and READY the battle is in its main
+	// state with the set's monster entered, frame by frame without an exception.
+	[Fact]
+	public void EncounterStartsTheBattleWithItsMonsterSet()
+	{
+		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
+		string oldResources = Engine.ResourcesFolder;
+		// The placeholder materials and prefabs sit in Resources/ at the top of the tree.
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists( Path.Combine( dir, "Resources", "Prefabs" ) ) ) dir = Path.GetDirectoryName( dir );
+		Engine.ResourcesFolder = Path.Combine( dir, "Resources" );
+		try {
+			Host.Start( Path.Combine( AppContext.BaseDirectory, "scenes.txt" ), data );
+			Host.Run( 30, new Dictionary<int, List<string[]>>() );
+
+			BattleParam param = BattleParam.GetBattleParam;
+			param.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
+			BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.RandomEncount );
+			Utility.ChangeLoadLevel( "Battle" );
+			Host.Run( 420, new Dictionary<int, List<string[]>>() );
+
+			BattleManager manager = BattleManager.GetBattleManager;
+			Assert.Equal( "Battle", Application.loadedLevelName );
+			Assert.Equal( "Main", manager.DebugStateString );
+			Assert.False( manager.IsPreparation );
+			Assert.Single( manager.EnemyList );
+			Assert.Equal( manager.Player.MaxHP, manager.Player.HP );
+		}
+		finally {
+			Engine.ResourcesFolder = oldResources;
+			if( Directory.Exists( data ) ) Directory.Delete( data, true );
+		}
 	}
 }

@@ -36,7 +36,7 @@ public class EnemyTests : IDisposable
 		BattleParam.GetBattleParam.Chain = 1;
 		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
 		Utility.ChangeLoadLevel("Battle");
-		Host.Run(10, new Dictionary<int, List<string[]>>());
+		Host.Run(2, new Dictionary<int, List<string[]>>());
 	}
 
 	// Every monster id through the factory: the class its Params label names, or none for the ids that
@@ -70,11 +70,14 @@ public class EnemyTests : IDisposable
 	[Fact]
 	public void Scratch()
 	{
-		try { StartBattle(mm.EMonsterSet.Pig_10); } catch( Exception ) {
-			Console.WriteLine("DBG field " + (BattleField.GetBattleField != null) + " coll " + (BattlePlayer.GetBattlePlayer.CollisionInfo != null) + " bm " + (BattleManager.GetBattleManager != null) + " scene " + Application.loadedLevelName);
-			throw;
+		StartBattle(mm.EMonsterSet.Pig_10);
+		mm.Monster m = mm.Monster.Factory(mm.EMonster.Enm000_a, 150f, 0f);
+		BattleMonster.AddMonster(BattleMonster.WORLD_ID.UG, m);
+		BattlePlayer p = BattlePlayer.GetBattlePlayer;
+		for( int f = 0; f < 1200; f += 30 ) {
+			Host.Run(30, new Dictionary<int, List<string[]>>());
+			Console.WriteLine("DBG " + f + " " + Application.loadedLevelName + " pos " + m.BattleMonster.ScreenPosition + " hp " + m.BattleMonster.HP + " php " + p.HP + " ppos " + p.ScreenPosition + " enemies " + BattleManager.GetBattleManager.EnemyList.Count);
 		}
-		Host.Run(600, new Dictionary<int, List<string[]>>());
 	}
 
 	class Probe : mm.Fiber

@@ -81,10 +81,11 @@ public class ServiceTests : IDisposable
 			zip.PutNextEntry(new ZipEntry("readme.txt"));
 			zip.Write(new byte[] { 1 }, 0, 1);
 		}
-		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L << 30);
 
 		// No save: the title sends the first start to the extraction screen.
 		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		// Host.Start resets the engine, the Java side's answers with it.
+		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L << 30);
 		Host.Run(30, new Dictionary<int, List<string[]>>());
 		Assert.Contains("scene: UI_MbsRank", mLog);
 		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
@@ -114,9 +115,10 @@ public class ServiceTests : IDisposable
 		string obbFolder = Path.Combine(mDataFolder, "obb");
 		Directory.CreateDirectory(obbFolder);
 		File.WriteAllBytes(Path.Combine(obbFolder, "main.1." + Global.mPackageName + ".obb"), new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 });
-		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L << 30);
 
 		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		// Host.Start resets the engine, the Java side's answers with it.
+		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L << 30);
 		Host.Run(30, new Dictionary<int, List<string[]>>());
 		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
 		Assert.True(bar.IsInternalUsable);
@@ -138,9 +140,10 @@ public class ServiceTests : IDisposable
 			zip.PutNextEntry(new ZipEntry("Data/movie.mp4"));
 			zip.Write(new byte[3 * 1024 * 1024], 0, 3 * 1024 * 1024);
 		}
-		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L * 1024 * 1024);
 
 		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		// Host.Start resets the engine, the Java side's answers with it.
+		AndroidJavaObject.SetAnswer(UtilitiesClass, "getInternalUseableSize", 1L * 1024 * 1024);
 		Host.Run(270, new Dictionary<int, List<string[]>>());
 		UIExtractProgressBar bar = (UIExtractProgressBar)UnityEngine.Object.FindObjectOfType(typeof(UIExtractProgressBar));
 
