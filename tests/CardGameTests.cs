@@ -216,32 +216,27 @@ public class CardGameTests : IDisposable
 		Assert.True(game.getMyMult().getVal > 1.0f);
 	}
 
-	// A single badge round started from the story: the computer's badges play it out, and the
-	// round ends in the result screen with the rank it computes.
+	// A single badge round started from the story: the badges play it out, the round's points give
+	// its result, and the result screen ranks the player by them.
 	[Fact]
 	public void BadgeRoundEndsInTheResultScreen()
 	{
 		StartTitle();
-		Console.WriteLine("title " + Application.loadedLevelName);
 		MiscParam.GetMiscParam.OtosuGame_Single_RoundNum = 0;
 		Global.GetFieldParam().ToMiniGame = true;
 		Utility.ChangeLoadLevel("Bay");
-		int i;
-		object game = null;
-		var lines = new List<string>();
-		Engine.Log = l => lines.Add(l);
-		for( i = 0; i < 60 * 10 && Application.loadedLevelName != "Bay"; i++ ) {
+		Host.Run(1, new Dictionary<int, List<string[]>>());
+		Assert.Equal("Bay", Application.loadedLevelName);
+
+		BeBadge_Scene_Game game = (BeBadge_Scene_Game)Get(BayBg.instance, "mGame");
+		for( int i = 0; i < 60 * 180 && Application.loadedLevelName == "Bay"; i++ ) {
 			Host.Run(1, new Dictionary<int, List<string[]>>());
 		}
-		Console.WriteLine("bay at " + i + " " + Application.loadedLevelName);
-		for( i = 0; i < 60 * 180 && Application.loadedLevelName != "UI_MbsRank"; i++ ) {
-			if( i % 60 == 0 ) Console.WriteLine(i + " " + Application.loadedLevelName);
-			if( BayBg.instance != null ) game = Get(BayBg.instance, "mGame");
-			Host.Run(1, new Dictionary<int, List<string[]>>());
-		}
-		var sc = game == null ? null : Get(game, "mScene") as BeBadge_Scene_Game.SceneGameBuf;
-		Console.WriteLine(i + " " + (sc == null ? "null" : sc.result + " " + MiscParam.GetMiscParam.OtosuGame_BP[0] + " " + MiscParam.GetMiscParam.OtosuGame_BP[1]) + "\n" + string.Join("\n", lines));
 		Assert.Equal("UI_MbsRank", Application.loadedLevelName);
+		Assert.Equal(game.mScene.CheckWin(), game.mScene.result);
 		Host.Run(120, new Dictionary<int, List<string[]>>());
+
+		bool won = game.mScene.result == TSK_Gameover.GAMEOVER_TYPE.TYPE_WIN;
+		Assert.Equal(won, UI_MiniGameResult.OtosuMenuObj.result_ply2rank_tbl[0] == 0);
 	}
 }

@@ -64,7 +64,8 @@ public class FieldEventTests : IDisposable
 		PlayerParam.GetPlayerParam.ChapterID = PlayerParam.eChapterType.Shiki_Day1;
 		FieldManager.StaticInit(FieldMap.eIdx.ce001);
 		ChapterInit.Init();
-		Global.GetFieldParam().EventNum = (int)EventList.FLD_EVENT.NO_EVENT;
+		// The scan tutorial, the field's first event, has run.
+		ChapterStub.SetFlag((int)ChapterE1.FLG.tutrial_scan);
 		Application.LoadLevel("Field");
 		Host.Run(120, new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string[]>>());
 		Vector2 start = Global.GetFieldParam().PlayerPos;
@@ -73,7 +74,7 @@ public class FieldEventTests : IDisposable
 		Engine.Frame();
 		Engine.Touch(900f, 320f, TouchPhase.Ended);
 		Host.Run(60, new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string[]>>());
-		Assert.True(Global.GetFieldParam().PlayerPos.x > start.x + 20f);
+		Assert.True(Global.GetFieldParam().PlayerPos.x > start.x + 20f, start + " " + Global.GetFieldParam().PlayerPos + " " + Application.loadedLevelName + " " + FieldCursor.instance.isValid + " " + FieldCursor.instance.GetPos() + " " + FieldPlayerCol.instance.isLock);
 
 		Rect ground = FieldDef.GetPlayerFrame((int)FieldMap.IdxToNo(FieldMap.eIdx.ce001));
 		for( int i = 0; i < 12; i++ ) {

@@ -18,7 +18,7 @@ namespace mm
 		private const int ANM_ID_ATTACK = 2;
 
 		private const float MOVE_SPD = 3.0f;
-		private const float ATTACK_DIST = 48.0f;
+		private const float ATTACK_DIST = 12.0f;
 		private const float ATTACK_FRAME = 30.0f;
 
 		private float _cnt;
@@ -121,6 +121,8 @@ namespace mm
 				{
 					_phase = 1;
 					_cnt = 0.0f;
+					// It slips in without pushing the player away, or it never gets within reach.
+					BtlCol_Sleep(true);
 					BtlAnm_SetAnm(ANM_ID_MOVE, BTLANM_EOA_LOOP);
 				}
 				break;
