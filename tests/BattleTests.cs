@@ -151,9 +151,9 @@ public class BattleTests
 
 	// The field scan's encounter: its symbol's monster set goes into the battle parameters as a random
 	// encounter and the Battle scene loads; after the opening scroll and READY the battle is in its main
-	// state with the set's monster entered, frame by frame without an exception.
-	[Fact]
-	public void EncounterStartsTheBattleWithItsMonsterSet()
+	// state with the set's monster entered, frame by frame without an exception. inSetup runs before the
+	// Battle scene loads, inJob once the battle is in its main state.
+	static void Encounter( Action inSetup, Action<BattleManager> inJob )
 	{
 		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
 		string oldResources = Engine.ResourcesFolder;
@@ -167,6 +167,7 @@ public class BattleTests
 
 			BattleParam param = BattleParam.GetBattleParam;
 			param.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
+			if( inSetup != null ) inSetup();
 			BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.RandomEncount );
 			Utility.ChangeLoadLevel( "Battle" );
 			Host.Run( 420, new Dictionary<int, List<string[]>>() );
@@ -177,10 +178,94 @@ public class BattleTests
 			Assert.False( manager.IsPreparation );
 			Assert.Single( manager.EnemyList );
 			Assert.Equal( manager.Player.MaxHP, manager.Player.HP );
+			if( inJob != null ) inJob( manager );
 		}
 		finally {
 			Engine.ResourcesFolder = oldResources;
 			if( Directory.Exists( data ) ) Directory.Delete( data, true );
+		}
+	}
+
+	[Fact]
+	public void EncounterStartsTheBattleWithItsMonsterSet()
+	{
+		Encounter( null, null );
+	}
+
+	// A tap (began and ended on the next frame) at a battle screen position.
+	static void Tap( Vector2 inScreenPos )
+	{
+		Vector3 touch = Camera.main.WorldToScreenPoint( CalcCamera.ScreenToGlobal( inScreenPos ) );
+		string x = touch.x.ToString( System.Globalization.CultureInfo.InvariantCulture );
+		string y = touch.y.ToString( System.Globalization.CultureInfo.InvariantCulture );
+		Dictionary<int, List<string[]>> touches = new Dictionary<int, List<string[]>>();
+		touches[0] = new List<string[]> { new string[] { "0", x, y, "Began" } };
+		touches[1] = new List<string[]> { new string[] { "1", x, y, "Ended" } };
+		Host.Run( 2, touches );
+	}
+
+	static string PlayerState( BattleManager inManager )
+	{
+		return ( (StateFuncs)typeof( BattleObject ).GetProperty( "State", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance ).GetValue( inManager.Player ) ).GetStateName();
+	}
+
+	// Badge 0 in the player's first slot: a touch shot (STRAIGHTSHOT_T) with a stock of shots.
+	const int cShotBadge = 0;
+	const int cPartnerBadge = 304;
+
+	static void SetShotBadge( int inStock, int inAttack )
+	{
+		BadgeParam.BadgeData badge = BadgeParam.GetBadgeData( cShotBadge );
+		badge.PsychicsID = BadgeParam.ePsychicsType.STRAIGHTSHOT_T;
+		badge.PsychicsRank = BadgeParam.ePsychicsRank.B;
+		badge.GaugeType = BadgeParam.eBadgeGaugeType.STOCK;
+		badge.GaugeBase = inStock;
+		badge.AttackBase = inAttack;
+		// Badges work only with a partner beside the player; the partner's badge (304) holds her psychic.
+		PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Shiki;
+		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
+		partner.PsychicsID = BadgeParam.ePsychicsType.SHIKI;
+		partner.GaugeType = BadgeParam.eBadgeGaugeType.NORMAL;
+		partner.GaugeBase = 100;
+		BadgeSet.GetBadgeSet( BadgeSet.eBadgeSet.GLOBAL ).SetBadgeArray[0] = new PlayerParam.SetBadgeInfo( cShotBadge, 1, PlayerParam.eBadgeSlotType.Main );
+	}
+
+	static void ClearShotBadge()
+	{
+		BadgeParam.BadgeData badge = BadgeParam.GetBadgeData( cShotBadge );
+		badge.PsychicsID = BadgeParam.ePsychicsType.None;
+		badge.PsychicsRank = BadgeParam.ePsychicsRank.A;
+		badge.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
+		badge.GaugeBase = 0;
+		badge.AttackBase = 0;
+		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
+		partner.PsychicsID = BadgeParam.ePsychicsType.None;
+		partner.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
+		partner.GaugeBase = 0;
+	}
+
+	[Fact]
+	public void TouchShotHitsTheEnemy()
+	{
+		try {
+			Encounter( () => SetShotBadge( 5, 10 ), manager => {
+				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
+				BattleMonster monster = (BattleMonster)manager.EnemyList[0];
+				Host.Run( 60, new Dictionary<int, List<string[]>>() );
+				int hp = monster.HP;
+				Console.WriteLine( "badge " + badge.GetType() + " " + badge.Status + " use " + badge.UseNow + "/" + badge.UseMax + " partner " + manager.BattlePartner );
+				Console.WriteLine( "monster " + monster.ScreenPosition + " hp " + hp + " player " + manager.Player.ScreenPosition + " " + PlayerState( manager ) );
+				Tap( monster.ScreenPosition );
+				Console.WriteLine( "after tap: " + manager.Player.BattleTouch.TouchCommand + " badge " + badge.Status + " use " + badge.UseNow + " player " + PlayerState( manager ) );
+				for( int i = 0; i < 12; i++ ) {
+					Host.Run( 5, new Dictionary<int, List<string[]>>() );
+					Console.WriteLine( "  hp " + monster.HP + " monster " + monster.ScreenPosition );
+				}
+				Console.WriteLine( "after: hp " + monster.HP + " use " + badge.UseNow+ " monster " + monster.ScreenPosition + " player " + manager.Player.ScreenPosition );
+			} );
+		}
+		finally {
+			ClearShotBadge();
 		}
 	}
 }

@@ -237,6 +237,8 @@ public class CardGameTests : IDisposable
 		Host.Run(120, new Dictionary<int, List<string[]>>());
 
 		bool won = game.mScene.result == TSK_Gameover.GAMEOVER_TYPE.TYPE_WIN;
-		Assert.Equal(won, UI_MiniGameResult.OtosuMenuObj.result_ply2rank_tbl[0] == 0);
+		Type menu = typeof(UI_MiniGameResult).GetNestedType("OtosuMenuObj", cAll);
+		ushort[] ranks = (ushort[])menu.GetProperty("result_ply2rank_tbl", cAll).GetValue(null);
+		Assert.Equal(won, ranks[0] == 0);
 	}
 }

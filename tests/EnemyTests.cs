@@ -67,17 +67,30 @@ public class EnemyTests : IDisposable
 		}
 	}
 
+	// An ordinary enemy in a battle: it walks up to the player, its strike takes the damage the code
+	// computes ((power 0 + attack 20) at 100%), and a killing hit takes it out of the battle.
 	[Fact]
-	public void Scratch()
+	public void EnemyWalksStrikesAndDiesEndingTheBattle()
 	{
 		StartBattle(mm.EMonsterSet.Pig_10);
 		mm.Monster m = mm.Monster.Factory(mm.EMonster.Enm000_a, 150f, 0f);
 		BattleMonster.AddMonster(BattleMonster.WORLD_ID.UG, m);
-		BattlePlayer p = BattlePlayer.GetBattlePlayer;
-		for( int f = 0; f < 1200; f += 30 ) {
-			Host.Run(30, new Dictionary<int, List<string[]>>());
-			Console.WriteLine("DBG " + f + " " + Application.loadedLevelName + " pos " + m.BattleMonster.ScreenPosition + " hp " + m.BattleMonster.HP + " php " + p.HP + " ppos " + p.ScreenPosition + " enemies " + BattleManager.GetBattleManager.EnemyList.Count);
-		}
+		BattlePlayer player = BattlePlayer.GetBattlePlayer;
+		int hp = player.HP;
+
+		Host.Run(540, new Dictionary<int, List<string[]>>());
+		Assert.True(m.BattleMonster.ScreenPosition.x < 600f);
+		Assert.Equal(hp - 20, player.HP);
+
+		BattleObject.AttackParam atk = new BattleObject.AttackParam();
+		atk.Power = 1000;
+		atk.AttackUp = 100;
+		atk.AttackDown = 100;
+		BattleDamage.DirectDamage(m.BattleMonster, DamageParam.eDamageID.SWORD_00, atk, m.BattleMonster.ScreenPosition);
+		Assert.Equal(0, m.BattleMonster.HP);
+		Host.Run(120, new Dictionary<int, List<string[]>>());
+		// Gone from the battle's enemy list: the battle's own win condition.
+		Assert.Empty(BattleManager.GetBattleManager.EnemyList);
 	}
 
 	class Probe : mm.Fiber

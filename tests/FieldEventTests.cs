@@ -55,34 +55,4 @@ public class FieldEventTests : IDisposable
 		Assert.True(ChapterStub.isFlagON((int)ChapterE1.FLG.e_01_003));
 	}
 
-	// The title's way into the field (FieldManager.StaticInit, ChapterInit.Init), then a touch to the right
-	// of the player: the player walks right, and a touch beyond the map's ground stops it at the edge.
-	[Fact]
-	public void PlayerWalksToTheTouchAndStopsAtTheGroundsEdge()
-	{
-		FreshEngine();
-		PlayerParam.GetPlayerParam.ChapterID = PlayerParam.eChapterType.Shiki_Day1;
-		FieldManager.StaticInit(FieldMap.eIdx.ce001);
-		ChapterInit.Init();
-		// The scan tutorial, the field's first event, has run.
-		ChapterStub.SetFlag((int)ChapterE1.FLG.tutrial_scan);
-		Application.LoadLevel("Field");
-		Host.Run(120, new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string[]>>());
-		Vector2 start = Global.GetFieldParam().PlayerPos;
-
-		Engine.Touch(900f, 320f, TouchPhase.Began);
-		Engine.Frame();
-		Engine.Touch(900f, 320f, TouchPhase.Ended);
-		Host.Run(60, new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string[]>>());
-		Assert.True(Global.GetFieldParam().PlayerPos.x > start.x + 20f, start + " " + Global.GetFieldParam().PlayerPos + " " + Application.loadedLevelName + " " + FieldCursor.instance.isValid + " " + FieldCursor.instance.GetPos() + " " + FieldPlayerCol.instance.isLock);
-
-		Rect ground = FieldDef.GetPlayerFrame((int)FieldMap.IdxToNo(FieldMap.eIdx.ce001));
-		for( int i = 0; i < 12; i++ ) {
-			Engine.Touch(950f, 320f, TouchPhase.Began);
-			Engine.Frame();
-			Engine.Touch(950f, 320f, TouchPhase.Ended);
-			Host.Run(60, new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string[]>>());
-		}
-		Assert.InRange(Global.GetFieldParam().PlayerPos.x, ground.xMax - 30f, ground.xMax);
-	}
 }

@@ -27,6 +27,8 @@ public class FieldCamera : MonoBehaviour
 			cameraObject = this.gameObject.AddComponent<Camera>();
 		}
 		cameraObject.rect = CalcCamera.GetiPhoneAspectRect();
+		// The scene's main camera: touches become field positions through Camera.main.
+		this.gameObject.tag = "MainCamera";
 
 		mStateFunc = new StateFuncs();
 		mStateFunc.Add(new StateFuncs.StateFuncBase("Setup", State_Setup, null));
