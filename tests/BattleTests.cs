@@ -195,7 +195,8 @@ public class BattleTests
 	// A tap (began and ended on the next frame) at a battle screen position.
 	static void Tap( Vector2 inScreenPos )
 	{
-		Vector3 touch = Camera.main.WorldToScreenPoint( CalcCamera.ScreenToGlobal( inScreenPos ) );
+		// The battle reads touches through its touch camera.
+		Vector3 touch = BattleCamera.GetBattleCamera.GetTouchCamera().WorldToScreenPoint( CalcCamera.ScreenToGlobal( inScreenPos ) );
 		string x = touch.x.ToString( System.Globalization.CultureInfo.InvariantCulture );
 		string y = touch.y.ToString( System.Globalization.CultureInfo.InvariantCulture );
 		Dictionary<int, List<string[]>> touches = new Dictionary<int, List<string[]>>();
@@ -256,10 +257,10 @@ public class BattleTests
 				Console.WriteLine( "badge " + badge.GetType() + " " + badge.Status + " use " + badge.UseNow + "/" + badge.UseMax + " partner " + manager.BattlePartner );
 				Console.WriteLine( "monster " + monster.ScreenPosition + " hp " + hp + " player " + manager.Player.ScreenPosition + " " + PlayerState( manager ) );
 				Tap( monster.ScreenPosition );
-				Console.WriteLine( "after tap: " + manager.Player.BattleTouch.TouchCommand + " badge " + badge.Status + " use " + badge.UseNow + " player " + PlayerState( manager ) );
+				Console.WriteLine( "after tap: " + manager.Player.BattleTouch.TouchToScreenPos + " " + manager.Player.BattleTouch.TouchCommand + " badge " + badge.Status + " use " + badge.UseNow + " player " + PlayerState( manager ) );
 				for( int i = 0; i < 12; i++ ) {
 					Host.Run( 5, new Dictionary<int, List<string[]>>() );
-					Console.WriteLine( "  hp " + monster.HP + " monster " + monster.ScreenPosition );
+					Console.WriteLine( "  hp " + monster.HP + " monster " + monster.ScreenPosition + " draw " + monster.DrawPosition + " thick " + monster.Thick + " h " + monster.Height );
 				}
 				Console.WriteLine( "after: hp " + monster.HP + " use " + badge.UseNow+ " monster " + monster.ScreenPosition + " player " + manager.Player.ScreenPosition );
 			} );

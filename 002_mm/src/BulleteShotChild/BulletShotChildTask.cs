@@ -453,6 +453,7 @@ namespace BulleteShotChild
 			}
 
 			hitResult = PsychicUtility.DamageDisplay(mParentPsychics, damageID, DispPosition);
+Console.WriteLine("DBG bullet " + DispPosition + " " + damageID + " " + hitResult);
 
 			if (hitResult != BattleDamage.eResult.NONE)
 			{	
