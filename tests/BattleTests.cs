@@ -213,6 +213,7 @@ public class BattleTests
 	// Badge 0 in the player's first slot: a touch shot (STRAIGHTSHOT_T) with a stock of shots.
 	const int cShotBadge = 0;
 	const int cPartnerBadge = 304;
+	static BadgeParam.ePsychicsType sPartnerPsychics;
 
 	static void SetShotBadge( int inStock, int inAttack )
 	{
@@ -225,6 +226,7 @@ public class BattleTests
 		// Badges work only with a partner beside the player; the partner's badge (304) holds her psychic.
 		PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Shiki;
 		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
+		sPartnerPsychics = partner.PsychicsID;
 		partner.PsychicsID = BadgeParam.ePsychicsType.SHIKI;
 		partner.GaugeType = BadgeParam.eBadgeGaugeType.NORMAL;
 		partner.GaugeBase = 100;
@@ -240,29 +242,92 @@ public class BattleTests
 		badge.GaugeBase = 0;
 		badge.AttackBase = 0;
 		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
-		partner.PsychicsID = BadgeParam.ePsychicsType.None;
+		partner.PsychicsID = sPartnerPsychics;
 		partner.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
 		partner.GaugeBase = 0;
 	}
 
+	// Taps the monster whenever it stands far enough beside the player for the touch shot's angle to
+	// reach it, until a shot hits; gives the taps made and the monster's HP just before the hit.
+	static int ShootUntilHit( BattleManager inManager, BattleBadge inBadge, BattleMonster inMonster, out int outHP )
+	{
+		int taps = 0;
+		outHP = inMonster.HP;
+		int wait = 0;
+		for( int frame = 0; frame < 3600 && inBadge.Psychics.ComboCount == 0; frame++ ) {
+			outHP = inMonster.HP;
+			if( --wait <= 0 && Mathf.Abs( inMonster.DrawPosition.x - inManager.Player.ScreenPosition.x ) > 200f && PlayerState( inManager ) == "Idle" ) {
+				Tap( inMonster.DrawPosition - new Vector2( 0f, inMonster.Height / 2f ) );
+				taps++;
+				wait = 40;
+			}
+			else {
+				Host.Run( 1, new Dictionary<int, List<string[]>>() );
+			}
+		}
+		return taps;
+	}
+
+	// A tap on the monster fires the badge's touch shot; the hit takes off what BattleDamage computes
+	// from the shot's damage data and the psychic's attack.
 	[Fact]
 	public void TouchShotHitsTheEnemy()
+	{
+		try {
+			Encounter( () => SetShotBadge( 99, 10 ), manager => {
+				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
+				BattleMonster monster = (BattleMonster)manager.EnemyList[0];
+				int hp;
+				ShootUntilHit( manager, badge, monster, out hp );
+				Assert.Equal( 1, badge.Psychics.ComboCount );
+				DamageParam.DamageData data = DamageParam.GetDamageParam( DamageParam.eDamageID.STRAIGHT_N_WAVE );
+				int damage = (int)Call( "CalcEnemyDamage", monster, data, badge.Psychics.AttackParam );
+				Assert.True( damage > 0 );
+				Assert.Equal( hp - damage, monster.HP );
+			} );
+		}
+		finally {
+			ClearShotBadge();
+		}
+	}
+
+	// A stock badge starts full and each shot takes one from its stock.
+	[Fact]
+	public void StockBadgeSpendsOnePerShot()
+	{
+		try {
+			Encounter( () => SetShotBadge( 5, 10 ), manager => {
+				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
+				Assert.Equal( BattleBadge.eBadgeState.EXEC, badge.Status );
+				Assert.Equal( 5f, badge.UseMax );
+				Assert.Equal( 5f, badge.UseNow );
+				Tap( new Vector2( 800f, 320f ) );
+				Host.Run( 10, new Dictionary<int, List<string[]>>() );
+				Assert.Equal( 4f, badge.UseNow );
+			} );
+		}
+		finally {
+			ClearShotBadge();
+		}
+	}
+
+	// The monster's HP reaching 0 wins the battle, which ends in the result screen.
+	[Fact( Skip = "Enm006_a at 0 HP stays in BattleManager.EnemyList: the enemy's death (BattleMonster/mm) is not joined yet" )]
+	public void WinningEndsInTheResultScreen()
 	{
 		try {
 			Encounter( () => SetShotBadge( 5, 10 ), manager => {
 				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
 				BattleMonster monster = (BattleMonster)manager.EnemyList[0];
-				Host.Run( 60, new Dictionary<int, List<string[]>>() );
-				int hp = monster.HP;
-				Console.WriteLine( "badge " + badge.GetType() + " " + badge.Status + " use " + badge.UseNow + "/" + badge.UseMax + " partner " + manager.BattlePartner );
-				Console.WriteLine( "monster " + monster.ScreenPosition + " hp " + hp + " player " + manager.Player.ScreenPosition + " " + PlayerState( manager ) );
-				Tap( monster.ScreenPosition );
-				Console.WriteLine( "after tap: " + manager.Player.BattleTouch.TouchToScreenPos + " " + manager.Player.BattleTouch.TouchCommand + " badge " + badge.Status + " use " + badge.UseNow + " player " + PlayerState( manager ) );
-				for( int i = 0; i < 12; i++ ) {
-					Host.Run( 5, new Dictionary<int, List<string[]>>() );
-					Console.WriteLine( "  hp " + monster.HP + " monster " + monster.ScreenPosition + " draw " + monster.DrawPosition + " thick " + monster.Thick + " h " + monster.Height );
+				monster.HP = 1;
+				badge.UseNow = badge.UseMax = 99;
+				int hp;
+				ShootUntilHit( manager, badge, monster, out hp );
+				Assert.True( monster.HP <= 0 );
+				for( int i = 0; i < 20 && Application.loadedLevelName == "Battle"; i++ ) {
+					Host.Run( 60, new Dictionary<int, List<string[]>>() );
 				}
-				Console.WriteLine( "after: hp " + monster.HP + " use " + badge.UseNow+ " monster " + monster.ScreenPosition + " player " + manager.Player.ScreenPosition );
+				Assert.Equal( "BattleResult", Application.loadedLevelName );
 			} );
 		}
 		finally {

@@ -93,6 +93,28 @@ public class EnemyTests : IDisposable
 		Assert.Empty(BattleManager.GetBattleManager.EnemyList);
 	}
 
+	[Fact]
+	public void ZZScratchBoss()
+	{
+		var w = new StreamWriter("/tmp/scratch_boss.txt");
+		try {
+		StartBattle(mm.EMonsterSet.BOS_01);
+		w.WriteLine("field " + BattleField.GetBattleField.GetType().Name + " scene " + Application.loadedLevelName);
+		mm.Monster m = mm.Monster.Factory(mm.EMonster.Boss01_a, 150f, 0f);
+		w.WriteLine("type " + (m == null ? "null" : m.GetType().Name));
+		BattleMonster.AddMonster(BattleMonster.WORLD_ID.UG, m);
+		BattlePlayer player = BattlePlayer.GetBattlePlayer;
+		for (int i = 0; i < 60; i++) {
+			Host.Run(30, new Dictionary<int, List<string[]>>());
+			w.WriteLine(i + " php " + player.HP + " pos " + m.BattleMonster.ScreenPosition + " hp " + m.BattleMonster.HP + " boss " + BattleParam.GetBattleParam.BossNowHP + "/" + BattleParam.GetBattleParam.BossMaxHP + " isboss " + BattleParam.GetBattleParam.IsBossBattle + " phase " + F(m, "_phase") + " seq " + F(m, "_seqBoss01") + " cnt " + F(m, "_cnt") + " fade " + (Global.CameraFade == null ? "null" : Global.CameraFade.CurrentColor.ToString()) + " off " + m.BtlEnm_IsOff());
+			w.Flush();
+		}
+		} catch (Exception e) { w.WriteLine(e.ToString()); throw; }
+		finally { w.Close(); }
+	}
+
+	static object F(object o, string n) { var f = o.GetType().GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance); return f == null ? "?" : f.GetValue(o); }
+
 	class Probe : mm.Fiber
 	{
 		public Probe(uint priority, List<uint> log) : base(priority)

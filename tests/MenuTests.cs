@@ -217,4 +217,81 @@ public class MenuTests : IDisposable
 		Assert.Equal((PlayerParam.eChapterType)2, PlayerParam.GetPlayerParam.ChapterID);
 		Assert.True((bool)Get(screen, "mExitFlg"));
 	}
+
+	// The equipment screen with a cap (item 304, brave 5) twice in stock, picked up from the list.
+	(UIButtonLayout screen, object work) EquipScreenWithCapInHand(ushort brave)
+	{
+		UIButtonLayout screen = Open<UIButtonLayout>("UI", p => {
+			p.Neku.Brave = brave;
+			p.Neku.LevelMax = 1;
+			p.StockItem.StockItemArray[0].ID = 0;
+			p.StockItem.StockItemArray[0].Num = 2;
+		});
+		object work = Get(screen, "Me_Work");
+		Array ctgr = (Array)Get(work, "itmLstCtgr");
+		int sort = (int)Get(screen, "mSortKind");
+		int no = 0;
+		while( (ushort)Get(((Array)Get(work, "itmLst")).GetValue(System.Convert.ToInt32(ctgr.GetValue(sort, no))), "id") != 304 ) no++;
+		Call(Get(work, "selItem"), "Copy", ((Array)Get(work, "itmLst")).GetValue(System.Convert.ToInt32(ctgr.GetValue(sort, no))));
+		Set(screen, "mItemDrugNo", no);
+		Set(screen, "mItemOnDrugging", true);
+		// Released over the first equipment slot.
+		Set(screen, "mItemMovingPosition", new Rect(528f, 88f, 98f, 98f));
+		Release(screen, 577f, 137f, false);
+		Call(screen, "itemlistfunc");
+		Call(work, "ME_SaveGlobalItemData");
+		return (screen, work);
+	}
+
+	[Fact]
+	public void EquipDroppedInASlotChangesTheSavedEquipment()
+	{
+		var (screen, work) = EquipScreenWithCapInHand(10);
+
+		PlayerParam param = PlayerParam.GetPlayerParam;
+		Assert.Equal((ushort)304, param.Neku.Equip.Item[0]);
+		Assert.Equal(1, (int)param.StockItem.StockItemArray[0].Num);
+		Assert.Equal(2, ParameterUtility.GetItemNum(304));
+	}
+
+	[Fact]
+	public void EquipAboveTheBraveLimitIsRefused()
+	{
+		var (screen, work) = EquipScreenWithCapInHand(0);
+
+		PlayerParam param = PlayerParam.GetPlayerParam;
+		Assert.Equal(4, (int)(ushort)Get(work, "errText"));
+		Assert.Equal((ushort)9999, param.Neku.Equip.Item[0]);
+		Assert.Equal(2, (int)param.StockItem.StockItemArray[0].Num);
+	}
+
+	// The field's phone button, as the field's main state reads it, fades to the top menu.
+	[Fact]
+	public void FieldPhoneTapOpensTheTopMenu()
+	{
+		Engine.Reset();
+		Engine.DataFolder = mDataFolder;
+		Engine.Scenes = Host.ReadScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
+		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
+		Global.mGlobal = null;
+		Utility.ChangeLoadLevel("Global");
+		Engine.Frame();
+		// The phone (item 705) in stock; the first chapter's scan lesson already seen, so the field stays.
+		PlayerParam.GetPlayerParam.StockItem.StockItemArray[705 - 304].ID = 705 - 304;
+		PlayerParam.GetPlayerParam.StockItem.StockItemArray[705 - 304].Num = 1;
+		ChapterStub.SetFlag((int)ChapterE1.FLG.tutrial_scan);
+		Global.GetFieldParam().EnterMode = FieldParam.FLD_ENTERMODE.MENU;
+		FieldManager.Enter();
+		for( int i = 0; i < 300; i++ ) Engine.Frame();
+		Assert.Equal("Field", Application.loadedLevelName);
+		FieldPhone phone = GameObject.Find("FieldPhone").GetComponent(typeof(FieldPhone)) as FieldPhone;
+		Vector2 mpos = (Vector2)Get(phone, "mPos");
+		// Inside the button's box around its place on the field.
+		Vector3 screen = Camera.main.WorldToScreenPoint(FieldManager.FieldToWorldPos(mpos + new Vector2(14f, 28f)));
+		Engine.Touch(screen.x, screen.y, TouchPhase.Began);
+		Engine.Frame();
+		Engine.Touch(screen.x, screen.y, TouchPhase.Ended);
+		for( int i = 0; i < 120; i++ ) Engine.Frame();
+		Assert.Equal("UI_Top", Application.loadedLevelName);
+	}
 }

@@ -1,7 +1,9 @@
 /// <summary>
-/// The badge table: one BadgeData per badge, looked up by badge number (0 to cBadgeMax-1, and the
-/// extra badges by their all-item number from cExtraBadgeOffset). The first commit holds none of
-/// the table's values, so every entry starts blank: no psychic, no gauge, no ability, level 1.
+/// The badge table: one BadgeData per badge, looked up by badge number (0 to cBadgeMax-1, the
+/// partner badges after them, and the extra badges by their all-item number from cExtraBadgeOffset,
+/// whose rows follow the partners' as UIBadgeLayout.MB_MstBdg_SetAll reads them). The first commit
+/// holds none of the table's values, so every entry starts blank: no psychic, no gauge, no ability,
+/// level 1.
 /// </summary>
 public class BadgeParam
 {
@@ -212,15 +214,24 @@ public class BadgeParam
 		}
 	}
 
+	// Shiki 304, Joshua 305 and 306, Beat 307 (BattleBadgePartner.CreateBadgePartnerObject).
+	private const int cPartnerBadgeMax = 4;
+
 	private static BadgeData[] sBadgeDataTable = CreateTable();
 
 	private static BadgeData[] CreateTable()
 	{
-		BadgeData[] table = new BadgeData[ Item.ItemParam.cBadgeAllMax ];
+		BadgeData[] table = new BadgeData[ Item.ItemParam.cBadgeAllMax + cPartnerBadgeMax ];
 		for( int i = 0; i < table.Length; i++ ){
-			// NameID counts from 1; callers take NameID - 1 as the badge's text and picture number.
-			table[ i ] = new BadgeData( i + 1 );
+			// NameID counts from 1; callers take NameID - 1 as the badge's text and picture number,
+			// which for the extra badges follows the regular ones (900 is picture 304).
+			table[ i ] = new BadgeData( ( i < Item.ItemParam.cBadgeMax + cPartnerBadgeMax ? i : i - cPartnerBadgeMax ) + 1 );
 		}
+		// The partner badges carry their partner's psychic (BattleBadge.SetUpPsychic).
+		table[ 304 ].PsychicsID = ePsychicsType.SHIKI;
+		table[ 305 ].PsychicsID = ePsychicsType.JOSHUA_A;
+		table[ 306 ].PsychicsID = ePsychicsType.JOSHUA_B;
+		table[ 307 ].PsychicsID = ePsychicsType.BEAT;
 		return table;
 	}
 
@@ -230,7 +241,7 @@ public class BadgeParam
 	public static BadgeData GetBadgeData( int inBadgeID )
 	{
 		if( inBadgeID >= Item.ItemParam.cExtraBadgeOffset ){
-			return sBadgeDataTable[ Item.ItemParam.cBadgeMax + inBadgeID - Item.ItemParam.cExtraBadgeOffset ];
+			return sBadgeDataTable[ Item.ItemParam.cBadgeMax + cPartnerBadgeMax + inBadgeID - Item.ItemParam.cExtraBadgeOffset ];
 		}
 		return sBadgeDataTable[ inBadgeID ];
 	}

@@ -27,6 +27,8 @@ public class FieldCamera : MonoBehaviour
 			cameraObject = this.gameObject.AddComponent<Camera>();
 		}
 		cameraObject.rect = CalcCamera.GetiPhoneAspectRect();
+		// The view's half-width in field pixels (FieldBadge, FieldPhone and FieldScanFukidasi read it so).
+		cameraObject.orthographicSize = Global.GetVariable.CameraSize;
 		// The scene's main camera: touches become field positions through Camera.main.
 		this.gameObject.tag = "MainCamera";
 
@@ -106,6 +108,7 @@ public class FieldCamera : MonoBehaviour
 
 	private void State_Setup()
 	{
+		MapChange();
 		mStateFunc.SetState("Ready");
 	}
 

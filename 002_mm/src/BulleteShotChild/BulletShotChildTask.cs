@@ -453,7 +453,6 @@ namespace BulleteShotChild
 			}
 
 			hitResult = PsychicUtility.DamageDisplay(mParentPsychics, damageID, DispPosition);
-Console.WriteLine("DBG bullet " + DispPosition + " " + damageID + " " + hitResult);
 
 			if (hitResult != BattleDamage.eResult.NONE)
 			{	
