@@ -56,7 +56,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 		}
         // Library messages may come without a leading colour tag. Anything not starting with '['
         // gets the dark text colour, so "Sold out" becomes "[#1C1C1C]Sold out".
-        if (GuardProbe.Hit(errstr, "UIBadgeLayout.4:59").ToCharArray()[0] != '[')
+        if (errstr.ToCharArray()[0] != '[')
         {
           errstr = "[#1C1C1C]" + errstr;
         }

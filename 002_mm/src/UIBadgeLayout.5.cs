@@ -570,7 +570,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 				string classMessage = MENU_SYSTEM_.GetMessage(19 + Mb_Work.selBdg.bdgclass);
 				// Some messages carry their own colour tag. Black is prefixed only when they do
 				// not start with '['.
-				if (GuardProbe.Hit(classMessage, "UIBadgeLayout.5:573").ToCharArray()[0] != '[')
+				if (classMessage != string.Empty && classMessage.ToCharArray()[0] != '[')
 				{
 					classMessage = "[#000000]" + classMessage;
 				}
@@ -615,7 +615,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					var bootLimit = S_GetLimit((ushort)Mb_Work.selBdg.bootBase, (ushort)Mb_Work.selBdg.bootAdd, (ushort)Mb_Work.selBdg.nowLv);
 					var bootTime = NumDivide2_frm(bootLimit);
 					string bootMessage = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(62), (uint)bootTime.x, (uint)bootTime.y);
-					if (GuardProbe.Hit(bootMessage, "UIBadgeLayout.5:618").ToCharArray()[0] != '[')
+					if (bootMessage.ToCharArray()[0] != '[')
 					{
 						bootMessage = "[#000000]" + bootMessage;
 					}
@@ -635,7 +635,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					var rebootLimit = S_GetLimit((ushort)Mb_Work.selBdg.rebootBase, (ushort)Mb_Work.selBdg.rebootAdd, (ushort)Mb_Work.selBdg.nowLv);
 					var rebootTime = NumDivide2_frm(rebootLimit);
 					string rebootMessage = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(64), (uint)rebootTime.x, (uint)rebootTime.y);
-					if (GuardProbe.Hit(rebootMessage, "UIBadgeLayout.5:638").ToCharArray()[0] != '[')
+					if (rebootMessage.ToCharArray()[0] != '[')
 					{
 						rebootMessage = "[#000000]" + rebootMessage;
 					}
@@ -653,7 +653,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 
 				string help1Message = MENU_BDGHELP1_.GetMessage((int)(0u + nameIndex));
 
-				if (GuardProbe.Hit(help1Message, "UIBadgeLayout.5:656").ToCharArray()[0] == '[')
+				if (help1Message != string.Empty && help1Message.ToCharArray()[0] == '[')
 				{
 					help1text.Text = help1Message;
 				}

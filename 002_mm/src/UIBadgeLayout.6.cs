@@ -77,7 +77,7 @@ public partial class UIBadgeLayout : MonoBehaviour {
 		string msg = MENU_HELPMESS_.GetMessage( 34+Mb_Work.helpPage );
 		// Messages that already start with a colour tag keep their own colour; others get the
 		// default dark grey. An empty message would fail here.
-		if ( GuardProbe.Hit(msg, "UIBadgeLayout.6:80").ToCharArray()[0] == '[' ) {
+		if ( msg.ToCharArray()[0] == '[' ) {
 			helpwintext[2].Text = msg;
 		}
 		else {

@@ -172,7 +172,7 @@ public partial class UIButtonLayout : MonoBehaviour
 						// Messages that already begin with '[' carry their own colour tag and are
 						// used as is; others get the black prefix. An empty message throws here
 						// because index 0 does not exist.
-						if (GuardProbe.Hit(message, "UIButtonLayout.4:175").ToCharArray()[0] == '[')
+						if (message.ToCharArray()[0] == '[')
 						{
 							help2text.Text = message;
 						}
@@ -192,7 +192,7 @@ public partial class UIButtonLayout : MonoBehaviour
 					if (Me_Work.selItem.abilityFlg == 1)
 					{
 						string message2 = MENU_ABILITYHELP_.GetMessage(0 + Me_Work.selItem.ablID);
-						if (GuardProbe.Hit(message2, "UIButtonLayout.4:195").ToCharArray()[0] == '[')
+						if (message2.ToCharArray()[0] == '[')
 						{
 							help2text.Text = message2;
 						}
@@ -224,7 +224,7 @@ public partial class UIButtonLayout : MonoBehaviour
 				else if (Me_Work.selItem.type == 7)
 				{
 					string message3 = MENU_EXTRATREASUREHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (GuardProbe.Hit(message3, "UIButtonLayout.4:227").ToCharArray()[0] == '[')
+					if (message3.ToCharArray()[0] == '[')
 					{
 						help1text.Text = message3;
 					}
@@ -233,7 +233,7 @@ public partial class UIButtonLayout : MonoBehaviour
 						help1text.Text = "[#000000]" + message3;
 					}
 					message3 = MENU_EXTRATREASURETIPS_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (GuardProbe.Hit(message3, "UIButtonLayout.4:236").ToCharArray()[0] == '[')
+					if (message3.ToCharArray()[0] == '[')
 					{
 						help2text.Text = message3;
 					}
@@ -245,7 +245,7 @@ public partial class UIButtonLayout : MonoBehaviour
 				else
 				{
 					string message4 = MENU_TREASUREHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (GuardProbe.Hit(message4, "UIButtonLayout.4:248").ToCharArray()[0] == '[')
+					if (message4.ToCharArray()[0] == '[')
 					{
 						help1text.Text = message4;
 					}
@@ -254,7 +254,7 @@ public partial class UIButtonLayout : MonoBehaviour
 						help1text.Text = "[#000000]" + message4;
 					}
 					message4 = MENU_TREASURETIPS_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (GuardProbe.Hit(message4, "UIButtonLayout.4:257").ToCharArray()[0] == '[')
+					if (message4.ToCharArray()[0] == '[')
 					{
 						help2text.Text = message4;
 					}

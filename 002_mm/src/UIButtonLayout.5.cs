@@ -587,7 +587,7 @@ public partial class UIButtonLayout : MonoBehaviour
 		string message = MENU_HELPMESS_.GetMessage(54 + (int)this.Me_Work.helpPage);
 		// A body message that already starts with a colour tag keeps its own colour; any other
 		// body message gets the default grey.
-		if (GuardProbe.Hit(message, "UIButtonLayout.5:590").ToCharArray()[0] == '[')
+		if (message.ToCharArray()[0] == '[')
 		{
 			this.helpwintext[2].Text = message;
 		}

@@ -16,7 +16,7 @@ public partial class UIButtonLayout : MonoBehaviour
         string message_ = (MENU_SYSTEM_.GetMessage(216 + ((Me_Work.errText - 1) * 2)) + "\n\n") + MENU_SYSTEM_.GetMessage(217 + ((Me_Work.errText - 1) * 2));
         // A message that does not start with a colour tag gets a dark grey one. An empty message
         // would throw here, because index 0 does not exist.
-        if (GuardProbe.Hit(message_, "UIButtonLayout.6:19").ToCharArray()[0] != '[')
+        if (message_.ToCharArray()[0] != '[')
         {
             message_ = "[" + "#1C1C1C" + "]" + message_;
         }

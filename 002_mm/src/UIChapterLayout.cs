@@ -605,7 +605,7 @@ public class UIChapterLayout : MonoBehaviour {
             // Each chapter has two messages at 88+2·curPos, placed after the 4·22 = 88 condition
             // lines.
             string tmp = MENU_REPORTQUEST_.GetMessage(88+Ms_Work.curPos*2);
-            if( GuardProbe.Hit(tmp, "UIChapterLayout:608").ToCharArray()[0] != '[' ) {
+            if( tmp != string.Empty && tmp.ToCharArray()[0] != '[' ) {
                 tmp = "[#1C1C1C]" + tmp;
             }
             reptext[1].Text = "[#1C1C1C]"+tmp;
@@ -617,7 +617,7 @@ public class UIChapterLayout : MonoBehaviour {
 
         {
             string tmp = MENU_REPORTQUEST_.GetMessage(88+Ms_Work.curPos*2+1);
-            if( GuardProbe.Hit(tmp, "UIChapterLayout:620").ToCharArray()[0] != '[' ) {
+            if( tmp != string.Empty && tmp.ToCharArray()[0] != '[' ) {
                 tmp = "[#1C1C1C]" + tmp;
             }
             reptext[2].Text = tmp;
@@ -627,7 +627,7 @@ public class UIChapterLayout : MonoBehaviour {
 
         {
             string tmp = MENU_REPORTQUEST_.GetMessage(132);
-            if( GuardProbe.Hit(tmp, "UIChapterLayout:630").ToCharArray()[0] != '[' ) {
+            if( tmp != string.Empty && tmp.ToCharArray()[0] != '[' ) {
                 tmp = "[#FFFFF3]" + tmp;
             }
             reptext[3].Text = tmp;
@@ -642,7 +642,7 @@ public class UIChapterLayout : MonoBehaviour {
             // Four condition lines per chapter at 4·curPos+i. An empty line hides its slot.
             tmpstr = MENU_REPORTQUEST_.GetMessage(0+Ms_Work.curPos*4+i);
             if( tmpstr != string.Empty && tmpstr != null ) {
-                if( GuardProbe.Hit(tmpstr, "UIChapterLayout:645").ToCharArray()[0] != '[' ) {
+                if( tmpstr.ToCharArray()[0] != '[' ) {
                     tmpstr = "[#000000]" + tmpstr;
                 }
                 reptext[4+i].Text = tmpstr;
@@ -1253,7 +1253,7 @@ public class UIChapterLayout : MonoBehaviour {
             tmpstr = MENU_REPORT_.GetMessage(176+Ms_Work.curPos);
             // A colour tag is prefixed only when the text does not already start with one. The
             // text must be non-empty, because its first character is read.
-            if( GuardProbe.Hit(tmpstr, "UIChapterLayout:1256").ToCharArray()[0] != '[' ) {
+            if( tmpstr.ToCharArray()[0] != '[' ) {
                 tmpstr = "[#000000]" + tmpstr;
             }
             repwintext[(int)REPTEXT_.TITLE].Text = tmpstr;
@@ -1273,7 +1273,7 @@ public class UIChapterLayout : MonoBehaviour {
             // The page index must stay below 8, and each chapter's page count in reportPageNum is
             // at most 6.
             tmpstr = MENU_REPORT_.GetMessage(0+Ms_Work.curPos*8+Ms_Work.helpPage);
-            if( GuardProbe.Hit(tmpstr, "UIChapterLayout:1276").ToCharArray()[0] != '[' ) {
+            if( tmpstr.ToCharArray()[0] != '[' ) {
                 tmpstr = "[#000000]" + tmpstr;
             }
             repwintext[(int)REPTEXT_.COMMENT].Text = tmpstr;
@@ -1290,7 +1290,7 @@ public class UIChapterLayout : MonoBehaviour {
         {
             string tmpstr;
             tmpstr = MENU_REPORT_.GetMessage(176+Ms_Work.curPos);
-            if( GuardProbe.Hit(tmpstr, "UIChapterLayout:1293").ToCharArray()[0] != '[' ) {
+            if( tmpstr.ToCharArray()[0] != '[' ) {
                 tmpstr = "[#000000]" + tmpstr;
             }
             repwintext[(int)REPTEXT_.TITLE].Text = tmpstr;
@@ -1301,7 +1301,7 @@ public class UIChapterLayout : MonoBehaviour {
         {
             string tmpstr;
             tmpstr = MENU_REPORT_.GetMessage(0+Ms_Work.curPos*8+Ms_Work.helpPage);
-            if( GuardProbe.Hit(tmpstr, "UIChapterLayout:1304").ToCharArray()[0] != '[' ) {
+            if( tmpstr.ToCharArray()[0] != '[' ) {
                 tmpstr = "[#000000]" + tmpstr;
             }
             repwintext[(int)REPTEXT_.COMMENT].Text = tmpstr;
@@ -1447,7 +1447,7 @@ public class UIChapterLayout : MonoBehaviour {
         helpwintext[(int)HELPTEXT_.TITLE].Text = "[#000000]"+MENU_HELPMESS_.GetMessage(93+helpPage).Replace("\n",string.Empty);
         {
             string tmpstr = MENU_HELPMESS_.GetMessage(97+helpPage);
-            if( GuardProbe.Hit(tmpstr, "UIChapterLayout:1450").ToCharArray()[0] == '[' ){
+            if( tmpstr.ToCharArray()[0] == '[' ){
                 helpwintext[(int)HELPTEXT_.COMMNENT].Text = tmpstr;
             }else{
                 helpwintext[(int)HELPTEXT_.COMMNENT].Text = "[#1C1C1C]" + tmpstr;

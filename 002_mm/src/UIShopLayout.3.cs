@@ -205,7 +205,7 @@ public partial class UIShopLayout : MonoBehaviour
 					text = MENU_BDGHELP1_.GetMessage(0 + index);
 					// Help text that already starts with a markup tag keeps its own colour. Only
 					// plain text gets the black colour prefix.
-					if (GuardProbe.Hit(text, "UIShopLayout.3:208").ToCharArray()[0] == '[')
+					if (text.ToCharArray()[0] == '[')
 					{
 						this.detailtext[5].Text = text;
 					}
@@ -371,7 +371,7 @@ public partial class UIShopLayout : MonoBehaviour
 					}
 					
 					text = MENU_BDGHELP1_.GetMessage(0 + bidx);
-					if (GuardProbe.Hit(text, "UIShopLayout.3:374").ToCharArray()[0] == '[')
+					if (text.ToCharArray()[0] == '[')
 					{
 						this.detailtext[5].Text = text;
 					}
@@ -566,7 +566,7 @@ public partial class UIShopLayout : MonoBehaviour
 						this.detailtext[6].Text = "[#000000]" + MENU_ABILITYNAME_.GetMessage(0 + (int)Item.ItemParam.GetEquipData(index).AbilityID);
 						
 						text = MENU_ABILITYHELP_.GetMessage(0 + (int)Item.ItemParam.GetEquipData(index).AbilityID);
-						if (GuardProbe.Hit(text, "UIShopLayout.3:569").ToCharArray()[0] == '[')
+						if (text.ToCharArray()[0] == '[')
 						{
 							this.detailtext[8].Text = text;
 						}
@@ -582,7 +582,7 @@ public partial class UIShopLayout : MonoBehaviour
 					}
 					
 					text = MENU_ITEMHELP_.GetMessage(0 + index);
-					if (GuardProbe.Hit(text, "UIShopLayout.3:585").ToCharArray()[0] != '[')
+					if (text.ToCharArray()[0] != '[')
 					{
 						text = "[#000000]" + text;
 					}
@@ -653,7 +653,7 @@ public partial class UIShopLayout : MonoBehaviour
 					this.detailtext[0].Text = "[#000000]" + MENU_SYSTEM_.GetMessage(72);
 					
 					text = MENU_FOODHELP_.GetMessage(0 + index);
-					if (GuardProbe.Hit(text, "UIShopLayout.3:656").ToCharArray()[0] != '[')
+					if (text.ToCharArray()[0] != '[')
 					{
 						text = "[#000000]" + text;
 					}
@@ -676,7 +676,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// with the base sync and the added value.
 					text = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(206 + (int)Item.ItemParam.GetFoodData(index).TargetParamID),
 						new object[]{ (uint)Item.ItemParam.GetFoodData(index).BaseSync, (uint)Item.ItemParam.GetFoodData(index).AddValue });
-					if (GuardProbe.Hit(text, "UIShopLayout.3:679").ToCharArray()[0] != '[')
+					if (text.ToCharArray()[0] != '[')
 					{
 						text = "[#000000]" + text;
 					}
@@ -747,7 +747,7 @@ public partial class UIShopLayout : MonoBehaviour
 					this.detailtext[0].Text = "[#000000]" + MENU_SYSTEM_.GetMessage(72);
 					
 					text = MENU_EXTRAFOODHELP_.GetMessage(0 + index);
-					if (GuardProbe.Hit(text, "UIShopLayout.3:750").ToCharArray()[0] != '[')
+					if (text.ToCharArray()[0] != '[')
 					{
 						text = "[#000000]" + text;
 					}
@@ -767,7 +767,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// Extra food always shows one fixed effect message instead of a per-target
 					// one.
 					text = MENU_SYSTEM_.GetMessage(212);
-					if (GuardProbe.Hit(text, "UIShopLayout.3:770").ToCharArray()[0] != '[')
+					if (text.ToCharArray()[0] != '[')
 					{
 						text = "[#000000]" + text;
 					}
@@ -836,7 +836,7 @@ public partial class UIShopLayout : MonoBehaviour
 					this.detailtext[0].Text = "[#000000]" + MENU_SYSTEM_.GetMessage(73);
 					
 					text = MENU_TREASUREHELP_.GetMessage(0 + index);
-					if (GuardProbe.Hit(text, "UIShopLayout.3:839").ToCharArray()[0] == '[')
+					if (text.ToCharArray()[0] == '[')
 					{
 						this.detailtext[1].Text = text;
 					}

@@ -623,7 +623,7 @@ public partial class UIShopLayout : MonoBehaviour
 
                         // A default black colour tag is added unless the text already starts with
                         // a markup tag.
-                        if (GuardProbe.Hit(tempstr, "UIShoplayout.6:626").ToCharArray()[0] != '[')
+                        if (tempstr.ToCharArray()[0] != '[')
                         {
                             tempstr = "[#000000]" + tempstr;
                         }
@@ -663,7 +663,7 @@ public partial class UIShopLayout : MonoBehaviour
                             tempstr = UITextControl.Sprintf(MENU_SHOP_.GetMessage(133), new object[] { MENU_ITEMNAME_.GetMessage(0 + id) });
                         }
 
-                        if (GuardProbe.Hit(tempstr, "UIShoplayout.6:666").ToCharArray()[0] != '[')
+                        if (tempstr != string.Empty && tempstr.ToCharArray()[0] != '[')
                         {
                             tempstr = "[#000000]" + tempstr;
                         }
@@ -701,7 +701,7 @@ public partial class UIShopLayout : MonoBehaviour
 							tempstr = UITextControl.Sprintf(MENU_SHOP_.GetMessage(134), new object[] { MENU_ITEMNAME_.GetMessage(0 + id) });
 						}
 
-						if (GuardProbe.Hit(tempstr, "UIShoplayout.6:704").ToCharArray()[0] != '[')
+						if (tempstr != string.Empty && tempstr.ToCharArray()[0] != '[')
 						{
 							tempstr = "[#000000]" + tempstr;
 						}
@@ -723,7 +723,7 @@ public partial class UIShopLayout : MonoBehaviour
 
                     {
                         string tempstr = MENU_SYSTEM_.GetMessage(265);
-                        if (GuardProbe.Hit(tempstr, "UIShoplayout.6:726").ToCharArray()[0] != '[')
+                        if (tempstr.ToCharArray()[0] != '[')
                         {
                             tempstr = "[#000000]" + tempstr;
                         }

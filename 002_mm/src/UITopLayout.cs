@@ -1164,7 +1164,7 @@ new UITopLayout.subseq(this.S_SeqFadeIn),new UITopLayout.subseq(this.S_SeqWait),
 	{
 		this.helpwintext[0].Text = "[#000000]" + MENU_HELPMESS_.GetMessage(0 + Mt_Work.helpPage).Replace("\n", string.Empty);
 		string message = MENU_HELPMESS_.GetMessage(8 + Mt_Work.helpPage);
-		if (GuardProbe.Hit(message, "UITopLayout:1167").ToCharArray()[0] == '[')
+		if (message.ToCharArray()[0] == '[')
 		{
 			this.helpwintext[2].Text = message;
 		}
