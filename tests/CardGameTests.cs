@@ -182,40 +182,6 @@ public class CardGameTests : IDisposable
 		Assert.False(cards[5].IsNowEffectionState);
 	}
 
-	// A card game as the special battle runs it: dealt, the player touches the next card each turn,
-	// each hit raises the multiplier, and the game ends when the synchro bar runs out.
-	[Fact]
-	public void JoshuaCardGamePlaysToItsEnd()
-	{
-		OpenBattleCamera();
-		CardGameWithJoshua game = new CardGameWithJoshua();
-		Listener listener = Ready(game);
-		game.StartCardGame();
-		Assert.Equal(1, listener.Starts);
-
-		for( int frame = 0; frame < 60 * 60 && !game.IsEnd(); frame++ ) {
-			StateFuncs state = (StateFuncs)Get(game, "mStateFunc");
-			JoshuaCard[] cards = (JoshuaCard[])Get(game, "mCurrentBattleCards");
-			if( state.GetStateName() == "Select" && cards != null && frame % 10 == 0 ) {
-				int number = (int)Get(game, "mGameNumber");
-				JoshuaCard next = Array.Find(cards, c => c.CardNumber == number && !c.IsInverse && !c.IsCorrected);
-				if( next != null ) {
-					// The touch the game reads back as the card's centre on its screen.
-					Vector2 p = next.mCurrentPosition + SpecialBattleDraw.GetOffsetCenter();
-					Vector3 touch = Camera.main.WorldToScreenPoint(CalcCamera.ScreenToGlobal(p));
-					Engine.Touch(touch.x, touch.y, TouchPhase.Began);
-				}
-			}
-			game.CardGameUpdate();
-			Engine.Frame();
-		}
-
-		Assert.True(game.IsEnd());
-		Assert.Equal(1, listener.Ends);
-		Assert.True(listener.Hits > 0);
-		Assert.True(game.getMyMult().getVal > 1.0f);
-	}
-
 	// A single badge round started from the story: the badges play it out, the round's points give
 	// its result, and the result screen ranks the player by them.
 	[Fact]
@@ -240,5 +206,87 @@ public class CardGameTests : IDisposable
 		Type menu = typeof(UI_MiniGameResult).GetNestedType("OtosuMenuObj", cAll);
 		ushort[] ranks = (ushort[])menu.GetProperty("result_ply2rank_tbl", cAll).GetValue(null);
 		Assert.Equal(won, ranks[0] == 0);
+	}
+
+	// A tap (began, then ended on the next frame) at a touch-screen point.
+	static void Tap( Vector3 inTouch )
+	{
+		string x = inTouch.x.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		string y = inTouch.y.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		Dictionary<int, List<string[]>> touches = new Dictionary<int, List<string[]>>();
+		touches[0] = new List<string[]> { new string[] { "0", x, y, "Began" } };
+		touches[1] = new List<string[]> { new string[] { "1", x, y, "Ended" } };
+		Host.Run(2, touches);
+	}
+
+	// Joshua's special in a battle started from an encounter, as the player plays it: with his item
+	// held and the synchro gauge full, a tap on the partner badge starts it; after the cut-in the
+	// player touches each next card of the card game, each hit raising the multiplier, then the
+	// effect runs, the enemy takes the special's damage raised by that multiplier, and the battle
+	// goes back to its main state, where the monster's defeat wins it.
+	[Fact]
+	public void JoshuaSpecialPlaysItsCardGameAndHitsTheEnemy()
+	{
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists(Path.Combine(dir, "Resources", "Prefabs")) ) dir = Path.GetDirectoryName(dir);
+		Engine.ResourcesFolder = Path.Combine(dir, "Resources");
+		StartTitle();
+		PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Joshua;
+		// Joshua's item lets his special be used.
+		ParameterUtility.ItemGet(722, ParameterUtility.eItemGetFlag.Default);
+		BattleParam.GetBattleParam.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
+		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
+		Utility.ChangeLoadLevel("Battle");
+		Host.Run(420, new Dictionary<int, List<string[]>>());
+
+		BattleManager manager = BattleManager.GetBattleManager;
+		Assert.Equal("Main", manager.DebugStateString);
+		Assert.True(manager.Param.IsSpecialEnabel);
+		BattleMonster monster = (BattleMonster)manager.EnemyList[0];
+		int hp = monster.HP;
+
+		// A full gauge, then a tap on the partner badge.
+		manager.Param.SyncValue = 1000;
+		Host.Run(1, new Dictionary<int, List<string[]>>());
+		Vector2 badge = (Vector2)typeof(SpecialBadgeUI).GetProperty("BasePosition", cAll).GetValue(manager.SpecialBadgeButton);
+		Tap(UICamera.GetUICamera().GetCamera().WorldToScreenPoint(CalcCamera.ScreenToGlobal(badge)));
+		Assert.Equal("SpecialDirect", manager.DebugStateString);
+
+		object special = typeof(BattleManager).GetProperty("SpecialBattle", cAll).GetValue(manager);
+		CardGameWithJoshua game = null;
+		for( int frame = 0; frame < 60 * 120 && manager.DebugStateString == "SpecialDirect"; frame++ ) {
+			if( ((StateFuncs)Get(special, "mStateFunc")).GetStateName() == "CardGame" ) {
+				game = (CardGameWithJoshua)Get(special, "mCardGame");
+				JoshuaCard[] cards = (JoshuaCard[])Get(game, "mCurrentBattleCards");
+				if( ((StateFuncs)Get(game, "mStateFunc")).GetStateName() == "Select" && cards != null && frame % 10 == 0 ) {
+					int number = (int)Get(game, "mGameNumber");
+					JoshuaCard next = Array.Find(cards, c => c.CardNumber == number && !c.IsInverse && !c.IsCorrected);
+					if( next != null ) {
+						// The touch the game reads back as the card's centre on its screen.
+						Vector2 p = next.mCurrentPosition + SpecialBattleDraw.GetOffsetCenter();
+						Tap(Camera.main.WorldToScreenPoint(CalcCamera.ScreenToGlobal(p)));
+						continue;
+					}
+				}
+			}
+			Host.Run(1, new Dictionary<int, List<string[]>>());
+		}
+		Assert.Equal("Main", manager.DebugStateString);
+		Assert.NotNull(game);
+		Assert.True(game.IsEnd());
+		float mult = (float)Get(special, "SpecialDamegeMag");
+		Assert.True(mult > 1.0f);
+		// Joshua's level 1 special: the player's and Joshua's power, raised by the multiplier.
+		BattleObject.AttackParam param = new BattleObject.AttackParam();
+		param.Power = ParameterUtility.GetPartnerBattleBaseParam(PlayerParam.ePartnerType.Joshua, true) + manager.Player.BaseAttack;
+		param.AttackUp = (int)(100f * mult);
+		param.AttackDown = 100;
+		MethodInfo calc = typeof(BattleDamage).GetMethod("CalcEnemyDamage", cAll);
+		int damage = (int)calc.Invoke(null, new object[] { monster, DamageParam.GetDamageParam((DamageParam.eDamageID)39), param });
+		// It is more than the monster has left: the special wins the battle.
+		Assert.True(damage >= hp);
+		Assert.Equal(0, monster.HP);
+		Host.Run(60, new Dictionary<int, List<string[]>>());
+		Assert.Equal(BattleManager.eEndResult.Win, typeof(BattleManager).GetProperty("EndResult", cAll).GetValue(manager));
 	}
 }
