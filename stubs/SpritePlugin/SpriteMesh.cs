@@ -43,7 +43,16 @@ public class SpriteMesh
 			}
 			return mMaterial;
 		}
-		set { mMaterial = value; }
+		set
+		{
+			mMaterial = value;
+			// The sprite draws through its object's renderer, which holds the material.
+			Renderer r = mSprite.GetComponent<Renderer>();
+			if( r == null ) {
+				r = mSprite.gameObject.AddComponent<MeshRenderer>();
+			}
+			r.sharedMaterial = value;
+		}
 	}
 
 	public Texture texture
