@@ -311,14 +311,33 @@ public class BattleTests
 		}
 	}
 
-	// The monster's HP reaching 0 wins the battle, which ends in the result screen.
-	[Fact( Skip = "Enm006_a at 0 HP stays in BattleManager.EnemyList: the enemy's death (BattleMonster/mm) is not joined yet" )]
+	// The monster's HP reaching 0 by the player's shot wins the battle (its boss gauge runs out), which
+	// ends in the result screen. The monster's experience (at Normal, 100%) levels the player up from
+	// one point short, and its drop (a sure rate at the player's luck) is the battle's prize; the
+	// player's save data holds the new level and experience and the save file keeps them.
+	[Fact]
 	public void WinningEndsInTheResultScreen()
 	{
+		const int cExp = 40;
+		const int cPrize = 5;
 		try {
-			Encounter( () => SetShotBadge( 5, 10 ), manager => {
+			Encounter( () => {
+				SetShotBadge( 5, 10 );
+				PlayerParam.GetPlayerParam.Neku.Exp = 1;
+				// The field scan hands the player's luck to the battle.
+				BattleParam.GetBattleParam.Luck = PlayerParam.GetPlayerParam.Neku.Luck;
+			}, manager => {
 				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
 				BattleMonster monster = (BattleMonster)manager.EnemyList[0];
+				string[] values = new string[Enum.GetValues( typeof( mm.Params.Member ) ).Length];
+				for( int i = 0; i < values.Length; i++ ) values[i] = monster.Param[(mm.Params.Member)i];
+				values[(int)mm.Params.Member.Exp] = cExp.ToString();
+				values[(int)mm.Params.Member.MM_DROP_RATE_NORMAL] = "10000";
+				values[(int)mm.Params.Member.MM_DROP_ITEM_NORMAL] = cPrize.ToString();
+				monster.Param = new mm.Params.Param( values );
+				int level = PlayerParam.GetPlayerParam.Neku.LevelNow;
+				Assert.Equal( PlayerParam.eDifficultyType.Normal, BattleParam.GetBattleParam.Difficulty );
+
 				monster.HP = 1;
 				badge.UseNow = badge.UseMax = 99;
 				int hp;
@@ -328,10 +347,83 @@ public class BattleTests
 					Host.Run( 60, new Dictionary<int, List<string[]>>() );
 				}
 				Assert.Equal( "BattleResult", Application.loadedLevelName );
+
+				BattleParam param = BattleParam.GetBattleParam;
+				PlayerParam.NekuData neku = PlayerParam.GetPlayerParam.Neku;
+				Assert.Equal( level + 1, neku.LevelNow );
+				Assert.Equal( PlayerParam.PlayerGetNextExp( (uint)neku.LevelMax ), neku.Exp );
+				Assert.Equal( cPrize, param.Prize[0].ID );
+				Assert.Equal( 1, param.Prize[0].Num );
+
+				Assert.Equal( SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.AutoSaveProcess() );
+				neku.LevelNow = 1;
+				neku.Exp = 0;
+				Assert.Equal( SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess() );
+				Assert.Equal( level + 1, PlayerParam.GetPlayerParam.Neku.LevelNow );
+				Assert.Equal( PlayerParam.PlayerGetNextExp( (uint)neku.LevelMax ), PlayerParam.GetPlayerParam.Neku.Exp );
 			} );
 		}
 		finally {
 			ClearShotBadge();
 		}
+	}
+
+	// The touch at a position of the UI camera's screen.
+	static Vector2 UITouch( Vector2 inScreenPos )
+	{
+		UICamera ui = UICamera.GetUICamera();
+		Rect draw = ui.GetDrawScreenRect();
+		Rect pixel = ui.GetCamera().pixelRect;
+		return new Vector2( pixel.x + pixel.width * ( inScreenPos.x - draw.xMin ) / draw.width,
+			pixel.y + pixel.height * ( 1f - ( inScreenPos.y - draw.yMin ) / draw.height ) );
+	}
+
+	static void TapAt( Vector2 inTouch )
+	{
+		string x = inTouch.x.ToString( System.Globalization.CultureInfo.InvariantCulture );
+		string y = inTouch.y.ToString( System.Globalization.CultureInfo.InvariantCulture );
+		Dictionary<int, List<string[]>> touches = new Dictionary<int, List<string[]>>();
+		touches[0] = new List<string[]> { new string[] { "0", x, y, "Began" } };
+		touches[1] = new List<string[]> { new string[] { "1", x, y, "Ended" } };
+		Host.Run( 2, touches );
+	}
+
+	// The player's HP reaching 0 loses the battle: with the item that allows a retry (739) held, the
+	// game-over screen's menu comes up, and its first row (retry), tapped to pick and tapped again to
+	// decide, loads the same battle again from its start.
+	[Fact]
+	public void LosingEndsInTheGameOverScreenAndItsRetry()
+	{
+		Encounter( () => ParameterUtility.ItemGet( 739, ParameterUtility.eItemGetFlag.Default ), manager => {
+			BattleObject.AttackParam atk = new BattleObject.AttackParam();
+			atk.Power = 10000;
+			atk.AttackUp = 100;
+			atk.AttackDown = 100;
+			for( int i = 0; i < 600 && manager.Player.HP > 0; i++ ) {
+				BattleDamage.DirectDamage( DamageParam.eDamageID.SWORD_00, atk, manager.Player.ScreenPosition );
+				Host.Run( 1, new Dictionary<int, List<string[]>>() );
+			}
+			Assert.Equal( 0, manager.Player.HP );
+			for( int i = 0; i < 600 && !manager.IsFlag( BattleManager.eFlag.ACTIVE_GAMEOVER ); i++ ) {
+				Host.Run( 1, new Dictionary<int, List<string[]>>() );
+			}
+			Assert.True( manager.IsFlag( BattleManager.eFlag.ACTIVE_GAMEOVER ) );
+
+			// The menu's first row sits 20 above the middle of the UI screen.
+			Rect ui = UICamera.GetUICamera().GetDrawScreenRect();
+			Vector2 retry = UITouch( new Vector2( ui.center.x, ui.center.y - 20f ) );
+			for( int i = 0; i < 40 && BattleManager.GetBattleManager == manager; i++ ) {
+				TapAt( retry );
+				Host.Run( 30, new Dictionary<int, List<string[]>>() );
+			}
+			Assert.NotSame( manager, BattleManager.GetBattleManager );
+			Assert.Equal( "Battle", Application.loadedLevelName );
+			Host.Run( 420, new Dictionary<int, List<string[]>>() );
+			BattleManager again = BattleManager.GetBattleManager;
+			Assert.Equal( "Main", again.DebugStateString );
+			Assert.Equal( again.Player.MaxHP, again.Player.HP );
+			Assert.Single( again.EnemyList );
+			Assert.Equal( mm.EMonsterSet.EBTL_S4_01, BattleParam.GetBattleParam.CurrentEnemySetID );
+		} );
 	}
 }

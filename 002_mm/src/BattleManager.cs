@@ -626,6 +626,8 @@ public class BattleManager : MonoBehaviour
     /// <param name="inNextScene">次のシーン</param>
     void BattleEndResourcesUnload(string inNextScene)
     {
+        // What is left of the battle this frame stands still.
+        this.IsStop = true;
         this.BattlePrefab.RemoveSpritePrefabALL();
         this.TextShaderMaterial = null;
         this.NoizeShaderMaterial = null;

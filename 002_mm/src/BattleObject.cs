@@ -826,7 +826,8 @@ public abstract class BattleObject : MonoBehaviour
 		if( CollisionInfo != null )
 			CollisionInfo.DisableCollision();
 		
-		// ゲームオブジェクト削除
+		// ゲームオブジェクト削除 (its Update stops now; the object goes at the frame's end)
+		IsSceneLoading = true;
 		Destroy( gameObject );
 	}
 	

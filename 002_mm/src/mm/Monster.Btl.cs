@@ -273,11 +273,23 @@ namespace mm
 			param.IsBossBattle = true;
 			param.BossMaxHP = maxHP;
 			param.BossNowHP = hp;
+			_BtlMgr_bossHP = BattleMonster.HP;
 		}
 
+		// The boss's HP at the gauge's last look (-1: none yet).
+		private int _BtlMgr_bossHP = -1;
+
+		// Watches the boss gauge: what the boss lost or regained since the last look moves it (a
+		// GAUGE_BS object's damage sets the gauge itself).
 		public int BtlMgr_GetBossBattleHP()
 		{
-			return BattleParam.GetBattleParam.BossNowHP;
+			BattleParam param = BattleParam.GetBattleParam;
+			if (_BtlMgr_bossHP >= 0 && !BtlObj_GetFlag(BTLOBJ_FLG_GAUGE_BS))
+			{
+				param.BossNowHP += BattleMonster.HP - _BtlMgr_bossHP;
+			}
+			_BtlMgr_bossHP = BattleMonster.HP;
+			return param.BossNowHP;
 		}
 
 		public bool BtlMgr_IsBossBattleHP0()
