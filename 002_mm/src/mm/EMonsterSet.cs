@@ -2,21 +2,26 @@ namespace mm
 {
 	/// <summary>
 	/// Enemy group ids: the battle's monster set, an index into EntryData.EntryGroupData and the
-	/// per-group tables. START is the first group, MAX the last one a table holds.
+	/// per-group tables. The field casts its symbols' party numbers straight to this type, so a
+	/// party number is a group: parties 88, 89 and 90 are the tutorial battles 07, 08 and 06
+	/// (FieldScan; ChapterE2's so002 symbols, the field BattleParam gives those battles). MAX is
+	/// the last group a table holds: ObstacleCreate's table has a row for each of 0 to 1269. The
+	/// parties the chapters give their symbols (7 to 206) are groups no member names; the other
+	/// named groups follow them, SEC_00 to SEC_21 being one run of 22 groups (BattleBGM).
 	/// </summary>
 	public enum EMonsterSet
 	{
 		START = 0,
-		Btl_Tutorial_00,
+		Btl_Tutorial_00 = 207,
 		Btl_Tutorial_01,
 		Btl_Tutorial_02,
 		Btl_Tutorial_03,
 		Btl_Tutorial_04,
 		Btl_Tutorial_05,
-		Btl_Tutorial_06,
-		Btl_Tutorial_07,
-		Btl_Tutorial_08,
-		Btl_Tutorial_09,
+		Btl_Tutorial_07 = 88,
+		Btl_Tutorial_08 = 89,
+		Btl_Tutorial_06 = 90,
+		Btl_Tutorial_09 = Btl_Tutorial_05 + 1,
 		Btl_Tutorial_10,
 		Btl_Tutorial_11,
 		Pig_10,
@@ -59,7 +64,7 @@ namespace mm
 		KAMA_02,
 		NEG_00,
 		SEC_00,
-		SEC_21,
+		SEC_21 = SEC_00 + 21,
 		WAI,
 		ZOU,
 		BOS_00,
@@ -89,6 +94,6 @@ namespace mm
 		BOS_15_16_2,
 		BOS_16,
 		BOS_SEC,
-		MAX,
+		MAX = 1269,
 	}
 }
