@@ -78,7 +78,8 @@ public class EnemyTests : IDisposable
 		BattlePlayer player = BattlePlayer.GetBattlePlayer;
 		int hp = player.HP;
 
-		Host.Run(540, new Dictionary<int, List<string[]>>());
+		// Its moves take random turns: the first strike comes within a few seconds.
+		Assert.True(RunUntil(() => player.HP != hp, 1800));
 		Assert.True(m.BattleMonster.ScreenPosition.x < 600f);
 		Assert.Equal(hp - 20, player.HP);
 
@@ -91,29 +92,66 @@ public class EnemyTests : IDisposable
 		Host.Run(120, new Dictionary<int, List<string[]>>());
 		// Gone from the battle's enemy list: the battle's own win condition.
 		Assert.Empty(BattleManager.GetBattleManager.EnemyList);
+		Assert.True(RunUntil(() => Application.loadedLevelName == "BattleResult", 1200));
 	}
 
-	[Fact]
-	public void ZZScratchBoss()
+	// Runs frame by frame until inDone holds (asked once a frame), at most inFrames frames.
+	static bool RunUntil(Func<bool> inDone, int inFrames)
 	{
-		var w = new StreamWriter("/tmp/scratch_boss.txt");
-		try {
-		StartBattle(mm.EMonsterSet.BOS_01);
-		w.WriteLine("field " + BattleField.GetBattleField.GetType().Name + " scene " + Application.loadedLevelName);
-		mm.Monster m = mm.Monster.Factory(mm.EMonster.Boss01_a, 150f, 0f);
-		w.WriteLine("type " + (m == null ? "null" : m.GetType().Name));
-		BattleMonster.AddMonster(BattleMonster.WORLD_ID.UG, m);
-		BattlePlayer player = BattlePlayer.GetBattlePlayer;
-		for (int i = 0; i < 60; i++) {
-			Host.Run(30, new Dictionary<int, List<string[]>>());
-			w.WriteLine(i + " php " + player.HP + " pos " + m.BattleMonster.ScreenPosition + " hp " + m.BattleMonster.HP + " boss " + BattleParam.GetBattleParam.BossNowHP + "/" + BattleParam.GetBattleParam.BossMaxHP + " isboss " + BattleParam.GetBattleParam.IsBossBattle + " phase " + F(m, "_phase") + " seq " + F(m, "_seqBoss01") + " cnt " + F(m, "_cnt") + " fade " + (Global.CameraFade == null ? "null" : Global.CameraFade.CurrentColor.ToString()) + " off " + m.BtlEnm_IsOff());
-			w.Flush();
+		for( int i = 0; i < inFrames; i++ ) {
+			if( inDone() ) return true;
+			Host.Run(1, new Dictionary<int, List<string[]>>());
 		}
-		} catch (Exception e) { w.WriteLine(e.ToString()); throw; }
-		finally { w.Close(); }
+		return inDone();
 	}
 
-	static object F(object o, string n) { var f = o.GetType().GetField(n, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance); return f == null ? "?" : f.GetValue(o); }
+	// The boss crow on its own set's field (BOS_01: the plain BattleField). It comes in once the
+	// battle's opening is over, as after its set's first wave: it passes, fades the screen, calls
+	// its crows and glides at the player, whose HP falls by its glide's damage ((power 0 + attack
+	// 50) at 100%; the crows' strikes take 35). A killing hit empties the boss gauge; the boss
+	// explodes and the battle is won into the result.
+	[Fact]
+	public void BossGlidesStrikesAndDiesWinningTheBattle()
+	{
+		StartBattle(mm.EMonsterSet.BOS_01);
+		Assert.IsType<BattleField>(BattleField.GetBattleField);
+		BattleManager manager = BattleManager.GetBattleManager;
+		Assert.True(RunUntil(() => !manager.IsPreparation, 900));
+		mm.Monster m = mm.Monster.Factory(mm.EMonster.Boss01_a, 0f, 0f);
+		Assert.IsType<elledex.BOSS01>(m);
+		BattleMonster.AddMonster(BattleMonster.WORLD_ID.UG, m);
+		Host.Run(1, new Dictionary<int, List<string[]>>());
+		Assert.True(BattleParam.GetBattleParam.IsBossBattle);
+		Assert.Equal(m.BattleMonster.MaxHP, BattleParam.GetBattleParam.BossNowHP);
+
+		int glide = m.BattleMonster.Atk.Power + DamageParam.GetDamageParam(DamageParam.eDamageID.BOS01_0_UG).Attack;
+		BattlePlayer player = BattlePlayer.GetBattlePlayer;
+		Vector2 start = m.BattleMonster.ScreenPosition;
+		bool moved = false;
+		int hp = player.HP;
+		// The crows' strikes are healed away so that the player lives to meet the glide.
+		Assert.True(RunUntil(() => {
+			moved |= m.BattleMonster.ScreenPosition != start;
+			bool hit = hp - player.HP == glide;
+			if( player.HP < player.MaxHP / 2 ) player.HP = player.MaxHP;
+			hp = player.HP;
+			return hit;
+		}, 3600));
+		Assert.True(moved);
+
+		BattleObject.AttackParam atk = new BattleObject.AttackParam();
+		atk.Power = 1000;
+		atk.AttackUp = 100;
+		atk.AttackDown = 100;
+		BattleDamage.DirectDamage(m.BattleMonster, DamageParam.eDamageID.SWORD_00, atk, m.BattleMonster.ScreenPosition);
+		Assert.Equal(0, m.BattleMonster.HP);
+		Host.Run(2, new Dictionary<int, List<string[]>>());
+		Assert.Equal(0, BattleParam.GetBattleParam.BossNowHP);
+		Assert.True(RunUntil(() => manager.DebugStateString == "PostBattle", 2));
+		// The explosion plays out, the boss leaves the battle and the win goes to the result.
+		Assert.True(RunUntil(() => !manager.EnemyList.Contains(m.BattleMonster), 1200));
+		Assert.True(RunUntil(() => Application.loadedLevelName == "BattleResult", 600));
+	}
 
 	class Probe : mm.Fiber
 	{
