@@ -241,6 +241,8 @@ public class BattleTests
 		badge.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
 		badge.GaugeBase = 0;
 		badge.AttackBase = 0;
+		badge.ReBootType = BadgeParam.eBadgeReBootType.NONE;
+		badge.ReBootBase = 0;
 		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
 		partner.PsychicsID = sPartnerPsychics;
 		partner.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
@@ -304,6 +306,44 @@ public class BattleTests
 				Tap( new Vector2( 800f, 320f ) );
 				Host.Run( 10, new Dictionary<int, List<string[]>>() );
 				Assert.Equal( 4f, badge.UseNow );
+			} );
+		}
+		finally {
+			ClearShotBadge();
+		}
+	}
+
+	// A stock badge whose last shot is spent reboots: it waits out its reboot time (frames at 60 a
+	// second, counted in game time) and comes back with its stock full.
+	[Fact]
+	public void SpentStockBadgeRebootsFull()
+	{
+		const int cReBoot = 90;
+		try {
+			Encounter( () => {
+				SetShotBadge( 3, 10 );
+				BadgeParam.BadgeData data = BadgeParam.GetBadgeData( cShotBadge );
+				data.ReBootType = BadgeParam.eBadgeReBootType.TIME;
+				data.ReBootBase = cReBoot;
+			}, manager => {
+				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
+				Assert.Equal( 3f, badge.UseNow );
+				badge.UseNow = 1;
+				Tap( new Vector2( 800f, 320f ) );
+				for( int i = 0; i < 10 && badge.Status == BattleBadge.eBadgeState.EXEC; i++ ) {
+					Host.Run( 1, new Dictionary<int, List<string[]>>() );
+				}
+				Assert.Equal( BattleBadge.eBadgeState.REBOOT, badge.Status );
+				Assert.Equal( 0f, badge.UseNow );
+				int frames = 0;
+				while( frames < 600 && badge.Status == BattleBadge.eBadgeState.REBOOT ) {
+					Host.Run( 1, new Dictionary<int, List<string[]>>() );
+					frames++;
+				}
+				Assert.Equal( BattleBadge.eBadgeState.EXEC, badge.Status );
+				Assert.InRange( frames, cReBoot, cReBoot + 2 );
+				Assert.Equal( 3f, badge.UseMax );
+				Assert.Equal( 3f, badge.UseNow );
 			} );
 		}
 		finally {
