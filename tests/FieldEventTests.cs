@@ -57,8 +57,8 @@ public class FieldEventTests : IDisposable
 	}
 
 	// Starts the program, then enters the field the code's way (FieldManager.Enter) at a chapter's
-	// map with the given chapter flag on.
-	void EnterField(PlayerParam.eChapterType inChapter, FieldMap.eIdx inMap, int inFlag)
+	// map with the given chapter flags on.
+	void EnterField(PlayerParam.eChapterType inChapter, FieldMap.eIdx inMap, params int[] inFlags)
 	{
 		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
 		Host.Run(30, new Dictionary<int, List<string[]>>());
@@ -66,7 +66,7 @@ public class FieldEventTests : IDisposable
 		ChapterInit.Init();
 		FieldManager.StaticInit(inMap);
 		Global.GetFieldParam().FlashMovie = -1;
-		ChapterStub.SetFlag(inFlag);
+		foreach( int flag in inFlags ) ChapterStub.SetFlag(flag);
 		FieldManager.Enter();
 		Host.Run(60, new Dictionary<int, List<string[]>>());
 		Assert.Equal("Field", Application.loadedLevelName);
@@ -147,4 +147,73 @@ public class FieldEventTests : IDisposable
 		Assert.True(FieldDef.GetPlayerFrame((int)FieldMap.IdxToNo(FieldMap.eIdx.ce001)).Contains(stop));
 	}
 
+	// On ce004 the first chapter's second person (InitNpcDataE1, shown while flag 0 is on and flag 1
+	// off) has talk event 55. A tap on it counts once the player stands within its talk range
+	// (its talk icon shows): the field goes to the Event scene with that event.
+	[Fact]
+	public void TalkingToAPersonRunsItsEvent()
+	{
+		EnterField(PlayerParam.eChapterType.Shiki_Day1, FieldMap.eIdx.ce004, (int)ChapterE1.FLG.e_01_GameClear, (int)ChapterE1.FLG.e_01_005);
+		FieldHuman.HUMAN_DATA person = InitNpcDataE1.E1_human_ce004[1];
+		TapField(person.pos + new Vector2(0, -60), 240);
+		Assert.Equal("Field", Application.loadedLevelName);
+
+		TapField(person.pos + new Vector2(0, 40), 2);
+		for( int i = 0; i < 120 && Application.loadedLevelName == "Field"; i++ ) {
+			Engine.Frame();
+		}
+		Assert.Equal("Event", Application.loadedLevelName);
+		Assert.Equal(person.talk, Global.GetFieldParam().EventNum);
+	}
+
+	// Entering a map is a save point: the field's first Main frame saves (BackUpProcess). After a
+	// walk, loading the save brings back the map and the place the player stood when it was made.
+	[Fact]
+	public void ReachingASavePointSaves()
+	{
+		EnterField(PlayerParam.eChapterType.Shiki_Day1, FieldMap.eIdx.ce004, (int)ChapterE1.FLG.e_01_005);
+		Vector2 saved = Global.GetFieldParam().PlayerPos;
+		TapField(saved + new Vector2(150, 0), 240);
+		Assert.NotEqual(saved, Global.GetFieldParam().PlayerPos);
+
+		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+		Assert.Equal((int)FieldMap.eIdx.ce004, Global.GetFieldParam().FldMap);
+		Assert.Equal(saved, Global.GetFieldParam().PlayerPos);
+		Assert.Equal(PlayerParam.eChapterType.Shiki_Day1, PlayerParam.GetPlayerParam.ChapterID);
+	}
+
+	// The title's New enters the field with the first chapter set up: its comic movie is set, so
+	// FieldManager.Enter goes to the Movie scene. MovieManager turns each stored movie file into a
+	// playable .mp4, plays it, turns it back, and then goes on to the chapter's first event.
+	[Fact]
+	public void TheMovieSceneOpensItsFileAndReturnsToTheEvent()
+	{
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		Host.Run(30, new Dictionary<int, List<string[]>>());
+		PlayerParam.GetPlayerParam.ChapterID = PlayerParam.eChapterType.Shiki_Day1;
+		ChapterInit.Init();
+		Assert.NotEqual(-1, Global.GetFieldParam().FlashMovie);
+		string bytes = Path.Combine(Global.GetAssetBundleBasePath(), "Movie", FlashDef.FlashTable[Global.GetFieldParam().FlashMovie].FlashData[0].FlashFile + ".bytes");
+		string mp4 = Path.ChangeExtension(bytes, ".mp4");
+		byte[] stored = new byte[0x200];
+		Directory.CreateDirectory(Path.GetDirectoryName(bytes));
+		File.WriteAllBytes(bytes, stored);
+
+		FieldManager.Enter();
+		Engine.Frame();
+		Assert.Equal("Movie", Application.loadedLevelName);
+		bool played = false;
+		for( int i = 0; i < 600 && Application.loadedLevelName == "Movie"; i++ ) {
+			Engine.Frame();
+			if( File.Exists(mp4) ) {
+				played = true;
+				Assert.False(File.Exists(bytes));
+				Assert.NotEqual(stored, File.ReadAllBytes(mp4));
+			}
+		}
+		Assert.True(played);
+		Assert.Equal("Event", Application.loadedLevelName);
+		Assert.False(File.Exists(mp4));
+		Assert.Equal(stored, File.ReadAllBytes(bytes));
+	}
 }

@@ -957,6 +957,7 @@ public partial class FieldMap : MonoBehaviour
 		}
 
 		mMaterial = null;
+		mStateFunc.SetState("Idle");
 	}
 
 	//------------------------------------------------------------

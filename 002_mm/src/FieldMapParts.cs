@@ -35,9 +35,28 @@ public partial class FieldMapParts
 
 	/// <summary>
 	/// Parts of each map, indexed by map number (FieldMap.IdxToNo). The first commit holds no
-	/// part data, so every map is listed with none; a map then loads without background parts.
+	/// part data: a map loads without background parts, except the maps whose setup names parts
+	/// by index (FieldMap.State_Setup), which get that many blank parts.
 	/// </summary>
-	private static readonly PartsData[][] cData = new PartsData[FieldDef.GetMapNum()][];
+	private static readonly PartsData[][] cData = MakeData();
+
+	private static PartsData[][] MakeData()
+	{
+		PartsData[][] data = new PartsData[FieldDef.GetMapNum()][];
+		data[(int)FieldDef.eNo.CE004FU] = Blank(11);
+		data[(int)FieldDef.eNo.WE001FU] = Blank(12);
+		data[(int)FieldDef.eNo.EX002FU] = Blank(13);
+		return data;
+	}
+
+	private static PartsData[] Blank(int inNum)
+	{
+		PartsData[] parts = new PartsData[inNum];
+		for (int i = 0; i < inNum; i++) {
+			parts[i] = new PartsData(Vector2.zero, 0.0f, 0, "");
+		}
+		return parts;
+	}
 
 	private static PartsData Get(int inMapNo, int inIdx) { return cData[inMapNo][inIdx]; }
 
