@@ -1702,11 +1702,6 @@ public partial class FieldMap : MonoBehaviour
 		}
 
 		// ここから特殊処理
-		// The overlays below follow base parts; a map loaded without part data has none to follow.
-		if (mPartsNum == 0)
-		{
-		}
-		else
 		if (Global.GetFieldParam().FldMap == 0)
 		{	// for コンビニ
 			if( mCe001_06_Sprite != null )

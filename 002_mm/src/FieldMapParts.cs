@@ -35,14 +35,19 @@ public partial class FieldMapParts
 
 	/// <summary>
 	/// Parts of each map, indexed by map number (FieldMap.IdxToNo). The first commit holds no
-	/// part data: a map loads without background parts, except the maps whose setup names parts
-	/// by index (FieldMap.State_Setup), which get that many blank parts.
+	/// part data: a map loads without background parts, except the maps whose setup and overlays
+	/// name parts by index (FieldMap.State_Setup, State_Main), which get that many blank parts.
 	/// </summary>
 	private static readonly PartsData[][] cData = MakeData();
 
 	private static PartsData[][] MakeData()
 	{
 		PartsData[][] data = new PartsData[FieldDef.GetMapNum()][];
+		data[(int)FieldDef.eNo.CE001FU] = Blank(8);
+		data[(int)FieldDef.eNo.CE002FU] = Blank(5);
+		data[(int)FieldDef.eNo.CE003FU] = Blank(16);
+		data[(int)FieldDef.eNo.NO002FU] = Blank(9);
+		data[(int)FieldDef.eNo.NO010FU] = Blank(10);
 		data[(int)FieldDef.eNo.CE004FU] = Blank(11);
 		data[(int)FieldDef.eNo.WE001FU] = Blank(12);
 		data[(int)FieldDef.eNo.EX002FU] = Blank(13);
