@@ -45,26 +45,78 @@ public class ServiceTests : IDisposable
 		new MiscParam();
 	}
 
-	[Fact]
-	public void PurchaseTheStoreLeavesUnpaidUnlocksNothing()
+	static string StoreClass
 	{
-		FreshParams();
-		InAppPurchasesControl.Initialize();
+		get { return Global.mPackageName + ".iab.PurchasePlugin"; }
+	}
 
-		// Pack 1 adds item 1104 once the store reports the purchase complete.
-		Assert.True(ParameterUtility.CheckPDLCPurchase(1));
-		InAppPurchasesControl.InAppPurchaseStart(1);
-		Assert.NotEqual(InAppPurchasesControl.eTransactionState.Complite, InAppPurchasesControl.GetTransactionState());
+	// Global first, fresh params, then the screen's own scene from the scene table.
+	void OpenScene(string scene, Action setup)
+	{
+		Engine.Reset();
+		Engine.DataFolder = mDataFolder;
+		Engine.Scenes = Host.ReadScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
+		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
+		Global.mGlobal = null;
+		Utility.ChangeLoadLevel("Global");
+		Engine.Frame();
+		new PlayerParam();
+		new FieldParam();
+		new MiscParam();
+		setup();
+		Utility.ChangeLoadLevel(scene);
+	}
+
+	[Fact]
+	public void AddOnScreenPurchaseLeftUnpaidUnlocksNothingAndRestoreFindsNothing()
+	{
+		OpenScene("UI_PDLC", () => {
+			// The store is reachable and lists its products; it never reports a purchase paid.
+			AndroidJavaObject.SetAnswer(StoreClass, "_isCheckEnableNetwork", true);
+			AndroidJavaObject.SetAnswer(StoreClass, "_isCheckEnableInAppPurchase", true);
+			AndroidJavaObject.SetAnswer(StoreClass, "_isGetProductInfo", true);
+			InAppPurchasesControl.Initialize();
+			UIPDLCLayout.UI_PDLC_SetBootMode(UIPDLCLayout.ePDLCBootMode.Title);
+		});
+		Host.Run(30, new Dictionary<int, List<string[]>>());
+		UIPDLCLayout pdlc = (UIPDLCLayout)UnityEngine.Object.FindObjectOfType(typeof(UIPDLCLayout));
+
+		// The caution window's OK, layout (350,378,260,68), twice; touch y counted from the bottom.
+		Host.Run(240, Touches("0 480 228 Began", "5 480 228 Ended", "30 480 228 Began", "35 480 228 Ended"));
+		Assert.Equal("Main", Prop(pdlc, "PDLCLayoutState").ToString());
+		Assert.True((bool)Prop(pdlc, "IsGetProductInfo"));
+		// The first page's two add-ons show, pack 1 in the second row and buyable.
+		object plate = ((Array)Prop(pdlc, "PlateList")).GetValue(3);
+		Assert.True((bool)Prop(plate, "IsShow"));
+		Assert.Equal(1, (int)Prop(plate, "PDLCID"));
+		Assert.True((bool)Prop(plate, "IsEnablePDLC"));
+
+		// The second row's buy control, layout (16,378,598,160): the purchase goes to the store.
+		// The touch control reads the release in the frame after the touch.
+		Host.Run(2, Touches("0 300 190 Began"));
+		Assert.Equal("Transaction", Prop(pdlc, "PDLCLayoutState").ToString());
+		Assert.Equal(InAppPurchasesControl.eTransactionState.Failed, InAppPurchasesControl.GetTransactionState());
+		// The store's refusal ends the wait without the completion window; pack 1 stays locked.
+		Host.Run(10, Touches("3 300 190 Ended"));
+		Assert.Equal("Main", Prop(pdlc, "PDLCLayoutState").ToString());
+		Assert.Equal(InAppPurchasesControl.eTransactionState.None, InAppPurchasesControl.GetTransactionState());
 		Assert.Equal(0, ParameterUtility.GetItemNum(1104));
 		Assert.True(ParameterUtility.CheckPDLCPurchase(1));
+		Assert.True((bool)Prop(plate, "IsEnablePDLC"));
 
-		// A restore finds nothing to give back.
-		int restored = -1;
-		GameObject go = Engine.CreateSceneObject("Restore", typeof(IABRestoreProcess));
-		go.GetComponent<IABRestoreProcess>().StartRestore(count => restored = count);
-		for( int frame = 0; frame < 10; frame++ ) Engine.Frame();
-		Assert.Equal(0, restored);
+		// The restore control, layout (810,578,140,52): the store gives nothing back.
+		Host.Run(2, Touches("0 880 36 Began"));
+		Assert.Equal("Transaction", Prop(pdlc, "PDLCLayoutState").ToString());
+		Assert.Equal(InAppPurchasesControl.eTransactionState.Failed, InAppPurchasesControl.GetTransactionState());
+		Host.Run(10, Touches("3 880 36 Ended"));
+		Assert.Equal("Main", Prop(pdlc, "PDLCLayoutState").ToString());
+		// Every add-on but pack 2 (which also wants item 643 or 644) is still for sale.
+		for( int id = 0; id < (int)UIPDLCLayout.ePDLCID.MAX; id++ )
+		{
+			if( id != 2 ) Assert.True(ParameterUtility.CheckPDLCPurchase(id));
+		}
 		Assert.Equal(0, ParameterUtility.GetItemNum(1104));
+		Assert.False(File.Exists(Path.Combine(mDataFolder, "BackUp.dat")));
 	}
 
 	[Fact]
@@ -155,24 +207,42 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
-	public void FriendAddedAndRemovedIsKeptInTheSave()
+	public void FriendListShowsTheSavedFriendAndRemovesItFromTheSave()
 	{
-		FreshParams();
-		MiscParam.ExchangeData friend = MiscParam.GetMiscParam.friendData[0];
-		friend.uniqueID = "peer-1";
-		friend.name = "peer";
-		friend.exchangeCount = 1;
-		friend.ExchangeDateSet();
-		Assert.Equal(SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.SaveProcess());
+		OpenScene("UI_FriendList", () => {
+			MiscParam.ExchangeData friend = MiscParam.GetMiscParam.friendData[0];
+			friend.uniqueID = "peer-1";
+			friend.name = "peer";
+			friend.exchangeCount = 1;
+			friend.ExchangeDateSet();
+			Assert.Equal(SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.SaveProcess());
+			// The screen shows what the save holds.
+			new MiscParam();
+			Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
+		});
+		Host.Run(60, new Dictionary<int, List<string[]>>());
+		UIFriendListLayout list = (UIFriendListLayout)UnityEngine.Object.FindObjectOfType(typeof(UIFriendListLayout));
+		Assert.Equal(1, (int)Prop(list, "mFriendMax"));
+		Assert.Equal(0, (int)Prop(list, "mFriendNo"));
+		// Its page counter and its name on the detail page.
+		Assert.Equal("[#1C1C1C]1/1", ((SpriteText[])Prop(list, "detail_text"))[1].Text);
+		Assert.Contains((GameObject[])Prop(list, "detailtext"), text => (string)Prop(text.GetComponent<TestFontSprite>(), "mString") == "peer");
 
-		new MiscParam();
+		// The list control, layout (418,4,124,62), opens the list; touch y counted from the bottom.
+		Host.Run(60, Touches("0 480 605 Began", "5 480 605 Ended"));
+		Assert.True((bool)Prop(list, "mIsListWinOpen"));
+		// Delete, layout (98,544,128,56), then the confirmation's OK, layout (510,378,260,68).
+		Host.Run(30, Touches("0 160 68 Began", "5 160 68 Ended"));
+		Assert.True((bool)Prop(list, "onDeletewin"));
+		Host.Run(60, Touches("0 640 228 Began", "5 640 228 Ended"));
+		Assert.False((bool)Prop(list, "onDeletewin"));
+		Assert.Equal(0, (int)Prop(list, "mFriendMax"));
 		Assert.Equal(0, MiscParam.GetMiscParam.GetFriendNum());
-		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
-		Assert.Equal(1, MiscParam.GetMiscParam.GetFriendNum());
-		Assert.Equal("peer", MiscParam.GetMiscParam.friendData[0].name);
 
-		MiscParam.GetMiscParam.friendData[0].Delete();
-		Assert.Equal(SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.SaveProcess());
+		// Back, layout (838,4,94,62): the top menu saves on its way in.
+		Host.Run(60, Touches("0 884 605 Began", "5 884 605 Ended"));
+		Assert.Equal("UI_Top", Application.loadedLevelName);
+		new MiscParam();
 		Assert.Equal(SaveLoad.eLoadResult.Success, SaveLoad.BackUpProcess.LoadProcess());
 		Assert.Equal(0, MiscParam.GetMiscParam.GetFriendNum());
 	}
@@ -236,6 +306,20 @@ public class ServiceTests : IDisposable
 			touches[frame].Add(parts);
 		}
 		return touches;
+	}
+
+	// A field or property of the object, its own or a base class's, public or not.
+	static object Prop(object o, string name)
+	{
+		const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+		for( Type t = o.GetType(); t != null; t = t.BaseType )
+		{
+			System.Reflection.FieldInfo f = t.GetField(name, all);
+			if( f != null ) return f.GetValue(o);
+			System.Reflection.PropertyInfo p = t.GetProperty(name, all);
+			if( p != null ) return p.GetValue(o);
+		}
+		throw new MissingMemberException(o.GetType().Name, name);
 	}
 
 	static object Field(object o, string name)
