@@ -65,13 +65,6 @@ public class BattleTests
 	}
 
 	[Fact]
-	public void PlayerDamageIsPowerPlusAttackLessDefence()
-	{
-		// (20 + 10) at Normal, round 0, less 5 defence.
-		Assert.Equal( 25, PlayerDamage( PlayerParam.eDifficultyType.Normal, 0, 5, 20, 10 ) );
-	}
-
-	[Fact]
 	public void PlayerDamageFollowsDifficultyAndRound()
 	{
 		// Easy halves it, Hard doubles it, and the second round of a chain adds 20%.

@@ -37,14 +37,12 @@ public class CardGameTests : IDisposable
 		Host.Run(30, new Dictionary<int, List<string[]>>());
 	}
 
-	// The listener the special battle hands to its card game: counts what the game reports.
+	// The listener the special battle hands to its card game: counts the hits the game reports.
 	class Listener : SPCardGamelistener
 	{
-		public int Starts;
-		public int Ends;
 		public int Hits;
-		public void GameStart() { Starts++; }
-		public void GameEnd() { Ends++; }
+		public void GameStart() { }
+		public void GameEnd() { }
 		public void addHitCount(int hitcount) { Hits += hitcount; }
 	}
 
@@ -227,9 +225,6 @@ public class CardGameTests : IDisposable
 	[Fact]
 	public void JoshuaSpecialPlaysItsCardGameAndHitsTheEnemy()
 	{
-		string dir = AppContext.BaseDirectory;
-		while( dir != null && !Directory.Exists(Path.Combine(dir, "Resources", "Prefabs")) ) dir = Path.GetDirectoryName(dir);
-		Engine.ResourcesFolder = Path.Combine(dir, "Resources");
 		StartTitle();
 		PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Joshua;
 		// Joshua's item lets his special be used.

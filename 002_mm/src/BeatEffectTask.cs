@@ -7,7 +7,7 @@ using System;
 public class BeatEffectTask : TaskBase
 {
 	/// <summary>
-	/// アニメーション番号類: the numbers Beat's body leaves free after each attack motion.
+	/// Animation numbers: the numbers Beat's body leaves free after each attack motion.
 	/// </summary>
 	private enum eAnimID
 	{

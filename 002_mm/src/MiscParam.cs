@@ -12,17 +12,17 @@ public class MiscParam
 	#region 定数の定義
 
 	/// <summary>
-	/// フレンド登録数
+	/// Friends the list holds.
 	/// </summary>
 	private const int cFriendMax = 99;
 
 	/// <summary>
-	/// NPCza_ の1プレハブあたりのアニメ数
+	/// Animations per NPCza_ prefab.
 	/// </summary>
 	public const int FRIENDANIMMAX = 6;
 
 	/// <summary>
-	/// 選べるキャラ数(NPCza_001～027 x FRIENDANIMMAX)
+	/// Characters to choose from (NPCza_001 to 027 x FRIENDANIMMAX).
 	/// </summary>
 	public const int FRIENDCHARAIDMAX = 27 * FRIENDANIMMAX;
 
@@ -31,7 +31,7 @@ public class MiscParam
 	#region 列挙型
 
 	/// <summary>
-	/// 通信エラーコード
+	/// Communication error codes.
 	/// </summary>
 	public enum COMERR_
 	{
@@ -40,7 +40,7 @@ public class MiscParam
 	}
 
 	/// <summary>
-	/// UI_MiniGameResultシーンで動かすメニュー
+	/// The menu the UI_MiniGameResult scene runs.
 	/// </summary>
 	public enum MBSMENU_
 	{
@@ -56,7 +56,7 @@ public class MiscParam
 	}
 
 	/// <summary>
-	/// 取得済み実績(ビット)
+	/// Achievements earned (bits).
 	/// </summary>
 	[Flags]
 	public enum eAchievement : uint
@@ -69,7 +69,7 @@ public class MiscParam
 	#region 内部クラス
 
 	/// <summary>
-	/// フレンドエキスチェンジで送受信する1人分のデータ。friendDataの1枠でもある
+	/// One person's data sent and received in a friend exchange; also one slot of friendData.
 	/// </summary>
 	public class ExchangeData
 	{
@@ -99,7 +99,7 @@ public class MiscParam
 		public bool notEraseFlag;
 
 		/// <summary>
-		/// 交換日時を今にする
+		/// Sets the exchange date to now.
 		/// </summary>
 		public void ExchangeDateSet ()
 		{
@@ -109,7 +109,7 @@ public class MiscParam
 		}
 
 		/// <summary>
-		/// 空き枠にする
+		/// Empties the slot.
 		/// </summary>
 		public void Delete ()
 		{
@@ -202,25 +202,16 @@ public class MiscParam
 
 	private static MiscParam mMiscParam = null;
 
-	/// <summary>
-	/// MiscParamを取得
-	/// </summary>
 	public static MiscParam GetMiscParam
 	{
 		get { return mMiscParam; }
 	}
 
-	/// <summary>
-	/// MiscParam設定
-	/// </summary>
 	public static MiscParam SetMiscParam
 	{
 		set { mMiscParam = value; }
 	}
 
-	/// <summary>
-	/// コンストラクタ
-	/// </summary>
 	public MiscParam()
 	{
 		// As with PlayerParam, the last MiscParam constructed is the one GetMiscParam returns.
@@ -247,7 +238,7 @@ public class MiscParam
 
 	#region ローカル変数（public）
 
-	// フレンド
+	// Friends
 	public ExchangeData[] friendData { get; set; }
 	public int nowfriendid { get; set; }
 	public string lastfriendname { get; set; }
@@ -255,7 +246,7 @@ public class MiscParam
 	public int getbadgepoint { get; set; }
 	public int transferCount { get; set; }
 
-	// 自分の交換情報
+	// The player's own exchange data
 	public string MyAccount { get; set; }
 	public string MyComment { get; set; }
 	public string MyTwitterName { get; set; }
@@ -263,13 +254,13 @@ public class MiscParam
 	public bool IsUseTwitter { get; set; }
 	public ushort charID { get; set; }
 
-	// 設定
+	// Settings
 	public string[] TwitterKeywords { get; set; }
 	public bool IsHashHide { get; set; }
 	public bool IsFriendTweetView { get; set; }
 	public ushort menuBGM { get; set; }
 
-	// 通信
+	// Communication
 	public bool IS_TUSIN { get; set; }
 	public COMERR_ CommErrCode { get; set; }
 	// The menu to run is kept across a params reset: the broken-save menu renews the params midway and runs on.
@@ -279,22 +270,22 @@ public class MiscParam
 	public ushort TusinMenu_SelfPlayerNum { get; set; }
 	public ushort TusinMenu_SelMap { get; set; }
 
-	// 大魔弾
+	// Badge game
 	public ushort[] OtosuGame_BP { get; set; }
 	public bool OtosuGame_IsPracticeMode { get; set; }
 	public ushort OtosuGame_Single_RoundNum { get; set; }
 	public uint TotalGetBP { get; set; }
 	public int TotalWinCount { get; set; }
 
-	// リザルト
+	// Result
 	public ResultShare.eResultType ResultType { get; set; }
 
-	// ソーシャル
+	// Social
 	public bool IsSocialAuthed { get; set; }
 	public eAchievement AchieveBackup { get; set; }
 
 	/// <summary>
-	/// 実績ID(makeGameCenterTextで作る)
+	/// Achievement IDs (made by makeGameCenterText).
 	/// </summary>
 	private string[] GameCenterText;
 
@@ -303,7 +294,7 @@ public class MiscParam
 	#region ローカル関数（public）
 
 	/// <summary>
-	/// 登録済みフレンド数
+	/// Friends registered.
 	/// </summary>
 	public int GetFriendNum ()
 	{
@@ -317,7 +308,7 @@ public class MiscParam
 	}
 
 	/// <summary>
-	/// 実績IDの文字列を作る(実績の名前をIDにする)
+	/// Makes the achievement ID strings (each achievement's name is its ID).
 	/// </summary>
 	public void makeGameCenterText ()
 	{
@@ -329,7 +320,7 @@ public class MiscParam
 	}
 
 	/// <summary>
-	/// 取得済みの実績をサーバーへ送り直す
+	/// Sends the earned achievements to the server again.
 	/// </summary>
 	public void UpdateGetAchieve ()
 	{

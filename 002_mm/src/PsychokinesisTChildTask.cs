@@ -8,7 +8,7 @@ using UnityEngine;
 public class PsychokinesisTChildTask : TaskBase
 {
 	private enum eAnimID {
-		Front = 1,										// [前景]オブジェクトを包むエフェクト
+		Front = 1,										// [front] the effect wrapping the object
 	}
 
 	// Height the held object floats at, as PsychokinesisD holds it.
@@ -79,7 +79,7 @@ public class PsychokinesisTChildTask : TaskBase
 			return;
 		}
 
-		// 把持している間は定位置に留める
+		// While held, it stays in place
 		CatchObject.ScreenPosition = AimPosition;
 		CatchObject.ZOffset = Mathf.Min( CatchObject.ZOffset + cCatchOffsetZ * 6 * Time.deltaTime, cCatchOffsetZ );
 		CatchObject.Gravity = 0;

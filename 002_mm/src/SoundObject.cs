@@ -109,11 +109,6 @@ public class SoundObject : MonoBehaviour
 		get { return BaseVolume * mFadeLevel; }
 	}
 
-	protected bool IsPause
-	{
-		get { return mIsPause; }
-	}
-
 	/// <summary>
 	/// Whether the sound has played to its end; a looping sound never does.
 	/// </summary>

@@ -9,7 +9,7 @@ using UnityEngine;
 public class TestFontSprite : MonoBehaviour
 {
 	/// <summary>
-	/// 描画エリアの幅(ワールド単位)
+	/// Width of the drawing area (world units).
 	/// </summary>
 	public float mTextureWidth;
 
@@ -25,7 +25,7 @@ public class TestFontSprite : MonoBehaviour
 	private Mesh mMesh;
 
 	/// <summary>
-	/// 文字描画オブジェクトを作る
+	/// Makes the text drawing object.
 	/// </summary>
 	public static GameObject iOSFontInit(int inFontSize)
 	{
@@ -47,7 +47,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 描画エリア設定(ワールド単位)
+	/// Sets the drawing area (world units).
 	/// </summary>
 	public static void iOSFontSetArea(GameObject inObj, int inWidth, int inHeight)
 	{
@@ -59,7 +59,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 描画エリア設定(レイアウト座標)。iPadは4/3、それ以外は1.5倍でワールドにする
+	/// Sets the drawing area (layout coordinates); to world units times 4/3 on iPad, else 1.5.
 	/// </summary>
 	public static void iOSFontSetAreaUI(GameObject inObj, int inWidth, int inHeight, bool inIsiPad)
 	{
@@ -72,7 +72,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// エリア幅での自動改行
+	/// Line breaks at the area's width.
 	/// </summary>
 	public static void iOSFontSetAutoLF(GameObject inObj, bool inAutoLF)
 	{
@@ -82,7 +82,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// エリア内で中央揃え
+	/// Centres the text in the area.
 	/// </summary>
 	public static void iOSFontSetAlignCenter(GameObject inObj, bool inCenter)
 	{
@@ -92,7 +92,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 行間(ドット)
+	/// Line spacing (dots).
 	/// </summary>
 	public static void iOSFontSetLineSpace(GameObject inObj, int inSpace)
 	{
@@ -102,7 +102,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// レイアウト座標(エリア左上)に描画
+	/// Draws at a layout position (the area's top left).
 	/// </summary>
 	public static void iOSFontPrintForUI(GameObject inObj, string inStr, Vector3 inPos, Color inColor)
 	{
@@ -117,7 +117,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// ワールド座標(エリア左上)に描画
+	/// Draws at a world position (the area's top left).
 	/// </summary>
 	public static void iOSFontPrintEx(GameObject inObj, string inStr, Vector3 inPos, Color inColor)
 	{
@@ -131,7 +131,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 描画中の文字列の高さ(ドット): 行数 x (フォントサイズ + 行間)
+	/// Height of the drawn text (dots): lines x (font size + line spacing).
 	/// </summary>
 	public static float iOSFontGetHeight(GameObject inObj, bool inIsProccess)
 	{
@@ -140,7 +140,7 @@ public class TestFontSprite : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 表示/非表示
+	/// Shows or hides the text.
 	/// </summary>
 	public static void iOSFontHide(GameObject inObj, bool inHide)
 	{

@@ -54,11 +54,6 @@ namespace UnityEngine
 			return Answer<T>( methodName );
 		}
 
-		public T Get<T>( string fieldName )
-		{
-			return Answer<T>( fieldName );
-		}
-
 		public T GetStatic<T>( string fieldName )
 		{
 			return Answer<T>( fieldName );

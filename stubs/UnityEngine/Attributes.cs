@@ -13,9 +13,6 @@ namespace UnityEngine
 	{
 		public AddComponentMenuAttribute( string menuName )
 		{
-			componentMenu = menuName;
 		}
-
-		public string componentMenu { get; private set; }
 	}
 }

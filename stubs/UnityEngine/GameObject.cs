@@ -53,8 +53,6 @@ namespace UnityEngine
 			set { SetActive( value ); }
 		}
 
-		public bool activeSelf { get { return mActiveSelf; } }
-
 		public bool activeInHierarchy
 		{
 			get

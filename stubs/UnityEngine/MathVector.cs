@@ -47,12 +47,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Set( float newX, float newY )
-		{
-			x = newX;
-			y = newY;
-		}
-
 		public static Vector2 Lerp( Vector2 a, Vector2 b, float t )
 		{
 			t = Mathf.Clamp01( t );
@@ -165,13 +159,6 @@ namespace UnityEngine
 				y = 0f;
 				z = 0f;
 			}
-		}
-
-		public void Set( float newX, float newY, float newZ )
-		{
-			x = newX;
-			y = newY;
-			z = newZ;
 		}
 
 		public static Vector3 Lerp( Vector3 a, Vector3 b, float t )

@@ -5,16 +5,16 @@ namespace UnityEngine
 {
 	public class WWW
 	{
+		string mUrl;
+
 		public WWW( string url )
 		{
-			this.url = url;
+			mUrl = url;
 		}
-
-		public string url { get; private set; }
 
 		public bool isDone { get { return true; } }
 
-		public string error { get { return "Could not connect to " + url + ": no network"; } }
+		public string error { get { return "Could not connect to " + mUrl + ": no network"; } }
 
 		public string text { get { return ""; } }
 

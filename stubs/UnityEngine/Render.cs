@@ -164,7 +164,7 @@ namespace UnityEngine
 			}
 		}
 
-		// World box around the mesh of the object's MeshFilter; an empty box at the position when there is none.
+		// World box around the mesh of the object's MeshFilter; an empty box when there is none.
 		public Bounds bounds
 		{
 			get
@@ -174,7 +174,7 @@ namespace UnityEngine
 				Vector3[] vertices = mesh != null ? mesh.vertices : null;
 				if( vertices == null || vertices.Length == 0 )
 				{
-					return new Bounds( transform.position, Vector3.zero );
+					return new Bounds( Vector3.zero );
 				}
 				Vector3 min = new Vector3( float.MaxValue, float.MaxValue, float.MaxValue );
 				Vector3 max = new Vector3( float.MinValue, float.MinValue, float.MinValue );
@@ -184,7 +184,7 @@ namespace UnityEngine
 					min = new Vector3( Math.Min( min.x, p.x ), Math.Min( min.y, p.y ), Math.Min( min.z, p.z ) );
 					max = new Vector3( Math.Max( max.x, p.x ), Math.Max( max.y, p.y ), Math.Max( max.z, p.z ) );
 				}
-				return new Bounds( ( min + max ) * 0.5f, max - min );
+				return new Bounds( max - min );
 			}
 		}
 	}
@@ -375,13 +375,10 @@ namespace UnityEngine
 
 	public class RenderTexture : Texture
 	{
-		public int depth;
-
 		public RenderTexture( int width, int height, int depth )
 		{
 			mWidth = width;
 			mHeight = height;
-			this.depth = depth;
 		}
 
 		public void Release()

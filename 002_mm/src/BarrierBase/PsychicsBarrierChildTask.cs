@@ -3,7 +3,7 @@ using UnityEngine;
 namespace BarrierBase
 {
 	/// <summary>
-	/// バリアの属性
+	/// The barrier's attribute.
 	/// </summary>
 	public enum eBarrierType
 	{
