@@ -207,6 +207,58 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
+	public void DownloadScreenWaitsWithoutTheExpansionFileAndStartsTheGameOnceItLands()
+	{
+		Engine.Reset();
+		Engine.DataFolder = mDataFolder;
+		Engine.Scenes = Host.ReadScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
+		Engine.ResolveType = name => typeof(Boot).Assembly.GetType(name);
+		// The download scene: its parts by the names the screen finds them by; a 960x640 view, the
+		// buttons' scale their size, the download button at (0,-200), the start button at (0,-100).
+		foreach( string name in new[] { "BackGround", "TitleBase", "Left Frame", "Right Frame", "Off DownloadButton", "On DownloadButton", "Off GameStartButton", "On GameStartButton", "Foundation", "Discription" } )
+		{
+			new GameObject(name).AddComponent<MeshRenderer>();
+		}
+		GameObject.Find("Discription").AddComponent<TextMesh>();
+		GameObject.Find("Off DownloadButton").transform.localPosition = new Vector3(0f, -200f, 0.5f);
+		GameObject.Find("Off DownloadButton").transform.localScale = new Vector3(200f, 80f, 1f);
+		GameObject.Find("Off GameStartButton").transform.localPosition = new Vector3(0f, -100f, 0.5f);
+		GameObject.Find("Off GameStartButton").transform.localScale = new Vector3(200f, 80f, 1f);
+		new GameObject("OBBSceneCheckObject");
+		Engine.CreateSceneObject("DownloadObb", typeof(Camera), typeof(DownloadObb)).GetComponent<Camera>().orthographicSize = 320f;
+		DownloadObb obb = (DownloadObb)UnityEngine.Object.FindObjectOfType(typeof(DownloadObb));
+
+		// No expansion file: the screen fades in and waits at its download button.
+		Host.Run(40, new Dictionary<int, List<string[]>>());
+		Assert.Equal(DownloadObb.EState.WAIT, obb.State);
+		Assert.False(obb.IsMainExpansionFile);
+		Assert.Equal(1f, GameObject.Find("Off DownloadButton").renderer.material.color.a);
+		Assert.Equal(0f, GameObject.Find("Off GameStartButton").renderer.material.color.a);
+		string asked = GameObject.Find("Discription").GetComponent<TextMesh>().text;
+		// The download button (touch y counted from the bottom) shows pressed; its release fetches,
+		// which brings nothing, and the screen keeps asking.
+		Host.Run(1, Touches("0 480 120 Began"));
+		Assert.Equal(0.35f, GameObject.Find("On DownloadButton").transform.position.z);
+		Host.Run(60, Touches("0 480 120 Ended"));
+		Assert.Equal(0.5f, GameObject.Find("On DownloadButton").transform.position.z);
+		Assert.Equal(DownloadObb.EState.WAIT, obb.State);
+		Assert.Equal(asked, GameObject.Find("Discription").GetComponent<TextMesh>().text);
+		Assert.DoesNotContain("scene: Sampling", mLog);
+
+		// The file lands: the start button shows, and its touch fades out into the game.
+		Directory.CreateDirectory(Path.Combine(mDataFolder, "obb"));
+		File.WriteAllBytes(Path.Combine(mDataFolder, "obb", "main.1." + Global.mPackageName + ".obb"), new byte[0]);
+		Host.Run(2, new Dictionary<int, List<string[]>>());
+		Assert.NotEqual(asked, GameObject.Find("Discription").GetComponent<TextMesh>().text);
+		Assert.Equal(0f, GameObject.Find("Off DownloadButton").renderer.material.color.a);
+		Assert.Equal(1f, GameObject.Find("Off GameStartButton").renderer.material.color.a);
+		Host.Run(60, Touches("0 480 220 Began", "5 480 220 Ended"));
+		Assert.Contains("scene: Sampling", mLog);
+		Assert.Contains("scene: Global", mLog);
+		Assert.Contains("scene: UI_Title", mLog);
+	}
+
+	[Fact]
 	public void FriendListShowsTheSavedFriendAndRemovesItFromTheSave()
 	{
 		OpenScene("UI_FriendList", () => {

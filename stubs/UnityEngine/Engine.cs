@@ -74,6 +74,8 @@ namespace UnityEngine
 			Input.sMousePosition = Vector3.zero;
 			Resources.sCache.Clear();
 			AndroidJavaObject.Reset();
+			// A run is the same for the same touches.
+			Random.seed = 0;
 			Application.targetFrameRate = -1;
 		}
 
