@@ -149,7 +149,9 @@ public class FieldEventTests : IDisposable
 
 	// On ce004 the first chapter's second person (InitNpcDataE1, shown while flag 0 is on and flag 1
 	// off) has talk event 55. A tap on it counts once the player stands within its talk range
-	// (its talk icon shows): the field goes to the Event scene with that event.
+	// (its talk icon shows): the field goes to the Event scene with that event. Event 55 is e_01_box:
+	// its end sets the chapter's item flag, gives equipment 562, shows it until a touch and goes
+	// back to the field, where the flag now hides the person.
 	[Fact]
 	public void TalkingToAPersonRunsItsEvent()
 	{
@@ -157,6 +159,7 @@ public class FieldEventTests : IDisposable
 		FieldHuman.HUMAN_DATA person = InitNpcDataE1.E1_human_ce004[1];
 		TapField(person.pos + new Vector2(0, -60), 240);
 		Assert.Equal("Field", Application.loadedLevelName);
+		Assert.Equal(1, SpritesShownAt(person.pos));
 
 		TapField(person.pos + new Vector2(0, 40), 2);
 		for( int i = 0; i < 120 && Application.loadedLevelName == "Field"; i++ ) {
@@ -164,6 +167,24 @@ public class FieldEventTests : IDisposable
 		}
 		Assert.Equal("Event", Application.loadedLevelName);
 		Assert.Equal(person.talk, Global.GetFieldParam().EventNum);
+		Assert.False(ChapterStub.CheickItemEquipHave(562, 1));
+		Assert.True(ChapterStub.isFlagOFF((int)ChapterE1.FLG.e_01_ChapterItem_01));
+
+		// The event's end hands out the item and waits for a touch before it leaves for the field.
+		string x = (Screen.width * 0.5f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+		string y = (Screen.height * 0.5f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+		for( int i = 0; i < 20 && Application.loadedLevelName != "Field"; i++ ) {
+			Host.Run(60, new Dictionary<int, List<string[]>> {
+				{ 0, new List<string[]> { new[] { "0", x, y, "Began" } } },
+				{ 1, new List<string[]> { new[] { "1", x, y, "Ended" } } },
+			});
+		}
+		Assert.Equal("Field", Application.loadedLevelName);
+		Assert.True(ChapterStub.isFlagON((int)ChapterE1.FLG.e_01_ChapterItem_01));
+		Assert.True(ChapterStub.CheickItemEquipHave(562, 1));
+		Host.Run(60, new Dictionary<int, List<string[]>>());
+		Assert.Equal("Field", Application.loadedLevelName);
+		Assert.Equal(0, SpritesShownAt(person.pos));
 	}
 
 	// Entering a map is a save point: the field's first Main frame saves (BackUpProcess). After a
