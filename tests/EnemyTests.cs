@@ -53,7 +53,7 @@ public class EnemyTests : IDisposable
 		};
 		BattleField plain = new GameObject("BattleField").AddComponent<BattleField>();
 
-		foreach( mm.EMonster id in Enum.GetValues(typeof(mm.EMonster)) ) {
+		for( mm.EMonster id = 0; id <= mm.EMonster.BossPlayer01_a; id++ ) {
 			string label = MonsterManager.Instance.Param[(int)id][mm.Params.Member.Label];
 			BattleField field;
 			(fields.TryGetValue(label.Length > 6 ? label.Substring(0, 6) : label, out field) ? field : plain).EntryBattleFieldParam();

@@ -421,10 +421,16 @@ public partial class BattleMonster : BattleObject
 				CollisionInfo.UpdateCollisoin( ScreenPosition, ZOffset );
 				if( CollisionInfo.IsHit )
 				{
-					// The monsters kept out of the push-back (ENM070 to ENM073) are not in this
-					// build's EMonster, so every monster is pushed. Only half of the collision push-out
-					// is applied each frame, so an overlap resolves over several frames.
-					ScreenPosition += CollisionInfo.Result / 2.0f;
+					// Only monsters whose id falls outside the range from ENM070_SKT_R to
+					// ENM073_WLF_R are pushed back by the collision result; ids inside that range
+					// stay where they are when hit.
+					if( ( (int)MonsterId <  (int)EMonster.ENM070_SKT_R ) ||
+						( (int)MonsterId >  (int)EMonster.ENM073_WLF_R ) )
+					{
+						// Only half of the collision push-out is applied each frame, so an overlap
+						// resolves over several frames rather than snapping at once.
+						ScreenPosition += CollisionInfo.Result / 2.0f;
+					}
 				}
 			}
 			DrawPosition = new Vector2( ScreenPosition.x, ScreenPosition.y - ZOffset );

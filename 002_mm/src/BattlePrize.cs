@@ -112,11 +112,6 @@ public class BattlePrize {
 		}
 	}
 
-	// The all-range monsters (AllRange00_001 to BattleBoat_06_001) are not in this build's EMonster.
-	private static bool IsAllRange( EMonster inEnemyID ) {
-		return false;
-	}
-
 	/// <summary>
 	/// 敵のドロップの登録
 	/// </summary>
@@ -127,7 +122,7 @@ public class BattlePrize {
 		BattleParam param = BattleParam.GetBattleParam;
 		
 		//オールレンジ対策
-		if( IsAllRange( inEnemyID ) )
+		if( (int)inEnemyID >= (int)EMonster.AllRange00_001 && (int)inEnemyID <= (int)EMonster.BattleBoat_06_001 )
 		{
 			param.NoizeReportEntryDrop( inEnemyID, inVersion, PlayerParam.eDifficultyType.Easy );
 			param.NoizeReportEntryDrop( inEnemyID, inVersion, PlayerParam.eDifficultyType.Normal );
@@ -190,7 +185,7 @@ public class BattlePrize {
 			if ( PrizeID == cLimePrizeID ) {
 				Type = BattlePrize.BattlePrizeTask.ePrizeType.Lime;
 			} else
-			if ( IsAllRange( inMonster.MonsterId ) ) {
+			if ( (int)inMonster.MonsterId >= (int)EMonster.AllRange00_001 && (int)inMonster.MonsterId <= (int)EMonster.BattleBoat_06_001 ) {
 				// オールレンジの敵である場合、ぶたはーとを出す
 				Type = BattlePrize.BattlePrizeTask.ePrizeType.Buta;
 			} else {

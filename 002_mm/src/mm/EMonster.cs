@@ -230,8 +230,15 @@ namespace mm
         Boss16RG_c,
 
         /// <summary>
-        /// Last ID, 180, giving 181 members in all with no count member.
+        /// Last monster ID, 180: 181 monsters in all, with no count member.
         /// </summary>
         BossPlayer01_a,
+
+        // Ends of the id ranges that BattleMonster and BattlePrize test; no monster of this build
+        // lies in them.
+        ENM070_SKT_R,
+        ENM073_WLF_R = ENM070_SKT_R,
+        AllRange00_001 = ENM070_SKT_R,
+        BattleBoat_06_001 = ENM070_SKT_R,
     };
 }

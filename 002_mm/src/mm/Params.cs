@@ -93,7 +93,7 @@ namespace mm
 		private void Load(string text)
 		{
 			string[] lines = (text ?? "").Replace("\r", "").Split('\n');
-			int num = System.Enum.GetValues(typeof(EMonster)).Length;
+			int num = (int)EMonster.BossPlayer01_a + 1;
 			mParam = new Param[num];
 			for (int i = 0; i < num; i++)
 			{
