@@ -180,6 +180,42 @@ public class CardGameTests : IDisposable
 		Assert.False(cards[5].IsNowEffectionState);
 	}
 
+	// Shiki's touched card scores when its mark is the question card's; a card of another mark
+	// scores nothing and spoils the perfect. The turn clears once every match is found.
+	[Fact]
+	public void ShikiTouchedCardScoresWhenItMatchesTheQuestionMark()
+	{
+		OpenBattleCamera();
+		CardGameWithShiki game = new CardGameWithShiki();
+		Listener listener = Ready(game);
+		game.FirstSetup();
+		Call(game, "resetForNewTurn");
+
+		SikiCard question = (SikiCard)Get(game, "mQuestionCard");
+		SikiCard[] cards = (SikiCard[])Get(game, "mCurrentSideCards");
+		SikiCard[] matches = Array.FindAll(cards, c => c.Mark == question.Mark);
+		SikiCard wrong = Array.Find(cards, c => c.Mark != question.Mark);
+		// The first turn: four cards of two marks, so two match.
+		Assert.Equal(2, matches.Length);
+		Assert.NotNull(wrong);
+
+		TouchCard(game, wrong);
+		Assert.Equal(SikiCard.eEffType.FAIL, wrong.NowEffType);
+		Assert.Equal(1.0f, game.getMyMult().Val, 3);
+		Assert.Equal(0, listener.Hits);
+
+		TouchCard(game, matches[0]);
+		Assert.Equal(SikiCard.eEffType.HIT, matches[0].NowEffType);
+		Assert.Equal(1.12f, game.getMyMult().Val, 3);
+		Assert.Equal(1, listener.Hits);
+
+		TouchCard(game, matches[1]);
+		Assert.Equal(1.24f, game.getMyMult().Val, 3);
+		Assert.Equal(2, listener.Hits);
+		Assert.Equal("Wait", ((StateFuncs)Get(game, "mStateFunc")).GetStateName());
+		Assert.False((bool)Get(game, "isNoMiss"));
+	}
+
 	// A single badge round started from the story: the badges play it out, the round's points give
 	// its result, and the result screen ranks the player by them.
 	[Fact]
@@ -204,6 +240,22 @@ public class CardGameTests : IDisposable
 		Type menu = typeof(UI_MiniGameResult).GetNestedType("OtosuMenuObj", cAll);
 		ushort[] ranks = (ushort[])menu.GetProperty("result_ply2rank_tbl", cAll).GetValue(null);
 		Assert.Equal(won, ranks[0] == 0);
+	}
+
+	// The touch-screen point the card games read back as a card's centre.
+	static Vector3 CardPoint( SpecialBattleCard inCard )
+	{
+		Vector2 p = inCard.mCurrentPosition + SpecialBattleDraw.GetOffsetCenter();
+		return Camera.main.WorldToScreenPoint(CalcCamera.ScreenToGlobal(p));
+	}
+
+	// A touch begun on a card, read by Shiki's game as the frame's touches.
+	static void TouchCard( CardGameWithShiki inGame, SikiCard inCard )
+	{
+		Vector3 touch = CardPoint(inCard);
+		Engine.Touch(touch.x, touch.y, TouchPhase.Began);
+		Call(inGame, "SetCardResult");
+		Engine.Frame();
 	}
 
 	// A tap (began, then ended on the next frame) at a touch-screen point.
@@ -257,9 +309,7 @@ public class CardGameTests : IDisposable
 					int number = (int)Get(game, "mGameNumber");
 					JoshuaCard next = Array.Find(cards, c => c.CardNumber == number && !c.IsInverse && !c.IsCorrected);
 					if( next != null ) {
-						// The touch the game reads back as the card's centre on its screen.
-						Vector2 p = next.mCurrentPosition + SpecialBattleDraw.GetOffsetCenter();
-						Tap(Camera.main.WorldToScreenPoint(CalcCamera.ScreenToGlobal(p)));
+						Tap(CardPoint(next));
 						continue;
 					}
 				}
