@@ -145,8 +145,9 @@ public class BattleTests
 	// The field scan's encounter: its symbol's monster set goes into the battle parameters as a random
 	// encounter and the Battle scene loads; after the opening scroll and READY the battle is in its main
 	// state with the set's monster entered, frame by frame without an exception. inSetup runs before the
-	// Battle scene loads, inJob once the battle is in its main state.
-	static void Encounter( Action inSetup, Action<BattleManager> inJob )
+	// Battle scene loads, inJob once the battle is in its main state, or with inAtPreparationEnd on the
+	// frame its preparation ends.
+	static void Encounter( Action inSetup, Action<BattleManager> inJob, bool inAtPreparationEnd = false )
 	{
 		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
 		string oldResources = Engine.ResourcesFolder;
@@ -162,12 +163,21 @@ public class BattleTests
 			param.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
 			if( inSetup != null ) inSetup();
 			BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.RandomEncount );
+			BattleManager before = BattleManager.GetBattleManager;
 			Utility.ChangeLoadLevel( "Battle" );
-			Host.Run( 420, new Dictionary<int, List<string[]>>() );
+			if( inAtPreparationEnd ) {
+				for( int i = 0; i < 420 && ( BattleManager.GetBattleManager == before || BattleManager.GetBattleManager.IsPreparation ); i++ ) {
+					Host.Run( 1, new Dictionary<int, List<string[]>>() );
+				}
+			}
+			else {
+				Host.Run( 420, new Dictionary<int, List<string[]>>() );
+			}
 
 			BattleManager manager = BattleManager.GetBattleManager;
 			Assert.Equal( "Battle", Application.loadedLevelName );
-			Assert.Equal( "Main", manager.DebugStateString );
+			// The main state begins on the frame after the preparation ends.
+			if( !inAtPreparationEnd ) Assert.Equal( "Main", manager.DebugStateString );
 			Assert.False( manager.IsPreparation );
 			Assert.Single( manager.EnemyList );
 			Assert.Equal( manager.Player.MaxHP, manager.Player.HP );
@@ -236,6 +246,8 @@ public class BattleTests
 		badge.AttackBase = 0;
 		badge.ReBootType = BadgeParam.eBadgeReBootType.NONE;
 		badge.ReBootBase = 0;
+		badge.BootType = BadgeParam.eBadgeBootType.INSTANT;
+		badge.BootBase = 0;
 		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
 		partner.PsychicsID = sPartnerPsychics;
 		partner.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
@@ -338,6 +350,48 @@ public class BattleTests
 				Assert.Equal( 3f, badge.UseMax );
 				Assert.Equal( 3f, badge.UseNow );
 			} );
+		}
+		finally {
+			ClearShotBadge();
+		}
+	}
+
+	// A gauge badge that boots by time starts in BOOT and comes up, its gauge full, once its boot time
+	// (frames at 60 a second, counted in game time from the end of the battle's preparation) has run.
+	[Fact]
+	public void TimeBootGaugeBadgeExecsAfterItsBootTime()
+	{
+		const int cBoot = 1200;
+		try {
+			Encounter( () => {
+				SetShotBadge( 100, 10 );
+				BadgeParam.BadgeData data = BadgeParam.GetBadgeData( cShotBadge );
+				data.GaugeType = BadgeParam.eBadgeGaugeType.NORMAL;
+				data.BootType = BadgeParam.eBadgeBootType.TIME;
+				data.BootBase = cBoot;
+			}, manager => {
+				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
+				Assert.IsType<BattleBadgeGauge>( badge );
+				Assert.Equal( BattleBadge.eBadgeState.BOOT, badge.Status );
+				// The countdown takes a frame's time off the boot time each frame, the preparation's last
+				// frame first, until it is below zero; the badge takes the request on its next update. In floats
+				// 1200 frames leave it just above zero, so the badge comes up 1201 frames on.
+				float time = cBoot / 60.0f;
+				int expected = 0;
+				while( !( time < 0.0f ) ) {
+					time -= Time.deltaTime;
+					expected++;
+				}
+				int frames = 0;
+				while( frames < cBoot + 60 && badge.Status == BattleBadge.eBadgeState.BOOT ) {
+					Host.Run( 1, new Dictionary<int, List<string[]>>() );
+					frames++;
+				}
+				Assert.Equal( BattleBadge.eBadgeState.EXEC, badge.Status );
+				Assert.Equal( expected, frames );
+				Assert.Equal( 100f, badge.UseMax );
+				Assert.Equal( 100f, badge.UseNow );
+			}, true );
 		}
 		finally {
 			ClearShotBadge();
