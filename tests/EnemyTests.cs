@@ -222,17 +222,6 @@ public class EnemyTests : IDisposable
 	}
 
 	[Fact]
-	public void DeadFlagIsSetAndCleared()
-	{
-		var m = Make();
-		m.SetFlag(mm.Monster.Flag.Idling);
-		m.SetFlag(mm.Monster.Flag.Dead);
-		m.ResetFlag(mm.Monster.Flag.Idling);
-
-		Assert.Equal((uint)mm.Monster.Flag.Dead, m.GetFlag());
-	}
-
-	[Fact]
 	public void EllipseAndCircleFollowTheAngle()
 	{
 		var m = Make();

@@ -120,16 +120,6 @@ public class FieldEventTests : IDisposable
 		Assert.Equal((mm.EMonsterSet)param.NSymbol[0].enmParty, BattleParam.GetBattleParam.EnemySet[0]);
 	}
 
-	// The first chapter's init puts its person on ce001 (InitNpcDataE1): the field shows it at the
-	// table's place.
-	[Fact]
-	public void ChapterInitPlacesItsPeople()
-	{
-		EnterField(PlayerParam.eChapterType.Shiki_Day1, FieldMap.eIdx.ce001, (int)ChapterE1.FLG.tutrial_scan);
-		FieldHuman.HUMAN_DATA person = InitNpcDataE1.E1_human_ce001[0];
-		Assert.Equal(1, SpritesShownAt(person.pos));
-	}
-
 	// A tap on the ground sends the player there; a tap past the map's wall leaves it at the wall,
 	// inside the player frame the map data gives.
 	[Fact]

@@ -36,7 +36,6 @@ public class FieldCamera : MonoBehaviour
 		mStateFunc.Add(new StateFuncs.StateFuncBase("Setup", State_Setup, null));
 		mStateFunc.Add(new StateFuncs.StateFuncBase("Ready", State_Idle, null));
 		mStateFunc.Add(new StateFuncs.StateFuncBase("Main", State_Main, null));
-		mStateFunc.Add(new StateFuncs.StateFuncBase("Idle", State_Idle, null));
 	}
 
 	void Start()
@@ -57,11 +56,6 @@ public class FieldCamera : MonoBehaviour
 	public void DoStart()
 	{
 		mStateFunc.SetState("Main");
-	}
-
-	public void Term()
-	{
-		mStateFunc.SetState("Idle");
 	}
 
 	/// <summary>

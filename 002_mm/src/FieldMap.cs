@@ -2742,7 +2742,7 @@ public partial class FieldMap : MonoBehaviour
 	}
 
 	//------------------------------------------------------------
-	//! ジャンプラインの枠・方向・所定位置を得る（戻り値は移動オフセット）
+	//! Frame, direction and set position of a jump line (returns the move offset)
 	//------------------------------------------------------------
 	public static int GetMapJumpLine2Sq(int inMapIdx, FieldMapJump.eLine inLine, out Rect outFrame, out FieldMapJump.eDir outDir, out Vector2 outPos)
 	{

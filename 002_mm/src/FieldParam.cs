@@ -8,39 +8,39 @@ using UnityEngine;
 /// </summary>
 public class FieldParam
 {
-	#region 定数の定義
+	#region Constants
 
 	/// <summary>
-	/// PDLCCheckCountのクリアビット
+	/// Clear bits of PDLCCheckCount
 	/// </summary>
 	public const int PDLCCHECKCOUNT_CLEAR = 0x8000;
 
 	/// <summary>
-	/// チャージ後のイベント(番号無し)
+	/// Event after the charge (no number)
 	/// </summary>
 	public const int RECHARGE_EVENT = (int)EventList.FLD_EVENT.NO_EVENT;
 
 	/// <summary>
-	/// ボス戦後のイベント
+	/// Event after the boss battle
 	/// </summary>
 	public const int CHAREASE_BOSS_AFTER = (int)EventList.FLD_EVENT.FLD_EVENT_CHAREASE_BOSS_AFTER;
 
 	/// <summary>
-	/// チャプターフラグのワード数(32bit x 4 = 128フラグ)
+	/// Words of chapter flags (32 bits x 4 = 128 flags)
 	/// </summary>
 	private const int cFlagWordNum = 4;
 
 	/// <summary>
-	/// キーワード数
+	/// Number of keywords
 	/// </summary>
 	private const int cKeyWordNum = 16;
 
 	#endregion //--------------------
 
-	#region 列挙型
+	#region Enums
 
 	/// <summary>
-	/// フィールドへの入り方
+	/// How the field is entered
 	/// </summary>
 	public enum FLD_ENTERMODE
 	{
@@ -60,7 +60,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// ムービー終了後の戻り先
+	/// Where to return after a movie
 	/// </summary>
 	public enum FLASH_RETURNMODE
 	{
@@ -72,7 +72,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// チャプターをまたいで残るフラグ(ビット番号)
+	/// Flags kept across chapters (bit numbers)
 	/// </summary>
 	public enum FLD_GLOBAL_FLG
 	{
@@ -91,7 +91,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// RoadStatusの添字
+	/// Indices of RoadStatus
 	/// </summary>
 	public enum GRE_MAIN_FLAG
 	{
@@ -100,16 +100,16 @@ public class FieldParam
 
 	#endregion //--------------------
 
-	#region 内部クラス
+	#region Nested classes
 
 	/// <summary>
-	/// フラグで出るノイズ: 出現チャプター範囲、位置、マップ、パーティ、オプションビット
+	/// A noise shown by flag: chapter range, position, map, party, option bits
 	/// </summary>
 	public class FIX_NOISE_OF_FLAG_KIND
 	{
-		/// <summary>倒したらリゲインで復活する(アイテム712所持時のみ数える)</summary>
+		/// <summary>Revives by regain once beaten (counted only while item 712 is held)</summary>
 		public const uint FLAG_REGAIN = 0x0001;
-		/// <summary>アイテム712を持っていなければ出ない</summary>
+		/// <summary>Does not appear unless item 712 is held</summary>
 		public const uint FLAG_REGAIN_FORBIDDEN = 0x0002;
 
 		public FIX_NOISE_OF_FLAG_KIND( PlayerParam.eChapterType inStart, PlayerParam.eChapterType inEnd, int inX, int inY, FieldMap.eIdx inMap, int inParty, uint inFlag )
@@ -133,31 +133,31 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// ノイズシンボル1体分
+	/// One noise symbol
 	/// </summary>
 	public class NSymbolData
 	{
 		public int x;
 		public int y;
-		/// <summary>0:倒した 1:生きている 2:戦闘中</summary>
+		/// <summary>0: beaten 1: alive 2: in battle</summary>
 		public int status;
 		public int type;
 		public int move;
 		public int enmParty;
-		/// <summary>倒したときに立てるフラグ(uint.MaxValueで無し)</summary>
+		/// <summary>Flag set when beaten (uint.MaxValue: none)</summary>
 		public uint SetFlg = uint.MaxValue;
-		/// <summary>1ならSetFlgは豚フラグ</summary>
+		/// <summary>1: SetFlg is a pig flag</summary>
 		public int flagType;
 	}
 
 	#endregion //--------------------
 
-	#region シングルトン
+	#region Singleton
 
 	private static FieldParam mFieldParam = null;
 
 	/// <summary>
-	/// FieldParamを取得
+	/// Gets the FieldParam
 	/// </summary>
 	public static FieldParam GetFieldParam
 	{
@@ -165,7 +165,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// FieldParam設定
+	/// Sets the FieldParam
 	/// </summary>
 	public static FieldParam SetFieldParam
 	{
@@ -173,7 +173,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// コンストラクタ
+	/// Constructor
 	/// </summary>
 	public FieldParam()
 	{
@@ -231,9 +231,9 @@ public class FieldParam
 
 	#endregion //-------------------
 
-	#region ローカル変数（public）
+	#region Members (public)
 
-	// 位置
+	// Position
 	public int FldMap { get; set; }
 	public Vector2 PlayerPos { get; set; }
 	public Vector2 PlayerVec { get; set; }
@@ -243,7 +243,7 @@ public class FieldParam
 	public FieldMapJump.LineDst HumanEncountDst { get; set; }
 	public int MapJumpEncountRatio { get; set; }
 
-	// 遷移
+	// Transition
 	public FLD_ENTERMODE EnterMode { get; set; }
 	public FLASH_RETURNMODE FlashReturnMode { get; set; }
 	public int FlashMovie { get; set; }
@@ -253,7 +253,7 @@ public class FieldParam
 	public int EscapeCnt { get; set; }
 	public int BgmOld { get; set; }
 
-	// イベント
+	// Event
 	public int EventNum { get; set; }
 	public int[] Event { get; set; }
 	public int TalkSeq { get; set; }
@@ -265,7 +265,7 @@ public class FieldParam
 	public int MiniGameWinEvent { get; set; }
 	public int MiniGameLoseEvent { get; set; }
 
-	// チャプター
+	// Chapter
 	public bool IsStart { get; set; }
 	public bool IsRelease { get; set; }
 	public bool IsMapSelMapJump { get; set; }
@@ -279,7 +279,7 @@ public class FieldParam
 	public FieldMapJump.FLD_PASSAGE[] RoadStatus { get; set; }
 	public BattleParam.eBattleField antennaMap { get; set; }
 
-	// キーワード
+	// Keyword
 	public int KeyWord { get; set; }
 	public int[] KeyWordTbl { get; set; }
 	public int[] KeyWordKindTbl { get; set; }
@@ -294,7 +294,7 @@ public class FieldParam
 	public int FreeMesMan { get; set; }
 	public int FreeMesWoman { get; set; }
 
-	// ノイズシンボル
+	// Noise symbols
 	public NSymbolData[] NSymbol { get; set; }
 	public int NSymbol_TblNum { get; set; }
 	public int NSymbol_TrigerIdx { get; set; }
@@ -305,12 +305,12 @@ public class FieldParam
 	public int NSymbol_BattleCntMap { get; set; }
 	public FieldNSymbolMgr.FixNoiseData[] FixNoiseDataTbl { get; set; }
 
-	// 表示
+	// Display
 	public bool isDispLocaTitle { get; set; }
 	public bool isDrawBG { get; set; }
 	public bool isScanMapHide { get; set; }
 
-	// デバッグ
+	// Debug
 	public bool FromDebug { get; set; }
 	public bool isFromField { get; set; }
 	public bool isBackToDebug { get; set; }
@@ -329,10 +329,10 @@ public class FieldParam
 
 	#endregion //---------------------
 
-	#region ローカル関数（public）
+	#region Functions (public)
 
 	/// <summary>
-	/// グローバルフラグ取得
+	/// Gets a global flag
 	/// </summary>
 	public bool GetGlobalFlg (FLD_GLOBAL_FLG inFlg)
 	{
@@ -340,7 +340,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// グローバルフラグセット
+	/// Sets a global flag
 	/// </summary>
 	public void SetGlobalFlg (FLD_GLOBAL_FLG inFlg)
 	{
@@ -348,7 +348,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// グローバルフラグリセット
+	/// Resets a global flag
 	/// </summary>
 	public void ResetGlobalFlg (FLD_GLOBAL_FLG inFlg)
 	{
@@ -366,7 +366,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// 豚フラグセット
+	/// Sets a pig flag
 	/// </summary>
 	public void Seq_Fld_SetPigFlg (int inFlg)
 	{
@@ -382,7 +382,7 @@ public class FieldParam
 	}
 
 	/// <summary>
-	/// 各マップのNPC数を初期値(最大)に戻す
+	/// Resets each map's NPC count to its initial (most) value
 	/// </summary>
 	public void FLDMAP_npcNum_Init ()
 	{

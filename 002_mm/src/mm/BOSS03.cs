@@ -20,7 +20,7 @@ namespace mm
 		public static BOSS03 GetInstance { get { return mInstance; } }
 		private Monster mMonster = null;
 
-		// 引継パラメータ
+		// Carried-over parameters
 		public struct BOSS03_SEQCHG_PARAM
 		{
 			public Monster enm;
@@ -41,7 +41,6 @@ namespace mm
 
 		public struct BOSS03_SEQ4_CONNECT
 		{
-			public int cntKill;
 		}
 
 		public string[] PrefabName = {
@@ -91,7 +90,7 @@ namespace mm
 		public Monster.BTLANM_OFFSET[] Boss03_02_11_Offset = { new Monster.BTLANM_OFFSET(-1, 0f, 0f) };
 
 		// ---------------------------------------------
-		// 進行切替
+		// Progress switching
 
 		// The form each sequence brings in; the human form comes back as its next version.
 		private static readonly EMonster[] S_seqForm = {
@@ -144,7 +143,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// 禁断ノイズ管理
+		// Forbidden noise management
 
 		private class Kindan
 		{
@@ -311,7 +310,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// バッジ投げ
+		// Badge throw
 
 		private bool _throwBadgeMad;
 
@@ -424,7 +423,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// エフェクト
+		// Effects
 
 		// An effect sprite that plays once where it is put (or follows the monster) and leaves.
 		class Eff : Fiber

@@ -27,8 +27,6 @@ public partial class BattleMonster : BattleObject
 	public enum MONSTER_ID
 	{
 		ENM019_VER_ID_STD = EMonster.Enm019_a,
-		ENM019_VER_ID_VER2 = EMonster.Enm019_b,
-		ENM019_VER_ID_STD_EX = EMonster.Enm019_c,
 		ENM019_VER_ID_VER2_EX = EMonster.Enm019_d,
 	}
 }

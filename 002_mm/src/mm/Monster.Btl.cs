@@ -29,7 +29,7 @@ namespace mm
 			get { return mSprite; }
 		}
 
-		// 耐性・行動頻度 (the battle object's copy of the parameter table)
+		// Resistances and action rates (the battle object's copy of the parameter table)
 		public int RegSla { get { return BattleMonster.RegSla; } set { BattleMonster.RegSla = value; } }
 		public int RegPsy { get { return BattleMonster.RegPsy; } set { BattleMonster.RegPsy = value; } }
 		public bool RegCatch { get { return BattleMonster.RegCatch; } set { BattleMonster.RegCatch = value; } }
@@ -61,7 +61,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// 戦闘オブジェクト
+		// Battle object
 
 		public void BtlObj_SetFlag(uint flag)
 		{
@@ -195,7 +195,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// 戦闘管理
+		// Battle manager
 
 		// The library's BTLMGR_FLG bits are the manager's flags except the battle-kind bits on top.
 		private static int BtlMgr_ToFlag(uint flag)
@@ -345,7 +345,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// フィールド
+		// Field
 
 		public float BtlFld_GetCenterX()
 		{
@@ -449,7 +449,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// サウンド
+		// Sound
 
 		// The pan follows the battle x of the sound.
 		private static Vector3 BtlSnd_Pos(float x)
@@ -482,11 +482,6 @@ namespace mm
 			return SoundManager.PlaySE(id);
 		}
 
-		public SoundObject BtlSnd_PlaySE_FixPan(SoundManager.eStreamLabel id)
-		{
-			return SoundManager.PlayStream(id);
-		}
-
 		private static SoundObject SndMgr_GetPlaying(SoundManager.eStreamLabel id)
 		{
 			SoundManager instance = SoundManager.GetSoundManager();
@@ -508,7 +503,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// 計算
+		// Math
 
 		public float BtlMath_DegToRad(float deg)
 		{

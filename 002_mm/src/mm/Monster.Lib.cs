@@ -90,7 +90,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// サウンド (SE labels)
+		// Sound (SE labels)
 
 		public SoundObject BtlSnd_PlaySE_Disp(int id, float x)
 		{
@@ -123,7 +123,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// 計算 (curves from a point table)
+		// Math (curves from a point table)
 
 		public Vector3 BtlMath_BezierP3_3D(Vector3[] p, float t)
 		{
@@ -136,7 +136,7 @@ namespace mm
 		}
 
 		// ---------------------------------------------
-		// 障害物
+		// Obstacles
 
 		public int BtlObs_GetEntryNum()
 		{

@@ -29,7 +29,7 @@ namespace mm
 			obj.dir = BTLOBJ_DIR_RT;
 		}
 
-		#region 残像
+		#region Afterimage
 		protected void BtlEnmShot_Blur_Entry (BTLENMSHOT shot, float alpha, float dec)
 		{
 			SHOT_BLUR sb;
@@ -40,7 +40,7 @@ namespace mm
 		}
 		#endregion
 
-		#region ブロッサム
+		#region Blossom
 		protected int BtlEnmShot_Blossom_IsHit ()
 		{
 			return _BtlEnmShot_Blossom_hit;
@@ -59,7 +59,7 @@ namespace mm
 		}
 		#endregion
 
-		#region ホーミング
+		#region Homing
 		protected void BtlEnmShot_Homing_Entry (BTLENMSHOT shot, float angle, float startSpd, float spd, float turnspd, int cnt)
 		{
 			SHOT_HOMING sh;
@@ -73,7 +73,7 @@ namespace mm
 		}
 		#endregion
 
-		#region フォーカス・チャージ
+		#region Focus and charge
 		// The throw at angle is squashed vertically by flat, as the ring patterns are; the braking
 		// shrinks with it, so the throw lasts spd / dec as in the plain focus.
 		protected void BtlEnmShot_Focus_EntryBoss15Ex (BTLENMSHOT shot, float angle, float flat, float spd, float dec, float acl, Vector3 pos)
@@ -94,7 +94,7 @@ namespace mm
 		}
 		#endregion
 
-		#region 風車・ジェネレータ
+		#region Windmill and generator
 		protected void BtlEnmShot_WindMill_Entry (BTLENMSHOT shot, float spd, float agl, float spn, int way, int rel, int num, float flat)
 		{
 			SHOT_WINDMILL sw;
@@ -134,7 +134,7 @@ namespace mm
 		}
 		#endregion
 
-		#region ルートレーザー
+		#region Root laser
 		protected void BtlEnmShot_RootLaser_EntryEx (SHOT_ROOTLASER arg)
 		{
 			new Shot_RootLaser (this, arg);
@@ -188,7 +188,7 @@ namespace mm
 		}
 		#endregion
 
-		#region ラピッドスロー・スパイラル
+		#region Rapid throw and spiral
 		protected void BtlEnmShot_RapidSlow_Entry (BTLENMSHOT shotR, float spdR, float angleR, float spreadR, int numR
 		                                           , BTLENMSHOT shotS, float spdS, float angleS, float spreadS, int numS
 		                                           , int rel)
@@ -221,7 +221,7 @@ namespace mm
 		}
 		#endregion
 
-		#region スプリット・バースト
+		#region Split and burst
 		protected void BtlEnmShot_Split_EntryEx (SHOT_SPLIT arg)
 		{
 			new Shot_Split (this, arg);
