@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Static lookup for the b_message text resource, one message per line, read like G_TEXT.
+/// Static lookup for the b_message text resource, one message per line.
 /// </summary>
 public class B_TEXT{
 
@@ -9,31 +9,7 @@ public class B_TEXT{
 
     public static string GetMessage(int num)
     {
-        if (texts == null)
-        {
-            if (Global.LanguageType == Global.eLanguageType.JA)
-            {
-                texts = Resources.Load("Language/JA/message/b_message_J") as TextAsset;
-            }
-            else
-            {
-                texts = Resources.Load("Language/EN/message/b_message_E") as TextAsset;
-            }
-        }
-
-        string[] words = texts.text.Split('\n');
-
-        string jpl = words[num].Replace("\\xff", "ÿ");
-        jpl = jpl.Replace("\\xd2", "Ò");
-        jpl = jpl.Replace("\\xd1", "Ñ");
-        jpl = jpl.Replace("\\xd0", "Ð");
-        jpl = jpl.Replace("\\x22", "\"");
-        if (Global.LanguageType == Global.eLanguageType.EN)
-        {
-            jpl = jpl.Replace("--", "―");
-            jpl = jpl.Replace("$", "¥");
-        }
-        return jpl.Replace("\\n", "\n");
+        return MessageText.GetMessage(ref texts, "b_message", num);
     }
 
     public static void Destroy()
