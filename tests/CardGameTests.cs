@@ -334,4 +334,37 @@ public class CardGameTests : IDisposable
 		Host.Run(60, new Dictionary<int, List<string[]>>());
 		Assert.Equal(BattleManager.eEndResult.Win, typeof(BattleManager).GetProperty("EndResult", cAll).GetValue(manager));
 	}
+
+	// Shiki's and Beat's specials from an encounter, each partner's badge building its own psychic:
+	// a tap on the badge with the gauge full starts it, and with no card touched the card game
+	// times out, the effect hits the enemy and the battle goes back to its main state.
+	[Theory]
+	[InlineData(PlayerParam.ePartnerType.Shiki, 714)]
+	[InlineData(PlayerParam.ePartnerType.Beat, 730)]
+	public void PartnerSpecialHitsTheEnemyWithNoCardTouched( PlayerParam.ePartnerType inPartner, int inItem )
+	{
+		StartTitle();
+		PlayerParam.GetPlayerParam.Neku.Partner = inPartner;
+		ParameterUtility.ItemGet(inItem, ParameterUtility.eItemGetFlag.Default);
+		BattleParam.GetBattleParam.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
+		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
+		Utility.ChangeLoadLevel("Battle");
+		Host.Run(420, new Dictionary<int, List<string[]>>());
+
+		BattleManager manager = BattleManager.GetBattleManager;
+		Assert.Equal("Main", manager.DebugStateString);
+		BattleMonster monster = (BattleMonster)manager.EnemyList[0];
+		int hp = monster.HP;
+		manager.Param.SyncValue = 1000;
+		Host.Run(1, new Dictionary<int, List<string[]>>());
+		Vector2 badge = (Vector2)typeof(SpecialBadgeUI).GetProperty("BasePosition", cAll).GetValue(manager.SpecialBadgeButton);
+		Tap(UICamera.GetUICamera().GetCamera().WorldToScreenPoint(CalcCamera.ScreenToGlobal(badge)));
+		Assert.Equal("SpecialDirect", manager.DebugStateString);
+
+		for( int frame = 0; frame < 60 * 120 && manager.DebugStateString == "SpecialDirect"; frame++ ) {
+			Host.Run(1, new Dictionary<int, List<string[]>>());
+		}
+		Assert.Equal("Main", manager.DebugStateString);
+		Assert.True(monster.HP < hp);
+	}
 }

@@ -8,9 +8,10 @@
 public class BadgeParam
 {
 	/// <summary>
-	/// Psychic kinds. PsychicsRankParam indexes its rows by this value; the order is the one
+	/// Psychic kinds. PsychicsRankParam indexes its 66 rows by this value; the order is the one
 	/// BattleBadge lists them in, after None, which puts the boomerang shots on the rows that hold
-	/// their shot counts.
+	/// their shot counts. The partners' psychics, which every partner badge builds, take the last
+	/// rows; the two kinds after them have none, as no badge of the blank table carries them.
 	/// </summary>
 	public enum ePsychicsType
 	{
@@ -77,12 +78,12 @@ public class BadgeParam
 		LOCKONTHUNDER_T,
 		LOCKONTHUNDER_D,
 		LOCKONTHUNDER_P,
-		STREETLIVE_M,
-		BADGEFORMATION_PBT,
 		SHIKI,
 		JOSHUA_A,
 		JOSHUA_B,
 		BEAT,
+		STREETLIVE_M,
+		BADGEFORMATION_PBT,
 	}
 
 	/// <summary>
