@@ -513,4 +513,28 @@ public class BattleTests
 			Assert.Equal( mm.EMonsterSet.EBTL_S4_01, BattleParam.GetBattleParam.CurrentEnemySetID );
 		} );
 	}
+
+	// Escaping through the pause menu: the pause button in the screen's top-left corner stops the
+	// battle, the escape button under the middle is tapped to pick and again to decide, and the
+	// battle is put away (its badges with it) and the way back to the field is taken, counting the
+	// escape.
+	[Fact]
+	public void PauseMenuEscapeReturnsToTheField()
+	{
+		Encounter( () => PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Shiki, manager => {
+			Assert.Equal( 0, Global.GetFieldParam().EscapeCnt );
+			Rect ui = UICamera.GetUICamera().GetDrawScreenRect();
+			TapAt( UITouch( new Vector2( ui.xMin + 10f, ui.yMin + 10f ) ) );
+			Assert.True( manager.IsPause );
+			Vector2 escape = UITouch( new Vector2( ui.center.x, ui.center.y + 66f ) );
+			TapAt( escape );
+			TapAt( escape );
+			for( int i = 0; i < 600 && Application.loadedLevelName == "Battle"; i++ ) {
+				Host.Run( 1, new Dictionary<int, List<string[]>>() );
+			}
+			Assert.Equal( BattleManager.eEndResult.Escape, typeof( BattleManager ).GetProperty( "EndResult", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance ).GetValue( manager ) );
+			Assert.NotEqual( "Battle", Application.loadedLevelName );
+			Assert.Equal( 1, Global.GetFieldParam().EscapeCnt );
+		} );
+	}
 }

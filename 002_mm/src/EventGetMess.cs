@@ -244,8 +244,8 @@ public class EventGetMess : MonoBehaviour
 			mYOffset = cTextYOffset - cTextOneLineOffset * lineCount;
 		}
 
-		// Text not starting with a colour tag is drawn black.
-		if (inMess1 != string.Empty && inMess1[0] != '[')
+		// Throws on an empty string; text not starting with a colour tag is drawn black.
+		if (inMess1[0] != '[')
 		{
 			mTextSprite.Text = "[#000000]" + inMess1;//黒
 		}

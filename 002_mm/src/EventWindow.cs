@@ -462,9 +462,9 @@ public class EventWindow : MonoBehaviour
             else
             {
                 string mes = GetMessage(inType, mMesNum);
-                // Text without a leading tag (or an empty line of a placeholder table) is forced
-                // to black.
-                if (mes.Length == 0 || mes[0] != '[')
+                // Text without a leading tag is forced to black; an empty message string would
+                // throw here.
+                if (mes[0] != '[')
                 {
                     mTextSprite.Text = "[#000000]" + mes;
                 }

@@ -128,7 +128,11 @@ namespace UnityEngine
 
 		internal static bool IsRunnable( MonoBehaviour mb )
 		{
-			return !mb.mDestroyed && mb.mAwoken && mb.enabled && mb.mGameObject.activeInHierarchy;
+			if( mb.mDestroyed || mb.mDestroyQueued || !mb.mAwoken || !mb.enabled || !mb.mGameObject.activeInHierarchy ) return false;
+			for( Transform t = mb.mGameObject.mTransform; t != null; t = t.mParent ) {
+				if( t.mGameObject.mDestroyQueued ) return false;
+			}
+			return true;
 		}
 
 		static void RunStarts()
@@ -189,6 +193,7 @@ namespace UnityEngine
 
 		internal static void QueueDestroy( Object obj )
 		{
+			obj.mDestroyQueued = true;
 			if( !sDestroyQueue.Contains( obj ) ) sDestroyQueue.Add( obj );
 		}
 

@@ -10,6 +10,8 @@ namespace UnityEngine
 	{
 		string mName = "";
 		internal bool mDestroyed;
+		// Destroy was called this frame: the object goes at the frame's end and gets no more calls.
+		internal bool mDestroyQueued;
 
 		public string name
 		{
