@@ -67,6 +67,25 @@ public class ServiceTests : IDisposable
 		Utility.ChangeLoadLevel(scene);
 	}
 
+	// With no network (the store stand-in's plain answer) the add-on screen lists nothing and its
+	// shop keeper says so, in the line after the shop table's own.
+	[Fact]
+	public void AddOnScreenWithoutNetworkShowsTheKeepersErrorLine()
+	{
+		OpenScene("UI_PDLC", () => {
+			InAppPurchasesControl.Initialize();
+			UIPDLCLayout.UI_PDLC_SetBootMode(UIPDLCLayout.ePDLCBootMode.Title);
+		});
+		Host.Run(30, new Dictionary<int, List<string[]>>());
+		UIPDLCLayout pdlc = (UIPDLCLayout)UnityEngine.Object.FindObjectOfType(typeof(UIPDLCLayout));
+		Host.Run(240, Touches("0 480 228 Began", "5 480 228 Ended", "30 480 228 Began", "35 480 228 Ended"));
+		Assert.Equal("Main", Prop(pdlc, "PDLCLayoutState").ToString());
+		Assert.False((bool)Prop(pdlc, "IsEnableNetWork"));
+		object keeper = Prop(pdlc, "ShopCharacter");
+		Assert.Equal("ErrorNetWork", Prop(keeper, "CharacterState").ToString());
+		Assert.Equal((int)MENU_SHOP_.eMessage.PDLC_0003, (int)Prop(keeper, "MessageID"));
+	}
+
 	[Fact]
 	public void AddOnScreenPurchaseLeftUnpaidUnlocksNothingAndRestoreFindsNothing()
 	{
