@@ -156,12 +156,6 @@ public class BOSS01BusObject : BattleObject
 
     public void Update()
     {
-        // Removed with the battle: its sprites are gone.
-        if (IsSceneLoading)
-        {
-            return;
-        }
-
         // During a special move both sprites are hidden and every later step, including requests,
         // state, physics and drawing, is skipped until the special ends.
         if (this.BattleManagerObject.IsSpecial())
@@ -218,7 +212,6 @@ public class BOSS01BusObject : BattleObject
 
 
         this.Shadow.ShadowSprite.DeleteSprite();
-        IsSceneLoading = true;
         Object.Destroy(this.gameObject);
     }
 

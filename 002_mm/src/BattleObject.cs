@@ -826,8 +826,7 @@ public abstract class BattleObject : MonoBehaviour
 		if( CollisionInfo != null )
 			CollisionInfo.DisableCollision();
 		
-		// ゲームオブジェクト削除 (its Update stops now; the object goes at the frame's end)
-		IsSceneLoading = true;
+		// ゲームオブジェクト削除
 		Destroy( gameObject );
 	}
 	
