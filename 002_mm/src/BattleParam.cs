@@ -779,9 +779,9 @@ public class BattleParam
 
 	public void NoizeReportEntryDefeat(EMonster inEnemyID, int inVersion, PlayerParam.eDifficultyType inDifficulty)
 	{
-		// An index outside the report table means the enemy has no report entry, and nothing is recorded.
+		// A negative index means the enemy has no report entry, and nothing is recorded.
 		int enmIndex = NrepGbl_.GetEnmIndex((BTLENM_)inEnemyID, (short)inVersion);
-		if (enmIndex < 0 || enmIndex >= (int)PlayerParam.eNoizeReportID.MAX)
+		if (enmIndex < 0)
 		{
 			return;
 		}
@@ -802,7 +802,7 @@ public class BattleParam
 	public void NoizeReportEntryDrop(EMonster inEnemyID, int inVersion, PlayerParam.eDifficultyType inDifficulty)
 	{
 		int enmIndex = NrepGbl_.GetEnmIndex((BTLENM_)inEnemyID, (short)inVersion);
-		if (enmIndex < 0 || enmIndex >= (int)PlayerParam.eNoizeReportID.MAX)
+		if (enmIndex < 0)
 		{
 			return;
 		}

@@ -932,13 +932,13 @@ public class PlayerParam
 		COBRA = 93,			// グロテスコドール
 		DORAGON = 94,		// グロテスコソードマン
 		HANEKOMA = 95,		// ヌァザ
+		// Reports that GetEnmIndex gives past the 96 seals the report screen shows.
+		WANWAN, BossPlayer01,
 		/// <summary>
-		/// MAX follows HANEKOMA (95), so it is 96. Arrays sized by it keep an entry for every
-		/// number 0 to 95, including the gaps between named IDs.
+		/// MAX follows BossPlayer01 (97), so it is 98. Arrays sized by it keep an entry for every
+		/// number 0 to 97, including the gaps between named IDs.
 		/// </summary>
 		MAX,
-		// Reports kept outside the 96-entry table.
-		WANWAN, BossPlayer01,
 		// Boss reports under the names GetEnmIndex uses.
 		Boss02_Tora = TORA, Boss03_Lion = LION, Boss15_ARC = LEADER_1, Boss16_ARC = SUBLEAD_1, BOS003_04 = HANEKOMA,
 	};
@@ -3157,7 +3157,7 @@ public class PlayerParam
 		/// </summary>
 		public NoizeReportData ()
 		{
-			// Creates 96 entries, one per number up to eNoizeReportID.MAX, including unnamed IDs.
+			// Creates one entry per number up to eNoizeReportID.MAX, including unnamed IDs.
 			for (int i = 0; i < (int)eNoizeReportID.MAX; i++) {
 				Report [i] = new NoizeReportInfo ();
 			}
