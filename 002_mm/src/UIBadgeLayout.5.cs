@@ -570,7 +570,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 				string classMessage = MENU_SYSTEM_.GetMessage(19 + Mb_Work.selBdg.bdgclass);
 				// Some messages carry their own colour tag. Black is prefixed only when they do
 				// not start with '['.
-				if (classMessage != string.Empty && classMessage.ToCharArray()[0] != '[')
+				if (classMessage.ToCharArray()[0] != '[')
 				{
 					classMessage = "[#000000]" + classMessage;
 				}
@@ -653,7 +653,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 
 				string help1Message = MENU_BDGHELP1_.GetMessage((int)(0u + nameIndex));
 
-				if (help1Message != string.Empty && help1Message.ToCharArray()[0] == '[')
+				if (help1Message.ToCharArray()[0] == '[')
 				{
 					help1text.Text = help1Message;
 				}

@@ -605,7 +605,7 @@ public class UIChapterLayout : MonoBehaviour {
             // Each chapter has two messages at 88+2·curPos, placed after the 4·22 = 88 condition
             // lines.
             string tmp = MENU_REPORTQUEST_.GetMessage(88+Ms_Work.curPos*2);
-            if( tmp != string.Empty && tmp.ToCharArray()[0] != '[' ) {
+            if( tmp.ToCharArray()[0] != '[' ) {
                 tmp = "[#1C1C1C]" + tmp;
             }
             reptext[1].Text = "[#1C1C1C]"+tmp;
@@ -617,7 +617,7 @@ public class UIChapterLayout : MonoBehaviour {
 
         {
             string tmp = MENU_REPORTQUEST_.GetMessage(88+Ms_Work.curPos*2+1);
-            if( tmp != string.Empty && tmp.ToCharArray()[0] != '[' ) {
+            if( tmp.ToCharArray()[0] != '[' ) {
                 tmp = "[#1C1C1C]" + tmp;
             }
             reptext[2].Text = tmp;
@@ -627,7 +627,7 @@ public class UIChapterLayout : MonoBehaviour {
 
         {
             string tmp = MENU_REPORTQUEST_.GetMessage(132);
-            if( tmp != string.Empty && tmp.ToCharArray()[0] != '[' ) {
+            if( tmp.ToCharArray()[0] != '[' ) {
                 tmp = "[#FFFFF3]" + tmp;
             }
             reptext[3].Text = tmp;
