@@ -537,4 +537,40 @@ public class BattleTests
 			Assert.Equal( 1, Global.GetFieldParam().EscapeCnt );
 		} );
 	}
+
+	// The tutorial before a story battle: a tap away from its next icon does nothing; each tap on the
+	// icon (layout 842,570, 94x64, in the bottom-right corner) turns a page, and the last page's tap
+	// starts the battle.
+	[Fact]
+	public void TutorialPagesTappedThroughStartTheBattle()
+	{
+		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
+		string oldResources = Engine.ResourcesFolder;
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists( Path.Combine( dir, "Resources", "Prefabs" ) ) ) dir = Path.GetDirectoryName( dir );
+		Engine.ResourcesFolder = Path.Combine( dir, "Resources" );
+		try {
+			Host.Start( Path.Combine( AppContext.BaseDirectory, "scenes.txt" ), data );
+			Host.Run( 30, new Dictionary<int, List<string[]>>() );
+			BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.E1_SPB_01 );
+			Utility.ChangeLoadLevel( "TutorialScene" );
+			Host.Run( 1, new Dictionary<int, List<string[]>>() );
+			for( int i = 0; i < 5; i++ ) {
+				TapAt( new Vector2( 480f, 320f ) );
+				Host.Run( 60, new Dictionary<int, List<string[]>>() );
+			}
+			Assert.Equal( "TutorialScene", Application.loadedLevelName );
+			int taps = 0;
+			for( ; taps < 20 && Application.loadedLevelName == "TutorialScene"; taps++ ) {
+				TapAt( new Vector2( 889f, 38f ) );
+				Host.Run( 60, new Dictionary<int, List<string[]>>() );
+			}
+			Assert.Equal( "Battle", Application.loadedLevelName );
+			Assert.True( taps > 1 );
+		}
+		finally {
+			Engine.ResourcesFolder = oldResources;
+			if( Directory.Exists( data ) ) Directory.Delete( data, true );
+		}
+	}
 }
