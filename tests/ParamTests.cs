@@ -23,4 +23,21 @@ public class ParamTests
 		fp.Seq_Fld_SetPigFlg(64);
 		Assert.True(fp.Seq_Fld_GetPigFlg(96));
 	}
+
+	// A defeat counts in the battle's copy of the noise report under the enemy's report number,
+	// BossPlayer01's (past the screen's 96 seals) too; an enemy without a report records nothing.
+	[Fact]
+	public void DefeatCountsInTheNoiseReport()
+	{
+		new PlayerParam();
+		BattleParam bp = new BattleParam();
+		bp.InitTemporary();
+		bp.NoizeReportEntryDefeat(mm.EMonster.BossPlayer01_a, 0, PlayerParam.eDifficultyType.Normal);
+		bp.NoizeReportEntryDefeat((mm.EMonster)(int)BTLENM_.ID_Boss02_SdwB02, 0, PlayerParam.eDifficultyType.Normal);
+		int counted = 0;
+		foreach( PlayerParam.NoizeReportInfo info in bp.TempNoizeReport.Report ) counted += info.DefeatNum;
+		Assert.Equal(1, bp.TempNoizeReport.Report[(int)PlayerParam.eNoizeReportID.BossPlayer01].DefeatNum);
+		Assert.Equal(1, counted);
+		Assert.Equal(0, PlayerParam.GetPlayerParam.NoizeReport.Report[(int)PlayerParam.eNoizeReportID.BossPlayer01].DefeatNum);
+	}
 }
