@@ -137,6 +137,31 @@ public class FieldEventTests : IDisposable
 		Assert.True(FieldDef.GetPlayerFrame((int)FieldMap.IdxToNo(FieldMap.eIdx.ce001)).Contains(stop));
 	}
 
+	// b_01_w01a of Beat's first day, a wall script that talks: each tap closes a line of the wall
+	// table, and after its last the event ends and leaves the Event scene.
+	[Fact]
+	public void WallEventTalksThroughItsLinesToItsEnd()
+	{
+		FreshEngine();
+		PlayerParam.GetPlayerParam.ChapterID = PlayerParam.eChapterType.Beat_Day1;
+		Global.GetFieldParam().isFromField = true;
+		Global.GetFieldParam().IsSetEvent = false;
+		Global.GetFieldParam().EventNum = (int)EventList.FLD_EVENT.FLD_EVENT_b_01_w01a;
+		Application.LoadLevel("Event");
+		Engine.Frame();
+		string x = (Screen.width * 0.5f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+		string y = (Screen.height * 0.5f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+		int taps = 0;
+		for( ; taps < 60 && Application.loadedLevelName == "Event"; taps++ ) {
+			Host.Run(30, new Dictionary<int, List<string[]>> {
+				{ 0, new List<string[]> { new[] { "0", x, y, "Began" } } },
+				{ 1, new List<string[]> { new[] { "1", x, y, "Ended" } } },
+			});
+		}
+		Assert.NotEqual("Event", Application.loadedLevelName);
+		Assert.True(taps > 1);
+	}
+
 	// On ce004 the first chapter's second person (InitNpcDataE1, shown while flag 0 is on and flag 1
 	// off) has talk event 55. A tap on it counts once the player stands within its talk range
 	// (its talk icon shows): the field goes to the Event scene with that event. Event 55 is e_01_box:
