@@ -162,6 +162,22 @@ public class FieldEventTests : IDisposable
 		Assert.True(taps > 1);
 	}
 
+	// Pork City's third floor with the way up open (a chapter's road setting): a walk into the
+	// centre elevator's line opens its doors (the floor's door parts) and takes the player to the
+	// fourth floor.
+	[Fact]
+	public void ElevatorTakesThePlayerToTheNextFloor()
+	{
+		EnterField(PlayerParam.eChapterType.Beat_Day3, FieldMap.eIdx.mk003);
+		Global.GetFieldParam().RoadStatus[(int)FieldMapJump.eRoad.Mk003toMk004] = FieldMapJump.FLD_PASSAGE.ALLPASS;
+		FieldMap.GetMapJumpLine2Sq((int)FieldMap.eIdx.mk003, FieldMapJump.eLine.Mk001_Elevator_Center, out Rect frame, out _, out _);
+		TapField(frame.center, 2);
+		for( int i = 0; i < 900 && Global.GetFieldParam().FldMap == (int)FieldMap.eIdx.mk003; i++ ) {
+			Engine.Frame();
+		}
+		Assert.Equal((int)FieldMap.eIdx.mk004, Global.GetFieldParam().FldMap);
+	}
+
 	// On ce004 the first chapter's second person (InitNpcDataE1, shown while flag 0 is on and flag 1
 	// off) has talk event 55. A tap on it counts once the player stands within its talk range
 	// (its talk icon shows): the field goes to the Event scene with that event. Event 55 is e_01_box:

@@ -51,6 +51,14 @@ public partial class FieldMapParts
 		data[(int)FieldDef.eNo.CE004FU] = Blank(11);
 		data[(int)FieldDef.eNo.WE001FU] = Blank(12);
 		data[(int)FieldDef.eNo.EX002FU] = Blank(13);
+		// The elevator floors (FieldMap.AnimElevator): a pair of door parts an elevator, from part
+		// 9 on floors 1, 2 and 13, from part 10 on the others; floors 1 and 2 have two elevators.
+		data[(int)FieldDef.eNo.MK001FU] = Blank(13);
+		data[(int)FieldDef.eNo.MK002FU] = Blank(13);
+		for (FieldDef.eNo no = FieldDef.eNo.MK003FU; no <= FieldDef.eNo.MK012FU; no++) {
+			data[(int)no] = Blank(16);
+		}
+		data[(int)FieldDef.eNo.MK013FU] = Blank(15);
 		return data;
 	}
 
