@@ -149,16 +149,7 @@ public class BattleTests
 	// frame its preparation ends.
 	static void Encounter( Action inSetup, Action<BattleManager> inJob, bool inAtPreparationEnd = false )
 	{
-		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
-		string oldResources = Engine.ResourcesFolder;
-		// The placeholder materials and prefabs sit in Resources/ at the top of the tree.
-		string dir = AppContext.BaseDirectory;
-		while( dir != null && !Directory.Exists( Path.Combine( dir, "Resources", "Prefabs" ) ) ) dir = Path.GetDirectoryName( dir );
-		Engine.ResourcesFolder = Path.Combine( dir, "Resources" );
-		try {
-			Host.Start( Path.Combine( AppContext.BaseDirectory, "scenes.txt" ), data );
-			Host.Run( 30, new Dictionary<int, List<string[]>>() );
-
+		FromTheTitle( () => {
 			BattleParam param = BattleParam.GetBattleParam;
 			param.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
 			if( inSetup != null ) inSetup();
@@ -182,6 +173,22 @@ public class BattleTests
 			Assert.Single( manager.EnemyList );
 			Assert.Equal( manager.Player.MaxHP, manager.Player.HP );
 			if( inJob != null ) inJob( manager );
+		} );
+	}
+
+	// The program from its start to the title, in a fresh data folder, then inJob.
+	static void FromTheTitle( Action inJob )
+	{
+		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
+		string oldResources = Engine.ResourcesFolder;
+		// The placeholder materials and prefabs sit in Resources/ at the top of the tree.
+		string dir = AppContext.BaseDirectory;
+		while( dir != null && !Directory.Exists( Path.Combine( dir, "Resources", "Prefabs" ) ) ) dir = Path.GetDirectoryName( dir );
+		Engine.ResourcesFolder = Path.Combine( dir, "Resources" );
+		try {
+			Host.Start( Path.Combine( AppContext.BaseDirectory, "scenes.txt" ), data );
+			Host.Run( 30, new Dictionary<int, List<string[]>>() );
+			inJob();
 		}
 		finally {
 			Engine.ResourcesFolder = oldResources;
@@ -544,14 +551,7 @@ public class BattleTests
 	[Fact]
 	public void TutorialPagesTappedThroughStartTheBattle()
 	{
-		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
-		string oldResources = Engine.ResourcesFolder;
-		string dir = AppContext.BaseDirectory;
-		while( dir != null && !Directory.Exists( Path.Combine( dir, "Resources", "Prefabs" ) ) ) dir = Path.GetDirectoryName( dir );
-		Engine.ResourcesFolder = Path.Combine( dir, "Resources" );
-		try {
-			Host.Start( Path.Combine( AppContext.BaseDirectory, "scenes.txt" ), data );
-			Host.Run( 30, new Dictionary<int, List<string[]>>() );
+		FromTheTitle( () => {
 			BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.E1_SPB_01 );
 			Utility.ChangeLoadLevel( "TutorialScene" );
 			Host.Run( 1, new Dictionary<int, List<string[]>>() );
@@ -567,10 +567,6 @@ public class BattleTests
 			}
 			Assert.Equal( "Battle", Application.loadedLevelName );
 			Assert.True( taps > 1 );
-		}
-		finally {
-			Engine.ResourcesFolder = oldResources;
-			if( Directory.Exists( data ) ) Directory.Delete( data, true );
-		}
+		} );
 	}
 }

@@ -269,18 +269,14 @@ public class CardGameTests : IDisposable
 		Host.Run(2, touches);
 	}
 
-	// Joshua's special in a battle started from an encounter, as the player plays it: with his item
-	// held and the synchro gauge full, a tap on the partner badge starts it; after the cut-in the
-	// player touches each next card of the card game, each hit raising the multiplier, then the
-	// effect runs, the enemy takes the special's damage raised by that multiplier, and the battle
-	// goes back to its main state, where the monster's defeat wins it.
-	[Fact]
-	public void JoshuaSpecialPlaysItsCardGameAndHitsTheEnemy()
+	// A battle from an encounter with the partner and the item that lets the partner's special be
+	// used; once it is in its main state, a full gauge and a tap on the partner badge start the
+	// special.
+	BattleManager StartSpecial( PlayerParam.ePartnerType inPartner, int inItem )
 	{
 		StartTitle();
-		PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Joshua;
-		// Joshua's item lets his special be used.
-		ParameterUtility.ItemGet(722, ParameterUtility.eItemGetFlag.Default);
+		PlayerParam.GetPlayerParam.Neku.Partner = inPartner;
+		ParameterUtility.ItemGet(inItem, ParameterUtility.eItemGetFlag.Default);
 		BattleParam.GetBattleParam.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
 		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
 		Utility.ChangeLoadLevel("Battle");
@@ -289,15 +285,26 @@ public class CardGameTests : IDisposable
 		BattleManager manager = BattleManager.GetBattleManager;
 		Assert.Equal("Main", manager.DebugStateString);
 		Assert.True(manager.Param.IsSpecialEnabel);
-		BattleMonster monster = (BattleMonster)manager.EnemyList[0];
-		int hp = monster.HP;
-
-		// A full gauge, then a tap on the partner badge.
 		manager.Param.SyncValue = 1000;
 		Host.Run(1, new Dictionary<int, List<string[]>>());
 		Vector2 badge = (Vector2)typeof(SpecialBadgeUI).GetProperty("BasePosition", cAll).GetValue(manager.SpecialBadgeButton);
 		Tap(UICamera.GetUICamera().GetCamera().WorldToScreenPoint(CalcCamera.ScreenToGlobal(badge)));
 		Assert.Equal("SpecialDirect", manager.DebugStateString);
+		return manager;
+	}
+
+	// Joshua's special in a battle started from an encounter, as the player plays it: with his item
+	// held and the synchro gauge full, a tap on the partner badge starts it; after the cut-in the
+	// player touches each next card of the card game, each hit raising the multiplier, then the
+	// effect runs, the enemy takes the special's damage raised by that multiplier, and the battle
+	// goes back to its main state, where the monster's defeat wins it.
+	[Fact]
+	public void JoshuaSpecialPlaysItsCardGameAndHitsTheEnemy()
+	{
+		// Joshua's item lets his special be used.
+		BattleManager manager = StartSpecial(PlayerParam.ePartnerType.Joshua, 722);
+		BattleMonster monster = (BattleMonster)manager.EnemyList[0];
+		int hp = monster.HP;
 
 		object special = typeof(BattleManager).GetProperty("SpecialBattle", cAll).GetValue(manager);
 		CardGameWithJoshua game = null;
@@ -343,23 +350,9 @@ public class CardGameTests : IDisposable
 	[InlineData(PlayerParam.ePartnerType.Beat, 730)]
 	public void PartnerSpecialHitsTheEnemyWithNoCardTouched( PlayerParam.ePartnerType inPartner, int inItem )
 	{
-		StartTitle();
-		PlayerParam.GetPlayerParam.Neku.Partner = inPartner;
-		ParameterUtility.ItemGet(inItem, ParameterUtility.eItemGetFlag.Default);
-		BattleParam.GetBattleParam.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
-		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
-		Utility.ChangeLoadLevel("Battle");
-		Host.Run(420, new Dictionary<int, List<string[]>>());
-
-		BattleManager manager = BattleManager.GetBattleManager;
-		Assert.Equal("Main", manager.DebugStateString);
+		BattleManager manager = StartSpecial(inPartner, inItem);
 		BattleMonster monster = (BattleMonster)manager.EnemyList[0];
 		int hp = monster.HP;
-		manager.Param.SyncValue = 1000;
-		Host.Run(1, new Dictionary<int, List<string[]>>());
-		Vector2 badge = (Vector2)typeof(SpecialBadgeUI).GetProperty("BasePosition", cAll).GetValue(manager.SpecialBadgeButton);
-		Tap(UICamera.GetUICamera().GetCamera().WorldToScreenPoint(CalcCamera.ScreenToGlobal(badge)));
-		Assert.Equal("SpecialDirect", manager.DebugStateString);
 
 		for( int frame = 0; frame < 60 * 120 && manager.DebugStateString == "SpecialDirect"; frame++ ) {
 			Host.Run(1, new Dictionary<int, List<string[]>>());
