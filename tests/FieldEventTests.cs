@@ -120,6 +120,38 @@ public class FieldEventTests : IDisposable
 		Assert.Equal((mm.EMonsterSet)param.NSymbol[0].enmParty, BattleParam.GetBattleParam.EnemySet[0]);
 	}
 
+	// The field's autosave on Beat's fourth day at ea002 keeps the map's four noise symbols; a new
+	// start's title Continue (layout 770,396,152,152) enters the field without making them again,
+	// and a scan shows them where they stood.
+	[Fact]
+	public void ContinueFromTheTitleKeepsTheNoiseSymbols()
+	{
+		EnterField(PlayerParam.eChapterType.Beat_Day4, FieldMap.eIdx.ea002, 4);
+		FieldParam saved = Global.GetFieldParam();
+		Assert.Equal(4, saved.NSymbol_TblNum);
+
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		Host.Run(1300, new Dictionary<int, List<string[]>> {
+			{ 1200, new List<string[]> { new[] { "1200", "846", "168", "Began" } } },
+			{ 1205, new List<string[]> { new[] { "1205", "846", "168", "Ended" } } },
+		});
+		for( int i = 0; i < 600 && Application.loadedLevelName != "Field"; i++ ) {
+			Engine.Frame();
+		}
+		Host.Run(60, new Dictionary<int, List<string[]>>());
+		Assert.Equal("Field", Application.loadedLevelName);
+		FieldParam param = Global.GetFieldParam();
+		Assert.NotSame(saved, param);
+		Assert.Equal(4, param.NSymbol_TblNum);
+
+		Vector2 view = FieldCamera.instance.GetPos();
+		TapField(new Vector2(view.x + FieldCamera.instance.halfWidth - 60, view.y - FieldCamera.instance.halfHeight + 60), 240);
+		for( int i = 0; i < 4; i++ ) {
+			Assert.Equal(saved.NSymbol[i].enmParty, param.NSymbol[i].enmParty);
+			Assert.Equal(1, SpritesShownAt(new Vector2(saved.NSymbol[i].x, saved.NSymbol[i].y)));
+		}
+	}
+
 	// A tap on the ground sends the player there; a tap past the map's wall leaves it at the wall,
 	// inside the player frame the map data gives.
 	[Fact]

@@ -432,6 +432,19 @@ public class FieldParam
 		inBinaryWrite.Write (NSymbol_BattleCnt);
 		inBinaryWrite.Write (NSymbol_BattleCntKind);
 		inBinaryWrite.Write (NSymbol_BattleCntMap);
+		inBinaryWrite.Write (NSymbol_TblNum);
+		inBinaryWrite.Write (NSymbol_TrigerIdx);
+		inBinaryWrite.Write (NSymbol_FldMax);
+		for (int i = 0; i < NSymbol.Length; i++) {
+			inBinaryWrite.Write (NSymbol[i].x);
+			inBinaryWrite.Write (NSymbol[i].y);
+			inBinaryWrite.Write (NSymbol[i].status);
+			inBinaryWrite.Write (NSymbol[i].type);
+			inBinaryWrite.Write (NSymbol[i].move);
+			inBinaryWrite.Write (NSymbol[i].enmParty);
+			inBinaryWrite.Write (NSymbol[i].SetFlg);
+			inBinaryWrite.Write (NSymbol[i].flagType);
+		}
 	}
 
 	public virtual void Deserialize (BinaryReader inBinaryReader)
@@ -476,6 +489,19 @@ public class FieldParam
 		NSymbol_BattleCnt = inBinaryReader.ReadInt32 ();
 		NSymbol_BattleCntKind = inBinaryReader.ReadInt32 ();
 		NSymbol_BattleCntMap = inBinaryReader.ReadInt32 ();
+		NSymbol_TblNum = inBinaryReader.ReadInt32 ();
+		NSymbol_TrigerIdx = inBinaryReader.ReadInt32 ();
+		NSymbol_FldMax = inBinaryReader.ReadInt32 ();
+		for (int i = 0; i < NSymbol.Length; i++) {
+			NSymbol[i].x = inBinaryReader.ReadInt32 ();
+			NSymbol[i].y = inBinaryReader.ReadInt32 ();
+			NSymbol[i].status = inBinaryReader.ReadInt32 ();
+			NSymbol[i].type = inBinaryReader.ReadInt32 ();
+			NSymbol[i].move = inBinaryReader.ReadInt32 ();
+			NSymbol[i].enmParty = inBinaryReader.ReadInt32 ();
+			NSymbol[i].SetFlg = inBinaryReader.ReadUInt32 ();
+			NSymbol[i].flagType = inBinaryReader.ReadInt32 ();
+		}
 	}
 
 	#endregion //---------------------
