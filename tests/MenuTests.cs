@@ -294,4 +294,61 @@ public class MenuTests : IDisposable
 		for( int i = 0; i < 120; i++ ) Engine.Frame();
 		Assert.Equal("UI_Top", Application.loadedLevelName);
 	}
+
+	// From the start, a battle won against the field's S4 monster (Enm006, report 60) records its
+	// defeat; with the report item (744) held the top menu's noise report control opens the report
+	// screen, where the list dragged down to its row shows that seal alone; touching it shows its
+	// defeat count, and the back control returns to the top menu.
+	[Fact]
+	public void NoiseReportShowsTheDefeatedMonstersSealAndReturnsToTheTopMenu()
+	{
+		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
+		for( int i = 0; i < 30; i++ ) Engine.Frame();
+		BattleParam.GetBattleParam.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
+		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
+		Utility.ChangeLoadLevel("Battle");
+		for( int i = 0; i < 900 && !(Application.loadedLevelName == "Battle" && BattleManager.GetBattleManager.DebugStateString == "Main"); i++ ) Engine.Frame();
+		BattleMonster monster = (BattleMonster)Assert.Single(BattleManager.GetBattleManager.EnemyList);
+		BattleObject.AttackParam atk = new BattleObject.AttackParam();
+		atk.Power = 1000;
+		atk.AttackUp = 100;
+		atk.AttackDown = 100;
+		BattleDamage.DirectDamage(monster, DamageParam.eDamageID.SWORD_00, atk, monster.ScreenPosition);
+		for( int i = 0; i < 1800 && Application.loadedLevelName != "BattleResult"; i++ ) Engine.Frame();
+		Assert.Equal("BattleResult", Application.loadedLevelName);
+
+		PlayerParam.GetPlayerParam.StockItem.StockItemArray[744 - 304].ID = 744 - 304;
+		PlayerParam.GetPlayerParam.StockItem.StockItemArray[744 - 304].Num = 1;
+		Utility.ChangeLoadLevel("UI_Top");
+		for( int i = 0; i < 120; i++ ) Engine.Frame();
+		// Touches in the 960x640 layout (y from the top).
+		Action<float, float, TouchPhase> touch = (x, y, phase) => { Engine.Touch(x, 640f - y, phase); Engine.Frame(); };
+		touch(615f, 138f, TouchPhase.Began);
+		touch(615f, 138f, TouchPhase.Ended);
+		for( int i = 0; i < 60; i++ ) Engine.Frame();
+		Assert.Equal("UI_NRep", Application.loadedLevelName);
+		UINRepLayout screen = GameObject.Find("UINRepLayout").GetComponent(typeof(UINRepLayout)) as UINRepLayout;
+		Assert.DoesNotContain(true, (bool[])Get(screen, "Seal_isDisp"));
+
+		// Three drags of 500 up the list: it settles with row 12 on top, seal 60 fifth row down.
+		for( int n = 0; n < 3; n++ ) {
+			touch(700f, 620f, TouchPhase.Began);
+			for( float y = 610f; y >= 120f; y -= 10f ) touch(700f, y, TouchPhase.Moved);
+			touch(700f, 120f, TouchPhase.Ended);
+			for( int i = 0; i < 60; i++ ) Engine.Frame();
+		}
+		bool[] disp = (bool[])Get(screen, "Seal_isDisp");
+		Assert.Equal(16, Array.IndexOf(disp, true));
+		Assert.Equal(16, Array.LastIndexOf(disp, true));
+		Assert.False(((PackedSprite[])Get(screen, "item_spr"))[16].IsHidden());
+
+		touch(607f, 561f, TouchPhase.Began);
+		touch(607f, 561f, TouchPhase.Ended);
+		Assert.Equal("1", ((SpriteText[])Get(screen, "paramtext"))[1].Text);
+
+		touch(885f, 35f, TouchPhase.Began);
+		touch(885f, 35f, TouchPhase.Ended);
+		for( int i = 0; i < 60; i++ ) Engine.Frame();
+		Assert.Equal("UI_Top", Application.loadedLevelName);
+	}
 }

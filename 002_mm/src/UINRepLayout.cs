@@ -355,9 +355,14 @@ public partial class UINRepLayout : MonoBehaviour
     private float textsize = 48f;
     private float mTextAreaWidth = 508f;
 
-	// Work records the screen declares and nothing fills yet.
+	// One seal's report: its defeats, lowest level and drop bits from the player's noise report, and
+	// its enemy's drop rates by difficulty. NRWORK and animTask are not used by the screen's jobs yet.
 	private class NREPGBLPRM
 	{
+		public ushort defeat;
+		public ushort minLv;
+		public ushort drop;
+		public int[] rate = new int[4];
 	}
 
 	private class NRWORK
