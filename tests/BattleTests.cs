@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
@@ -405,38 +406,42 @@ public class BattleTests
 		}
 	}
 
-	// The monster's HP reaching 0 by the player's shot wins the battle (its boss gauge runs out), which
-	// ends in the result screen. The monster's experience (at Normal, 100%) levels the player up from
-	// one point short, and its drop (a sure rate at the player's luck) is the battle's prize; the
+	// A party the chapters give their noise symbols (99) holds the plain monster: it comes in away
+	// from the player, the player's shot takes its HP, it walks up and strikes the player, and its
+	// HP reaching 0 wins the battle, which ends in the result screen. Its experience from the monster table (10, at Normal 100%) levels the player up when it
+	// is due, and its drop (a sure rate at the player's luck: item 1) is the battle's prize; the
 	// player's save data holds the new level and experience and the save file keeps them.
 	[Fact]
 	public void WinningEndsInTheResultScreen()
 	{
-		const int cExp = 40;
-		const int cPrize = 5;
 		try {
 			Encounter( () => {
+				BattleParam.GetBattleParam.EnemySet[0] = (mm.EMonsterSet)99;
 				SetShotBadge( 5, 10 );
-				PlayerParam.GetPlayerParam.Neku.Exp = 1;
+				PlayerParam.GetPlayerParam.Neku.Exp = 10;
 				// The field scan hands the player's luck to the battle.
 				BattleParam.GetBattleParam.Luck = PlayerParam.GetPlayerParam.Neku.Luck;
 			}, manager => {
 				BattleBadge badge = (BattleBadge)manager.BadgeList[0];
 				BattleMonster monster = (BattleMonster)manager.EnemyList[0];
-				string[] values = new string[Enum.GetValues( typeof( mm.Params.Member ) ).Length];
-				for( int i = 0; i < values.Length; i++ ) values[i] = monster.Param[(mm.Params.Member)i];
-				values[(int)mm.Params.Member.Exp] = cExp.ToString();
-				values[(int)mm.Params.Member.MM_DROP_RATE_NORMAL] = "10000";
-				values[(int)mm.Params.Member.MM_DROP_ITEM_NORMAL] = cPrize.ToString();
-				monster.Param = new mm.Params.Param( values );
+				Assert.Equal( mm.EMonster.Enm000_a, monster.MonsterId );
 				int level = PlayerParam.GetPlayerParam.Neku.LevelNow;
 				Assert.Equal( PlayerParam.eDifficultyType.Normal, BattleParam.GetBattleParam.Difficulty );
-
-				monster.HP = 1;
 				badge.UseNow = badge.UseMax = 99;
 				int hp;
 				ShootUntilHit( manager, badge, monster, out hp );
-				Assert.True( monster.HP <= 0 );
+				Assert.True( monster.HP < hp );
+				for( int i = 0; i < 1800 && manager.Player.HP == manager.Player.MaxHP; i++ ) {
+					Host.Run( 1, new Dictionary<int, List<string[]>>() );
+				}
+				Assert.True( manager.Player.HP < manager.Player.MaxHP );
+
+				BattleObject.AttackParam atk = new BattleObject.AttackParam();
+				atk.Power = 1000;
+				atk.AttackUp = 100;
+				atk.AttackDown = 100;
+				BattleDamage.DirectDamage( monster, DamageParam.eDamageID.SWORD_00, atk, monster.ScreenPosition );
+				Assert.Equal( 0, monster.HP );
 				for( int i = 0; i < 20 && Application.loadedLevelName == "Battle"; i++ ) {
 					Host.Run( 60, new Dictionary<int, List<string[]>>() );
 				}
@@ -446,7 +451,7 @@ public class BattleTests
 				PlayerParam.NekuData neku = PlayerParam.GetPlayerParam.Neku;
 				Assert.Equal( level + 1, neku.LevelNow );
 				Assert.Equal( PlayerParam.PlayerGetNextExp( (uint)neku.LevelMax ), neku.Exp );
-				Assert.Equal( cPrize, param.Prize[0].ID );
+				Assert.Equal( 1, param.Prize[0].ID );
 				Assert.Equal( 1, param.Prize[0].Num );
 
 				Assert.Equal( SaveLoad.eSaveResult.Success, SaveLoad.BackUpProcess.AutoSaveProcess() );
@@ -460,6 +465,70 @@ public class BattleTests
 		finally {
 			ClearShotBadge();
 		}
+	}
+
+	// A story battle by its battle id: its boss group on its field. The boss's attacks take the
+	// player's HP (healed back so the player lives); once they have, a killing hit goes to the living
+	// boss on each frame inKill allows, until the battle leaves the Battle scene.
+	static void BossBattle( BattleParam.eBattleID inID, Func<BattleManager, bool> inKill )
+	{
+		BattleParam.CreateGlobalToBattleParam( inID );
+		Utility.ChangeLoadLevel( "Battle" );
+		Host.Run( 2, new Dictionary<int, List<string[]>>() );
+		BattleObject.AttackParam atk = new BattleObject.AttackParam();
+		atk.Power = 100000;
+		atk.AttackUp = 100;
+		atk.AttackDown = 100;
+		bool hurt = false;
+		for( int i = 0; i < 6000 && Application.loadedLevelName == "Battle"; i++ ) {
+			BattlePlayer player = BattleManager.GetBattleManager.Player;
+			hurt |= player.HP < player.MaxHP;
+			player.HP = player.MaxHP;
+			ArrayList enemies = BattleManager.GetBattleManager.EnemyList;
+			BattleMonster boss = enemies.Count > 0 ? (BattleMonster)enemies[0] : null;
+			if( hurt && boss != null && boss.HP > 0 && inKill( BattleManager.GetBattleManager ) ) {
+				BattleDamage.DirectDamage( boss, DamageParam.eDamageID.SWORD_00, atk, boss.ScreenPosition );
+			}
+			Host.Run( 1, new Dictionary<int, List<string[]>>() );
+		}
+		Assert.True( hurt );
+	}
+
+	// B7_SPB_03 is the first group of the fifth boss (BOS_05_00) on its own field; its death brings
+	// in the second group (BOS_05_01), and that one's death ends the battle, which goes on to the
+	// story's movie.
+	[Fact]
+	public void BossBattleByItsIdFightsItsBossToItsDeath()
+	{
+		FromTheTitle( () => {
+			List<mm.EMonsterSet> sets = new List<mm.EMonsterSet>();
+			BossBattle( BattleParam.eBattleID.B7_SPB_03, battle => {
+				Assert.IsType<BattleFieldCobra>( BattleField.GetBattleField );
+				Assert.IsType<mm.BOSS05>( ( (BattleMonster)battle.EnemyList[0] ).Monster );
+				if( !sets.Contains( BattleParam.GetBattleParam.CurrentEnemySetID ) ) sets.Add( BattleParam.GetBattleParam.CurrentEnemySetID );
+				return battle.DebugStateString == "Main";
+			} );
+			Assert.Equal( new List<mm.EMonsterSet> { mm.EMonsterSet.BOS_05_00, mm.EMonsterSet.BOS_05_01 }, sets );
+			Assert.Equal( "Movie", Application.loadedLevelName );
+		} );
+	}
+
+	// BOSS03_01 (B6_SPB_01's BOS_03_01B) selects the direct battle kind as it appears: the battle
+	// goes on, the boss fights, and only its death ends the battle, in the result screen.
+	[Fact]
+	public void BossSelectingTheDirectKindFightsToItsDeath()
+	{
+		FromTheTitle( () => {
+			BossBattle( BattleParam.eBattleID.B6_SPB_01, battle => {
+				BattleMonster boss = (BattleMonster)battle.EnemyList[0];
+				Assert.IsType<mm.BOSS03_01>( boss.Monster );
+				Assert.Equal( "Main", battle.DebugStateString );
+				Assert.False( battle.IsFlag( BattleManager.eFlag.DIRECT_WIN ) );
+				return boss.Monster.BtlMgr_GetFlag( mm.Monster.BTLMGR_FLG_DIRECT_WIN );
+			} );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+			Assert.Equal( 0, BattleParam.GetBattleParam.BossNowHP );
+		} );
 	}
 
 	// The touch at a position of the UI camera's screen.

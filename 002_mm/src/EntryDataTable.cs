@@ -6,23 +6,57 @@ namespace mm
 	/// The enemy group tables BattleMonster.EntryGroupTable reads: per EMonsterSet (START to MAX) a
 	/// list of enemy rows closed by a row whose id is -1 (its rnd is the random-placement flag),
 	/// and the placement positions the rows' pos numbers index. The first commit holds none of the
-	/// groups' rows: only the groups whose monster the code names (ENM006 in EBTL_S4_01, ENM028 in
-	/// EBTL_B5_03) hold it, once, at the one position; every other group is only its closing row.
+	/// groups' rows: each group holds one monster, once, at the one position (right of the field's
+	/// centre, away from the player). The groups whose monster the code names (ENM006 in
+	/// EBTL_S4_01, ENM028 in EBTL_B5_03) and the boss groups hold that monster (each BOS_ group the
+	/// first id of its boss class); every other group holds Enm000_a.
 	/// </summary>
 	public partial class EntryData
 	{
 		private static ENEMY_DATA[][] sEntryGroupData = CreateGroupTable();
-		private static Vector2[] sEntryPosData = new Vector2[]{ Vector2.zero };
+		private static Vector2[] sEntryPosData = new Vector2[]{ new Vector2( 240.0f, 0.0f ) };
 
 		private static ENEMY_DATA[][] CreateGroupTable()
 		{
 			ENEMY_DATA[][] table = new ENEMY_DATA[ (int)EMonsterSet.MAX + 1 ][];
 			for( int i = 0; i < table.Length; i++ ){
-				table[ i ] = new ENEMY_DATA[]{ new ENEMY_DATA( (short)0, (short)0, false ) };
+				table[ i ] = Group( EMonster.Enm000_a );
 			}
-			table[ (int)EMonsterSet.EBTL_S4_01 ] = new ENEMY_DATA[]{ new ENEMY_DATA( EMonster.Enm006_a, 0, false ), new ENEMY_DATA( (short)0, (short)0, false ) };
-			table[ (int)EMonsterSet.EBTL_B5_03 ] = new ENEMY_DATA[]{ new ENEMY_DATA( EMonster.Enm028_a, 0, false ), new ENEMY_DATA( (short)0, (short)0, false ) };
+			table[ (int)EMonsterSet.EBTL_S4_01 ] = Group( EMonster.Enm006_a );
+			table[ (int)EMonsterSet.EBTL_B5_03 ] = Group( EMonster.Enm028_a );
+			table[ (int)EMonsterSet.BOS_00 ] = Group( EMonster.Boss00Lrg_a );
+			table[ (int)EMonsterSet.BOS_00_01 ] = Group( EMonster.Boss00Lrg_a );
+			table[ (int)EMonsterSet.BOS_01 ] = Group( EMonster.Boss01_a );
+			table[ (int)EMonsterSet.BOS_02_00 ] = Group( EMonster.Boss02_00_a );
+			table[ (int)EMonsterSet.BOS_02_01 ] = Group( EMonster.Boss02_01_a );
+			table[ (int)EMonsterSet.BOS_02_02 ] = Group( EMonster.Boss02_02_a );
+			table[ (int)EMonsterSet.BOS_02_03 ] = Group( EMonster.Boss02_03_a );
+			table[ (int)EMonsterSet.BOS_02_04 ] = Group( EMonster.Boss02_04_a );
+			table[ (int)EMonsterSet.BOS_03_00 ] = Group( EMonster.Boss03_00_a );
+			table[ (int)EMonsterSet.BOS_03_01 ] = Group( EMonster.Boss03_01_a );
+			table[ (int)EMonsterSet.BOS_03_01B ] = Group( EMonster.Boss03_01_b );
+			table[ (int)EMonsterSet.BOS_03_02 ] = Group( EMonster.Boss03_02_a );
+			table[ (int)EMonsterSet.BOS_03_03 ] = Group( EMonster.Boss03_03_a );
+			table[ (int)EMonsterSet.BOS_04 ] = Group( EMonster.Boss04_a );
+			table[ (int)EMonsterSet.BOS_05_00 ] = Group( EMonster.Boss05_a );
+			table[ (int)EMonsterSet.BOS_05_01 ] = Group( EMonster.Boss05_a );
+			table[ (int)EMonsterSet.BOS_06 ] = Group( EMonster.Boss06_a );
+			table[ (int)EMonsterSet.BOS_10_0 ] = Group( EMonster.Boss10_a );
+			table[ (int)EMonsterSet.BOS_10_1 ] = Group( EMonster.Boss10_a );
+			table[ (int)EMonsterSet.BOS_10_2 ] = Group( EMonster.Boss10_a );
+			table[ (int)EMonsterSet.BOS_10_3 ] = Group( EMonster.Boss10_a );
+			table[ (int)EMonsterSet.BOS_11 ] = Group( EMonster.Boss11_a );
+			table[ (int)EMonsterSet.BOS_15 ] = Group( EMonster.Boss15UG_a );
+			table[ (int)EMonsterSet.BOS_15_16 ] = Group( EMonster.Boss15UG_a );
+			table[ (int)EMonsterSet.BOS_15_16_2 ] = Group( EMonster.Boss15UG_a );
+			table[ (int)EMonsterSet.BOS_16 ] = Group( EMonster.Boss16UG_a );
+			table[ (int)EMonsterSet.BOS_SEC ] = Group( EMonster.Boss03_04_a );
 			return table;
+		}
+
+		private static ENEMY_DATA[] Group( EMonster inMonster )
+		{
+			return new ENEMY_DATA[]{ new ENEMY_DATA( inMonster, 0, false ), new ENEMY_DATA( (short)0, (short)0, false ) };
 		}
 
 		public ENEMY_DATA[][] EntryGroupData { get { return sEntryGroupData; } }

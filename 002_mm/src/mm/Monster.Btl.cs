@@ -197,11 +197,11 @@ namespace mm
 		// ---------------------------------------------
 		// Battle manager
 
-		// The library's BTLMGR_FLG bits are the manager's flags except the battle-kind bits on top.
+		// The library's BTLMGR_FLG bits are the manager's flags except the battle-kind bits on top; the
+		// direct kind keeps its own bit, as the manager's DIRECT_WIN (BtlMgr_DirectWin) ends the battle.
 		private static int BtlMgr_ToFlag(uint flag)
 		{
-			uint ret = flag & 0x1fffffffu;
-			if ((flag & BTLMGR_FLG_DIRECT_WIN) != 0) ret |= (uint)BattleManager.eFlag.DIRECT_WIN;
+			uint ret = flag & 0x3fffffffu;
 			if ((flag & BTLMGR_FLG_ONESIDE_BATTLE) != 0) ret |= (uint)BattleManager.eFlag.ONESIDE_BATTLE;
 			if ((flag & BTLMGR_FLG_CHAIN_BATTLE) != 0) ret |= (uint)BattleManager.eFlag.CHAIN_BATTLE;
 			return (int)ret;
