@@ -147,7 +147,7 @@ public class BattleTests
 	// state with the set's monster entered, frame by frame without an exception. inSetup runs before the
 	// Battle scene loads, inJob once the battle is in its main state, or with inAtPreparationEnd on the
 	// frame its preparation ends.
-	static void Encounter( Action inSetup, Action<BattleManager> inJob, bool inAtPreparationEnd = false )
+	internal static void Encounter( Action inSetup, Action<BattleManager> inJob, bool inAtPreparationEnd = false )
 	{
 		FromTheTitle( () => {
 			BattleParam param = BattleParam.GetBattleParam;
@@ -177,7 +177,7 @@ public class BattleTests
 	}
 
 	// The program from its start to the title, in a fresh data folder, then inJob.
-	static void FromTheTitle( Action inJob )
+	internal static void FromTheTitle( Action inJob )
 	{
 		string data = Path.Combine( Path.GetTempPath(), "battle-tests-" + Guid.NewGuid().ToString( "N" ) );
 		string oldResources = Engine.ResourcesFolder;
@@ -203,7 +203,7 @@ public class BattleTests
 	}
 
 	// A tap (began and ended on the next frame) at a battle screen position.
-	static void Tap( Vector2 inScreenPos )
+	internal static void Tap( Vector2 inScreenPos )
 	{
 		// The battle reads touches through its touch camera.
 		Vector3 touch = BattleCamera.GetBattleCamera.GetTouchCamera().WorldToScreenPoint( CalcCamera.ScreenToGlobal( inScreenPos ) );

@@ -2,8 +2,9 @@
 /// The badge table: one BadgeData per badge, looked up by badge number (0 to cBadgeMax-1, the
 /// partner badges after them, and the extra badges by their all-item number from cExtraBadgeOffset,
 /// whose rows follow the partners' as UIBadgeLayout.MB_MstBdg_SetAll reads them). The first commit
-/// holds none of the table's values, so every entry starts blank: no psychic, no gauge, no ability,
-/// level 1.
+/// holds none of the table's values, so every entry holds the same plain ones: the class with no
+/// deck limit, two levels, a price of 100, and but for the partners' a touch shot with a stock of
+/// ten that reboots in five seconds; no ability.
 /// </summary>
 public class BadgeParam
 {
@@ -11,7 +12,7 @@ public class BadgeParam
 	/// Psychic kinds. PsychicsRankParam indexes its 66 rows by this value; the order is the one
 	/// BattleBadge lists them in, after None, which puts the boomerang shots on the rows that hold
 	/// their shot counts. The partners' psychics, which every partner badge builds, take the last
-	/// rows; the two kinds after them have none, as no badge of the blank table carries them.
+	/// rows; the two kinds after them have none, as no badge of the table carries them.
 	/// </summary>
 	public enum ePsychicsType
 	{
@@ -227,6 +228,20 @@ public class BadgeParam
 			// NameID counts from 1; callers take NameID - 1 as the badge's text and picture number,
 			// which for the extra badges follows the regular ones (900 is picture 304).
 			table[ i ] = new BadgeData( ( i < Item.ItemParam.cBadgeMax + cPartnerBadgeMax ? i : i - cPartnerBadgeMax ) + 1 );
+			// Class 6 is UIBadgeLayout's BDGCLS_NONE once Class - 1 is taken.
+			table[ i ].Class = 6;
+			table[ i ].MaxLevel = 2;
+			table[ i ].YenBase = 100;
+			// The touch shot's rank B fires the plain wave, with a brand or without.
+			if( i < Item.ItemParam.cBadgeMax || i >= Item.ItemParam.cBadgeMax + cPartnerBadgeMax ){
+				table[ i ].PsychicsID = ePsychicsType.STRAIGHTSHOT_T;
+				table[ i ].PsychicsRank = ePsychicsRank.B;
+				table[ i ].GaugeType = eBadgeGaugeType.STOCK;
+				table[ i ].GaugeBase = 10;
+				table[ i ].AttackBase = 10;
+				table[ i ].ReBootType = eBadgeReBootType.TIME;
+				table[ i ].ReBootBase = 300;
+			}
 		}
 		// The partner badges carry their partner's psychic (BattleBadge.SetUpPsychic).
 		table[ 304 ].PsychicsID = ePsychicsType.SHIKI;
