@@ -29,11 +29,12 @@ public class EnemyTests : IDisposable
 		Host.Run(30, new Dictionary<int, List<string[]>>());
 	}
 
-	void StartBattle(mm.EMonsterSet inSet)
+	void StartBattle(mm.EMonsterSet inSet, Action inSetup = null)
 	{
 		StartTitle();
 		BattleParam.GetBattleParam.EnemySet[0] = inSet;
 		BattleParam.GetBattleParam.Chain = 1;
+		if( inSetup != null ) inSetup();
 		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
 		Utility.ChangeLoadLevel("Battle");
 		Host.Run(2, new Dictionary<int, List<string[]>>());
@@ -93,6 +94,91 @@ public class EnemyTests : IDisposable
 		// Gone from the battle's enemy list: the battle's own win condition.
 		Assert.Empty(BattleManager.GetBattleManager.EnemyList);
 		Assert.True(RunUntil(() => Application.loadedLevelName == "BattleResult", 1200));
+	}
+
+	// The turtle of the set EBTL_S4_01 circles its patrol points on the field and, within a few
+	// seconds of the battle's start, strikes the player beside it.
+	[Fact]
+	public void TurtleReachesAndStrikesThePlayer()
+	{
+		StartBattle(mm.EMonsterSet.EBTL_S4_01);
+		BattleManager manager = BattleManager.GetBattleManager;
+		Assert.True(RunUntil(() => !manager.IsPreparation, 900));
+		BattleMonster turtle = (BattleMonster)manager.EnemyList[0];
+		Assert.IsType<mm.ENM006>(turtle.Monster);
+		BattlePlayer player = BattlePlayer.GetBattlePlayer;
+		int hp = player.HP;
+		Assert.True(RunUntil(() => player.HP < hp, 600));
+		Assert.True(Mathf.Abs(turtle.ScreenPosition.x - player.ScreenPosition.x) < 200f);
+	}
+
+	// A flick across the enemy with the sword-slash badge (SWORD_SLASH_S) boots the slash, whose
+	// swing reads the command the badge queues as it boots; the swing ends and the battle goes on.
+	// The swing-motion object that the scene would hold gets the Animation it plays.
+	[Fact]
+	public void SlashBadgeFlickedAcrossTheEnemySwingsAndTheBattleGoesOn()
+	{
+		BadgeParam.BadgeData badge = null;
+		BadgeParam.BadgeData partner = null;
+		BadgeParam.ePsychicsType partnerPsychics = BadgeParam.ePsychicsType.None;
+		try {
+			StartBattle(mm.EMonsterSet.EBTL_S4_01, () => {
+				badge = BadgeParam.GetBadgeData(0);
+				badge.PsychicsID = BadgeParam.ePsychicsType.SWORD_SLASH_S;
+				badge.PsychicsRank = BadgeParam.ePsychicsRank.B;
+				badge.GaugeType = BadgeParam.eBadgeGaugeType.STOCK;
+				badge.GaugeBase = 99;
+				badge.AttackBase = 10;
+				// Badges work only with a partner beside the player; the partner's badge (304) holds her psychic.
+				PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Shiki;
+				partner = BadgeParam.GetBadgeData(304);
+				partnerPsychics = partner.PsychicsID;
+				partner.PsychicsID = BadgeParam.ePsychicsType.SHIKI;
+				partner.GaugeType = BadgeParam.eBadgeGaugeType.NORMAL;
+				partner.GaugeBase = 100;
+				BadgeSet.GetBadgeSet(BadgeSet.eBadgeSet.GLOBAL).SetBadgeArray[0] = new PlayerParam.SetBadgeInfo(0, 1, PlayerParam.eBadgeSlotType.Main);
+			});
+			BattleManager manager = BattleManager.GetBattleManager;
+			Assert.True(RunUntil(() => !manager.IsPreparation, 900));
+			manager.Player.mAnimationObject.AddComponent<Animation>();
+			BattleMonster enemy = (BattleMonster)manager.EnemyList[0];
+			Vector2 c = enemy.DrawPosition - new Vector2(0f, enemy.Height / 2f);
+			Touch(new Vector2[] { c - new Vector2(80f, 0f), c, c + new Vector2(80f, 0f), c + new Vector2(80f, 0f) }, new string[] { "Began", "Moved", "Moved", "Ended" });
+			Assert.Equal("PsychicsSlash", PlayerState(manager));
+			Assert.True(RunUntil(() => PlayerState(manager) == "Idle", 120));
+			Host.Run(60, new Dictionary<int, List<string[]>>());
+			Assert.Equal("Main", manager.DebugStateString);
+		}
+		finally {
+			if( badge != null ) {
+				badge.PsychicsID = BadgeParam.ePsychicsType.None;
+				badge.PsychicsRank = BadgeParam.ePsychicsRank.A;
+				badge.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
+				badge.GaugeBase = 0;
+				badge.AttackBase = 0;
+			}
+			if( partner != null ) {
+				partner.PsychicsID = partnerPsychics;
+				partner.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
+				partner.GaugeBase = 0;
+			}
+		}
+	}
+
+	// One touch a frame at battle screen positions, through the battle's touch camera.
+	static void Touch(Vector2[] inScreenPos, string[] inPhase)
+	{
+		var touches = new Dictionary<int, List<string[]>>();
+		for( int i = 0; i < inScreenPos.Length; i++ ) {
+			Vector3 t = BattleCamera.GetBattleCamera.GetTouchCamera().WorldToScreenPoint(CalcCamera.ScreenToGlobal(inScreenPos[i]));
+			touches[i] = new List<string[]> { new string[] { i.ToString(), t.x.ToString(System.Globalization.CultureInfo.InvariantCulture), t.y.ToString(System.Globalization.CultureInfo.InvariantCulture), inPhase[i] } };
+		}
+		Host.Run(inScreenPos.Length, touches);
+	}
+
+	static string PlayerState(BattleManager inManager)
+	{
+		return ((StateFuncs)typeof(BattleObject).GetProperty("State", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(inManager.Player)).GetStateName();
 	}
 
 	// Runs frame by frame until inDone holds (asked once a frame), at most inFrames frames.

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Runs tasks: an added task starts (DoInitTask) on the next UpdateTask and is updated on every
-/// UpdateTask until it is removed; removed tasks are dropped at the end of UpdateTask.
+/// Runs tasks: an added task starts (DoInitTask) at once, so what its start sets up is there for
+/// the caller, and is updated on every UpdateTask from the next one until it is removed; removed
+/// tasks are dropped at the end of UpdateTask.
 /// </summary>
 public class TaskManager
 {
-	// Added, not yet started.
+	// Added and started, updated from the next UpdateTask.
 	protected List<TaskBase>	mAddTaskList = new List<TaskBase>();
 	// Started, updated each UpdateTask.
 	protected List<TaskBase>	mUpdateTaskList = new List<TaskBase>();
@@ -27,6 +28,7 @@ public class TaskManager
 		}
 		mAddTaskList.Add( inTask );
 		inTask.SetTaskManager( this );
+		inTask.DoInitTask();
 	}
 
 	public void RemoveTask( TaskBase inTask )
@@ -80,7 +82,6 @@ public class TaskManager
 					continue;
 				}
 				mUpdateTaskList.Add( task );
-				task.DoInitTask();
 			}
 		}
 
