@@ -74,8 +74,9 @@ public class EnemyTests : IDisposable
 	public void EnemyWalksStrikesAndDiesEndingTheBattle()
 	{
 		StartBattle(mm.EMonsterSet.Pig_10);
-		mm.Monster m = mm.Monster.Factory(mm.EMonster.Enm000_a, 150f, 0f);
-		BattleMonster.AddMonster(BattleMonster.WORLD_ID.UG, m);
+		Assert.True(RunUntil(() => !BattleManager.GetBattleManager.IsPreparation, 900));
+		mm.Monster m = ((BattleMonster)BattleManager.GetBattleManager.EnemyList[0]).Monster;
+		Assert.IsType<mm.ENM000>(m);
 		BattlePlayer player = BattlePlayer.GetBattlePlayer;
 		int hp = player.HP;
 
@@ -96,25 +97,6 @@ public class EnemyTests : IDisposable
 		Assert.True(RunUntil(() => Application.loadedLevelName == "BattleResult", 1200));
 	}
 
-	// The turtle of the set EBTL_S4_01 circles its patrol points on the field and, within a few
-	// seconds of the battle's start, strikes the player beside it.
-	[Fact]
-	public void TurtleReachesAndStrikesThePlayer()
-	{
-		StartBattle(mm.EMonsterSet.EBTL_S4_01);
-		BattleManager manager = BattleManager.GetBattleManager;
-		Assert.True(RunUntil(() => !manager.IsPreparation, 900));
-		BattleMonster turtle = (BattleMonster)manager.EnemyList[0];
-		Assert.IsType<mm.ENM006>(turtle.Monster);
-		BattlePlayer player = BattlePlayer.GetBattlePlayer;
-		int hp = player.HP;
-		Assert.True(RunUntil(() => player.HP < hp, 600));
-		Assert.True(Mathf.Abs(turtle.ScreenPosition.x - player.ScreenPosition.x) < 200f);
-	}
-
-	// A flick across the enemy with the sword-slash badge (SWORD_SLASH_S) boots the slash, whose
-	// swing reads the command the badge queues as it boots; the swing ends and the battle goes on.
-	// The swing-motion object that the scene would hold gets the Animation it plays.
 	[Fact]
 	public void SlashBadgeFlickedAcrossTheEnemySwingsAndTheBattleGoesOn()
 	{

@@ -39,11 +39,11 @@ public class RuntimeTests
 		manager.AddTask( doll );
 		manager.AddTask( shot );
 		manager.AddTask( self );
-		Assert.Empty( log );
+		Assert.Equal( new[] { "ShikiDollChild:init", "Shot:init", "Self:init" }, log );
 
+		log.Clear();
 		manager.UpdateTask();
-		Assert.Equal( new[] { "ShikiDollChild:init", "Shot:init", "Self:init",
-			"ShikiDollChild:update", "Shot:update", "Self:update" }, log );
+		Assert.Equal( new[] { "ShikiDollChild:update", "Shot:update", "Self:update" }, log );
 
 		log.Clear();
 		manager.UpdateTask();
@@ -64,7 +64,7 @@ public class RuntimeTests
 		Assert.False( shot.IsFinish );
 		manager.DeleteAllTask();
 		manager.UpdateTask();
-		Assert.Equal( new[] { "Shot:finish", "ShikiDollChild:finish" }, log );
+		Assert.Equal( new[] { "Shot:init", "Shot:finish", "ShikiDollChild:finish" }, log );
 		Assert.False( doll.IsAddTaskManager );
 	}
 

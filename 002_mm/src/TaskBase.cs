@@ -1,6 +1,6 @@
 /// <summary>
-/// A task a TaskManager runs: DoInitTask on its first manager update after AddTask, UpdateTask
-/// every update after that, DoFinishTask once when it is removed.
+/// A task a TaskManager runs: DoInitTask on AddTask, UpdateTask on every manager update after
+/// that, DoFinishTask once when it is removed.
 /// </summary>
 public class TaskBase
 {
