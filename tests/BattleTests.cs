@@ -531,6 +531,21 @@ public class BattleTests
 		} );
 	}
 
+	// BOSS10 (R3_SPB_01's BOS_10_0) sets the boss battle but never reads the gauge itself: as the
+	// gauge's object its death empties the gauge, and the battle ends in the result screen.
+	[Fact]
+	public void BossThatLeavesTheGaugeToItsDamageFightsToItsDeath()
+	{
+		FromTheTitle( () => {
+			BossBattle( BattleParam.eBattleID.R3_SPB_01, battle => {
+				Assert.IsType<mm.BOSS10>( ( (BattleMonster)battle.EnemyList[0] ).Monster );
+				return battle.DebugStateString == "Main";
+			} );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+			Assert.Equal( 0, BattleParam.GetBattleParam.BossNowHP );
+		} );
+	}
+
 	// The touch at a position of the UI camera's screen.
 	static Vector2 UITouch( Vector2 inScreenPos )
 	{

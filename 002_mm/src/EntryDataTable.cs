@@ -9,7 +9,9 @@ namespace mm
 	/// groups' rows: each group holds one monster, once, at the one position (right of the field's
 	/// centre, away from the player). The groups whose monster the code names (ENM006 in
 	/// EBTL_S4_01, ENM028 in EBTL_B5_03) and the boss groups hold that monster (each BOS_ group the
-	/// first id of its boss class); every other group holds Enm000_a.
+	/// first id of its boss class); every other group holds Enm000_a. The third boss's first form
+	/// (BOS_03_00) waits on its forbidden noise (kindan), so its group also holds ENM012's kindan
+	/// version (Enm012_e).
 	/// </summary>
 	public partial class EntryData
 	{
@@ -32,7 +34,7 @@ namespace mm
 			table[ (int)EMonsterSet.BOS_02_02 ] = Group( EMonster.Boss02_02_a );
 			table[ (int)EMonsterSet.BOS_02_03 ] = Group( EMonster.Boss02_03_a );
 			table[ (int)EMonsterSet.BOS_02_04 ] = Group( EMonster.Boss02_04_a );
-			table[ (int)EMonsterSet.BOS_03_00 ] = Group( EMonster.Boss03_00_a );
+			table[ (int)EMonsterSet.BOS_03_00 ] = Group( EMonster.Boss03_00_a, EMonster.Enm012_e );
 			table[ (int)EMonsterSet.BOS_03_01 ] = Group( EMonster.Boss03_01_a );
 			table[ (int)EMonsterSet.BOS_03_01B ] = Group( EMonster.Boss03_01_b );
 			table[ (int)EMonsterSet.BOS_03_02 ] = Group( EMonster.Boss03_02_a );
@@ -54,9 +56,14 @@ namespace mm
 			return table;
 		}
 
-		private static ENEMY_DATA[] Group( EMonster inMonster )
+		private static ENEMY_DATA[] Group( params EMonster[] inMonsters )
 		{
-			return new ENEMY_DATA[]{ new ENEMY_DATA( inMonster, 0, false ), new ENEMY_DATA( (short)0, (short)0, false ) };
+			ENEMY_DATA[] group = new ENEMY_DATA[ inMonsters.Length + 1 ];
+			for( int i = 0; i < inMonsters.Length; i++ ){
+				group[ i ] = new ENEMY_DATA( inMonsters[ i ], 0, false );
+			}
+			group[ inMonsters.Length ] = new ENEMY_DATA( (short)0, (short)0, false );
+			return group;
 		}
 
 		public ENEMY_DATA[][] EntryGroupData { get { return sEntryGroupData; } }

@@ -3454,16 +3454,16 @@ namespace elledex
 			{	default				:							break;
 				case	SPR_ID_FLY	:	switch(_anm_id)
 										{	default				:	offset.z = -Boss00_a_Offset[_anm_id]; break;
-											case ANM_ID_FLY1	:	offset = BtlAnm_GetOffset(Boss00b_01b_0_Offset,1.0f);	break;
-											case ANM_ID_FLY4	:	offset = BtlAnm_GetOffset(Boss00b_01b_1_Offset,1.0f);	break;
+											case ANM_ID_FLY1	:	offset = BtlAnm_GetOffset(mLargeSpr[_spr_id],Boss00b_01b_0_Offset,1.0f);	break;
+											case ANM_ID_FLY4	:	offset = BtlAnm_GetOffset(mLargeSpr[_spr_id],Boss00b_01b_1_Offset,1.0f);	break;
 										}									break;
 				case	SPR_ID_ATTACK0	:	switch(_anm_id)						{
 											default				:	offset.z = -Boss00_b_Offset[_anm_id]; 	break;
-											case ANM_ID_ATTACK0_0	:	offset = BtlAnm_GetOffset(Boss00b_10a_0_Offset,1.0f);	break;
-											case ANM_ID_ATTACK0_1	:	offset = BtlAnm_GetOffset(Boss00b_10b_0_Offset,1.0f);	break;
-											case ANM_ID_ATTACK0_2	:	offset = BtlAnm_GetOffset(Boss00b_10c_0_Offset,1.0f);	break;
-											case ANM_ID_ATTACK0_3	:	offset = BtlAnm_GetOffset(Boss00b_10d_0_Offset,1.0f);	break;
-											case ANM_ID_ATTACK0_4	:	offset = BtlAnm_GetOffset(Boss00b_10e_0_Offset,1.0f);	break;
+											case ANM_ID_ATTACK0_0	:	offset = BtlAnm_GetOffset(mLargeSpr[_spr_id],Boss00b_10a_0_Offset,1.0f);	break;
+											case ANM_ID_ATTACK0_1	:	offset = BtlAnm_GetOffset(mLargeSpr[_spr_id],Boss00b_10b_0_Offset,1.0f);	break;
+											case ANM_ID_ATTACK0_2	:	offset = BtlAnm_GetOffset(mLargeSpr[_spr_id],Boss00b_10c_0_Offset,1.0f);	break;
+											case ANM_ID_ATTACK0_3	:	offset = BtlAnm_GetOffset(mLargeSpr[_spr_id],Boss00b_10d_0_Offset,1.0f);	break;
+											case ANM_ID_ATTACK0_4	:	offset = BtlAnm_GetOffset(mLargeSpr[_spr_id],Boss00b_10e_0_Offset,1.0f);	break;
 										}									break;
 				case	SPR_ID_ATTACK2	:	offset.z = -Boss00_c_Offset[_anm_id]; 	break;
 			}

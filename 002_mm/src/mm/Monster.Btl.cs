@@ -261,10 +261,12 @@ namespace mm
 			BattleManager.GetBattleManager.SetFlag(BattleManager.eFlag.DIRECT_WIN);
 		}
 
-		// The boss gauge: the battle is won when its HP runs out.
+		// The boss gauge: the battle is won when its HP runs out. The boss alone is the gauge's
+		// object (GAUGE_BS): its damage sets the gauge and it dies the boss's death.
 		public void BtlMgr_SetBossBattle()
 		{
 			BtlMgr_SetBossBattle(BattleMonster.MaxHP, BattleMonster.HP);
+			BtlObj_SetFlag(BTLOBJ_FLG_GAUGE_BS);
 		}
 
 		public void BtlMgr_SetBossBattle(int maxHP, int hp)
