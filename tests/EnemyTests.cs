@@ -97,52 +97,47 @@ public class EnemyTests : IDisposable
 		Assert.True(RunUntil(() => Application.loadedLevelName == "BattleResult", 1200));
 	}
 
+	// The sword-slash badge flicked across the monster: the swing hits it (its HP falls) and, once the
+	// player's swing ends, the player stands again and the battle goes on.
 	[Fact]
-	public void SlashBadgeFlickedAcrossTheEnemySwingsAndTheBattleGoesOn()
+	public void SlashBadgeFlickedAcrossTheEnemyHitsItAndTheBattleGoesOn()
 	{
 		BadgeParam.BadgeData badge = null;
 		BadgeParam.BadgeData partner = null;
-		BadgeParam.ePsychicsType partnerPsychics = BadgeParam.ePsychicsType.None;
+		BadgeParam.ePsychicsType psychics = BadgeParam.ePsychicsType.None;
+		BadgeParam.eBadgeGaugeType partnerGauge = BadgeParam.eBadgeGaugeType.NONE;
+		int partnerGaugeBase = 0;
 		try {
 			StartBattle(mm.EMonsterSet.EBTL_S4_01, () => {
 				badge = BadgeParam.GetBadgeData(0);
+				psychics = badge.PsychicsID;
 				badge.PsychicsID = BadgeParam.ePsychicsType.SWORD_SLASH_S;
-				badge.PsychicsRank = BadgeParam.ePsychicsRank.B;
-				badge.GaugeType = BadgeParam.eBadgeGaugeType.STOCK;
-				badge.GaugeBase = 99;
-				badge.AttackBase = 10;
 				// Badges work only with a partner beside the player; the partner's badge (304) holds her psychic.
 				PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Shiki;
 				partner = BadgeParam.GetBadgeData(304);
-				partnerPsychics = partner.PsychicsID;
-				partner.PsychicsID = BadgeParam.ePsychicsType.SHIKI;
+				partnerGauge = partner.GaugeType;
+				partnerGaugeBase = partner.GaugeBase;
 				partner.GaugeType = BadgeParam.eBadgeGaugeType.NORMAL;
 				partner.GaugeBase = 100;
 				BadgeSet.GetBadgeSet(BadgeSet.eBadgeSet.GLOBAL).SetBadgeArray[0] = new PlayerParam.SetBadgeInfo(0, 1, PlayerParam.eBadgeSlotType.Main);
 			});
 			BattleManager manager = BattleManager.GetBattleManager;
 			Assert.True(RunUntil(() => !manager.IsPreparation, 900));
-			manager.Player.mAnimationObject.AddComponent<Animation>();
 			BattleMonster enemy = (BattleMonster)manager.EnemyList[0];
+			int hp = enemy.HP;
 			Vector2 c = enemy.DrawPosition - new Vector2(0f, enemy.Height / 2f);
 			Touch(new Vector2[] { c - new Vector2(80f, 0f), c, c + new Vector2(80f, 0f), c + new Vector2(80f, 0f) }, new string[] { "Began", "Moved", "Moved", "Ended" });
 			Assert.Equal("PsychicsSlash", PlayerState(manager));
+			Assert.True(RunUntil(() => enemy.HP < hp, 60));
 			Assert.True(RunUntil(() => PlayerState(manager) == "Idle", 120));
 			Host.Run(60, new Dictionary<int, List<string[]>>());
 			Assert.Equal("Main", manager.DebugStateString);
 		}
 		finally {
-			if( badge != null ) {
-				badge.PsychicsID = BadgeParam.ePsychicsType.None;
-				badge.PsychicsRank = BadgeParam.ePsychicsRank.A;
-				badge.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
-				badge.GaugeBase = 0;
-				badge.AttackBase = 0;
-			}
+			if( badge != null ) badge.PsychicsID = psychics;
 			if( partner != null ) {
-				partner.PsychicsID = partnerPsychics;
-				partner.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
-				partner.GaugeBase = 0;
+				partner.GaugeType = partnerGauge;
+				partner.GaugeBase = partnerGaugeBase;
 			}
 		}
 	}

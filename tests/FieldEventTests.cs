@@ -114,7 +114,7 @@ public class FieldEventTests : IDisposable
 		Assert.Equal(FieldScan.SCANMODE.WIDE, FieldScan.instance.Seq_Fld_scanMode());
 		Assert.Equal(1, SpritesShownAt(symbol));
 
-		TapField(symbol, 200);
+		TapField(symbol, 300);
 		Assert.Equal("Battle", Application.loadedLevelName);
 		Assert.Equal(BattleParam.eBattleID.RandomEncount, BattleParam.GetBattleParam.ID);
 		Assert.Equal((mm.EMonsterSet)param.NSymbol[0].enmParty, BattleParam.GetBattleParam.EnemySet[0]);

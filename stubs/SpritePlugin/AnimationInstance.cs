@@ -5,7 +5,8 @@ public class AnimationInstance
 {
 	public string name;
 	public int index = -1;
-	public float framerate = 15f;
+	// Frames a second: one a game frame.
+	public float framerate = 60f;
 	// Times the animation runs again after its first pass; -1 runs it for ever.
 	public int loopCycles;
 
@@ -44,12 +45,16 @@ public class AnimationInstance
 
 public class TextureAnimationInstance : AnimationInstance
 {
-	// The UVs of each frame on the sprite's texture.
+	// A blank animation (one the missing art would define) plays this many frames, up to frame 80, the
+	// highest frame a monster waits for (ENM013's last bomb) that still ends within a boss's timed opening.
+	public const int BlankFrameCount = 81;
+
+	// The UVs of each frame on the sprite's texture; none for a blank animation.
 	public Rect[] frames = new Rect[0];
 
 	public override int FrameCount
 	{
-		get { return frames.Length; }
+		get { return frames.Length > 0 ? frames.Length : BlankFrameCount; }
 	}
 
 	public TextureAnimationInstance Copy()

@@ -48,7 +48,7 @@ public class AutoSpriteBase : SpriteBase
 		PlayAnim( index, 0 );
 	}
 
-	// An index the sprite has no animation for plays an empty one under that index, which ends at once.
+	// An index the sprite has no animation for plays a blank one under that index.
 	public void PlayAnim( int index, int frame )
 	{
 		TextureAnimationInstance anim;
@@ -67,7 +67,7 @@ public class AutoSpriteBase : SpriteBase
 		PlayAnim( name, 0 );
 	}
 
-	// A name the sprite has no animation for plays an empty one under that name, which ends at once.
+	// A name the sprite has no animation for plays a blank one under that name.
 	public void PlayAnim( string name, int frame )
 	{
 		for( int i = 0; i < animations.Count; i++ ) {
@@ -122,14 +122,12 @@ public class AutoSpriteBase : SpriteBase
 		loopsLeft = anim.loopCycles;
 		timeSinceFrame = 0f;
 		animating = anim.FrameCount > 1 || ( anim.FrameCount == 1 && anim.loopCycles != 0 );
-		if( anim.FrameCount > 0 ) {
-			ShowFrame();
-		}
+		ShowFrame();
 	}
 
 	private void ShowFrame()
 	{
-		if( curAnim.FrameCount > 0 ) {
+		if( curAnim.frames.Length > 0 ) {
 			spriteMesh.uvRect = curAnim.GetCurrentFrame();
 		}
 		FrameChanged( curAnim.GetCurPosition() );

@@ -309,7 +309,8 @@ namespace UnityEngine
 		}
 
 		// The scenes are not written, so a behaviour's inspector references to art and prefabs (its public
-		// fields of an engine object type, left unset) get blank placeholders named after the field.
+		// fields of an engine object type, left unset) get blank placeholders named after the field, which
+		// like a missing prefab hold whatever component is asked of them (e.g. the Animation played on one).
 		static void FillSceneReferences( Component c )
 		{
 			if( !( c is MonoBehaviour ) ) return;
@@ -317,7 +318,10 @@ namespace UnityEngine
 				foreach( var f in t.GetFields( BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly ) ) {
 					if( !typeof( Object ).IsAssignableFrom( f.FieldType ) || f.FieldType.IsAbstract || f.IsInitOnly ) continue;
 					if( !ReferenceEquals( f.GetValue( c ), null ) ) continue;
-					f.SetValue( c, Resources.Blank( f.FieldType, f.Name ) );
+					Object blank = Resources.Blank( f.FieldType, f.Name );
+					GameObject holder = blank is Component ? ( (Component)blank ).mGameObject : blank as GameObject;
+					if( holder != null ) holder.mPlaceholder = true;
+					f.SetValue( c, blank );
 				}
 			}
 		}

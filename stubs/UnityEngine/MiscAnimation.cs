@@ -1,4 +1,4 @@
-// Engine stand-in: the legacy animation component and wrap modes; it holds no clips, so nothing plays.
+// Engine stand-in: the legacy animation component and wrap modes; the clips are missing art, so a clip played is a blank one.
 namespace UnityEngine
 {
 	public enum WrapMode
@@ -9,15 +9,20 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		// A clip of that name is needed to play; this stand-in holds none.
+		// A blank clip runs as long as the sprite plug-in's blank animation: 81 frames at 60 a second.
+		public const float BlankClipLength = 81f / 60f;
+
+		float mEnd = -1f;
+
 		public bool Play( string animation )
 		{
-			return false;
+			mEnd = Time.time + BlankClipLength;
+			return true;
 		}
 
 		public bool isPlaying
 		{
-			get { return false; }
+			get { return Time.time < mEnd; }
 		}
 	}
 }
