@@ -138,10 +138,10 @@ namespace mm
 		}
 
 		// Whether the object's body (its thickness across, its height up from the feet) meets the
-		// box of the given half size around pos.
+		// box of the given half size around pos. A monster's box never takes the monster itself.
 		public bool BtlObj_IsHit(BattleObject obj, Vector3 pos, Vector3 size)
 		{
-			if (BtlObj_IsInvalid(obj))
+			if (BtlObj_IsInvalid(obj) || obj == BattleMonster)
 			{
 				return false;
 			}
