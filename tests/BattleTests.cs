@@ -513,6 +513,22 @@ public class BattleTests
 		} );
 	}
 
+	// The bat boss's field (E3_SPB_02's BOS_00) is made in BattleManager's Awake and sets its dark
+	// lower field on MonsterManager, whose own Awake comes first: even in a program with no battle
+	// before it, the monsters start on that field.
+	[Fact]
+	public void BatBossBattleStartsTheMonstersOnItsDarkLowerField()
+	{
+		FromTheTitle( () => {
+			if( MonsterManager.Instance != null ) MonsterManager.Instance.Dispose();
+			BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.E3_SPB_02 );
+			Utility.ChangeLoadLevel( "Battle" );
+			Host.Run( 2, new Dictionary<int, List<string[]>>() );
+			Assert.IsType<BattleFieldBat>( BattleField.GetBattleField );
+			Assert.Equal( (int)BattleFieldBat.eBatFieldID.Under_Dark, MonsterManager.Instance.FieldID );
+		} );
+	}
+
 	// BOSS03_01 (B6_SPB_01's BOS_03_01B) selects the direct battle kind as it appears: the battle
 	// goes on, the boss fights, and only its death ends the battle, in the result screen.
 	[Fact]

@@ -114,6 +114,8 @@ namespace UnityEngine
 			foreach( var mb in sBehaviours.ToArray() ) {
 				if( mb.mStarted && IsRunnable( mb ) ) mb.Call( Msg.Update );
 			}
+			// What Update made starts before coroutines and LateUpdate, as the engine's delayed calls do.
+			RunStarts();
 			foreach( var mb in sBehaviours.ToArray() ) {
 				if( !mb.mDestroyed && mb.mGameObject.activeInHierarchy ) mb.StepCoroutines();
 			}

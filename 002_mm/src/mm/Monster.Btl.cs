@@ -222,11 +222,14 @@ namespace mm
 			return BattleManager.GetBattleManager.IsFlag((BattleManager.eFlag)BtlMgr_ToFlag(flag));
 		}
 
-		// The battle manager's flow (BattleManager.FLOW) by the state it runs.
+		// The battle manager's flow (BattleManager.FLOW) by the state it runs; the monsters update
+		// before the manager, so its start is the battle once its preparation has ended.
 		public int BtlMgr_GetSeq()
 		{
 			switch (BattleManager.GetBattleManager.DebugStateString)
 			{
+			case "StartDirect":
+				return BattleManager.GetBattleManager.IsPreparation ? (int)BattleManager.FLOW.START : (int)BattleManager.FLOW.BATTLE;
 			case "Main":
 				return (int)BattleManager.FLOW.BATTLE;
 			case "SpecialDirect":
