@@ -562,6 +562,36 @@ public class BattleTests
 		} );
 	}
 
+	// R7_SPB_01's first form (BOS_03_00) throws its kindan back in as badges each time they die, and
+	// hands over to its next form, which joins the boss battle: that form's death ends the battle.
+	[Fact]
+	public void BossThrowingItsKindanBackFightsThroughItsFormsToItsDeath()
+	{
+		FromTheTitle( () => {
+			BattleObject.AttackParam atk = new BattleObject.AttackParam();
+			atk.Power = 100000;
+			atk.AttackUp = 100;
+			atk.AttackDown = 100;
+			int frame = 0;
+			int kindanKills = 0;
+			bool nextForm = false;
+			BossBattle( BattleParam.eBattleID.R7_SPB_01, battle => {
+				frame++;
+				foreach( BattleMonster m in battle.EnemyList.ToArray() ) {
+					nextForm |= m.Monster is mm.BOSS03_01;
+					if( frame % 60 == 0 && m.HP > 0 && !( m.Monster is mm.BOSS03_00 ) && battle.DebugStateString == "Main" ) {
+						kindanKills += m.Monster is mm.ENM012 ? 1 : 0;
+						BattleDamage.DirectDamage( m, DamageParam.eDamageID.SWORD_00, atk, m.ScreenPosition );
+					}
+				}
+				return false;
+			} );
+			Assert.True( kindanKills > 1 );
+			Assert.True( nextForm );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+		} );
+	}
+
 	// The touch at a position of the UI camera's screen.
 	static Vector2 UITouch( Vector2 inScreenPos )
 	{

@@ -150,6 +150,7 @@ namespace mm
 			public EMonster id;
 			public Monster enm;
 			public bool await;
+			public bool fly;
 		}
 
 		private List<Kindan> _kindan = null;
@@ -218,7 +219,7 @@ namespace mm
 					k.enm = null;
 					dead++;
 				}
-				if (k.enm == null && !k.await && _kindanReappear)
+				if (k.enm == null && !k.await && !k.fly && _kindanReappear)
 				{
 					k.await = true;
 				}
@@ -328,6 +329,7 @@ namespace mm
 					continue;
 				}
 				k.await = false;
+				k.fly = true;
 				Vector3 pos = enm._obj;
 				Boss03_SetPosRand(ref pos);
 				new Badge(this, enm, enm._obj, pos, k);
@@ -399,6 +401,7 @@ namespace mm
 				if (_kindan != null)
 				{
 					_kindan.enm = mMonster.BtlEnm_EntryTask((int)_kindan.id, _to);
+					_kindan.fly = false;
 				}
 				Kill();
 			}

@@ -264,7 +264,7 @@ namespace mm
 			BattleManager.GetBattleManager.SetFlag(BattleManager.eFlag.DIRECT_WIN);
 		}
 
-		// The boss gauge: the battle is won when its HP runs out. The boss alone is the gauge's
+		// The boss gauge: the battle is won when its HP runs out. The boss is the gauge's
 		// object (GAUGE_BS): its damage sets the gauge and it dies the boss's death.
 		public void BtlMgr_SetBossBattle()
 		{
@@ -316,9 +316,12 @@ namespace mm
 			}
 		}
 
+		// A boss that joins the battle later (a next form) is a gauge object too: its death takes it
+		// off the boss list.
 		public void BtlMgr_AddBossBattle()
 		{
 			BattleUtility.AddBossList(BattleMonster);
+			BtlObj_SetFlag(BTLOBJ_FLG_GAUGE_BS);
 		}
 
 		public void BtlMgr_RemoveBossBattle()
