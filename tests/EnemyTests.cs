@@ -168,8 +168,8 @@ public class EnemyTests : IDisposable
 		return inDone();
 	}
 
-	// The boss crow on its own set's field (BOS_01: the plain BattleField). It comes in once the
-	// battle's opening is over, as after its set's first wave: it passes, fades the screen, calls
+	// The boss crow on its own set's field (BOS_01: the plain BattleField). It comes in once its
+	// set's crow has fallen: it passes, fades the screen, calls
 	// its crows and glides at the player, whose HP falls by its glide's damage ((power 0 + attack
 	// 50) at 100%; the crows' strikes take 35). A killing hit empties the boss gauge; the boss
 	// explodes and the battle is won into the result.
@@ -180,10 +180,18 @@ public class EnemyTests : IDisposable
 		Assert.IsType<BattleField>(BattleField.GetBattleField);
 		BattleManager manager = BattleManager.GetBattleManager;
 		Assert.True(RunUntil(() => !manager.IsPreparation, 900));
-		mm.Monster m = mm.Monster.Factory(mm.EMonster.Boss01_a, 0f, 0f);
+		BattleMonster crow = (BattleMonster)manager.EnemyList[1];
+		Assert.IsType<mm.ENM011>(crow.Monster);
+		mm.Monster m = ((BattleMonster)manager.EnemyList[0]).Monster;
 		Assert.IsType<elledex.BOSS01>(m);
-		BattleMonster.AddMonster(BattleMonster.WORLD_ID.UG, m);
-		Host.Run(1, new Dictionary<int, List<string[]>>());
+		BattleObject.AttackParam atk = new BattleObject.AttackParam();
+		atk.Power = 1000;
+		atk.AttackUp = 100;
+		atk.AttackDown = 100;
+		Assert.True(RunUntil(() => {
+			BattleDamage.DirectDamage(crow, DamageParam.eDamageID.SWORD_00, atk, crow.ScreenPosition);
+			return crow.HP <= 0;
+		}, 600));
 		Assert.True(BattleParam.GetBattleParam.IsBossBattle);
 		Assert.Equal(m.BattleMonster.MaxHP, BattleParam.GetBattleParam.BossNowHP);
 
@@ -202,10 +210,6 @@ public class EnemyTests : IDisposable
 		}, 3600));
 		Assert.True(moved);
 
-		BattleObject.AttackParam atk = new BattleObject.AttackParam();
-		atk.Power = 1000;
-		atk.AttackUp = 100;
-		atk.AttackDown = 100;
 		BattleDamage.DirectDamage(m.BattleMonster, DamageParam.eDamageID.SWORD_00, atk, m.BattleMonster.ScreenPosition);
 		Assert.Equal(0, m.BattleMonster.HP);
 		Host.Run(2, new Dictionary<int, List<string[]>>());

@@ -11,7 +11,8 @@ namespace mm
 	/// EBTL_S4_01, ENM028 in EBTL_B5_03) and the boss groups hold that monster (each BOS_ group the
 	/// first id of its boss class); every other group holds Enm000_a. The third boss's first form
 	/// (BOS_03_00) waits on its forbidden noise (kindan), so its group also holds ENM012's kindan
-	/// version (Enm012_e).
+	/// version (Enm012_e); the crow boss (BOS_01) starts once no crow is left, so its group also
+	/// holds a crow (Enm011_a).
 	/// </summary>
 	public partial class EntryData
 	{
@@ -28,7 +29,7 @@ namespace mm
 			table[ (int)EMonsterSet.EBTL_B5_03 ] = Group( EMonster.Enm028_a );
 			table[ (int)EMonsterSet.BOS_00 ] = Group( EMonster.Boss00Lrg_a );
 			table[ (int)EMonsterSet.BOS_00_01 ] = Group( EMonster.Boss00Lrg_a );
-			table[ (int)EMonsterSet.BOS_01 ] = Group( EMonster.Boss01_a );
+			table[ (int)EMonsterSet.BOS_01 ] = Group( EMonster.Boss01_a, EMonster.Enm011_a );
 			table[ (int)EMonsterSet.BOS_02_00 ] = Group( EMonster.Boss02_00_a );
 			table[ (int)EMonsterSet.BOS_02_01 ] = Group( EMonster.Boss02_01_a );
 			table[ (int)EMonsterSet.BOS_02_02 ] = Group( EMonster.Boss02_02_a );
