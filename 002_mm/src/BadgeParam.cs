@@ -248,6 +248,12 @@ public class BadgeParam
 		table[ 305 ].PsychicsID = ePsychicsType.JOSHUA_A;
 		table[ 306 ].PsychicsID = ePsychicsType.JOSHUA_B;
 		table[ 307 ].PsychicsID = ePsychicsType.BEAT;
+		// A partner's gauge fills again after use, and a combo of five finishes.
+		for( int i = 304; i <= 307; i++ ){
+			table[ i ].GaugeType = eBadgeGaugeType.NORMAL;
+			table[ i ].GaugeBase = 100;
+			table[ i ].ComboMax = 5;
+		}
 		return table;
 	}
 
