@@ -188,6 +188,8 @@ public class BattleTests
 		Engine.ResourcesFolder = Path.Combine( dir, "Resources" );
 		try {
 			Host.Start( Path.Combine( AppContext.BaseDirectory, "scenes.txt" ), data );
+			// The monsters seed their dice from the clock; a run is the same for the same seed.
+			typeof( mm.Monster ).GetField( "seed", BindingFlags.NonPublic | BindingFlags.Static ).SetValue( null, 0 );
 			Host.Run( 30, new Dictionary<int, List<string[]>>() );
 			inJob();
 		}
