@@ -97,6 +97,8 @@ namespace SaveLoad
 		/// </summary>
 		public static eSaveResult SaveProcess()
 		{
+			// Each save keeps the past report's snapshot of this moment.
+			PlayerParam.GetPlayerParam.SavePastReportDataMake(PlayerParam.eChapterType.None);
 			byte[] data;
 			using( MemoryStream ms = new MemoryStream() )
 			{
