@@ -65,4 +65,22 @@ public class SaveMovieTests
 		}
 		return -1;
 	}
+
+	// After the last boss battle (B7_SPB_04, won) the battle's end enters the field, which plays
+	// the movie that movie 46 set, 47, on the Movie scene's main camera; the game goes on to the
+	// result screen.
+	[Fact]
+	public void MovieAfterTheLastBossBattlePlaysAndGoesOn()
+	{
+		BattleTests.FromTheTitle(() => {
+			Global.GetFieldParam().FlashMovie = 47;
+			BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.B7_SPB_04);
+			Global.GetFieldParam().EnterMode = FieldParam.FLD_ENTERMODE.BATTLE_WIN;
+			FieldManager.Enter();
+			Host.Run(2, new Dictionary<int, List<string[]>>());
+			Assert.Equal("Movie", Application.loadedLevelName);
+			Host.Run(120, new Dictionary<int, List<string[]>>());
+			Assert.Equal("BattleResult", Application.loadedLevelName);
+		});
+	}
 }

@@ -283,10 +283,13 @@ namespace UnityEngine
 			var roots = new List<GameObject>();
 			sSuspendAwake++;
 			try {
-				// An entry is a class name (an object named after it), or "Object=ClassA+ClassB".
+				// An entry is a class name (an object named after it), or "Object=ClassA+ClassB", or
+				// "Object#Tag=ClassA+ClassB" for a tagged object.
 				foreach( var entry in Scenes[name] ) {
 					string[] parts = entry.Split( '=' );
-					var go = new GameObject( parts[0] );
+					string[] named = parts[0].Split( '#' );
+					var go = new GameObject( named[0] );
+					if( named.Length > 1 ) go.tag = named[1];
 					foreach( var className in parts[parts.Length - 1].Split( '+' ) ) {
 						Type t = FindType( className );
 						if( t == null ) throw new ArgumentException( "Scene \"" + name + "\" names a class that does not exist: " + className );
