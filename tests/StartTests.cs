@@ -163,6 +163,9 @@ public class StartTests : IDisposable
 
 		Assert.Equal(2, mLog.FindAll(line => line == "scene: UI_Title").Count);
 		Assert.Contains("scene: Movie", mLog);
+		// The README's start: by frame 1500 the game has reached the field.
+		Host.Run(200, new Dictionary<int, List<string[]>>());
+		Assert.Contains("scene: Field", mLog);
 	}
 
 	// Touch lines as the host's input file holds them, the frames counted from this run's start.
