@@ -51,7 +51,7 @@ public class MenuTests : IDisposable
 		return go.GetComponent(typeof(T)) as T;
 	}
 
-	static object Get(object o, string name)
+	internal static object Get(object o, string name)
 	{
 		Type t = o as Type ?? o.GetType();
 		object target = o is Type ? null : o;

@@ -356,13 +356,15 @@ public partial class UINRepLayout : MonoBehaviour
     private float mTextAreaWidth = 508f;
 
 	// One seal's report: its defeats, lowest level and drop bits from the player's noise report, and
-	// its enemy's drop rates by difficulty. NRWORK and animTask are not used by the screen's jobs yet.
+	// its enemy's drop rates and items by difficulty. NRWORK and animTask are not used by the screen's
+	// jobs yet.
 	private class NREPGBLPRM
 	{
 		public ushort defeat;
 		public ushort minLv;
 		public ushort drop;
 		public int[] rate = new int[4];
+		public int[] item = new int[4];
 	}
 
 	private class NRWORK
