@@ -13,6 +13,8 @@ public class NoiseReportTests
 	{
 		BattleParam.GetBattleParam.EnemySet[0] = inSet;
 		BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.RandomEncount );
+		// The luck the field's scan hands the battle, which the drop roll multiplies.
+		BattleParam.GetBattleParam.Luck = PlayerParam.GetPlayerParam.Neku.Luck;
 		Utility.ChangeLoadLevel( "Battle" );
 		for( int i = 0; i < 900 && !( Application.loadedLevelName == "Battle" && BattleManager.GetBattleManager.DebugStateString == "Main" ); i++ ) Engine.Frame();
 		BattleMonster monster = (BattleMonster)Assert.Single( BattleManager.GetBattleManager.EnemyList );
@@ -111,8 +113,8 @@ public class NoiseReportTests
 			SpriteText[] rate = (SpriteText[])Get( screen, "persenttext" );
 			SpriteText[] item = (SpriteText[])Get( screen, "getitemtext" );
 			for( int i = 0; i < 4; i++ ) {
-				// A sure drop, 10000 hundredths of a percent, at every difficulty.
-				Assert.Equal( "100 00 ", rate[i].Text );
+				// A sure drop, 10000 hundredths of a percent, had at the game's difficulty (Normal); a drop not yet had is the table's question mark.
+				Assert.Equal( i == 1 ? "100 00 " : MENU_NOIZEVAL_.GetMessage( (int)MENU_NOIZEVAL_.MENU_NOIZEVAL_L.DROP_QUESTION ), rate[i].Text );
 				Assert.True( Shown( rate[i] ) && Shown( item[i] ) );
 			}
 

@@ -190,9 +190,17 @@ public partial class UINRepLayout : MonoBehaviour
 		dropratetext.Text = MENU_NOIZEVAL_.GetMessage((int)MENU_NOIZEVAL_.MENU_NOIZEVAL_L.DROP_LABEL);
 		for (int i = 0; i < 4; i++)
 		{
-			getitemtext[i].Text = MENU_BDGNAME_.GetMessage(prm.item[i]);
-			persenttext[i].Text = (prm.rate[i] / 100) + MENU_NOIZEVAL_.GetMessage((int)MENU_NOIZEVAL_.MENU_NOIZEVAL_L.DROP_PERIOD)
-				+ (prm.rate[i] % 100).ToString("00") + MENU_NOIZEVAL_.GetMessage((int)MENU_NOIZEVAL_.MENU_NOIZEVAL_L.DROP_PERC);
+			if ((prm.drop & drpflg[i]) != 0)
+			{
+				getitemtext[i].Text = MENU_BDGNAME_.GetMessage(prm.item[i]);
+				persenttext[i].Text = (prm.rate[i] / 100) + MENU_NOIZEVAL_.GetMessage((int)MENU_NOIZEVAL_.MENU_NOIZEVAL_L.DROP_PERIOD)
+					+ (prm.rate[i] % 100).ToString("00") + MENU_NOIZEVAL_.GetMessage((int)MENU_NOIZEVAL_.MENU_NOIZEVAL_L.DROP_PERC);
+			}
+			else
+			{
+				getitemtext[i].Text = MENU_NOIZEVAL_.GetMessage((int)MENU_NOIZEVAL_.MENU_NOIZEVAL_L.DROP_QUESTION);
+				persenttext[i].Text = getitemtext[i].Text;
+			}
 		}
 	}
 
