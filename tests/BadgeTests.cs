@@ -14,7 +14,7 @@ public class BadgeTests
 
 	// A touch held at a point of the 960x640 layout (y from the top) for inHold frames, then moved to
 	// another and released there; the screen then runs half a second.
-	static void Drag( Vector2 inFrom, Vector2 inTo, int inHold )
+	internal static void Drag( Vector2 inFrom, Vector2 inTo, int inHold )
 	{
 		Dictionary<int, List<string[]>> touches = new Dictionary<int, List<string[]>>();
 		touches[0] = new List<string[]> { Touch( inFrom, "Began" ) };
