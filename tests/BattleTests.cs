@@ -472,7 +472,7 @@ public class BattleTests
 	// A story battle by its battle id: its boss group on its field. The boss's attacks take the
 	// player's HP (healed back so the player lives); once they have, a killing hit goes to the living
 	// boss on each frame inKill allows, until the battle leaves the Battle scene.
-	static void BossBattle( BattleParam.eBattleID inID, Func<BattleManager, bool> inKill )
+	internal static void BossBattle( BattleParam.eBattleID inID, Func<BattleManager, bool> inKill )
 	{
 		BattleParam.CreateGlobalToBattleParam( inID );
 		Utility.ChangeLoadLevel( "Battle" );

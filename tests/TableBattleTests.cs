@@ -56,4 +56,32 @@ public class TableBattleTests
 			Assert.Contains( param.MasterBadge.MasterBadgeArray, b => b.ID == 72 );
 		} );
 	}
+
+	// The chaos boss (B7_SPB_01's BOS_02_00) cannot be hurt until its vortex absorbs a taboo noise
+	// (the taboo frog, Enm001_f, which it pops among its noises): the absorption stuns and hurts it,
+	// and the battle goes through its later forms (BOS_02_01 to BOS_02_04) to the result screen.
+	[Fact]
+	public void ChaosBossIsHurtByATabooNoiseAndFightsThroughItsForms()
+	{
+		BattleTests.FromTheTitle( () => {
+			List<mm.EMonsterSet> sets = new List<mm.EMonsterSet>();
+			bool taboo = false;
+			int gauge = 0;
+			BattleTests.BossBattle( BattleParam.eBattleID.B7_SPB_01, battle => {
+				mm.EMonsterSet set = BattleParam.GetBattleParam.CurrentEnemySetID;
+				if( !sets.Contains( set ) ) {
+					sets.Add( set );
+					gauge = set == mm.EMonsterSet.BOS_02_01 ? BattleParam.GetBattleParam.BossNowHP : gauge;
+				}
+				if( set != mm.EMonsterSet.BOS_02_00 ) return battle.DebugStateString == "Main";
+				foreach( BattleMonster m in battle.EnemyList ) taboo |= m.MonsterId == mm.EMonster.Enm001_f && m.RegTaboo;
+				return false;
+			} );
+			Assert.True( taboo );
+			// The first form, never hit by the player, hands a hurt gauge to the next.
+			Assert.InRange( gauge, 1, 79 );
+			Assert.Equal( new List<mm.EMonsterSet> { mm.EMonsterSet.BOS_02_00, mm.EMonsterSet.BOS_02_01, mm.EMonsterSet.BOS_02_02, mm.EMonsterSet.BOS_02_03, mm.EMonsterSet.BOS_02_04 }, sets );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+		} );
+	}
 }

@@ -1015,7 +1015,7 @@ namespace mm
             if (_chgCnt > 0f)
             {
                 _chgCnt -= GetDeltaTime;
-                if (_chgCnt < 0f)
+                if (_chgCnt <= 0f)
                 {
                     _chgCnt = 0f;
                     if (_stat == 3)
