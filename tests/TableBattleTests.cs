@@ -84,4 +84,29 @@ public class TableBattleTests
 			Assert.Equal( "BattleResult", Application.loadedLevelName );
 		} );
 	}
+
+	// The last stage's two bosses (B4_SPB_01's BOS_15_16, B5_SPB_01's BOS_15_16_2) and the pair of
+	// B8_SPB_01 (BOS_SEC) come in together: the boss gauge is their sum, and the battle ends in the
+	// result screen once both are beaten (the first one's death takes its pair with it).
+	[Theory]
+	[InlineData( BattleParam.eBattleID.B4_SPB_01, typeof( mm.BOSS15 ), typeof( mm.BOSS16 ) )]
+	[InlineData( BattleParam.eBattleID.B5_SPB_01, typeof( mm.BOSS15 ), typeof( mm.BOSS16 ) )]
+	[InlineData( BattleParam.eBattleID.B8_SPB_01, typeof( mm.BOSS03_04 ), typeof( mm.BOSS02_Ex ) )]
+	public void TwoBossSetFightsBothBossesOnOneGauge( BattleParam.eBattleID inID, Type inFirst, Type inSecond )
+	{
+		BattleTests.FromTheTitle( () => {
+			BattleMonster[] bosses = null;
+			BattleTests.BossBattle( inID, battle => {
+				if( bosses == null ) {
+					bosses = battle.EnemyList.Cast<BattleMonster>().ToArray();
+					Assert.Equal( new Type[] { inFirst, inSecond }, bosses.Select( m => m.Monster.GetType() ) );
+					Assert.Equal( bosses[0].MaxHP + bosses[1].MaxHP, BattleParam.GetBattleParam.BossMaxHP );
+					Assert.Equal( bosses[0].HP + bosses[1].HP, BattleParam.GetBattleParam.BossNowHP );
+				}
+				return battle.DebugStateString == "Main";
+			} );
+			Assert.All( bosses, m => Assert.True( m.IsFlag( BattleObject.eFlag.DEAD ) ) );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+		} );
+	}
 }

@@ -12,7 +12,8 @@ namespace mm
 	/// first id of its boss class); every other group holds Enm000_a. The third boss's first form
 	/// (BOS_03_00) waits on its forbidden noise (kindan), so its group also holds ENM012's kindan
 	/// version (Enm012_e); the crow boss (BOS_01) starts once no crow is left, so its group also
-	/// holds a crow (Enm011_a).
+	/// holds a crow (Enm011_a). The two-boss groups hold both bosses, each looking up the other:
+	/// BOS_15_16 and BOS_15_16_2 BOSS15 and BOSS16, BOS_SEC BOSS03_04 and BOSS02_Ex.
 	/// </summary>
 	public partial class EntryData
 	{
@@ -50,10 +51,10 @@ namespace mm
 			table[ (int)EMonsterSet.BOS_10_3 ] = Group( EMonster.Boss10_a );
 			table[ (int)EMonsterSet.BOS_11 ] = Group( EMonster.Boss11_a );
 			table[ (int)EMonsterSet.BOS_15 ] = Group( EMonster.Boss15UG_a );
-			table[ (int)EMonsterSet.BOS_15_16 ] = Group( EMonster.Boss15UG_a );
-			table[ (int)EMonsterSet.BOS_15_16_2 ] = Group( EMonster.Boss15UG_a );
+			table[ (int)EMonsterSet.BOS_15_16 ] = Group( EMonster.Boss15UG_a, EMonster.Boss16UG_a );
+			table[ (int)EMonsterSet.BOS_15_16_2 ] = Group( EMonster.Boss15UG_a, EMonster.Boss16UG_a );
 			table[ (int)EMonsterSet.BOS_16 ] = Group( EMonster.Boss16UG_a );
-			table[ (int)EMonsterSet.BOS_SEC ] = Group( EMonster.Boss03_04_a );
+			table[ (int)EMonsterSet.BOS_SEC ] = Group( EMonster.Boss03_04_a, EMonster.Boss02_Ex_a );
 			return table;
 		}
 
