@@ -45,6 +45,13 @@ public class SpriteBase : SpriteRoot
 		superPaused = false;
 	}
 
+	// A super pause lasts while the sprite is out: putting it away (its object deactivated) ends it, so the
+	// doll that Shiki's exit freezes moves again when her next entry brings it back.
+	protected virtual void OnDisable()
+	{
+		superPaused = false;
+	}
+
 	public virtual void StopAnim()
 	{
 		animating = false;
