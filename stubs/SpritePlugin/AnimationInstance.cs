@@ -9,6 +9,14 @@ public class AnimationInstance
 	public float framerate = 60f;
 	// Times the animation runs again after its first pass; -1 runs it for ever.
 	public int loopCycles;
+	// What the sprite does once the last pass ends.
+	public ANIM_END_ACTION onAnimEnd;
+
+	public enum ANIM_END_ACTION
+	{
+		Do_Nothing,
+		Deactivate,
+	}
 
 	protected int curFrame;
 
@@ -51,10 +59,12 @@ public class TextureAnimationInstance : AnimationInstance
 
 	// The UVs of each frame on the sprite's texture; none for a blank animation.
 	public Rect[] frames = new Rect[0];
+	// The frames a blank animation plays, unless its sprite's prefab gives another count.
+	public int blankFrameCount = BlankFrameCount;
 
 	public override int FrameCount
 	{
-		get { return frames.Length > 0 ? frames.Length : BlankFrameCount; }
+		get { return frames.Length > 0 ? frames.Length : blankFrameCount; }
 	}
 
 	public TextureAnimationInstance Copy()

@@ -103,6 +103,9 @@ public class AutoSpriteBase : SpriteBase
 			if( next >= curAnim.FrameCount ) {
 				if( loopsLeft == 0 ) {
 					animating = false;
+					if( curAnim.onAnimEnd == AnimationInstance.ANIM_END_ACTION.Deactivate ) {
+						gameObject.active = false;
+					}
 					break;
 				}
 				if( loopsLeft > 0 ) {
