@@ -218,7 +218,7 @@ public class BattleTests
 		Host.Run( 2, touches );
 	}
 
-	static string PlayerState( BattleManager inManager )
+	internal static string PlayerState( BattleManager inManager )
 	{
 		return ( (StateFuncs)typeof( BattleObject ).GetProperty( "State", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance ).GetValue( inManager.Player ) ).GetStateName();
 	}
@@ -228,7 +228,7 @@ public class BattleTests
 	const int cPartnerBadge = 304;
 	static BadgeParam.ePsychicsType sPartnerPsychics;
 
-	static void SetShotBadge( int inStock, int inAttack )
+	internal static void SetShotBadge( int inStock, int inAttack )
 	{
 		BadgeParam.BadgeData badge = BadgeParam.GetBadgeData( cShotBadge );
 		badge.PsychicsID = BadgeParam.ePsychicsType.STRAIGHTSHOT_T;
