@@ -226,11 +226,11 @@ public class BattleTests
 	// Badge 0 in the player's first slot: a touch shot (STRAIGHTSHOT_T) with a stock of shots.
 	const int cShotBadge = 0;
 	const int cPartnerBadge = 304;
-	static BadgeParam.ePsychicsType sPartnerPsychics;
 
 	internal static void SetShotBadge( int inStock, int inAttack )
 	{
 		BadgeParam.BadgeData badge = BadgeParam.GetBadgeData( cShotBadge );
+		sSaved = new object[] { Copy( badge ), Copy( BadgeParam.GetBadgeData( cPartnerBadge ) ) };
 		badge.PsychicsID = BadgeParam.ePsychicsType.STRAIGHTSHOT_T;
 		badge.PsychicsRank = BadgeParam.ePsychicsRank.B;
 		badge.GaugeType = BadgeParam.eBadgeGaugeType.STOCK;
@@ -239,29 +239,26 @@ public class BattleTests
 		// Badges work only with a partner beside the player; the partner's badge (304) holds her psychic.
 		PlayerParam.GetPlayerParam.Neku.Partner = PlayerParam.ePartnerType.Shiki;
 		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
-		sPartnerPsychics = partner.PsychicsID;
 		partner.PsychicsID = BadgeParam.ePsychicsType.SHIKI;
 		partner.GaugeType = BadgeParam.eBadgeGaugeType.NORMAL;
 		partner.GaugeBase = 100;
 		BadgeSet.GetBadgeSet( BadgeSet.eBadgeSet.GLOBAL ).SetBadgeArray[0] = new PlayerParam.SetBadgeInfo( cShotBadge, 1, PlayerParam.eBadgeSlotType.Main );
 	}
 
+	// The two rows as the table ships them, put back after the test.
+	static object[] sSaved;
+
+	static object Copy( object inFrom, object inTo = null )
+	{
+		inTo = inTo ?? System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject( inFrom.GetType() );
+		foreach( FieldInfo field in inFrom.GetType().GetFields( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) ) field.SetValue( inTo, field.GetValue( inFrom ) );
+		return inTo;
+	}
+
 	static void ClearShotBadge()
 	{
-		BadgeParam.BadgeData badge = BadgeParam.GetBadgeData( cShotBadge );
-		badge.PsychicsID = BadgeParam.ePsychicsType.None;
-		badge.PsychicsRank = BadgeParam.ePsychicsRank.A;
-		badge.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
-		badge.GaugeBase = 0;
-		badge.AttackBase = 0;
-		badge.ReBootType = BadgeParam.eBadgeReBootType.NONE;
-		badge.ReBootBase = 0;
-		badge.BootType = BadgeParam.eBadgeBootType.INSTANT;
-		badge.BootBase = 0;
-		BadgeParam.BadgeData partner = BadgeParam.GetBadgeData( cPartnerBadge );
-		partner.PsychicsID = sPartnerPsychics;
-		partner.GaugeType = BadgeParam.eBadgeGaugeType.NONE;
-		partner.GaugeBase = 0;
+		Copy( sSaved[0], BadgeParam.GetBadgeData( cShotBadge ) );
+		Copy( sSaved[1], BadgeParam.GetBadgeData( cPartnerBadge ) );
 	}
 
 	// Taps the monster whenever it stands far enough beside the player for the touch shot's angle to
