@@ -496,25 +496,6 @@ public class BattleTests
 		Assert.True( hurt );
 	}
 
-	// B7_SPB_03 is the first group of the fifth boss (BOS_05_00) on its own field; its death brings
-	// in the second group (BOS_05_01), and that one's death ends the battle, which goes on to the
-	// story's movie.
-	[Fact]
-	public void BossBattleByItsIdFightsItsBossToItsDeath()
-	{
-		FromTheTitle( () => {
-			List<mm.EMonsterSet> sets = new List<mm.EMonsterSet>();
-			BossBattle( BattleParam.eBattleID.B7_SPB_03, battle => {
-				Assert.IsType<BattleFieldCobra>( BattleField.GetBattleField );
-				Assert.IsType<mm.BOSS05>( ( (BattleMonster)battle.EnemyList[0] ).Monster );
-				if( !sets.Contains( BattleParam.GetBattleParam.CurrentEnemySetID ) ) sets.Add( BattleParam.GetBattleParam.CurrentEnemySetID );
-				return battle.DebugStateString == "Main";
-			} );
-			Assert.Equal( new List<mm.EMonsterSet> { mm.EMonsterSet.BOS_05_00, mm.EMonsterSet.BOS_05_01 }, sets );
-			Assert.Equal( "Movie", Application.loadedLevelName );
-		} );
-	}
-
 	// The bat boss's field (E3_SPB_02's BOS_00) is made in BattleManager's Awake and sets its dark
 	// lower field on MonsterManager, whose own Awake comes first: even in a program with no battle
 	// before it, the monsters start on that field.

@@ -159,7 +159,7 @@ public class EnemyTests : IDisposable
 	}
 
 	// Runs frame by frame until inDone holds (asked once a frame), at most inFrames frames.
-	static bool RunUntil(Func<bool> inDone, int inFrames)
+	internal static bool RunUntil(Func<bool> inDone, int inFrames)
 	{
 		for( int i = 0; i < inFrames; i++ ) {
 			if( inDone() ) return true;

@@ -57,7 +57,7 @@ public class BattleManager : MonoBehaviour
         
         NODISP_READY        = 0x00100000,
         NODISP_WIN          = 0x00200000,
-        NODISP_FINISH       = NODISP_WIN,
+        NODISP_FINISH       = 0x00800000,
         FAST_READY          = 0x00400000,
 
         DIRECT_WIN          = 0x02000000,

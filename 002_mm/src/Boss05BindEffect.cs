@@ -420,7 +420,7 @@ public class Boss05BindEffect : BattleMonster
 		float nowLength = CalcTargetVector( TargetUGPosition, cBindMoveAngle );
 		
 		//ターゲット地点に着いたら落ちる.
-		if( ( nowLength < cBindMoveSpeed ) || ( BattleFieldCobraObject.FieldID == BattleFieldCobra.eCobraFieldID.Under ) )
+		if( ( nowLength < cBindMoveSpeed ) || ( BattleFieldCobraObject.FieldID == BattleFieldCobra.eCobraFieldID.Upper ) )
 		{
 			ParentEnemy.BindShotState = BOSS05.eBindShotState.Stay;
 

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Boss battles started as the game starts them, fought by the player's touch shot (badge 0 in the
+// first slot) and the partner, with the player's HP kept up, to their end.
+[Collection("Engine")]
+public class BossPhaseTests
+{
+	// The player's deck and partner, as the chapter gives them.
+	static void Deck( PlayerParam.ePartnerType inPartner )
+	{
+		PlayerParam.GetPlayerParam.Neku.Partner = inPartner;
+		BadgeSet.GetBadgeSet( BadgeSet.eBadgeSet.GLOBAL ).SetBadgeArray[0] = new PlayerParam.SetBadgeInfo( 0, 1, PlayerParam.eBadgeSlotType.Main );
+	}
+
+	// Runs the battle until it leaves the Battle scene, at most inFrames frames. Every 20 frames of the
+	// main state a tap goes to the last living enemy that can be hit and stands on the screen (away
+	// from the pause button in its corner); inFrame runs each frame.
+	static void Fight( int inFrames, Action<BattleManager> inFrame )
+	{
+		int wait = 0;
+		for( int i = 0; i < inFrames && Application.loadedLevelName == "Battle"; i++ ) {
+			BattleManager manager = BattleManager.GetBattleManager;
+			manager.Player.MaxHP = manager.Player.HP = 10000;
+			if( inFrame != null ) inFrame( manager );
+			Vector2 target = Vector2.zero;
+			foreach( BattleMonster m in manager.EnemyList.ToArray() ) {
+				Vector2 at = m.DrawPosition - new Vector2( 0f, m.Height / 2f );
+				Vector3 touch = BattleCamera.GetBattleCamera.GetTouchCamera().WorldToScreenPoint( CalcCamera.ScreenToGlobal( at ) );
+				if( m.HP > 0 && m.CollisionInfo != null && !m.CollisionInfo.IsSleep && !m.IsFlag( BattleObject.eFlag.IGNORE )
+					&& touch.x > 80f && touch.x < 880f && touch.y > 80f && touch.y < 560f ) target = at;
+			}
+			if( --wait <= 0 && target != Vector2.zero && manager.DebugStateString == "Main" && !manager.IsPreparation ) {
+				BattleTests.Tap( target );
+				wait = 20;
+			}
+			else {
+				Host.Run( 1, new Dictionary<int, List<string[]>>() );
+			}
+		}
+	}
+
+	static BattleManager.eEndResult EndResult( BattleManager inManager )
+	{
+		return (BattleManager.eEndResult)typeof( BattleManager ).GetProperty( "EndResult", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance ).GetValue( inManager );
+	}
+
+	// B7_SPB_03 from its movie: the fifth boss's first phase (BOS_05_00), then its second
+	// (BOS_05_01). In each, the head's energy ball carries the player up to the upper field, where
+	// the upper part (BOSS05RG) surfaces and is shot; the second phase's death is a win.
+	[Fact]
+	public void CobraBattleFightsBothPhasesToAWin()
+	{
+		BattleTests.FromTheTitle( () => {
+			Deck( PlayerParam.ePartnerType.Beat );
+			Global.GetFieldParam().FlashMovie = 45;
+			Utility.ChangeLoadLevel( "Movie" );
+			EnemyTests.RunUntil( () => Application.loadedLevelName == "Battle", 600 );
+			BattleManager battle = BattleManager.GetBattleManager;
+			// The phases in which the boss was hurt on the upper field.
+			List<mm.EMonsterSet> upper = new List<mm.EMonsterSet>();
+			int hp = 0;
+			Fight( 12000, manager => {
+				BattleParam param = BattleParam.GetBattleParam;
+				if( BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG && param.BossNowHP < hp && !upper.Contains( param.CurrentEnemySetID ) ) {
+					upper.Add( param.CurrentEnemySetID );
+				}
+				hp = param.BossNowHP;
+			} );
+			Assert.Equal( new List<mm.EMonsterSet> { mm.EMonsterSet.BOS_05_00, mm.EMonsterSet.BOS_05_01 }, upper );
+			Assert.Equal( BattleManager.eEndResult.Win, EndResult( battle ) );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+		} );
+	}
+}
