@@ -18,8 +18,10 @@ public class BossPhaseTests
 
 	// Runs the battle until it leaves the Battle scene, at most inFrames frames. Every 20 frames of the
 	// main state a tap goes to the last living enemy that can be hit and stands on the screen (away
-	// from the pause button in its corner); inFrame runs each frame.
-	static void Fight( int inFrames, Action<BattleManager> inFrame )
+	// from the pause button in its corner); with inHold, when there is none, every 90 frames a touch
+	// is held for half a second (a partner such as Beat comes at a held touch), on the upper field
+	// on its first living enemy, else ahead of the player. inFrame runs each frame.
+	static void Fight( int inFrames, bool inHold, Action<BattleManager> inFrame )
 	{
 		int wait = 0;
 		for( int i = 0; i < inFrames && Application.loadedLevelName == "Battle"; i++ ) {
@@ -33,9 +35,27 @@ public class BossPhaseTests
 				if( m.HP > 0 && m.CollisionInfo != null && !m.CollisionInfo.IsSleep && !m.IsFlag( BattleObject.eFlag.IGNORE )
 					&& touch.x > 80f && touch.x < 880f && touch.y > 80f && touch.y < 560f ) target = at;
 			}
-			if( --wait <= 0 && target != Vector2.zero && manager.DebugStateString == "Main" && !manager.IsPreparation ) {
+			bool main = manager.DebugStateString == "Main" && !manager.IsPreparation;
+			if( --wait <= 0 && target != Vector2.zero && main ) {
 				BattleTests.Tap( target );
 				wait = 20;
+			}
+			else if( inHold && i % 90 == 0 && main ) {
+				Vector2 at = manager.Player.ScreenPosition + new Vector2( 150f, -40f );
+				foreach( BattleMonster m in manager.EnemyList.ToArray() ) {
+					if( BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG && m.HP > 0 && !m.IsFlag( BattleObject.eFlag.IGNORE ) ) {
+						at = m.ScreenPosition;
+						break;
+					}
+				}
+				Vector2[] hold = new Vector2[30];
+				string[] phase = new string[30];
+				for( int k = 0; k < 30; k++ ) {
+					hold[k] = at;
+					phase[k] = k == 0 ? "Began" : k == 29 ? "Ended" : "Stationary";
+				}
+				EnemyTests.Touch( hold, phase );
+				i += 29;
 			}
 			else {
 				Host.Run( 1, new Dictionary<int, List<string[]>>() );
@@ -63,7 +83,7 @@ public class BossPhaseTests
 			// The phases in which the boss was hurt on the upper field.
 			List<mm.EMonsterSet> upper = new List<mm.EMonsterSet>();
 			int hp = 0;
-			Fight( 12000, manager => {
+			Fight( 12000, false, manager => {
 				BattleParam param = BattleParam.GetBattleParam;
 				if( BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG && param.BossNowHP < hp && !upper.Contains( param.CurrentEnemySetID ) ) {
 					upper.Add( param.CurrentEnemySetID );
@@ -71,6 +91,32 @@ public class BossPhaseTests
 				hp = param.BossNowHP;
 			} );
 			Assert.Equal( new List<mm.EMonsterSet> { mm.EMonsterSet.BOS_05_00, mm.EMonsterSet.BOS_05_01 }, upper );
+			Assert.Equal( BattleManager.eEndResult.Win, EndResult( battle ) );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+		} );
+	}
+
+	// B2_SPB_03 (BOS_00_01) with Beat: on the dark lower field a held touch brings Beat, who flies up
+	// to the upper field and strikes the bats there (never the boss left below, which that field
+	// ignores); once the bats on the lights are gone he comes down, the lit boss is shot, and the
+	// cycle goes on until the boss's death wins the battle.
+	[Fact]
+	public void BatBossWithBeatIsWonThroughTheUpperField()
+	{
+		BattleTests.FromTheTitle( () => {
+			Deck( PlayerParam.ePartnerType.Beat );
+			EventManager.Seq_Fld_SetToBattle( BattleParam.eBattleID.B2_SPB_03 );
+			Utility.ChangeLoadLevel( "Battle" );
+			Host.Run( 2, new Dictionary<int, List<string[]>>() );
+			BattleManager battle = BattleManager.GetBattleManager;
+			int downs = 0;
+			bool upper = false;
+			Fight( 120000, true, manager => {
+				bool now = BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG;
+				downs += upper && !now ? 1 : 0;
+				upper = now;
+			} );
+			Assert.True( downs > 1 );
 			Assert.Equal( BattleManager.eEndResult.Win, EndResult( battle ) );
 			Assert.Equal( "BattleResult", Application.loadedLevelName );
 		} );

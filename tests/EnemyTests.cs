@@ -143,7 +143,7 @@ public class EnemyTests : IDisposable
 	}
 
 	// One touch a frame at battle screen positions, through the battle's touch camera.
-	static void Touch(Vector2[] inScreenPos, string[] inPhase)
+	internal static void Touch(Vector2[] inScreenPos, string[] inPhase)
 	{
 		var touches = new Dictionary<int, List<string[]>>();
 		for( int i = 0; i < inScreenPos.Length; i++ ) {

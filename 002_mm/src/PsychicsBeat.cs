@@ -1400,10 +1400,12 @@ public class PsychicsBeat : PsychicsPartnerBase
 		float checkDistance		= float.MaxValue;
 		foreach(BattleObject enemy in BattleManagerObject.EnemyList)
 		{
-			// Enemies flagged as attacking or dying are skipped.
+			// Enemies flagged as attacking or dying are skipped, and so are those no hit reaches, such
+			// as the boss left on the lower field while Beat fights on the upper one.
 			if(enemy.IsFlag( 
 				BattleObject.eFlag.ATTACK | 
-				BattleObject.eFlag.DYING) == true)
+				BattleObject.eFlag.DYING |
+				BattleObject.eFlag.IGNORE) == true)
 			{
 				continue;
 			}
