@@ -9,9 +9,14 @@ using Xunit;
 [Collection("Engine")]
 public class BossPhaseTests
 {
-	// The player's deck and partner, as the chapter gives them.
+	// The player's deck and partner, as the chapter gives them; the engine's dice, which the bosses
+	// also roll, are seeded like the monsters' so that a run is the same every time, and no boss's
+	// death effect is running, as in a program just started (a battle an earlier test left in one
+	// keeps its static flag up).
 	static void Deck( PlayerParam.ePartnerType inPartner )
 	{
+		UnityEngine.Random.seed = 0;
+		typeof( mm.BossDeadEffect ).GetField( "isActiveBossDeadEffect", BindingFlags.NonPublic | BindingFlags.Static ).SetValue( null, false );
 		PlayerParam.GetPlayerParam.Neku.Partner = inPartner;
 		BadgeSet.GetBadgeSet( BadgeSet.eBadgeSet.GLOBAL ).SetBadgeArray[0] = new PlayerParam.SetBadgeInfo( 0, 1, PlayerParam.eBadgeSlotType.Main );
 	}
