@@ -304,18 +304,7 @@ public class MenuTests : IDisposable
 	{
 		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
 		for( int i = 0; i < 30; i++ ) Engine.Frame();
-		BattleParam.GetBattleParam.EnemySet[0] = mm.EMonsterSet.EBTL_S4_01;
-		BattleParam.CreateGlobalToBattleParam(BattleParam.eBattleID.RandomEncount);
-		Utility.ChangeLoadLevel("Battle");
-		for( int i = 0; i < 900 && !(Application.loadedLevelName == "Battle" && BattleManager.GetBattleManager.DebugStateString == "Main"); i++ ) Engine.Frame();
-		BattleMonster monster = (BattleMonster)Assert.Single(BattleManager.GetBattleManager.EnemyList);
-		BattleObject.AttackParam atk = new BattleObject.AttackParam();
-		atk.Power = 1000;
-		atk.AttackUp = 100;
-		atk.AttackDown = 100;
-		BattleDamage.DirectDamage(monster, DamageParam.eDamageID.SWORD_00, atk, monster.ScreenPosition);
-		for( int i = 0; i < 1800 && Application.loadedLevelName != "BattleResult"; i++ ) Engine.Frame();
-		Assert.Equal("BattleResult", Application.loadedLevelName);
+		NoiseReportTests.Win(mm.EMonsterSet.EBTL_S4_01);
 
 		PlayerParam.GetPlayerParam.StockItem.StockItemArray[744 - 304].ID = 744 - 304;
 		PlayerParam.GetPlayerParam.StockItem.StockItemArray[744 - 304].Num = 1;

@@ -9,7 +9,7 @@ using Xunit;
 public class NoiseReportTests
 {
 	// A battle won against the set's monster, ended on the result screen.
-	static void Win( mm.EMonsterSet inSet )
+	internal static void Win( mm.EMonsterSet inSet )
 	{
 		BattleParam.GetBattleParam.EnemySet[0] = inSet;
 		BattleParam.CreateGlobalToBattleParam( BattleParam.eBattleID.RandomEncount );
