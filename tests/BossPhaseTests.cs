@@ -75,7 +75,8 @@ public class BossPhaseTests
 
 	// B7_SPB_03 from its movie: the fifth boss's first phase (BOS_05_00), then its second
 	// (BOS_05_01). In each, the head's energy ball carries the player up to the upper field, where
-	// the upper part (BOSS05RG) surfaces and is shot; the second phase's death is a win.
+	// the upper part (BOSS05RG) surfaces and is shot; the second phase's death is a win, and the
+	// game goes on to its movie.
 	[Fact]
 	public void CobraBattleFightsBothPhasesToAWin()
 	{
@@ -98,6 +99,12 @@ public class BossPhaseTests
 			Assert.Equal( new List<mm.EMonsterSet> { mm.EMonsterSet.BOS_05_00, mm.EMonsterSet.BOS_05_01 }, upper );
 			Assert.Equal( BattleManager.eEndResult.Win, EndResult( battle ) );
 			Assert.Equal( "BattleResult", Application.loadedLevelName );
+			// The result screen's OK, then the event the movie set, leads to the next movie (46).
+			for( int i = 0; i < 300 && Application.loadedLevelName != "Movie"; i++ ) {
+				Host.Run( 30, new Dictionary<int, List<string[]>>() );
+				if( Application.loadedLevelName == "BattleResult" ) BadgeTests.Drag( new Vector2( 862f, 560f ), new Vector2( 862f, 560f ), 1 );
+			}
+			Assert.Equal( "Movie", Application.loadedLevelName );
 		} );
 	}
 
