@@ -22,11 +22,12 @@ public class BossPhaseTests
 	}
 
 	// Runs the battle until it leaves the Battle scene, at most inFrames frames. Every 20 frames of the
-	// main state a tap goes to the last living enemy that can be hit and stands on the screen (away
-	// from the pause button in its corner); with inHold, when there is none, every 90 frames a touch
-	// is held for half a second (a partner such as Beat comes at a held touch), on the upper field
-	// on its first living enemy, else ahead of the player. inFrame runs each frame.
-	static void Fight( int inFrames, bool inHold, Action<BattleManager> inFrame )
+	// main state a tap goes to the last living enemy that can be hit (with inTapAll, any enemy not
+	// ignored: a tap brings a partner such as Shiki even where no shot reaches) and stands on the
+	// screen (away from the pause button in its corner); with inHold, when there is none, every 90
+	// frames a touch is held for half a second (a partner such as Beat comes at a held touch), on the
+	// upper field on its first living enemy, else ahead of the player. inFrame runs each frame.
+	static void Fight( int inFrames, bool inHold, bool inTapAll, Action<BattleManager> inFrame )
 	{
 		int wait = 0;
 		for( int i = 0; i < inFrames && Application.loadedLevelName == "Battle"; i++ ) {
@@ -37,7 +38,7 @@ public class BossPhaseTests
 			foreach( BattleMonster m in manager.EnemyList.ToArray() ) {
 				Vector2 at = m.DrawPosition - new Vector2( 0f, m.Height / 2f );
 				Vector3 touch = BattleCamera.GetBattleCamera.GetTouchCamera().WorldToScreenPoint( CalcCamera.ScreenToGlobal( at ) );
-				if( m.HP > 0 && m.CollisionInfo != null && !m.CollisionInfo.IsSleep && !m.IsFlag( BattleObject.eFlag.IGNORE )
+				if( m.HP > 0 && m.CollisionInfo != null && ( inTapAll || !m.CollisionInfo.IsSleep ) && !m.IsFlag( BattleObject.eFlag.IGNORE )
 					&& touch.x > 80f && touch.x < 880f && touch.y > 80f && touch.y < 560f ) target = at;
 			}
 			bool main = manager.DebugStateString == "Main" && !manager.IsPreparation;
@@ -88,7 +89,7 @@ public class BossPhaseTests
 			// The phases in which the boss was hurt on the upper field.
 			List<mm.EMonsterSet> upper = new List<mm.EMonsterSet>();
 			int hp = 0;
-			Fight( 12000, false, manager => {
+			Fight( 12000, false, false, manager => {
 				BattleParam param = BattleParam.GetBattleParam;
 				if( BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG && param.BossNowHP < hp && !upper.Contains( param.CurrentEnemySetID ) ) {
 					upper.Add( param.CurrentEnemySetID );
@@ -116,12 +117,38 @@ public class BossPhaseTests
 			BattleManager battle = BattleManager.GetBattleManager;
 			int downs = 0;
 			bool upper = false;
-			Fight( 120000, true, manager => {
+			Fight( 120000, true, false, manager => {
 				bool now = BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG;
 				downs += upper && !now ? 1 : 0;
 				upper = now;
 			} );
 			Assert.True( downs > 1 );
+			Assert.Equal( BattleManager.eEndResult.Win, EndResult( battle ) );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
+		} );
+	}
+
+	// E3_SPB_02 (BOS_00) with Shiki: on the dark lower field no shot reaches the boss, but a tap on
+	// it brings Shiki, and her doll's finish carries her up to the upper field; there she strikes the
+	// bats on the lights and comes down to the lit boss, and the cycle goes on until the boss's death
+	// wins the battle.
+	[Fact]
+	public void BatBossWithShikiIsWonThroughTheUpperField()
+	{
+		BattleTests.FromTheTitle( () => {
+			Deck( PlayerParam.ePartnerType.Shiki );
+			EventManager.Seq_Fld_SetToBattle( BattleParam.eBattleID.E3_SPB_02 );
+			Utility.ChangeLoadLevel( "Battle" );
+			Host.Run( 2, new Dictionary<int, List<string[]>>() );
+			BattleManager battle = BattleManager.GetBattleManager;
+			int ups = 0;
+			bool upper = false;
+			Fight( 20000, false, true, manager => {
+				bool now = BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG;
+				ups += !upper && now ? 1 : 0;
+				upper = now;
+			} );
+			Assert.True( ups > 1 );
 			Assert.Equal( BattleManager.eEndResult.Win, EndResult( battle ) );
 			Assert.Equal( "BattleResult", Application.loadedLevelName );
 		} );
