@@ -13,7 +13,7 @@ public class BossPhaseTests
 	// also roll, are seeded like the monsters' so that a run is the same every time, and no boss's
 	// death effect is running, as in a program just started (a battle an earlier test left in one
 	// keeps its static flag up).
-	static void Deck( PlayerParam.ePartnerType inPartner )
+	internal static void Deck( PlayerParam.ePartnerType inPartner )
 	{
 		UnityEngine.Random.seed = 0;
 		typeof( mm.BossDeadEffect ).GetField( "isActiveBossDeadEffect", BindingFlags.NonPublic | BindingFlags.Static ).SetValue( null, false );
