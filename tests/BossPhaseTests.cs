@@ -68,7 +68,7 @@ public class BossPhaseTests
 		}
 	}
 
-	static BattleManager.eEndResult EndResult( BattleManager inManager )
+	internal static BattleManager.eEndResult EndResult( BattleManager inManager )
 	{
 		return (BattleManager.eEndResult)typeof( BattleManager ).GetProperty( "EndResult", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance ).GetValue( inManager );
 	}

@@ -7,50 +7,77 @@ using Xunit;
 [Collection("Engine")]
 public class BossRushTests
 {
-	// From the field the rush's first round, the crow (BOS_01), is won by taps: the set's crow falls,
-	// the boss comes in and is shot on its low glides (its body and its crows take no push, so their
-	// collision sleeps; the shot hits what it is drawn over). The battle hands on to BOS_04 and BOS_10_3,
-	// each won by taps with the partner the round names, and on to BOS_03_00. Every 20 frames of the
-	// main state a tap goes to the first living enemy that can be hit and stands on the screen.
+	// A touch held for inFrames frames: from inFrom it moves over 5 frames to inTo, or stays put.
+	static void Gesture( Vector2 inFrom, Vector2 inTo, int inFrames )
+	{
+		Vector2[] at = new Vector2[inFrames];
+		string[] phase = new string[inFrames];
+		for( int k = 0; k < inFrames; k++ ) {
+			at[k] = Vector2.Lerp( inFrom, inTo, k / 5f );
+			phase[k] = k == 0 ? "Began" : k == inFrames - 1 ? "Ended" : inFrom == inTo ? "Stationary" : "Moved";
+		}
+		EnemyTests.Touch( at, phase );
+	}
+
+	// From the field, the eleven rounds the code chains are won by touches and the partner each
+	// round's set names, to the result screen. In the main state a tap goes every 20 frames to the first living
+	// enemy that can be hit and stands on the screen (the crow and its boss too, though their
+	// collision sleeps: the shot hits what it is drawn over); when there is none, the player is
+	// dragged towards one beyond the screen's edge (the camera follows him), else a touch is held
+	// every 90 frames (Beat comes at a held touch), on the upper field on its first living enemy.
 	[Fact]
-	public void BossRushChainsItsRoundsWonByTaps()
+	public void BossRushIsWonByTouchesThroughAllItsRounds()
 	{
 		BattleTests.FromTheTitle( () => {
 			BossPhaseTests.Deck( PlayerParam.ePartnerType.Beat );
 			EventManager.Seq_Fld_SetToBattle( BattleParam.eBattleID.B8_SPB_02 );
 			Utility.ChangeLoadLevel( "Battle" );
 			Host.Run( 2, new Dictionary<int, List<string[]>>() );
+			BattleManager battle = BattleManager.GetBattleManager;
 			BattleParam param = BattleParam.GetBattleParam;
-			List<mm.EMonsterSet> sets = new List<mm.EMonsterSet>();
-			List<PlayerParam.ePartnerType> partners = new List<PlayerParam.ePartnerType>();
+			List<mm.EMonsterSet> rounds = new List<mm.EMonsterSet>();
 			int wait = 0;
-			for( int i = 0; i < 90000 && param.Round < 3; i++ ) {
+			for( int i = 0; i < 200000 && Application.loadedLevelName == "Battle"; i++ ) {
 				BattleManager manager = BattleManager.GetBattleManager;
-				manager.Player.MaxHP = manager.Player.HP = 10000;
-				if( !sets.Contains( param.CurrentEnemySetID ) ) {
-					sets.Add( param.CurrentEnemySetID );
-					partners.Add( manager.BattlePartner );
-				}
+				BattlePlayer player = manager.Player;
+				player.MaxHP = player.HP = 10000;
+				if( rounds.Count == param.Round && param.Round < param.Chain ) rounds.Add( param.EnemySet[param.Round] );
 				Vector2 target = Vector2.zero;
+				Vector2 away = Vector2.zero;
+				Vector2 hold = player.ScreenPosition + new Vector2( 150f, -40f );
 				foreach( BattleMonster m in manager.EnemyList.ToArray() ) {
+					if( m.HP <= 0 || m.IsFlag( BattleObject.eFlag.IGNORE ) ) continue;
 					Vector2 at = m.DrawPosition - new Vector2( 0f, m.Height / 2f );
 					Vector3 touch = BattleCamera.GetBattleCamera.GetTouchCamera().WorldToScreenPoint( CalcCamera.ScreenToGlobal( at ) );
-					if( target == Vector2.zero && m.HP > 0 && !m.IsFlag( BattleObject.eFlag.IGNORE )
-						&& touch.x > 80f && touch.x < 880f && touch.y > 80f && touch.y < 560f ) target = at;
+					bool inside = touch.x > 80f && touch.x < 940f;
+					if( inside && touch.y > 80f && touch.y < 560f && target == Vector2.zero ) target = at;
+					if( !inside && away == Vector2.zero ) away = at;
+					if( BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG && hold == player.ScreenPosition + new Vector2( 150f, -40f ) ) hold = m.ScreenPosition;
 				}
-				if( --wait <= 0 && target != Vector2.zero && manager.DebugStateString == "Main" && !manager.IsPreparation ) {
+				bool main = manager.DebugStateString == "Main" && !manager.IsPreparation;
+				if( --wait <= 0 && target != Vector2.zero && main ) {
 					BattleTests.Tap( target );
 					wait = 20;
+				}
+				else if( main && i % 30 == 0 && target == Vector2.zero && away != Vector2.zero ) {
+					Vector2 from = player.DrawPosition - new Vector2( 0f, player.Height / 2f );
+					Gesture( from, from + ( away - from ).normalized * 200f, 40 );
+					i += 39;
+				}
+				else if( main && i % 90 == 0 ) {
+					Gesture( hold, hold, 30 );
+					i += 29;
 				}
 				else {
 					Host.Run( 1, new Dictionary<int, List<string[]>>() );
 				}
 			}
-			Assert.Equal( new List<mm.EMonsterSet> { mm.EMonsterSet.BOS_01, mm.EMonsterSet.BOS_04, mm.EMonsterSet.BOS_10_3 }, sets );
-			Assert.Equal( new List<PlayerParam.ePartnerType> { PlayerParam.ePartnerType.Shiki, PlayerParam.ePartnerType.Shiki, PlayerParam.ePartnerType.Joshua }, partners );
-			Host.Run( 2, new Dictionary<int, List<string[]>>() );
-			Assert.Equal( mm.EMonsterSet.BOS_03_00, param.CurrentEnemySetID );
-			Assert.Equal( "Battle", Application.loadedLevelName );
+			Assert.Equal( new List<mm.EMonsterSet> {
+				mm.EMonsterSet.BOS_01, mm.EMonsterSet.BOS_04, mm.EMonsterSet.BOS_10_3, mm.EMonsterSet.BOS_03_00,
+				mm.EMonsterSet.BOS_00_01, mm.EMonsterSet.BOS_16, mm.EMonsterSet.BOS_15, mm.EMonsterSet.BOS_15_16_2,
+				mm.EMonsterSet.BOS_02_00, mm.EMonsterSet.BOS_11, mm.EMonsterSet.BOS_05_00 }, rounds );
+			Assert.Equal( BattleManager.eEndResult.Win, BossPhaseTests.EndResult( battle ) );
+			Assert.Equal( "BattleResult", Application.loadedLevelName );
 		} );
 	}
 }
