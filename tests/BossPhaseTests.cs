@@ -13,7 +13,7 @@ public class BossPhaseTests
 	// also roll, are seeded like the monsters' so that a run is the same every time, and no boss's
 	// death effect is running, as in a program just started (a battle an earlier test left in one
 	// keeps its static flag up).
-	static void Deck( PlayerParam.ePartnerType inPartner )
+	internal static void Deck( PlayerParam.ePartnerType inPartner )
 	{
 		UnityEngine.Random.seed = 0;
 		typeof( mm.BossDeadEffect ).GetField( "isActiveBossDeadEffect", BindingFlags.NonPublic | BindingFlags.Static ).SetValue( null, false );
@@ -69,7 +69,7 @@ public class BossPhaseTests
 		}
 	}
 
-	static BattleManager.eEndResult EndResult( BattleManager inManager )
+	internal static BattleManager.eEndResult EndResult( BattleManager inManager )
 	{
 		return (BattleManager.eEndResult)typeof( BattleManager ).GetProperty( "EndResult", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance ).GetValue( inManager );
 	}
