@@ -255,10 +255,12 @@ public class BattleTests
 		return inTo;
 	}
 
-	static void ClearShotBadge()
+	internal static void ClearShotBadge()
 	{
+		if( sSaved == null ) return;
 		Copy( sSaved[0], BadgeParam.GetBadgeData( cShotBadge ) );
 		Copy( sSaved[1], BadgeParam.GetBadgeData( cPartnerBadge ) );
+		sSaved = null;
 	}
 
 	// Taps the monster whenever it stands far enough beside the player for the touch shot's angle to

@@ -143,12 +143,15 @@ public class NoiseReportTests
 		return Open();
 	}
 
-	// Four stars a slot; the list's top row is its second slot row, seals 0 to 3 in slots 4 to 7.
+	// Four stars a slot; the list's top row is its second slot row, seals 0 to 3 in slots 4 to 7. A
+	// seal with no defeat is not shown, whatever its drops.
 	[Fact]
 	public void StarsShowTheDifficultiesWhoseDropTheSealsReportHolds()
 	{
 		BattleTests.FromTheTitle( () => {
-			PackedSprite[] star = (PackedSprite[])Get( OpenWithReport(), "star_spr" );
+			UINRepLayout screen = OpenWithReport();
+			Assert.Equal( new bool[] { false, true, false, false }, ( (bool[])Get( screen, "Seal_isDisp" ) )[4..8] );
+			PackedSprite[] star = (PackedSprite[])Get( screen, "star_spr" );
 			Assert.Equal( new bool[] { false, true, false, true }, Array.ConvertAll( star[20..24], s => s.IsHidden() ) );
 			Assert.All( star[24..28], s => Assert.True( s.IsHidden() ) );
 		} );

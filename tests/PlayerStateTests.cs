@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -24,8 +23,6 @@ public class PlayerStateTests
 	{
 		mm.EntryData.ENEMY_DATA[][] table = new mm.EntryData().EntryGroupData;
 		mm.EntryData.ENEMY_DATA[] old = table[99];
-		BadgeParam.BadgeData[] badges = { BadgeParam.GetBadgeData( 0 ), BadgeParam.GetBadgeData( 304 ) };
-		object[] saved = Array.ConvertAll( badges, b => typeof( object ).GetMethod( "MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance ).Invoke( b, null ) );
 		try {
 			BattleTests.FromTheTitle( () => {
 				table[99] = Group( inMonsters );
@@ -40,9 +37,7 @@ public class PlayerStateTests
 		}
 		finally {
 			table[99] = old;
-			for( int i = 0; i < badges.Length; i++ ) {
-				foreach( FieldInfo f in typeof( BadgeParam.BadgeData ).GetFields( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) ) f.SetValue( badges[i], f.GetValue( saved[i] ) );
-			}
+			BattleTests.ClearShotBadge();
 		}
 	}
 
