@@ -30,7 +30,7 @@ public class BadgeTests
 		return new string[] { "0", inLayout.x.ToString( c ), ( 640f - inLayout.y ).ToString( c ), inPhase };
 	}
 
-	static void RunWhile( string inScene )
+	internal static void RunWhile( string inScene )
 	{
 		for( int i = 0; i < 600 && Application.loadedLevelName == inScene; i++ ) Host.Run( 1, new Dictionary<int, List<string[]>>() );
 	}

@@ -424,6 +424,9 @@ public partial class UIBadgeLayout : MonoBehaviour {
 						dustfunc();
 					}
 					// セットボックス更新
+					if( !mItemOnDrugging && !mDetailDrugf ) {
+						setboxfunc();
+					}
 					if( !mSetBoxOnDrugging && !mItemOnDrugging ) {
 						detailfunc();
 					}

@@ -411,6 +411,84 @@ public partial class UIBadgeLayout : MonoBehaviour
 		}
 	}
 
+	// A badge held on a filled deck slot is lifted: dropped on the list it goes back to the master
+	// or stock list, on another open slot the two slots swap, anywhere else it stays.
+	private void setboxfunc()
+	{
+		int deck = (int)Mb_Work.deck;
+		if( mSetBoxOnDrugging ){
+			if( mUITouch.State == UITouchControl.eTouchState.NONE ){
+				int i = mSetBoxDrugNo;
+				if( mUITouch.OPosition.x >= 512.0f && mUITouch.OPosition.y >= 224.0f && mUITouch.OPosition.y < 608.0f ){
+					SoundManager.PlaySE( SoundManager.eSELabel.SE_UI_icondrop );
+					if( Mb_Work.MB_ChkMstBdg( (ushort)i ) ){
+						Mb_Work.S_MstLst_Set( Mb_Work.setLst[deck, i] );
+					} else {
+						Mb_Work.S_StkLst_SchBdgSet( Mb_Work.setLst[deck, i] );
+					}
+					Mb_Work.setLst[deck, i].SetNullData();
+					Mb_Work.MB_BadgeDataSort( 0, param.Neku.BadgeSortMode );
+					Mb_Work.MB_BadgeDataSort( 1, param.Neku.BadgeSortMode );
+					isSetUseCursor = false;
+				} else if( mUITouch.OPosition.y >= 70.0f && mSetBoxMovingPosition.y < 174.0f ){
+					for( int j = 0; j < Mb_Work.expMax; j++ ){
+						if( j != i && mUITouch.OPosition.x >= setboxofsx[j] && mUITouch.OPosition.x < setboxofsx[j] + 96 ){
+							SoundManager.PlaySE( SoundManager.eSELabel.SE_UI_iconset );
+							Mb_Work.setLst[deck, i].Copy( Mb_Work.setLst[deck, j] );
+							Mb_Work.setLst[deck, j].Copy( Mb_Work.selBdg );
+							foreach( int k in new int[]{ i, j } ){
+								MenuBadgeData bd = Mb_Work.setLst[deck, k];
+								levelseltext[k].Text = "[#FFFFFF]" + bd.nowLv.ToString();
+								levelseltext[k].transform.position = calcoffset( new Vector3( (float)( 152 + 116 * k + FLG_UPTAB_CHANGE ), (float)( 156 + mTextYoffset ), 14.9898f ) );
+								if( bd.nowLv == bd.maxLV || bd.bpNow >= bd.bpMax ){
+									expbarsel_spr[k].transform.localScale = new Vector3( 1.0f, 1.0f, 1.0f );
+									expbarsel_spr[k].SetColor( Col_Orange );
+								} else {
+									expbarsel_spr[k].transform.localScale = new Vector3( ( (float)bd.bpNow - (float)bd.bpMin ) / ( (float)bd.bpMax - (float)bd.bpMin ), 1.0f, 1.0f );
+									expbarsel_spr[k].SetColor( Col_White );
+								}
+							}
+							SetCursorPos = j;
+							setcursorpos( new Vector3( (float)( setbadgeposx[j] - 12 ), (float)( setbadgeposy - 12 ), 14.05f ) );
+						}
+					}
+				}
+				mSetBoxDrugNo = -1;
+				mSetBoxOnDrugging = false;
+				mUITouch.ResetState();
+			} else {
+				mSetBoxMovingPosition.x = mUITouch.OPosition.x - mSetBoxActiveOffset.x;
+				mSetBoxMovingPosition.y = mUITouch.OPosition.y - mSetBoxActiveOffset.y;
+			}
+			return;
+		}
+		for( int i = 0; i < Mb_Work.expMax; i++ ){
+			if( Mb_Work.setLst[deck, i].id == BADGE_NONE || !mUITouch.isActiveRect( calctouchoffset( new Rect( (float)setboxofsx[i], 70.0f, 96.0f, 104.0f ) ) ) ){
+				if( i == mSetBoxDrugNo ){
+					mSetBoxDrugNo = -1;
+				}
+			} else if( i != mSetBoxDrugNo ){
+				mSetBoxDrugNo = i;
+				mSetBoxStaycount = 0;
+			} else if( mSetBoxStaycount < ( !Global.IsGetLowFPSTarget() ? 8 : 6 ) ){
+				mSetBoxStaycount++;
+			} else {
+				mSetBoxOnDrugging = true;
+				mSetBoxStaycount = 0;
+				mSetBoxMovingPosition = new Rect( (float)setbadgeposx[i], (float)setbadgeposy, 96.0f, 96.0f );
+				mSetBoxActiveOffset.x = mUITouch.OPosition.x - mSetBoxMovingPosition.x;
+				mSetBoxActiveOffset.y = mUITouch.OPosition.y - mSetBoxMovingPosition.y;
+				Mb_Work.selBdg.Copy( Mb_Work.setLst[deck, i] );
+				mDetailDrawID = 65535;
+				isSetUseCursor = true;
+				SetCursorPos = i;
+				SetCursorBank = deck;
+				setcursorpos( new Vector3( (float)( setbadgeposx[i] - 12 ), (float)( setbadgeposy - 12 ), 14.05f ) );
+				SoundManager.PlaySE( SoundManager.eSELabel.SE_UI_iconfit );
+			}
+		}
+	}
+
 	// Sell window: minus and plus choose how many, yes sells them, no closes the window.
 	private void selwindowfunc()
 	{
