@@ -27,7 +27,7 @@ public class BossPhaseTests
 	// screen (away from the pause button in its corner); with inHold, when there is none, every 90
 	// frames a touch is held for half a second (a partner such as Beat comes at a held touch), on the
 	// upper field on its first living enemy, else ahead of the player. inFrame runs each frame.
-	static void Fight( int inFrames, bool inHold, bool inTapAll, Action<BattleManager> inFrame )
+	internal static void Fight( int inFrames, bool inHold, bool inTapAll, Action<BattleManager> inFrame )
 	{
 		int wait = 0;
 		for( int i = 0; i < inFrames && Application.loadedLevelName == "Battle"; i++ ) {

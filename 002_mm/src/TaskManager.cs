@@ -14,8 +14,13 @@ public class TaskManager
 	// Finished, dropped from the lists at the end of UpdateTask.
 	protected List<TaskBase>	mDeleteTaskList = new List<TaskBase>();
 
+	// A null task (e.g. a badge's countdown already ended) is not added.
 	public void AddTask( TaskBase inTask )
 	{
+		if( inTask == null )
+		{
+			return;
+		}
 		TaskManager owner = inTask.GetTaskManager();
 		if( owner != null )
 		{
