@@ -42,4 +42,36 @@ public class BadgeDeckTests
 			Assert.Single( param.StockBadge.StockBadgeArray, b => b.ID == 61 );
 		} );
 	}
+
+	// Stock 70, 1 and 72, 61 in slot 0 (all level 1): 70 goes from the list to slot 1, is lifted
+	// back onto the list, then dropped from the list on slot 0, sending 61 to the stock list.
+	// Every badge is still there, on screen and after Back.
+	[Fact]
+	public void BadgesSentBackToTheStockListKeepTheOthers()
+	{
+		BattleTests.FromTheTitle( () => {
+			PlayerParam param = PlayerParam.GetPlayerParam;
+			ushort[] stock = { 70, 1, 72 };
+			for( int i = 0; i < stock.Length; i++ ){
+				param.StockBadge.StockBadgeArray[i].ID = stock[i];
+				param.StockBadge.StockBadgeArray[i].Level = 1;
+			}
+			param.SetBadge.SetBadgeArray[0] = new PlayerParam.SetBadgeInfo( 61, 1, PlayerParam.eBadgeSlotType.Main );
+			Utility.ChangeLoadLevel( "UI_Badge" );
+			Host.Run( 120, new Dictionary<int, List<string[]>>() );
+			object work = MenuTests.Get( GameObject.Find( "UIBadgeLayout" ).GetComponent( typeof( UIBadgeLayout ) ), "Mb_Work" );
+			Func<string, int> held = list => ( (Array)MenuTests.Get( work, list ) ).Cast<object>().Count( b => (ushort)MenuTests.Get( b, "id" ) != 65535 );
+
+			BadgeTests.Drag( new Vector2( 568f, 277f ), new Vector2( 284f, 120f ), 12 );
+			BadgeTests.Drag( new Vector2( 284f, 120f ), new Vector2( 700f, 400f ), 12 );
+			Assert.Equal( new[] { 3, 3 }, new[] { held( "stkLst" ), held( "orgStkLst" ) } );
+			BadgeTests.Drag( new Vector2( 568f, 277f ), new Vector2( 168f, 120f ), 12 );
+			Assert.Equal( new[] { 3, 3 }, new[] { held( "stkLst" ), held( "orgStkLst" ) } );
+			BadgeTests.Drag( new Vector2( 885f, 36f ), new Vector2( 885f, 36f ), 1 );
+			BadgeTests.RunWhile( "UI_Badge" );
+
+			Assert.Equal( 70, param.SetBadge.SetBadgeArray[0].ID );
+			Assert.Equal( new[] { 1, 61, 72 }, param.StockBadge.StockBadgeArray.Where( b => b.ID != 65535 ).Select( b => (int)b.ID ).OrderBy( id => id ) );
+		} );
+	}
 }

@@ -382,6 +382,15 @@ public partial class UIBadgeLayout : MonoBehaviour
 					dst[i].SetNullData();
 				}
 			}
+			// The unsorted list closes up too, keeping its order: the list inserts shift both lists
+			// by the sorted list's count.
+			for( int i = 0; i < org.Length; i++ ){
+				if( i < work.Count ){
+					org[i].Copy( work[i] );
+				} else {
+					org[i].SetNullData();
+				}
+			}
 		}
 	}
 
