@@ -579,7 +579,7 @@ public class AbilityParam
 		new AbilityData("シンクロフレームアップ＋２",		114,	true,	0x07,	new FuncParamData((int)eExecuteType.SYNCHRO_FRAME,	45),
 						new FuncParamData((int)eExecuteType.None,	0),	new FuncParamData((int)eExecuteType.None,	0),	new FuncParamData((int)eExecuteType.None,	0)),
 		new AbilityData("シンクロフレームアップ＋３（ノープライズ）",	115,	true,	0x07,	new FuncParamData((int)eExecuteType.SYNCHRO_FRAME,	60),
-						new FuncParamData((int)eExecuteType.NO_BP,	0),	new FuncParamData((int)eExecuteType.None,	0),	new FuncParamData((int)eExecuteType.None,	0)),
+						new FuncParamData((int)eExecuteType.NO_PRIZE,	0),	new FuncParamData((int)eExecuteType.None,	0),	new FuncParamData((int)eExecuteType.None,	0)),
 		new AbilityData("シンクロフレームアップ＋３",		116,	true,	0x07,	new FuncParamData((int)eExecuteType.SYNCHRO_FRAME,	60),
 						new FuncParamData((int)eExecuteType.None,	0),	new FuncParamData((int)eExecuteType.None,	0),	new FuncParamData((int)eExecuteType.None,	0)),
 		new AbilityData("シンクロ中＋１",		117,	true,	0x07,	new FuncParamData((int)eExecuteType.SYNCHRO_BOUNS,	10),
