@@ -80,7 +80,9 @@ public class BattleBadgePair : BattleBadge {
     if (DisableSprite.IsActive()) {
       DisableSprite.SetShow(isDisp);
     }
-    MarkSprite.SetShow(isDisp);
+    if (MarkSprite.IsActive()) {
+      MarkSprite.SetShow(isDisp);
+    }
   }
 
   //--
@@ -109,6 +111,7 @@ public class BattleBadgePair : BattleBadge {
 
         BadgeSprite.SetShow(true);
         MarkSprite.SetShow(false);
+        MarkSprite.SetActive(false);
 
         //表示アニメ開始
         DisableSprite.SetActive(true);
