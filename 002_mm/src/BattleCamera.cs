@@ -287,6 +287,7 @@ public class BattleCamera : MonoBehaviour {
 		float work = Mathf.Clamp((BaseFollowFrame - FollowFrame) / BaseFollowFrame, 0f, 1f);
 		ScreenPosition = Vector2.Lerp(FollowStartPosition, AimPosition, work);
 		CameraObject.orthographicSize = Utility.Smooth(BaseSize, CameraObject.orthographicSize, work);
+		TouchCamera.orthographicSize = CameraObject.orthographicSize;
 		
 		// The state stays Follow after it ends; ResetFollowMode returns to Main.
 		if (FollowFrame <= 0f)
@@ -472,6 +473,7 @@ public class BattleCamera : MonoBehaviour {
 		
 		// ズーム値が違えば
 		CameraObject.orthographicSize = BaseSize * ZoomScale;
+		TouchCamera.orthographicSize = CameraObject.orthographicSize;
 		FieldRect = Field.CalcCameraClip(GetCameraWidthHeight());
 	}
 	
