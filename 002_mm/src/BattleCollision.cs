@@ -197,7 +197,7 @@ public class BattleCollision
 
 	/// <summary>
 	/// Hit flags are cleared before any pair is tested so results reflect this frame only; the
-	/// array snapshots are rebuilt first if group sizes changed.
+	/// array snapshots are rebuilt first if group contents changed.
 	/// </summary>
 	public void UpdateCollision()
 	{
@@ -231,12 +231,11 @@ public class BattleCollision
 
 
 	/// <summary>
-	/// Snapshots are rebuilt only when a group's count changes; a same-size swap of items would
-	/// keep the old snapshot.
+	/// Snapshots are rebuilt when a group's count or any of its items changes.
 	/// </summary>
 	private void CheckCollisionList()
 	{
-		if ( CollisionArray[0].Count != CollisionList0.Length )
+		if ( CollisionArray[0].Count != CollisionList0.Length || IsListChanged( CollisionArray[0], CollisionList0 ) )
 		{
 			CollisionList0 = new CollisionItem[CollisionArray[0].Count];
 
@@ -248,7 +247,7 @@ public class BattleCollision
 			}
 		}
 
-		if ( CollisionArray[1].Count != CollisionList1.Length )
+		if ( CollisionArray[1].Count != CollisionList1.Length || IsListChanged( CollisionArray[1], CollisionList1 ) )
 		{
 			CollisionList1 = new CollisionItem[CollisionArray[1].Count];
 
@@ -260,7 +259,7 @@ public class BattleCollision
 			}
 		}
 
-		if ( CollisionArray[2].Count != CollisionList2.Length )
+		if ( CollisionArray[2].Count != CollisionList2.Length || IsListChanged( CollisionArray[2], CollisionList2 ) )
 		{
 			CollisionList2 = new CollisionItem[CollisionArray[2].Count];
 
@@ -271,6 +270,19 @@ public class BattleCollision
 				i++;
 			}
 		}
+	}
+
+
+	private static bool IsListChanged( ArrayList inArray, CollisionItem[] inList )
+	{
+		for ( int i = 0; i < inList.Length; i++ )
+		{
+			if ( inArray[i] != inList[i] )
+			{
+				return true;
+			}
+		}
+		return false;
 	}
 
 
