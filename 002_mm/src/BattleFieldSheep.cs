@@ -522,6 +522,7 @@ public class BattleFieldSheep : BattleField
 			}
 			this.RainHorizon += this.RainHorizonAdd * UnityEngine.Time.deltaTime;
 			rainOffset.x = this.RainHorizon;
+			this.RainFrame += UnityEngine.Time.deltaTime;
 		}
 		this.RainOffset = rainOffset;
 		this.RainMaterial.SetTextureOffset("_MainTex", rainOffset);
