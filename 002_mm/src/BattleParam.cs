@@ -195,10 +195,14 @@ public class BattleParam
 			case EMonsterSet.WAI:
 			case EMonsterSet.SEP_Y06:
 				// A listed boss set counts as a time attack only when it is fought alone. With
-				// Chain other than 1, Mode keeps whatever value it had before this call.
+				// Chain other than 1, Mode is Normal.
 				if (this.Chain == 1)
 				{
 					this.Mode = BattleParam.eBattleMode.TimeAttack;
+				}
+				else
+				{
+					this.Mode = BattleParam.eBattleMode.Normal;
 				}
 				break;
 			default:
