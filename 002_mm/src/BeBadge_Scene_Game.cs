@@ -886,7 +886,12 @@ internal class BeBadge_Scene_Game
 			}
 
 			// Set timer(count down)
-			tsk_timer.Tsk_OtosuGame_timer_Entry(round_data.SingleData[BayBg.stagenumber, 1]);
+			if (playmode == Play_Mode.MULTI_MODE) {
+				tsk_timer.Tsk_OtosuGame_timer_Entry(time);
+			}
+			else {
+				tsk_timer.Tsk_OtosuGame_timer_Entry(round_data.SingleData[BayBg.stagenumber, 1]);
+			}
 
 			// Set game-over
 			tsk_gameover.Tsk_OtosuGame_gameover_Entry();
