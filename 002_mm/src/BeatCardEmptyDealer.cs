@@ -209,9 +209,8 @@ public class BeatCardEmptyDealer : CardGameDealer
         }
         else
         {
-            // The right-side search starts from the last slot index, so a card numbered above that
-            // can never be picked.
-            int initVal = BeatTurnTable.Instance.EnemyCardLength-1;
+            // The right-side search starts above any card number, so every card can be picked.
+            int initVal = int.MaxValue;
             if (mCardList.Count != 0)
             {
                 foreach (var card in mCardList)
