@@ -122,8 +122,8 @@ public class BeatCardInitDealer : CardGameDealer
         {
             if(card.InitEnemyAimPosition.x > mCurrentPosition.x)
             {
-                // Wave height is taken from the target's y value here, not from its x.
-                card.setLocation(new Vector2(card.InitEnemyAimPosition.x, mTable.getYPos(card.InitEnemyAimPosition.y)));
+                // Wave height is taken from the target's x value here.
+                card.setLocation(new Vector2(card.InitEnemyAimPosition.x, mTable.getYPos(card.InitEnemyAimPosition.x)));
             }
             else
             {
