@@ -777,7 +777,7 @@ namespace BulleteShotChild
 				BulletShotCreateParam ret = new BulletShotCreateParam(inPlayer, inShotType, true, true);
 				//let
 				Vector2 src = ret.SrcPosition;
-				src.y += ret.ZOffset;
+				src.y -= ret.ZOffset;
 				//TouchSrc
 				Vector2 touchSrc = inPlayer.BattleTouch.TouchToScreenPos;
 				//let
