@@ -308,6 +308,14 @@ public class BurstShot : PsychicsBase {
 		
 		//マズル更新
 		DrawMuzzleFire();
+		
+		//ヒットエフェクト更新
+		foreach( AnimSprite Sprite in mHitEffectList ) {
+			if( Sprite.IsActive() && Sprite.IsAnimating() == false ) {
+				Sprite.SetShow( false );
+				Sprite.SetActive( false );
+			}
+		}
 	}
 	
 	public override void DoInitTask() {
