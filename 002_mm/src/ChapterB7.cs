@@ -331,11 +331,12 @@ public class ChapterB7
 		if(Global.GetFieldParam().FldMap == 41) //EX004
 		{
 			// The event started here is b_07_009, but the guard flag is b_07_007_i01, not
-			// b_07_009. PreMove guards the same event with b_07_009, so each path fires on its own
-			// flag.
+			// b_07_009. PreMove guards the same event with b_07_009, so that flag is set here
+			// too and the event plays only once.
 			if( ChapterStub.isFlagOFF((int)FLG.b_07_007_i01) )
 			{
 				ChapterStub.SetFlag((int)FLG.b_07_007_i01);
+				ChapterStub.SetFlag((int)FLG.b_07_009);
 				ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_b_07_009);
 				return true;
 			}
