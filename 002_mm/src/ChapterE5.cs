@@ -1052,14 +1052,9 @@ public class ChapterE5
 
             //ボクメン３ON
             case EventList.FLD_EVENT.FLD_EVENT_e_05_010:
-                // Swapping to the FIX03 table shows the one symbol whose flag triggers
-                // FLD_EVENT_e_05_itm04 in PreMove.
-                ChapterStub.FldSetFixNoiseDataTbl(FixNoiseDataE5_02);                                   //固定ノイズ画像
-                ChapterStub.FldCapterProgressInc();
-                ChapterStub.FldNoiseSymbolInit();                                       //固定ノイズ画像更新
                 // The box opens only on a cleared save that has not yet received it and answered
-                // all three d02 questions WHITE. Otherwise the NPCs are rebuilt and nothing more
-                // happens.
+                // all three d02 questions WHITE. Otherwise the noise table is swapped, the NPCs are
+                // rebuilt and nothing more happens.
                 if( ChapterStub.isFlagON ((int)FLG.e_05_GameClear) == true &&
                     ChapterStub.isFlagOFF ((int)FLG.e_05_ChapterItem_01) == true &&
                     ChapterStub.isFlagON ((int)FLG.d02_q01_WHITE) == true &&
@@ -1070,9 +1065,17 @@ public class ChapterE5
                         // NPCが抜け終わるまで待つ
                         return true;
                     }
+                    ChapterStub.FldSetFixNoiseDataTbl(FixNoiseDataE5_02);                               //固定ノイズ画像
+                    ChapterStub.FldCapterProgressInc();
+                    ChapterStub.FldNoiseSymbolInit();                                   //固定ノイズ画像更新
                     ChapterStub.EventJump(EventList.FLD_EVENT.FLD_EVENT_e_05_box);
                     return true;
                 }
+                // Swapping to the FIX03 table shows the one symbol whose flag triggers
+                // FLD_EVENT_e_05_itm04 in PreMove.
+                ChapterStub.FldSetFixNoiseDataTbl(FixNoiseDataE5_02);                                   //固定ノイズ画像
+                ChapterStub.FldCapterProgressInc();
+                ChapterStub.FldNoiseSymbolInit();                                       //固定ノイズ画像更新
                 ChapterStub.FldEventNpcInit();                                          //NPC作成
             break;
             
