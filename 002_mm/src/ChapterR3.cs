@@ -256,8 +256,8 @@ public class ChapterR3
 
       case 19 : // 雑貨店
         // The checks below run in priority order on this map. The item from flag 2 comes first,
-        // then the entrance scenes for flags 53/54 and 12/13. The last check (flag 62 on) has no
-        // once-only guard, so the Bit_05 event fires on every pre-move here once flag 62 is set.
+        // then the entrance scenes for flags 53/54 and 12/13. The last check (flag 62 on) runs
+        // once through flag 28 (r_03_Bit_05).
         if(ChapterStub.isFlagON(2) == true && ChapterStub.isFlagOFF(87) == true)			// アイテムをもらう
         {
           ChapterStub.SetFlag(87);
@@ -278,8 +278,9 @@ public class ChapterR3
           return true;
         }
 
-        if(ChapterStub.isFlagON(62) == true )			// 雑貨店アルバイト入手
+        if(ChapterStub.isFlagON(62) == true && ChapterStub.isFlagOFF(28) == true)			// 雑貨店アルバイト入手
         {
+          ChapterStub.SetFlag(28);
           ChapterStub.MoveToEvent(EventList.FLD_EVENT.FLD_EVENT_r_03_Bit_05);
           return true;
         }
