@@ -1901,7 +1901,7 @@ namespace CommRaw
 			bool result = true;
 
 			for(int i = 1; i < playerNum; i++) {
-				if(_getBufferStatus(idconv[i]) == 0) {
+				if(_getBufferStatus(UsePicker ? i : idconv[i]) == 0) {
 					_finalizeComm();
 					return false;
 				}
