@@ -74,6 +74,10 @@ public class EventGetBase : MonoBehaviour
 
 		effect_term();
 		flash_term();
+
+		mState      = ESTATE.WAIT;
+		mEffectState = EEFFECTSTATE.WAIT;
+		mFlashState = EFLASHSTATE.WAIT;
 	}
 
 	void Update()
@@ -211,12 +215,13 @@ public class EventGetBase : MonoBehaviour
 	public void Leave()
 	{
 		mSprite.Hide(true);
-		// Effect and flash are hidden here but their state machines keep their last state until
-		// the next Entry.
+		// Effect and flash are hidden here; the effect state machine keeps its last state until
+		// the next Entry, while the flash returns to waiting.
 		mEffectSprite.Hide(true);
 		mFlashSprite.Hide(true);
 
 		mState = ESTATE.WAIT;
+		mFlashState = EFLASHSTATE.WAIT;
 	}
 
 	//============================================================
