@@ -434,9 +434,8 @@ public class EventHati : MonoBehaviour
 			EventManager.instance.mIsTalkCanSkip = true;
 		}
 
-		// Loops to MAX only, while the array has MAX + 1 entries, so the last slot is not
-		// destroyed here.
-		for (int i = 0; i < (int)SPUISeal.eSealType.MAX ; i++)
+		// Loops over all MAX + 1 entries of the array, so every slot is destroyed here.
+		for (int i = 0; i < (int)SPUISeal.eSealType.MAX + 1 ; i++)
 		{
 			if (mSeals[i] != null)
 			{
