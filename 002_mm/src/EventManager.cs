@@ -1438,7 +1438,7 @@ public class EventManager : MonoBehaviour
 
 	/// <summary>
 	/// When the decide prompt has become invalid, this closes the badge UI, restores the fade and
-	/// calls mTalkArg.mCheckProc, which must therefore be set by then.
+	/// calls mTalkArg.mCheckProc when one is set.
 	/// </summary>
 	bool S_isTalkWait()
 	{
@@ -1448,7 +1448,9 @@ public class EventManager : MonoBehaviour
 			EventKeyWordMenu.instance.Leave();
 			mIsTalkCanSkip = true;
 			EventFade.instance.Entry( cBlueColor, cLightColor, cFadeTime, true );
-			mTalkArg.mCheckProc();
+			if( mTalkArg.mCheckProc != null ) {
+				mTalkArg.mCheckProc();
+			}
 			mIsKeyWordMenuOK = false;
 			return false;
 		}
@@ -1757,6 +1759,7 @@ public class EventManager : MonoBehaviour
 	int mOldTouch;
 	int mFadeKind;
 	float mFadeTime;
+	float mFadeStartTime;
 	StateFuncs mStateFunc;
 	int mSubState;
 	PackedSprite mBgSprite;
@@ -1901,7 +1904,7 @@ public class EventManager : MonoBehaviour
 	{
 		if(!S_isGet( inItem, ParameterUtility.eItemGetFlag.Default)) return;
 
-		if( ParameterUtility.ItemGet( inItem, ParameterUtility.eItemGetFlag.Default)) {
+		if( ParameterUtility.ItemGet( inItem, ParameterUtility.eItemGetFlag.Default) && sGetItemCnt < GETITEM_MAX ) {
 			sGetItemTbl[sGetItemCnt] = inItem;
 			sGetItemCnt++;
 		}
@@ -1911,7 +1914,7 @@ public class EventManager : MonoBehaviour
 	{
 		if(!S_isGet( inItem, ParameterUtility.eItemGetFlag.MasterBadge)) return;
 
-		if( ParameterUtility.ItemGet( inItem, ParameterUtility.eItemGetFlag.MasterBadge )) {
+		if( ParameterUtility.ItemGet( inItem, ParameterUtility.eItemGetFlag.MasterBadge ) && sGetItemCnt < GETITEM_MAX ) {
 			sGetItemTbl[sGetItemCnt] = inItem;
 			sGetItemCnt++;
 		}
@@ -1920,7 +1923,7 @@ public class EventManager : MonoBehaviour
 	public static void S_GetStockBadge( int inItem )
 	{
 		if(!S_isGet( inItem, ParameterUtility.eItemGetFlag.StockBadge)) return;
-		if( ParameterUtility.ItemGet( inItem, ParameterUtility.eItemGetFlag.StockBadge )) {
+		if( ParameterUtility.ItemGet( inItem, ParameterUtility.eItemGetFlag.StockBadge ) && sGetItemCnt < GETITEM_MAX ) {
 			sGetItemTbl[sGetItemCnt] = inItem;
 			sGetItemCnt++;
 		}
@@ -2390,6 +2393,7 @@ public class EventManager : MonoBehaviour
 		}
 
 		mFadeTime = (float)inSpeed/60.0f;
+		mFadeStartTime = mStateFunc.Timer;
 		CameraFade fade = Global.CameraFade;
 		Color color = Color.black;
 		if(inFadeType == (int)EventManager.EVENT_FADE.WHITEOUT)
@@ -2416,9 +2420,8 @@ public class EventManager : MonoBehaviour
 
 	public bool S_InitSetFadeWait()
 	{
-		// Uses the state timer, which counts from when Main was entered rather than from when this
-		// fade started.
-		if( mStateFunc.Timer < mFadeTime ) return true;
+		// Measures the state timer from the moment S_InitSetFade started this fade.
+		if( mStateFunc.Timer - mFadeStartTime < mFadeTime ) return true;
 		return false;
 	}
 
