@@ -1509,6 +1509,11 @@ public class EventOnePicture : MonoBehaviour
 		{
 			return;
 		}
+		// With no picture loaded, or one already tapped away, there is nothing to move.
+		if( mState == ESTATE.IDLE || mState == ESTATE.KEY_WAIT_FINISH )
+		{
+			return;
+		}
 		if( mType == ETYPE.FRONT || mType == ETYPE.BACK)
 		{
 			// Once a FRONT or BACK picture has been tapped away it sits in PRE_SHOW or SHOW.
