@@ -1133,11 +1133,12 @@ public class FieldHumanGrpMgr : MonoBehaviour
 	
 	/// <summary>
 	/// Drops every human and reruns Setup, which calls S_NpcInit again. mPolyMax is reset there,
-	/// but mCanPutHuman is not.
+	/// and mCanPutHuman is reset here.
 	/// </summary>
 	public void MapChange()
 	{
 		S_NpcTerm();
+		mCanPutHuman = true;
 		mStateFunc.SetState( "Setup" );
 	}
 
@@ -1181,7 +1182,7 @@ public class FieldHumanGrpMgr : MonoBehaviour
 	/// <summary>
 	/// Appends into the next free slot at mPolyMax and never reuses slots; once POLY_MAX (100)
 	/// humans exist, mCanPutHuman turns false and later calls are silently dropped until the object
-	/// starts again. Speed is (0.75 + [0,0.2)) * 60, so 45 to just under 57 per second.
+	/// starts again or the map changes. Speed is (0.75 + [0,0.2)) * 60, so 45 to just under 57 per second.
 	/// </summary>
 	public void S_PutHuman2(Vector2 inPos, int inGrp, FieldHuman.HUMAN_DATA inHuman, FieldNpcLineData.NPC_LINE_DATA[] inData, int lineMax, int lineNum, int inAng, Vector2 inDst, FieldHumanTbl.ETBL inTbl, int inIdx, Color inCol,bool inIsUseSingleSprite=false)
 	{
