@@ -82,6 +82,8 @@ public class FieldLocaTitle : MonoBehaviour
 			mDescSprite = null;
 		}
 
+		mState = ESTATE.IDLE;
+
 	}
 	
 	/// 初期化
