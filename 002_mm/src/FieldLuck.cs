@@ -178,7 +178,7 @@ public class FieldLuck : MonoBehaviour
         if( inIsDisp )
         {
             mSprite.Hide( false );
-            for( int i = 0; i < 5; i++ )
+            for( int i = 0; i < mNumDisp; i++ )
             {
                 mNumSprite[i].Hide( false );
             }
