@@ -1790,7 +1790,7 @@ public partial class FieldMap : MonoBehaviour
 					mSprite[15].transform.position.y,
 					mSprite[15].transform.position.z - 0.01f
 				);
-				UpdateParts_TransEx( mCe003_Sprite, mCe003_OrgVertices,14);
+				UpdateParts_TransEx( mCe003_Sprite, mCe003_OrgVertices,15);
 			}
 		}
 		if (Global.GetFieldParam().FldMap == 19)
