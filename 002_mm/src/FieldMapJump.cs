@@ -719,7 +719,8 @@ public class FieldMapJump{
 	}; // Ex003
 	
 	public static readonly LineDst[] cLineDstEx004 = {
-		new LineDst(eLine.Ex004_Down,FieldMap.eIdx.ex003,eLine.Ex003_Right,eRoad.Ex003toEx004)
+		new LineDst(eLine.Ex004_Down,FieldMap.eIdx.ex003,eLine.Ex003_Right,eRoad.Ex003toEx004),
+		new LineDst(eLine.Ex004_Up,FieldMap.eIdx.ex005,eLine.Ex005_Left,eRoad.Ex004toEx005)
 		
 	}; // Ex004
 	
