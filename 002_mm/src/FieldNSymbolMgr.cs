@@ -383,9 +383,9 @@ public class FieldNSymbolMgr : MonoBehaviour {
 			Global.GetFieldParam().NSymbol[i].status = 1;
 			Global.GetFieldParam().NSymbol[i].type = (int)FieldBtlEnmSmb.Fld_BtlEnmSmb_GetSymbolKind( Global.GetFieldParam().NSymbol[i].enmParty );
 			Global.GetFieldParam().NSymbol[i].move = (int)FieldNSymbol.FLD_NSYMBOL_MOVE.WAIT;
-			// Every kind up to DOOR + 1 is shifted by NEG, so fixed-position symbols of these
+			// Every kind below PIG is shifted by NEG, so fixed-position symbols of these
 			// kinds are placed as their negative counterparts.
-			if(Global.GetFieldParam().NSymbol[i].type <= (int)FieldNSymbol.NSYMBOL_KIND.DOOR + 1)//豚じゃないとき
+			if(Global.GetFieldParam().NSymbol[i].type < (int)FieldNSymbol.NSYMBOL_KIND.PIG)//豚じゃないとき
 			{
 				Global.GetFieldParam().NSymbol[i].type = Global.GetFieldParam().NSymbol[i].type + (int)FieldNSymbol.NSYMBOL_KIND.NEG;
 			}
