@@ -1130,7 +1130,7 @@ public class FieldPartnerTalk {
             return 1634;
 
         //FLAG33ON　FLAG32　ON
-        if (ChapterStub.isFlagON(33) && ChapterStub.isFlagON(33))
+        if (ChapterStub.isFlagON(33) && ChapterStub.isFlagON(32))
             return 1635;//脳だけ残す良心的処理なんじゃない？
 
         if (ChapterStub.isFlagON(48))
