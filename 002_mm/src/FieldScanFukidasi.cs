@@ -632,7 +632,7 @@ public class FieldScanFukidasi : MonoBehaviour
                 // map draw in front.
                 fukidasi_tbl[i].mSprite.transform.position = FieldManager.FieldToWorldPos(b, FieldPri.GetPriority(fukidasi_tbl[i].mPos.y) - 70.0f);
 
-				if (fukidasi_tbl[cnt].mWide < 65536) fukidasi_tbl[cnt].mTextSprite.transform.position = FieldManager.FieldToWorldPos(b, FieldPri.GetPriority(fukidasi_tbl[i].mPos.y) - 70.0f);
+				if (fukidasi_tbl[i].mWide < 65536) fukidasi_tbl[i].mTextSprite.transform.position = FieldManager.FieldToWorldPos(b, FieldPri.GetPriority(fukidasi_tbl[i].mPos.y) - 70.00f + - 0.01f);
 				
 				fukidasi_tbl[i].mAng += 3;
 				if (fukidasi_tbl[i].mAng >= 360) fukidasi_tbl[i].mAng -= 360;
