@@ -143,8 +143,7 @@ public class GraveMarker : SwordBase
 	/// </summary>
 	public void UpdateMove()
 	{
-		// IsPlaySE is never reset in the code shown, so after the first use the stab sound is not
-		// replayed on later uses.
+		// IsPlaySE is reset when the skill starts, so the stab sound plays once on each use.
 		if( IsPlaySE == false && PlayerObject.StateFrame >= cAttackStartFrame )
 		{
 			BattleUtility.BattlePlaySE3D( SoundManager.eSELabel.SE_psy_downstab_stab01_02 , PlayerObject.NekuSprite.Position );
@@ -175,6 +174,7 @@ public class GraveMarker : SwordBase
 	{
 		PlayerObject.Psychics	= this;
 		PsychicsHandle			= PlayerObject.SetUsePsychics();
+		IsPlaySE				= false;
 	}
 
 	public override void DoFinishTask()
