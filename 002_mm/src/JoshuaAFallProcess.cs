@@ -249,7 +249,7 @@ public class JoshuaAFallProcess
 			if( IsAttack == false )
 			{
 				// 当たり判定用Z補正値算出.
-				float hitHeight = ZOffset - ObsParam.Height / 2f;
+				float hitHeight = ZOffset + ObsParam.Height / 2f;
 				// Hit height is taken from the rock's vertical centre, matching the half height
 				// used in ReSizeAttack.
 				BattleDamage.eResult result = BattleDamage.CheckEnemyDamage( DamageData, AttackParam,
@@ -347,9 +347,6 @@ public class JoshuaAFallProcess
 			DrawPosition = pos;
 
 			ObstractSprite.transform.position = CalcCamera.ScreenToGlobal( pos, ObstractSprite.Priority );
-
-			// Plays the fall sound on every position update, including the one in ProcessStart.
-			BattleUtility.BattlePlaySE( SoundManager.eSELabel.SE_joshua_obj_fall );
 
 			// 影位置.
 			Shadow.UpdateShadow( ScreenPosition );
@@ -552,6 +549,8 @@ public class JoshuaAFallProcess
 			ZOffset = cameraRect.height;
 
 			IsAttack = false;
+			// Plays the fall sound once at the start of the fall.
+			BattleUtility.BattlePlaySE( SoundManager.eSELabel.SE_joshua_obj_fall );
 			UpdatePosition();
 
 			State.SetState( "Fall" );
