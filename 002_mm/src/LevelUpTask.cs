@@ -153,6 +153,7 @@ public class SlashDrawTask : TaskBase {
 	/// </summary>
 	private void EntryCheck() {
 		if ( mBattleTouch.TouchCommand != BattleTouch.eTouchCommand.SLASH ) {
+			SlashSE = null;
 			return;
 		}
 
@@ -180,7 +181,7 @@ public class SlashDrawTask : TaskBase {
 		mSlashSprite.transform.localScale = new Vector3( 1.0f, Len, 1.0f );
 
 		// A sound is picked by length only while none is held and the cooldown has run out;
-		// SlashSE is set once and cleared only in DoFinishTask.
+		// SlashSE is cleared when the slash command ends and in DoFinishTask.
 		if ( SlashSE == null && sSlashSEDisableFrame == 0.0f ) {
 			if ( Len >= 5.0f ) {
 				SlashSE = BattleUtility.BattlePlaySE3D( SoundManager.eSELabel.SE_peneffectL, mSlashSprite.transform.position );
