@@ -96,8 +96,8 @@ public class MovieManager : MonoBehaviour
 		if (Global.GetFieldParam().isSkipFlash == true)
 		{
 			SoundManager.StopBGM(0.0f);
-			// Finish runs before any state handling. It scrambles file mCnt - 1 again, so with
-			// mCnt at 0 it is handed index -1.
+			// Finish runs before any state handling. It scrambles file mCnt - 1 again, or file 0
+			// while mCnt is still 0.
 			Finish();
 			return;
 		}
@@ -392,7 +392,7 @@ public class MovieManager : MonoBehaviour
 	private void Finish()
 	{
 		// 再生したmp4ファイルを暗号化しておく
-		if (1 == mCnt)
+		if (mCnt <= 1)
 		{
 			E(0);
 		}
