@@ -72,8 +72,8 @@ public class Multiply
         //falseを返したら処理を止める
         public bool Update()
         {
-            // For the first waitTime seconds only the timer advances and false is returned, so a
-            // caller that stops on false stops here before any movement.
+            // For the first waitTime seconds only the timer advances and true is returned, so a
+            // caller keeps updating until the movement begins.
             if (wait)
             {
                 mTime += Time.deltaTime;
@@ -83,7 +83,7 @@ public class Multiply
                     mTime = 0;
                     wait = false;
                 }
-                return false;
+                return true;
             }
 
             if(IsMoving)
@@ -111,8 +111,8 @@ public class Multiply
                 }
             }
 
-            // Returns true while the glide is still in progress, and false both during the initial
-            // wait and after the target has been reached.
+            // Returns true during the initial wait and while the glide is still in progress, and
+            // false after the target has been reached.
             return IsMoving;
         }
 
@@ -211,8 +211,8 @@ public class Multiply
     {
         get
         {
-            // The getter adds the camera draw-rect centre to the stored offset, but the setter
-            // only moves the sprites and leaves mPosition unchanged.
+            // The getter adds the camera draw-rect centre to the stored offset, and the setter
+            // subtracts it again when storing mPosition.
             return mPosition + BattleCamera.GetBattleCamera.CameraDrawRect.center;
         }
 
@@ -220,6 +220,7 @@ public class Multiply
         {
             // Main sprites start at z 2.0 and effect sprites at z 1.0. Each sprite in a row sits
             // 0.01 deeper than the one before, which keeps their layering fixed.
+            mPosition = value - BattleCamera.GetBattleCamera.CameraDrawRect.center;
             var globalPos = CalcCamera.ScreenToGlobal(value,2.0f);
             for(int i = 0;i<mSprite.Length;i++)
             {
