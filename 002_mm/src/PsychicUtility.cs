@@ -229,9 +229,10 @@ public class PsychicUtility
 
 	public static void ThrowCatchObject( PsychicsBase inPsychics, BattleObject inBattleObject, ePsychicCatchPriority inCatchPriority, DamageParam.eDamageID inDamageID, Vector2 inThrowVector, float inGravity )
 	{
-		// Uses the catch check, not the held check, so an object that nobody holds can also be
+		// Uses the catch check as well as the held check, so an object that nobody holds can also be
 		// thrown.
-		if( PsychicUtility.IsCheckCatchObject( inBattleObject, inCatchPriority ) == false )
+		if( PsychicUtility.IsCheckCatchObject( inBattleObject, inCatchPriority ) == false &&
+			PsychicUtility.IsCatchObject( inBattleObject, inCatchPriority ) == false )
 		{
 			return;
 		}
