@@ -207,12 +207,12 @@ public class PsychicsAbsorb : TaskBase
 		}
 	}
 	/// <summary>
-	/// Does nothing unless some absorb is registered; note that this checks the shared slot, not
-	/// whether this instance holds it.
+	/// Does nothing if this instance has already been released; the shared slot is freed only
+	/// when this instance holds it.
 	/// </summary>
 	public void ReleasePsychicsAbsorb()
 	{
-		if (sInstance == null)
+		if (AbsorbEffectTaskList == null)
 		{
 			return;
         }
@@ -230,7 +230,10 @@ public class PsychicsAbsorb : TaskBase
 		SpritePrefab thSpritePrefab = BattleManager.GetBattleManager.BattlePrefab;
 		thSpritePrefab.RemoveSpritePrefab("PsychicsAbsorb");
 
-		sInstance = null;
+		if( this == sInstance )
+		{
+			sInstance = null;
+		}
 	}
 	/// <summary>
 	/// Counts down the spawn cooldown and clamps it at zero so that EntryEffect can run again.
