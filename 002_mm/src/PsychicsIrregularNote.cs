@@ -25,8 +25,7 @@ public class PsychicsIrregularNote : PsychicsBase
 	private const float cAddSpeed = cDefaultSpeed / 2.0f;
 	private const float cSubSpeed = cDefaultSpeed * 2.0f;
 	/// <summary>
-	/// This is compared against sqrMagnitude, so the effective touch radius is sqrt(45), about 6.7
-	/// units.
+	/// Touch radius; it is squared before being compared against sqrMagnitude.
 	/// </summary>
 	private const float cTouchCheckLength = 45.0f;
 
@@ -222,7 +221,7 @@ public class PsychicsIrregularNote : PsychicsBase
 			// The vector points from the touch toward the badge, so a touch pushes the badge away
 			// and speeds it up.
 			Vector2 distance = ParentBadge.BasePosition - BattleManagerObject.CommonTouchPosition;
-			if( distance.sqrMagnitude < cTouchCheckLength )
+			if( distance.sqrMagnitude < cTouchCheckLength * cTouchCheckLength )
 			{
 				BadgeVector = distance.normalized;
 
