@@ -310,6 +310,7 @@ public class PsychicsJoshuaB : PsychicsPartnerBase
 		JoshuaSprite.PlayAnimation( (int)eAnimID.PC2_R_99_7 );
 		// フェーズリセット
 		Phase = 0;
+		PhaseTimer = 0.0f;
 	}
 
 	// 移動時処理
@@ -331,8 +332,6 @@ public class PsychicsJoshuaB : PsychicsPartnerBase
 			// Lerp clamps t to 1, so overshooting the timer on the last frame still lands exactly
 			// on TargetPosition.
 			ScreenPosition = Vector2.Lerp( StartPosition, TargetPosition, PhaseTimer / cMoveMoveFrame );
-			// PhaseTimer is only zeroed here and in FallIn, so it must start at 0 when Move is
-			// entered or the dash is cut short.
 			if ( PhaseTimer >= cMoveMoveFrame ) {
 				PhaseTimer = 0.0f;
 				Phase = 1;
