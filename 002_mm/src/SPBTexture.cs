@@ -172,11 +172,12 @@ public class SPBTexture
 	//Textrueを差し替え
 	public void ReloadTextrue( string adress )
 	{
-		// Only the texture reference is replaced; the material still points at the old texture and
-		// the sprite size is not recomputed.
+		// The texture reference is replaced and the material is pointed at the new texture; the
+		// sprite size is not recomputed (changeRect and scaleChange set it).
 		MTextrue = null;
 		
 		MTextrue = Resources.Load( adress, typeof( Texture ) ) as Texture;
+		MMaterial.mainTexture = MTextrue;
 	}
 	
 	// 破棄
