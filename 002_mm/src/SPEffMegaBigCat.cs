@@ -114,7 +114,7 @@ public class SPEffMegaBigCat
 		rect = BattleCamera.GetBattleCamera.CameraDrawRect;
 
         // The loaded prefab is instantiated once and every sprite below is cloned from that
-        // instance; the instance itself is not kept or destroyed here.
+        // instance; the instance itself is not kept and is destroyed once cloning is done.
         PackedSprite tCatPack = PackedSprite.LoadFromResource("Prefabs/PartnerBattle/02");
 		PackedSprite tInstanceSprite = PackedSprite.Instantiate(tCatPack,
 			 Vector3.zero,
@@ -128,6 +128,7 @@ public class SPEffMegaBigCat
         mCharaSprites[1] = mShikiSprite = CloningSprite(tInstanceSprite);
         mRightArmSprite = CloningSprite(tInstanceSprite);
         mLeftArmSprite = CloningSprite(tInstanceSprite);
+		GameObject.Destroy(tInstanceSprite.gameObject);
 
 		mRightArmSprite.SetAnchor(SpriteRoot.ANCHOR_METHOD.BOTTOM_RIGHT);
 		mLeftArmSprite.SetAnchor(SpriteRoot.ANCHOR_METHOD.BOTTOM_LEFT);
