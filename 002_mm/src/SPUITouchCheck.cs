@@ -66,6 +66,9 @@ public class SPUITouchCheck {
 		} else if (this.IsTouch && !init) {
 			IsClick = false;
 		} else if (!this.IsTouch) {
+			if (init) {
+				IsClick = false;
+			}
 			init = true;
 		}
 
