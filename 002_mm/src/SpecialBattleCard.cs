@@ -742,7 +742,7 @@ public abstract class SpecialBattleCard
             // The flip ends at the first face change where the new face matches the target. For
             // example, a target of face (true) means it stops once isBack becomes false. If the
             // card already shows the target face, a full half turn still runs before it stops.
-            if(this.rotUpdate(this.mTurnAddRot * 60f * Time.deltaTime))
+            if(this.rotUpdate(this.mTurnAddRot))
             {
                 //面が切り替わったときに目標の面であれば反転を終了する
                 if (this.isBack != this.mTurnAimIsFace)
@@ -776,7 +776,7 @@ public abstract class SpecialBattleCard
         bool isTurn = false;
 
         // inAddTurn is scaled by 60 * deltaTime, so the step per frame is the same at any frame
-        // rate. turnUpdate has already scaled once, so a turn step is scaled twice. For example,
+        // rate. turnUpdate passes its step unscaled, so a turn step is scaled once. For example,
         // inAddTurn 3 at 60 fps gives 3 * 60 * (1/60) = 3 degrees.
         float tempAddTurn = inAddTurn * 60f * Time.deltaTime;
 
@@ -1202,6 +1202,10 @@ public abstract class SpecialBattleCard
         {
             isRotateClockWise = false;
             inRot = -inRot;
+        }
+        else
+        {
+            isRotateClockWise = true;
         }
         this.mAddTurn = inRot;
     }
