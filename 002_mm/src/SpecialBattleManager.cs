@@ -249,6 +249,7 @@ public class SpecialBattleManager : SPCardGamelistener
 		isLastBattle = false;
 		isOnlySpecialEffect = false;
 		mSPBattle_CutInDelegate = inDelegate_BeforeCutIn;
+		mSPBattle_SpecialEffectDelegate = inDelegate_BeforeSpecialEffect;
 		myMult = null;
 		mStateFunc.SetState("AllStart");
 	}
@@ -285,6 +286,8 @@ public class SpecialBattleManager : SPCardGamelistener
 		mPartnerLevel = level;
 		isLastBattle = false;
 		isOnlySpecialEffect = true;
+		SpecialDamegeMag = 1.0f;
+		SpecialDropBonus = 1.0f;
 		mStateFunc.SetState("AllStart");
 	}
 
