@@ -40,6 +40,7 @@ public class SprayParticle : MonoBehaviour
 	public void RemoveObject()
 	{
 		mMeshFilter = null;
+		Destroy(RenderMesh);
 		RenderMesh  = null;
         Destroy(gameObject); 
 	}
