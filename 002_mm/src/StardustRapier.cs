@@ -162,8 +162,8 @@ public class StardustRapier : SwordBase
 	public override void DoInitTask()
 	{
 		PsychicsHandle					= PlayerObject.SetUsePsychics();
-		// IsRepeatActive is not set to true here, so the repeat loop runs only if it is already
-		// true.
+		// IsRepeatActive is set to true here, so the repeat loop runs after activation.
+		IsRepeatActive					= true;
 		RepeatFrame						= cRepeatSetFrame;
 		PlayerObject.CommandReserve.EntryCommand( this, TargetObject , 0 );
 	}
