@@ -400,6 +400,12 @@ public class SynchroBar
     {
         // The shine is a copy of the bar sprite and starts fully transparent; a new copy is made
         // on every SetupBar call.
+        if (ShineSprite != null)
+        {
+            ShineSprite.Delete();
+            GameObject.Destroy(ShineSprite.gameObject);
+            ShineSprite = null;
+        }
         ShineSprite = PackedSprite.Instantiate(mBarSprite, Vector3.zero, Quaternion.identity);
         ShineSprite.CalcCamera = CalcCamera.GetCamera;
         ShineSprite.PlayAnim("PB_Meter_Damage");
