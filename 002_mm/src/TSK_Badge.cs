@@ -2208,7 +2208,7 @@ public class TSK_Badge
 					}else{
 						posDist = VEC2D.Normalize(posDist);
 						posDist = VEC2D.MultAdd(4.5f,posDist,pos);
-						if(CheckFloor(pos, p_stage_data)){
+						if(CheckFloor(posDist, p_stage_data)){
 							pos = posDist;
 						}
 					}
