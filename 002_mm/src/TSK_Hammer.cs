@@ -895,7 +895,7 @@ public class TSK_Hammer
 				scale = this.shaft_afn;
 				angle = this.shaft_rot;
 				pos = VEC2D.Subtract( this.head_pos, this.center_pos );
-				pos = VEC2D.MultAdd( cnt / 4, pos, this.center_pos );
+				pos = VEC2D.MultAdd( cnt / 4.0f, pos, this.center_pos );
 			}
 			this.tsk_hahen[ cnt ].Tsk_OtosuGame_hammerhahen_WakeUp( pos, scale, angle, cnt );
 		}
