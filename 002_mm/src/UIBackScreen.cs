@@ -1028,7 +1028,7 @@ public class UIBackScreen : MonoBehaviour
                                 // up to cItemOnDrug. The drag starts on the tenth consecutive
                                 // frame the press stays on that cell. Leaving the cell earlier
                                 // resets both values.
-                                if (mItemStaycount >= cItemOnDrug)
+                                if ((mItemStaycount >= cItemOnDrug) && (mItemTopOffset + mItemDrugNo < 400))
                                 {
                                     mItemOnDrugging = true;
                                     mItemStaycount = 0;
@@ -1060,7 +1060,8 @@ public class UIBackScreen : MonoBehaviour
                             }
                             // 離した位置でクリック判定
                             if (mUITouchControl.isClickRect(itemRect)
-                            && (mUITouchControl.isActiveRect(itemRect) == false))
+                            && (mUITouchControl.isActiveRect(itemRect) == false)
+                            && (mItemTopOffset + row + c < 400))
                             {
                                 // A tap, judged on release, moves both the focus and the selection
                                 // to this item without starting a drag.
@@ -1094,6 +1095,10 @@ public class UIBackScreen : MonoBehaviour
                         // ドロップ場所の差
                         mItemListYofs = mUITouchControl.Position.y - mItemListDrugOfs;
                     }
+                }
+                else
+                {
+                    mItemListDrugOfs = 0;
                 }
             }
         }
