@@ -262,6 +262,10 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 }
                 
                 //Copy Orginal
+                if(bid == 65535)
+                {
+                    continue;
+                }
                 orgStkLst[sp].Copy(stkLst[sp]);
                 
                 sp++;
@@ -342,6 +346,10 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 }
                 
                 //Copy Orginal
+                if(bid == 65535)
+                {
+                    continue;
+                }
                 orgMstLst[sp].Copy(mstLst[sp]);
                 
                 sp++;
