@@ -702,8 +702,8 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             for (int i = 0; i < 4; i++)
             {
                 // Row 0 of setLst is always summed. The partner's row is then added on top when
-                // ichrID is 3 or less. Callers pass the partner id, so a partner of 0 counts row 0
-                // twice.
+                // ichrID is 1 to 3. Callers pass the partner id, so a partner of 0 adds nothing
+                // more.
                 if (this.setLst[0, i].id != 9999)
                 {
                     num += this.setLst[0,i].hpAdd;
@@ -713,7 +713,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            if (ichrID <= 3)
+            if (ichrID != 0 && ichrID <= 3)
             {
                 for (int j = 0; j < 4; j++)
                 {
