@@ -362,7 +362,7 @@ public class UIDepartLayout : MonoBehaviour
             }
 
             //やっぱり順番直すぅ
-            for( int i = 0; i < shopNum; i++ ) 
+            for( int i = 0; work < shopNum; i++ ) 
             {
                 //入ったショートの順に入れる
                 if( Global_IsShopOpen( (UInt16)(depID + i + 1 )) ) {
