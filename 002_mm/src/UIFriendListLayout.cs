@@ -170,7 +170,7 @@ public class UIFriendListLayout : MonoBehaviour
     private int[] hwina = new int[] { 0, 12, 1, 5, 10, 10, 16, 15, 14, 7 };
     private float[] hwind = new float[] { 0f, -0.01f, -0.01f, -0.01f, -0.03f, -0.03f, -0.02f, -0.02f, -0.02f, -0.01f };
     private int[] jumppage = new int[] { 1, 2 };
-    private float[] fadeback = new float[] { 0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 64f };
+    private float[] fadeback = new float[] { 0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 1f };
     private float[] faderev = new float[] { 0.875f, 0.75f, 0.625f, 0.5f, 0.375f, 0.25f, 0.125f, 0f };
     private int[] rankposx = new int[] { 432, 902, 432, 902, 432, 902 };
     private int[] rankposy = new int[] { 124, 124, 176, 176, 228, 228 };
@@ -772,8 +772,8 @@ public class UIFriendListLayout : MonoBehaviour
     private void PlaceTweetIcon(PackedSprite[] icons, int shownIndex, float baseX)
     {
         icons[shownIndex].transform.position = calcoffset(new Vector3(baseX + 704f, 372f, 18.99f));
-        icons[0].Hide(true);
-        icons[1].Hide(true);
+        icons[1 - shownIndex].Hide(true);
+        icons[shownIndex].Hide(false);
     }
 
     private void ShowCharaSprite(int slot, float baseX)
