@@ -345,7 +345,7 @@ public partial class UINRepLayout : MonoBehaviour
     /// <summary>
     /// Both tables have 8 entries and move in steps of 0.125. faderev ends at 0.
     /// </summary>
-    private float[] fadeback = {0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 64f};
+    private float[] fadeback = {0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 1f};
     private float[] faderev = {0.875f, 0.75f, 0.625f, 0.5f, 0.375f, 0.25f, 0.125f, 0f};
     /// <summary>
     /// -1 is not a valid index, so it marks that no detail entry is drawn yet.
