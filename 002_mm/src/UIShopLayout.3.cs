@@ -36,7 +36,7 @@ public partial class UIShopLayout : MonoBehaviour
 				// Only the trade-in flag changed. The quest variant has one page more than the
 				// plain variant, so a tab on that extra page is past the end once the flag goes
 				// off and is reset to the first page. Tabs inside the shared pages are kept.
-				if (this.Sh_Work.textTab >= this.detailwindownum[itype - 1])
+				if (itype == 0 || this.Sh_Work.textTab >= this.detailwindownum[itype - 1])
 				{
 					this.Sh_Work.textTab = 0;
 				}
@@ -45,7 +45,7 @@ public partial class UIShopLayout : MonoBehaviour
 			
 			// The page count is the per-type count plus one extra page for the trade-in list. For
 			// example, a type with 2 pages shows 3 when the offer is a quest.
-			this.detailtotalpage = this.detailwindownum[itype - 1] + (isQuest ? 1 : 0);
+			this.detailtotalpage = (itype > 0 ? this.detailwindownum[itype - 1] : 0) + (isQuest ? 1 : 0);
 			
 			// Each page count has its own block of indicator animations, and the current tab is
 			// added to the block's start. For example, with 3 pages on tab 1 the indicator plays
