@@ -606,7 +606,7 @@ public class UIShowOnly : MonoBehaviour {
 							if (mUITouchControl.isActiveRect(new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f))) {
 								// Holding on the same slot for cItemOnDrug frames lifts it into a
 								// drag; moving off the slot before that cancels the hold.
-								if (mItemStaycount >= cItemOnDrug) {
+								if (mItemStaycount >= cItemOnDrug && mItemTopOffset + mItemDrugNo < 400) {
 									mItemOnDrugging = true;
 									mItemStaycount	= 0;
 									mItemMovingPosition= new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f);
@@ -636,8 +636,10 @@ public class UIShowOnly : MonoBehaviour {
 							// over the slot.
 							if (mUITouchControl.isClickRect(new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f))
 								&& mUITouchControl.isActiveRect(new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f)) == false) {
-								mItemFocusNo = mItemTopOffset + iy + ix;
-								mSelItem = mItemFocusNo + 1;
+								if (mItemTopOffset + iy + ix < 400) {
+									mItemFocusNo = mItemTopOffset + iy + ix;
+									mSelItem = mItemFocusNo + 1;
+								}
 
 								mUITouchControl.ResetState();
 							}
