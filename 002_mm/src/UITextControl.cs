@@ -489,7 +489,7 @@ public class UITextControl : MonoBehaviour
 			outstr1 = instring;
 		}
 		if(outstr1 != string.Empty && outstr1 != null){
-			if(outstr1.IndexOf("{") < 0){
+			if(outstr1.IndexOf("{") < 0 || outstr1.IndexOf("}") < outstr1.IndexOf("{")){
 				return string.Empty;
 			}
 			// Keeps the text from the first opening brace up to, but not including, the first
@@ -759,23 +759,23 @@ public class UITextControl : MonoBehaviour
 						outstr+="\"";
 						j+=2;
 					}
-					else if(instring.Substring(j, 5).ToLower()=="&amp;"){
+					else if(j+5<=instring.Length && instring.Substring(j, 5).ToLower()=="&amp;"){
 						outstr+="&";
 						j+=5;
 					}
-					else if(instring.Substring(j, 4).ToLower()=="&lt;"){
+					else if(j+4<=instring.Length && instring.Substring(j, 4).ToLower()=="&lt;"){
 						outstr+="<";
 						j+=4;
 					}
-					else if(instring.Substring(j, 4).ToLower()=="&gt;"){
+					else if(j+4<=instring.Length && instring.Substring(j, 4).ToLower()=="&gt;"){
 						outstr+=">";
 						j+=4;
 					}
-					else if(instring.Substring(j, 6).ToLower()=="&quot;"){
+					else if(j+6<=instring.Length && instring.Substring(j, 6).ToLower()=="&quot;"){
 						outstr+="\"";
 						j+=6;
 					}
-					else if(instring.Substring(j, 6).ToLower()=="&apos;"){
+					else if(j+6<=instring.Length && instring.Substring(j, 6).ToLower()=="&apos;"){
 						outstr+="'";
 						j+=6;
 					}
@@ -837,23 +837,23 @@ public class UITextControl : MonoBehaviour
 						outstr+="\"";
 						j+=2;
 					}
-					else if(instring.Substring(j, 5).ToLower()=="&amp;"){
+					else if(j+5<=instring.Length && instring.Substring(j, 5).ToLower()=="&amp;"){
 						outstr+="&";
 						j+=5;
 					}
-					else if(instring.Substring(j, 4).ToLower()=="&lt;"){
+					else if(j+4<=instring.Length && instring.Substring(j, 4).ToLower()=="&lt;"){
 						outstr+="<";
 						j+=4;
 					}
-					else if(instring.Substring(j, 4).ToLower()=="&gt;"){
+					else if(j+4<=instring.Length && instring.Substring(j, 4).ToLower()=="&gt;"){
 						outstr+=">";
 						j+=4;
 					}
-					else if(instring.Substring(j, 6).ToLower()=="&quot;"){
+					else if(j+6<=instring.Length && instring.Substring(j, 6).ToLower()=="&quot;"){
 						outstr+="\"";
 						j+=6;
 					}
-					else if(instring.Substring(j, 6).ToLower()=="&apos;"){
+					else if(j+6<=instring.Length && instring.Substring(j, 6).ToLower()=="&apos;"){
 						outstr+="'";
 						j+=6;
 					}
