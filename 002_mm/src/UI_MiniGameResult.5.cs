@@ -716,18 +716,18 @@ public partial class UI_MiniGameResult : MonoBehaviour
 
 		public static UI_MiniGameResult.RETPRC prc_NRM_Child_Wait_SelStage(UI_MiniGameResult.PrcMgr imgr)
 		{
-			// Reply codes: -1 is a link loss, -2 a disconnect by the host, 2 to 10 a cursor
-			// position, and values above 10 a confirmed start.
+			// Reply codes: -1 is a link loss, -2 a disconnect by the host, 1 to 9 a cursor
+			// position (stage index + 1), and 10 and above a confirmed start (stage index + 10).
 			int num = CommRaw.GameKitControl.ChildStageSelectWait();
-			if (num >= 2 && num <= 10)
+			if (num >= 1 && num <= 9)
 			{
-				// A cursor value maps to index num - 2, so 2 selects the first stage and 10 the
+				// A cursor value maps to index num - 1, so 1 selects the first stage and 9 the
 				// ninth. The sound and redraw run only when it differs from the current cursor.
-				if (num != (int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1 + 1))
+				if (num != (int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1))
 				{
 					SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_cursor);
-					UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(num - 1 - 1);
-					if (num == 10)
+					UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(num - 1);
+					if (num == 9)
 					{
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[3].Hide(false);
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].Hide(true);
@@ -738,9 +738,9 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].Hide(false);
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[(int)UI_MiniGameResult.OtosuMenuObj.sel_parent]);
 					}
-					// SSPBtn slot num - 1 equals button index sel_parent + 1, the same slot the
+					// SSPBtn slot num equals button index sel_parent + 1, the same slot the
 					// host draws for this stage.
-					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[num - 1], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[num - 1], 15.7f));
+					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[num], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[num], 15.7f));
 					UI_MiniGameResult.OtosuMenuObj.wkU16c = 0;
 				}
 				// Any cursor message counts as proof of life and resets the 30 second timeout.
