@@ -284,8 +284,8 @@ public partial class UI_MiniGameResult:MonoBehaviour
 					}else
 					{
 						// Timed variant: advances once extraction is finished or internal storage
-						// is not usable. Outside FIRSTINIT it also advances, so NextStep and the
-						// sound can run twice in the same frame.
+						// is not usable. Outside FIRSTINIT it also advances, but only once per
+						// frame.
 						GameObject pb = GameObject.Find ("ProgressBar");
 						UIExtractProgressBar uiExtractProgressBar = pb.GetComponent<UIExtractProgressBar>();
 						if(uiExtractProgressBar.IsInternalUsable == false )
@@ -299,7 +299,8 @@ public partial class UI_MiniGameResult:MonoBehaviour
 								imgr.NextStep ( );
 							}
 						}
-						if(MiscParam.GetMiscParam.mbsMenuKind != MiscParam.MBSMENU_.FIRSTINIT)
+						if(MiscParam.GetMiscParam.mbsMenuKind != MiscParam.MBSMENU_.FIRSTINIT &&
+							uiExtractProgressBar.IsInternalUsable && uiExtractProgressBar.IsCompleteProgress == false)
 						{
 							SoundManager.PlaySE	(SoundManager.eSELabel.Menu_save);
 							imgr.NextStep ( );
