@@ -326,9 +326,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		public	void Copy(PRCSEQ iSeq)
 		{
 			Init = iSeq.Init;
-			for	(int i = 0; i < PROC_MAXBOOT; i++) {
-				Main[i] = iSeq.Main[i];
-			}
+			Main = iSeq.Main;
 			Regr = iSeq.Regr;
 			Draw = iSeq.Draw;
 			Term = iSeq.Term;
@@ -613,7 +611,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		{
 			QueNextProcset(iseq.Main);
 
-			PrcLayer pLayer = prc_layer[crt_dpth];
+			PrcLayer pLayer = prc_layer[crt_dpth - 1];
+			pLayer.SeqTbl.Init = iseq.Init;
 			pLayer.SeqTbl.Term = iseq.Term;
 			S_InvokeInit(pLayer, args);
 		}
@@ -632,6 +631,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			PrcLayer pLayer = prc_layer[crt_dpth];
 			pLayer.SeqTbl.Init = null;
 			pLayer.SeqTbl.Main = ifuncset;
+			pLayer.SeqTbl.Regr = null;
+			pLayer.SeqTbl.Draw = null;
 			pLayer.SeqTbl.Term = null;
 			pLayer.crtStep = 0;
 		}
