@@ -91,7 +91,7 @@ public class MyCounter
 		//xについて解くと以下になる。
 		//x = t*(t*a + 2*mInitSpeed)/2
 		float retx = mStart + mInitSpeed * mTime + 0.5f * mAccelSpeed * mTime * mTime;
-		if(mEnd - mStart > 0 ? retx > mEnd : retx < mEnd)
+		if(mEnd - mStart >= 0 ? retx > mEnd : retx < mEnd)
 		{
 			isEnd = true;
 			retx = mEnd;
