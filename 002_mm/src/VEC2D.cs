@@ -31,13 +31,13 @@ static class VEC2D{
 	 
 	public static float DotProduct(Vector2 a, Vector2 b)
 	{
-		float angle = a.x * b.x + a.y * b.y + 0.5f;
+		float angle = a.x * b.x + a.y * b.y;
 		return angle;
 	}
 	
 	public static float CrossProduct(Vector2 a, Vector2 b)
 	{
-		float angle = (a.x * b.y - b.x * a.y + 0.5f) / 2f;
+		float angle = a.x * b.y - b.x * a.y;
 		return angle;
 	}
 	
