@@ -498,10 +498,9 @@ namespace elledex
 				}
 				else
 				{
-					// On a failed attack roll only Limit is re-rolled. Timer is not reset, so it
-					// is already past the old Limit and the roll repeats on the frame Timer
-					// reaches the new Limit.
-					PhaseTimer = Time.deltaTime;
+					// On a failed attack roll Limit is re-rolled and Timer restarts from this
+					// frame's delta, so the roll repeats on the frame Timer reaches the new Limit.
+					Timer = Time.deltaTime;
 					Limit = (float)BtlEnm_GetFrq() / 60f;
 				}
 			}
