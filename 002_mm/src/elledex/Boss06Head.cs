@@ -182,7 +182,7 @@ public class Boss06Head : BOSS06
 			else
 			{
 				// When the frequency check fails, the wait restarts from the current frame's time.
-				PhaseTimer = Time.deltaTime;
+				Timer = Time.deltaTime;
 				Limit = BtlEnm_GetFrq() / 60.0f;
 			}
 		}
