@@ -2201,10 +2201,24 @@ namespace elledex {
         }
 
         int BtlEnm022_HoleAllocRandom() {
-            // Returns a slot in [0, _S_holeId) without checking isAlloc or obstacles, so it never
-            // returns -1 and the "no hole" path in S_HoleAlloc is reached only through other
-            // means.
-            return Randi(_S_holeId);
+            // Picks at random among the slots in [0, _S_holeId) that are free and not covered by
+            // an obstacle, marks the pick as allocated, and returns -1 when none qualifies.
+            int[] cand = new int[HOLE_MAX];
+            int num = 0;
+
+            for (int i = 0; i < _S_holeId; i++) {
+                if (S_IsAllocatable(i)) {
+                    cand[num++] = i;
+                }
+            }
+
+            if (num == 0) {
+                return -1;
+            }
+
+            int idx = cand[Randi(num)];
+            _S_holes[idx].isAlloc = true;
+            return idx;
         }
 
         void BtlEnm022_HoleFree(int index) {
