@@ -509,9 +509,8 @@ namespace mm
 			void S_ProcMove()
 			{
 				Vector3	m = (Vector3)mMonster._obj - _pos;
-				// The angle is turned into degrees but then passed to Cos and Sin, which take
-				// radians.
-				float	ang = mMonster.BtlMath_RadToDeg( Mathf.Atan2( m.y, m.x ) );
+				// The angle stays in radians, as Cos and Sin take.
+				float	ang = Mathf.Atan2( m.y, m.x );
 				_m.x += Mathf.Cos( ang ) * _pow;
 				_m.y += Mathf.Sin( ang ) * _pow;
 				_pos.x += _m.x;
