@@ -462,7 +462,7 @@ namespace mm
                 if (_stnCnt > 0f)
                 {
                     _stnCnt -= GetDeltaTime;
-                    if (_stnCnt < 0f)
+                    if (_stnCnt <= 0f)
                     {
                         BtlObj_SetFlag(16u);
                         _stnCnt = 0f;
