@@ -443,6 +443,7 @@ namespace mm
                 case 3:
                     if (BtlAnm_IsEnd() == true)
                     {
+                        this._mode = BOSS02_02_UG_MODE_IDLE;
                         this.S_SetProc(this.S_ProcIdle);
                     }
                     break;
@@ -775,7 +776,7 @@ namespace mm
                 if (this._partnerTimer > 0.0f)
                 {
                     this._partnerTimer -= base.GetDeltaTime;
-                    if (this._partnerTimer < 0.0f)
+                    if (this._partnerTimer <= 0.0f)
                     {
                         this.BtlObj_SetFlag(FLG_OBJ_PASS_DISABLE_MGR);
                         this.BtlObj_SetFlag(FLG_OBJ_NO_HITSTOP);
