@@ -284,7 +284,7 @@ namespace mm
 				_is_attack0 = true;
 				arg.pos = mCommon._posTbl[_pos];
 				arg.pos.x += BtlFld_GetBaseX();
-				arg.pos.y += BtlFld_GetBaseX();
+				arg.pos.y += BtlFld_GetBaseY(arg.pos.x);
 				arg.dir = (Orient==Rigidbody.ORIENT.LEFT)? 0 : 1;
 				arg.id  = mParamID;
 				new BOSS02.BOSS02_SdwA(mCommon,this,arg);
