@@ -979,7 +979,7 @@ namespace mm
 			this._obj += this._m;
 			// Footsteps play at frame 10 and frame 25, alternating. The low bit of the counter
 			// tracks which one comes next.
-			if ((this.BtlAnm_GetFrame() >= 10 && (this._SimpleMoveNormal_sound & 1) == 0) || (this.BtlAnm_GetFrame() >= 25 && (this._SimpleMoveNormal_sound & 1) == 1))
+			if ((this.BtlAnm_GetFrame() >= 10 && this.BtlAnm_GetFrame() < 25 && (this._SimpleMoveNormal_sound & 1) == 0) || (this.BtlAnm_GetFrame() >= 25 && (this._SimpleMoveNormal_sound & 1) == 1))
 			{
 				this._SimpleMoveNormal_sound++;
 				base.BtlSnd_PlaySE_Disp(SoundManager.eSELabel.SE_B006_footstep, this._obj_x);
