@@ -740,7 +740,7 @@ namespace mm {
 
 			// The lowest bit of _SimpleMoveNormal_sound alternates between waiting for frame 10
 			// and frame 25, giving two footsteps per walk cycle.
-			if((BtlAnm_GetFrame() >= 10 && (_SimpleMoveNormal_sound & 0x01) == 0x00) || (BtlAnm_GetFrame() >= 25 && (_SimpleMoveNormal_sound & 0x01) == 0x01)){
+			if((BtlAnm_GetFrame() >= 10 && BtlAnm_GetFrame() < 25 && (_SimpleMoveNormal_sound & 0x01) == 0x00) || (BtlAnm_GetFrame() >= 25 && (_SimpleMoveNormal_sound & 0x01) == 0x01)){
 				_SimpleMoveNormal_sound++;
 				BtlSnd_PlaySE_Disp( SoundManager.eSELabel.SE_B006_footstep, _obj_x );
 			}
