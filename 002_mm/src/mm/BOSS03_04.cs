@@ -1190,7 +1190,7 @@ namespace mm
 			_obj += _m;
 
 			// SE
-			if( ( ( _SimpleMoveNormal_sound & 1 ) == 0 && BtlAnm_GetFrame() >= 10 ) ||
+			if( ( ( _SimpleMoveNormal_sound & 1 ) == 0 && BtlAnm_GetFrame() >= 10 && BtlAnm_GetFrame() < 25 ) ||
 				( ( _SimpleMoveNormal_sound & 1 ) == 1 && BtlAnm_GetFrame() >= 25 ) )
 			{
 				_SimpleMoveNormal_sound++;
