@@ -1303,11 +1303,11 @@ namespace mm
             switch (Phase)
             {
                 case 0:
-                    if (UnityEngine.Random.Range(0, 2) == 0)
+                    if (Timer == 0.0f && UnityEngine.Random.Range(0, 2) == 0)
                     {
                         this.IsRight = true;
                     }
-                    else
+                    else if (Timer == 0.0f)
                     {
                         this.IsRight = false;
                     }
