@@ -1130,6 +1130,7 @@ namespace mm
                     if (_obj_x < field.ClipLeft - BattleMonster.Thick * 2 ||
                         _obj_x > field.ClipRight + BattleMonster.Thick * 2)
                     {
+                        BtlCol_Sleep(false);
                         S_SetProc(S_ProcIdle);
                     }
                     break;
