@@ -1604,6 +1604,7 @@ namespace mm
 						{
 							BtlEnm_PlaySE(SoundManager.eStreamLabel.STRM_kita_btl_dmg02);
 						}
+						S_SetProc(S_ProcDamage);
 						break;
 					case Monster.StateBlow:
 						if (Randi(2) != 0)
