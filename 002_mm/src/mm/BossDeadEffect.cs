@@ -436,7 +436,7 @@ public class BossDeadEffect : Fiber {
 			mMottleY = 0.0f;
 			// The band width and full height come from these two fixed screen sizes.
 			mMaxWidth = (CalcCamera.IsNeedIPadScreenProccess()) ? 1024 : 960;
-			mMaxHeight = (CalcCamera.IsNeedIPadScreenProccess()) ? 640 : 768;
+			mMaxHeight = (CalcCamera.IsNeedIPadScreenProccess()) ? 768 : 640;
 			Phase++;
 			break;
 		case 1:
@@ -1045,6 +1045,10 @@ public class BossDeadEffect : Fiber {
 		
 		public void Settle() {
 			texture.Destroy();
+		}
+		
+		protected override void settle() {
+			Settle();
 		}
 		
 		public void changeRect(float width,float height) {
