@@ -891,9 +891,9 @@ namespace mm
                     if (Orient == ORIENT.L) {
                         // The zone spans the 216-unit tackle path: its X is the end point (60 *
                         // 3.6 = 216 units ahead) pulled back by three times the zone width.
-                        attackPos.x = _obj_x - ENM006_ATTACKSWALLOW_DIVE0_LIMIT * 3.6f + attackScale.x * 3.0f;
-                    } else {
                         attackPos.x = _obj_x + ENM006_ATTACKSWALLOW_DIVE0_LIMIT * 3.6f - attackScale.x * 3.0f;
+                    } else {
+                        attackPos.x = _obj_x - ENM006_ATTACKSWALLOW_DIVE0_LIMIT * 3.6f + attackScale.x * 3.0f;
                     }
                     BtlDmgEnm_LocateID((DamageParam.eDamageID)attackId, attackPos);
                 }
@@ -996,9 +996,9 @@ namespace mm
 
                 // 滑りが目立つので減速を追加
                 Vector2		v_vector	=	BattleMonster.InertiaVector;
-                // Inertia is scaled by 7.5 to add the slowdown noted above; the blow state depends
+                // Inertia is divided by 7.5 to add the slowdown noted above; the blow state depends
                 // on this sign and size.
-                v_vector.x			=	v_vector.x * ENM006_MOVENORMAL_SPEED_UG;
+                v_vector.x			=	v_vector.x / ENM006_MOVENORMAL_SPEED_UG;
                 BattleMonster.InertiaVector	=	v_vector;
 
                 if (!_Flag_isHitbackOff) {
