@@ -878,6 +878,7 @@ namespace mm
 						BtlAnm_SetAnm(_anmID_Scrach, 1);
 						BtlAnm_Reboot();
 						_dmgRet = 0;
+						S_seq = SEQ_ID_NONE;
 						BtlEnm_PlaySE(SoundManager.eSELabel.SE_011_foot);
 					}
 					if(_dmgRet == 0) {
