@@ -618,6 +618,7 @@ namespace mm {
                     enm._shotTurn = -1;
                     enm.RegCatch = false;
                     enm.RegBlow = false;
+                    enm.BtlObj_ResFlag((uint)BattleObject.eFlag.HITBACK_OFF);
                     // The second check reads _shotTurn after the line above has set it to -1.
                     if (enm._pvProc == new System.Action(enm.S_ProcAttack1) && enm._shotTurn != -1) {
                         enm._req = ENM019.REQ_ID_ESC_ATT1;
@@ -1162,9 +1163,11 @@ namespace mm {
                 break;
 
             case ENM019.ATT1_PHASE_END:
-                // Clears every flag set for the chain: IGNORE, catch and blow registration, the
-                // gravity flag, and the turn. This lets the enemy take part in a later chain.
+                // Clears every flag set for the chain: IGNORE, no-hitback, catch and blow
+                // registration, the gravity flag, and the turn. This lets the enemy take part in a
+                // later chain.
                 this.BtlObj_ResFlag((uint)BattleObject.eFlag.IGNORE);
+                this.BtlObj_ResFlag((uint)BattleObject.eFlag.HITBACK_OFF);
                 this.RegCatch = false;
                 this.RegBlow = false;
                 this.BtlEnm_ResFlag(MonsterParam.STAT_GVASLOWER);
