@@ -200,6 +200,7 @@ namespace mm
 						// The counter is cleared so that the leave routine runs its first-tick
 						// setup.
 						_cnt = 0.0f;
+						return;
 					}
 				}
 				// Once both speeds have decayed to their floor the release flag is dropped, so a
