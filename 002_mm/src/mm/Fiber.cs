@@ -466,6 +466,11 @@ namespace mm
 				//ファイバーのリストから外す
 				mFiberList.Remove( fiber );
 			}
+			else if( mAttachList.Remove( fiber ) )
+			{
+				//ファイバー参照をくずす
+				((IFiber)fiber).SetManager( null );
+			}
 		}
 		
 		/// <summary>
