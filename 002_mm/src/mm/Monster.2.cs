@@ -490,7 +490,7 @@ namespace mm
         /// </summary>
         public void BtlAnm_Main(float scale)
         {
-            BtlAnm_Main(mSprite, 1.0f);
+            BtlAnm_Main(mSprite, scale);
         }
 
         /// <summary>
@@ -1478,7 +1478,7 @@ namespace mm
             else if (_BtlDmg_throw_atk != null)
             {
                 id = _BtlDmg_throw_id;
-                atk = _BtlDmg_throw_atk;
+                atk = _BtlDmg_throw_atk.CopyParam();
             }
             else if (obj.ThrowInfo.AttackParam != null)
             {
