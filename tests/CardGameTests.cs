@@ -243,7 +243,7 @@ public class CardGameTests : IDisposable
 	}
 
 	// The touch-screen point the card games read back as a card's centre.
-	static Vector3 CardPoint( SpecialBattleCard inCard )
+	internal static Vector3 CardPoint( SpecialBattleCard inCard )
 	{
 		Vector2 p = inCard.mCurrentPosition + SpecialBattleDraw.GetOffsetCenter();
 		return Camera.main.WorldToScreenPoint(CalcCamera.ScreenToGlobal(p));
@@ -259,7 +259,7 @@ public class CardGameTests : IDisposable
 	}
 
 	// A tap (began, then ended on the next frame) at a touch-screen point.
-	static void Tap( Vector3 inTouch )
+	internal static void Tap( Vector3 inTouch )
 	{
 		string x = inTouch.x.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		string y = inTouch.y.ToString(System.Globalization.CultureInfo.InvariantCulture);
