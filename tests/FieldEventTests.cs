@@ -58,7 +58,7 @@ public class FieldEventTests : IDisposable
 
 	// Starts the program, then enters the field the code's way (FieldManager.Enter) at a chapter's
 	// map with the given chapter flags on.
-	void EnterField(PlayerParam.eChapterType inChapter, FieldMap.eIdx inMap, params int[] inFlags)
+	internal void EnterField(PlayerParam.eChapterType inChapter, FieldMap.eIdx inMap, params int[] inFlags)
 	{
 		Host.Start(Path.Combine(AppContext.BaseDirectory, "scenes.txt"), mDataFolder);
 		Host.Run(30, new Dictionary<int, List<string[]>>());
@@ -74,7 +74,7 @@ public class FieldEventTests : IDisposable
 
 	// A tap at a field position and the frames after it. The view is centred on the field camera's
 	// position and its half-width, in field pixels, is the camera size (Global.CameraSize).
-	static void TapField(Vector2 inFieldPos, int inFrames)
+	internal static void TapField(Vector2 inFieldPos, int inFrames)
 	{
 		float scale = Screen.width * 0.5f / Global.GetVariable.CameraSize;
 		Vector2 screen = new Vector2(Screen.width, Screen.height) * 0.5f + (inFieldPos - FieldCamera.instance.GetPos()) * scale;
