@@ -33,7 +33,7 @@ public class MenuTests : IDisposable
 	}
 
 	// Global first, fresh params set up by the test, then the screen's scene; frames until its fade-in ends.
-	T Open<T>(string scene, Action<PlayerParam> setup) where T : MonoBehaviour
+	internal T Open<T>(string scene, Action<PlayerParam> setup) where T : MonoBehaviour
 	{
 		Engine.Reset();
 		Engine.DataFolder = mDataFolder;
