@@ -34,4 +34,17 @@ public class MenuRuleTests : IDisposable
 	{
 		Assert.Equal("Al", UITextControl.GetUserNameFromWWW("{\"user\":{\"name\":\"Al\"}}"));
 	}
+
+	[Fact]
+	public void GearHpIsCountedOnceWithNoPartner()
+	{
+		int index = Enumerable.Range(0, Item.ItemParam.cEquipMax).First(i => Item.ItemParam.GetEquipData(i).HP > 0);
+		UIButtonLayout screen = mMenu.Open<UIButtonLayout>("UI", p => {
+			p.Neku.Partner = PlayerParam.ePartnerType.None;
+			p.Neku.Equip.Item[0] = (ushort)(Item.ItemParam.sEquipIDStart + index);
+		});
+		object status = ((Array)MenuTests.Get(MenuTests.Get(screen, "Me_Work"), "status")).GetValue(0);
+
+		Assert.Equal(Item.ItemParam.GetEquipData(index).HP, Convert.ToInt32(MenuTests.Get(status, "hpAdd")));
+	}
 }
