@@ -263,7 +263,7 @@ UITopLayout.DS_BTNID.COMM};
 	/// 1), faderev while closing.
 	/// </summary>
 	private float[] fadeback = new float[]
-{0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 64f};
+{0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 1f};
 	private float[] faderev = new float[]
 {0.875f, 0.75f, 0.625f, 0.5f, 0.375f, 0.25f, 0.125f, 0f};
 	/// <summary>
