@@ -15,7 +15,7 @@ public partial class UIShopLayout : MonoBehaviour
 	private bool mIsMessageWin = false;
 	private bool mOnAnimation = false;
 	private bool isJP = false;
-	private float[] fadeback = new float[8]{0.125f,0.25f,0.375f,0.5f,0.625f,0.75f,0.875f,64};
+	private float[] fadeback = new float[8]{0.125f,0.25f,0.375f,0.5f,0.625f,0.75f,0.875f,1};
 	private float[] faderev = new float[8]{0.875f,0.75f,0.625f,0.5f,0.375f,0.25f,0.125f,0};
 	private static float langtextofsy;
 	private float textsize = 48f;
