@@ -358,7 +358,7 @@ public partial class UIBadgeLayout : MonoBehaviour
   int[] setbadgeposx = new int[]{130, 246, 362, 478, 594, 710};	// 同上
   int setbadgeposy = 88;
 
-  float[] fadeback = new float[]{0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 64.0f};
+  float[] fadeback = new float[]{0.125f, 0.25f, 0.375f, 0.5f, 0.625f, 0.75f, 0.875f, 1.0f};
   float[] faderev = new float[]{0.875f, 0.75f, 0.625f, 0.5f, 0.375f, 0.25f, 0.125f, 0.0f};
   float[] panelfade = new float[]{0.875f, 0.75f, 0.625f, 0.5f, 0.375f, 0.25f, 0.125f, 0.0f};
 
