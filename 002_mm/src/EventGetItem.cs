@@ -59,6 +59,8 @@ public class EventGetItem : MonoBehaviour
 			Destroy(mBadgeSprite.gameObject);
 			mBadgeSprite = null;
 		}
+
+		mState = ESTATE.WAIT;
 	}
 
 	void Start()
