@@ -67,6 +67,8 @@ public class EventGetMess : MonoBehaviour
 			Destroy(mTextSprite.gameObject);
 			mTextSprite = null;
 		}
+
+		mState = ESTATE.WAIT;
 	}
 
 	void Start()
