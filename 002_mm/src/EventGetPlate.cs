@@ -50,6 +50,8 @@ public class EventGetPlate : MonoBehaviour
 			Destroy( mTextSprite.gameObject );
 			mTextSprite = null;
 		}
+
+		mState = ESTATE.WAIT;
 	}
 	
 	// Use this for initialization
