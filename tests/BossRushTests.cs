@@ -21,10 +21,12 @@ public class BossRushTests
 
 	// From the field, the eleven rounds the code chains are won by touches and the partner each
 	// round's set names, to the result screen. In the main state a tap goes every 20 frames to the first living
-	// enemy that can be hit and stands on the screen (the crow and its boss too, though their
-	// collision sleeps: the shot hits what it is drawn over); when there is none, the player is
-	// dragged towards one beyond the screen's edge (the camera follows him), else a touch is held
-	// every 90 frames (Beat comes at a held touch), on the upper field on its first living enemy.
+	// enemy that can be hit and stands on the screen, down to its bottom edge, out of the top strip
+	// where the pause button sits and 80 pixels in from the sides, so clear of the badge slot in the
+	// lower left corner (the crow and its boss too, though their collision sleeps: the shot hits
+	// what it is drawn over); when there is none, the player is dragged towards one beyond the
+	// screen's edge (the camera follows him), else a touch is held every 90 frames (Beat comes at a
+	// held touch), on the upper field on its first living enemy.
 	[Fact]
 	public void BossRushIsWonByTouchesThroughAllItsRounds()
 	{
@@ -50,7 +52,7 @@ public class BossRushTests
 					Vector2 at = m.DrawPosition - new Vector2( 0f, m.Height / 2f );
 					Vector3 touch = BattleCamera.GetBattleCamera.GetTouchCamera().WorldToScreenPoint( CalcCamera.ScreenToGlobal( at ) );
 					bool inside = touch.x > 80f && touch.x < 940f;
-					if( inside && touch.y > 80f && touch.y < 560f && target == Vector2.zero ) target = at;
+					if( inside && touch.y > 0f && touch.y < 560f && target == Vector2.zero ) target = at;
 					if( !inside && away == Vector2.zero ) away = at;
 					if( BattleMonster.CurrentWorldID == BattleMonster.WORLD_ID.RG && hold == player.ScreenPosition + new Vector2( 150f, -40f ) ) hold = m.ScreenPosition;
 				}
