@@ -556,8 +556,8 @@ public class TSK_Hammer
 				break;
 			case HAMMER_STATE.STATE_APPEAR:
 				{
-					bool flag1 = shaft_effect.Main();
-					if ( flag1 == true ) {
+					bool shaft_moving = shaft_effect.Main();
+					if ( shaft_moving == true ) {
 						// The appear table ends at 4.0, so the shaft settles at 4 * radius_start.
 						// The spin phase then eases it toward 4 * radius_end.
 						this.shaft_afn.y = this.shaft_effect.GetScaleY() * this.radius_start;
@@ -565,28 +565,28 @@ public class TSK_Hammer
 						// along the radius and is drawn at half that scale, so it spans from the
 						// badge centre to the head.
 						this.radius = this.shaft_afn.y * 16.0f;
-						float num18 = this.radius * Mathf.Cos( this.angle );
-						float num19 = this.radius * Mathf.Sin( this.angle );
-						this.shaft_pos.x = this.center_pos.x + ( num18 / 2.0f );
-						this.shaft_pos.y = this.center_pos.y + ( num19 / 2.0f );
+						float dx = this.radius * Mathf.Cos( this.angle );
+						float dy = this.radius * Mathf.Sin( this.angle );
+						this.shaft_pos.x = this.center_pos.x + ( dx / 2.0f );
+						this.shaft_pos.y = this.center_pos.y + ( dy / 2.0f );
 					}
-					bool flag2 = head_effect.Main();
-					if ( flag2 == true ) {
+					bool head_moving = head_effect.Main();
+					if ( head_moving == true ) {
 						// The head's per-entry offset is added along the same direction, past or
 						// short of the shaft's tip.
-						float num14 = this.radius + this.head_effect.GetTransY();
-						float num15 = num14 * Mathf.Cos( this.angle );
-						float num16 = num14 * Mathf.Sin( this.angle );
+						float head_radius = this.radius + this.head_effect.GetTransY();
+						float dx = head_radius * Mathf.Cos( this.angle );
+						float dy = head_radius * Mathf.Sin( this.angle );
 						this.head_afn.x = this.head_effect.GetScaleX();
 						// head_appear[0] has scale 0, so the head stays hidden for its first 15
 						// frames. After that it stays visible until the next INIT.
 						if ( this.head_afn.x > 0.0f ) {
 							this.is_draw_head = true;
 						}
-						this.head_pos.x = this.center_pos.x + num15;
-						this.head_pos.y = this.center_pos.y + num16;
+						this.head_pos.x = this.center_pos.x + dx;
+						this.head_pos.y = this.center_pos.y + dy;
 					}
-					if ( flag1 == true || flag2 == true ) {
+					if ( shaft_moving == true || head_moving == true ) {
 						exec = false;
 					} else {
 						spin_effect.Init(SPINANIM.ANIM_START);
@@ -600,13 +600,13 @@ public class TSK_Hammer
 			case HAMMER_STATE.STATE_SPIN_START:
 				if ( spin_effect.Main() == true ) {
 					this.angle = this.angle_base + spin_effect.GetRotate();
-					float num8 = this.radius * Mathf.Cos( this.angle );
-					float num9 = this.radius * Mathf.Sin( this.angle );
+					float dx = this.radius * Mathf.Cos( this.angle );
+					float dy = this.radius * Mathf.Sin( this.angle );
 					this.head_rot = ( this.shaft_rot = this.angle + ( 90.0f * Mathf.Deg2Rad ) );
-					this.head_pos.x = this.center_pos.x + num8;
-					this.head_pos.y = this.center_pos.y + num9;
-					this.shaft_pos.x = this.center_pos.x + ( num8 / 2.0f );
-					this.shaft_pos.y = this.center_pos.y + ( num9 / 2.0f );
+					this.head_pos.x = this.center_pos.x + dx;
+					this.head_pos.y = this.center_pos.y + dy;
+					this.shaft_pos.x = this.center_pos.x + ( dx / 2.0f );
+					this.shaft_pos.y = this.center_pos.y + ( dy / 2.0f );
 					exec = false;
 				} else {
 					this.timer = this.spin_time;
@@ -624,13 +624,13 @@ public class TSK_Hammer
 					// ticks. It starts from angle_base, the spin-in angle without the spin-start
 					// offset.
 					this.angle = this.angle_base - ( ( Mathf.PI * 2.0f ) * this.spin_num * ( this.spin_time - this.timer ) / this.spin_time );
-					float num10 = this.radius * Mathf.Cos( this.angle );
-					float num11 = this.radius * Mathf.Sin( this.angle );
+					float dx = this.radius * Mathf.Cos( this.angle );
+					float dy = this.radius * Mathf.Sin( this.angle );
 					this.head_rot = ( this.shaft_rot = this.angle + ( 90.0f * Mathf.Deg2Rad ) );
-					this.head_pos.x = this.center_pos.x + num10;
-					this.head_pos.y = this.center_pos.y + num11;
-					this.shaft_pos.x = this.center_pos.x + ( num10 / 2.0f );
-					this.shaft_pos.y = this.center_pos.y + ( num11 / 2.0f );
+					this.head_pos.x = this.center_pos.x + dx;
+					this.head_pos.y = this.center_pos.y + dy;
+					this.shaft_pos.x = this.center_pos.x + ( dx / 2.0f );
+					this.shaft_pos.y = this.center_pos.y + ( dy / 2.0f );
 					if ( --smoke_timer <= 0 ) {
 						BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[this.parent].Tsk_OtosuGame_badge_WakeUpHammerSmoke( this.head_pos, this.angle );
 						this.smoke_timer = HAMMER_SMOKE_TIME;
@@ -647,13 +647,13 @@ public class TSK_Hammer
 			case HAMMER_STATE.STATE_SPIN_END:
 				if ( spin_effect.Main() == true ) {
 					this.angle = this.angle_base + spin_effect.GetRotate();
-					float num6 = this.radius * Mathf.Cos( this.angle );
-					float num7 = this.radius * Mathf.Sin( this.angle );
+					float dx = this.radius * Mathf.Cos( this.angle );
+					float dy = this.radius * Mathf.Sin( this.angle );
 					this.head_rot = ( this.shaft_rot = this.angle + ( 90.0f * Mathf.Deg2Rad ) );
-					this.head_pos.x = this.center_pos.x + num6;
-					this.head_pos.y = this.center_pos.y + num7;
-					this.shaft_pos.x = this.center_pos.x + ( num6 / 2.0f );
-					this.shaft_pos.y = this.center_pos.y + ( num7 / 2.0f );
+					this.head_pos.x = this.center_pos.x + dx;
+					this.head_pos.y = this.center_pos.y + dy;
+					this.shaft_pos.x = this.center_pos.x + ( dx / 2.0f );
+					this.shaft_pos.y = this.center_pos.y + ( dy / 2.0f );
 					exec = false;
 				} else {
 					// Both receive tables start at 4.0, so dividing by 4 makes the retraction
@@ -668,25 +668,25 @@ public class TSK_Hammer
 				break;
 			case HAMMER_STATE.STATE_RECEIVE:
 				{
-					bool flag3 = this.shaft_effect.Main();
-					if ( flag3 == true ) {
+					bool shaft_moving = this.shaft_effect.Main();
+					if ( shaft_moving == true ) {
 						this.shaft_afn.y = this.shaft_effect.GetScaleY() * this.scale_base;
 						this.radius = this.shaft_afn.y * 16.0f;
-						float num12 = this.radius * Mathf.Cos( this.angle );
-						float num13 = this.radius * Mathf.Sin( this.angle );
-						this.shaft_pos.x = this.center_pos.x + ( num12 / 2.0f );
-						this.shaft_pos.y = this.center_pos.y + ( num13 / 2.0f );
+						float dx = this.radius * Mathf.Cos( this.angle );
+						float dy = this.radius * Mathf.Sin( this.angle );
+						this.shaft_pos.x = this.center_pos.x + ( dx / 2.0f );
+						this.shaft_pos.y = this.center_pos.y + ( dy / 2.0f );
 					}
-					bool flag4 = this.head_effect.Main();
-					if ( flag4 == true ) {
-						float num20 = this.radius + this.head_effect.GetTransY();
-						float num21 = num20 * Mathf.Cos( this.angle );
-						float num22 = num20 * Mathf.Sin( this.angle );
+					bool head_moving = this.head_effect.Main();
+					if ( head_moving == true ) {
+						float head_radius = this.radius + this.head_effect.GetTransY();
+						float dx = head_radius * Mathf.Cos( this.angle );
+						float dy = head_radius * Mathf.Sin( this.angle );
 						this.head_afn.x = this.head_effect.GetScaleX();
-						this.head_pos.x = this.center_pos.x + num21;
-						this.head_pos.y = this.center_pos.y + num22;
+						this.head_pos.x = this.center_pos.x + dx;
+						this.head_pos.y = this.center_pos.y + dy;
 					}
-					if ( flag4 == true || flag3 == true ) {
+					if ( head_moving == true || shaft_moving == true ) {
 						exec = false;
 					} else {
 						this.state = HAMMER_STATE.STATE_SLEEP;
@@ -796,12 +796,12 @@ public class TSK_Hammer
 			iret = 0;
 			return( tmppara );
 		}
-		float num1 = Mathf.Sin( this.angle );
-		float num2 = Mathf.Cos( this.angle );
+		float sin = Mathf.Sin( this.angle );
+		float cos = Mathf.Cos( this.angle );
 		// The circle sits at the head, shifted 16 to one side, perpendicular to the shaft.
 		// GetSpecial2 mirrors it to the other side, so the two circles cover the head's width.
-		tmppara.pos.x = this.center_pos.x + ( this.radius * num2 ) - ( 16.0f * num1 );
-		tmppara.pos.y = this.center_pos.y + ( this.radius * num1 ) + ( 16.0f * num2 );
+		tmppara.pos.x = this.center_pos.x + ( this.radius * cos ) - ( 16.0f * sin );
+		tmppara.pos.y = this.center_pos.y + ( this.radius * sin ) + ( 16.0f * cos );
 		tmppara.radius = 48.0f;
 		iret = 1;
 		return( tmppara );
@@ -818,10 +818,10 @@ public class TSK_Hammer
 			iret = 0;
 			return( tmppara );
 		}
-		float num1 = Mathf.Sin( this.angle );
-		float num2 = Mathf.Cos( this.angle );
-		tmppara.pos.x = this.center_pos.x + ( this.radius * num2 ) - ( -( 16.0f ) * num1 );
-		tmppara.pos.y = this.center_pos.y + ( this.radius * num1 ) + ( -( 16.0f ) * num2 );
+		float sin = Mathf.Sin( this.angle );
+		float cos = Mathf.Cos( this.angle );
+		tmppara.pos.x = this.center_pos.x + ( this.radius * cos ) - ( -( 16.0f ) * sin );
+		tmppara.pos.y = this.center_pos.y + ( this.radius * sin ) + ( -( 16.0f ) * cos );
 		tmppara.radius = 48.0f;
 		iret = 1;
 		return( tmppara );
