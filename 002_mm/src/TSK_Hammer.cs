@@ -332,7 +332,7 @@ public class TSK_Hammer
 			{
 				frame = iframe;
 				// Rotation values are given in degrees and stored in radians.
-				rotate = irotate * 0.01745329238f;
+				rotate = irotate * Mathf.Deg2Rad;
 				// Table offsets are written in small units and scaled by 3, as HeadAnmDat does
 				// with trans_y.
 				trans_x = itrans_x * 3.0f;
@@ -802,7 +802,7 @@ public class TSK_Hammer
 		// GetSpecial2 mirrors it to the other side, so the two circles cover the head's width.
 		tmppara.pos.x = this.center_pos.x + ( this.radius * cos ) - ( 16.0f * sin );
 		tmppara.pos.y = this.center_pos.y + ( this.radius * sin ) + ( 16.0f * cos );
-		tmppara.radius = 48.0f;
+		tmppara.radius = HAMMER_ATTACK_RADIUS;
 		iret = 1;
 		return( tmppara );
 	}
@@ -822,7 +822,7 @@ public class TSK_Hammer
 		float cos = Mathf.Cos( this.angle );
 		tmppara.pos.x = this.center_pos.x + ( this.radius * cos ) - ( -( 16.0f ) * sin );
 		tmppara.pos.y = this.center_pos.y + ( this.radius * sin ) + ( -( 16.0f ) * cos );
-		tmppara.radius = 48.0f;
+		tmppara.radius = HAMMER_ATTACK_RADIUS;
 		iret = 1;
 		return( tmppara );
 	}
