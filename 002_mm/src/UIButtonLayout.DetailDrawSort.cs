@@ -6,12 +6,12 @@ public partial class UIButtonLayout : MonoBehaviour
 	{
 		// Z offset for the base plate: pushed back while the item list scrolls, and further back
 		// (2.5) while the detail pages animate, are dragged or have not settled at offset 0.
-		float num = (mItemScrollDir != 0) ? (-0.95f) : 0f;
+		float plateZ = (mItemScrollDir != 0) ? (-0.95f) : 0f;
 		if (mDetailAnimDir != 0 || mDetailDrugf || mDetailXofs != 0f)
 		{
-			num = 2.5f;
+			plateZ = 2.5f;
 		}
-		baseplate2spr.SetOffset(new Vector3(0f, 0f, num));
+		baseplate2spr.SetOffset(new Vector3(0f, 0f, plateZ));
 		if (Me_Work.selItem.id != 9999)
 		{
 			// The text and icon setup below runs only when the selected item changes;
@@ -25,8 +25,8 @@ public partial class UIButtonLayout : MonoBehaviour
 				((Component)detailnumtextspr).gameObject.active = true;
 				// Displayed number is 1-based relative to id 304, e.g. id 304 shows "001", id 345
 				// shows "042".
-				int num2 = Me_Work.selItem.id - 304 + 1;
-				detailnumtextspr.Text = "[#000000]" + num2.ToString("000");
+				int displayNo = Me_Work.selItem.id - 304 + 1;
+				detailnumtextspr.Text = "[#000000]" + displayNo.ToString("000");
 				((SpriteBase)detailnumtextspr).Hide(false);
 				if (Me_Work.selItem.type == 2 || Me_Work.selItem.type == 8)
 				{
@@ -88,13 +88,11 @@ public partial class UIButtonLayout : MonoBehaviour
 				{
 					// Positive bonus uses message 29 and negative uses message 30 with the
 					// magnitude negated, so the uint cast never sees a negative value.
-					string text = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(29), new object[] { MENU_SYSTEM_.GetMessage(4), (uint)Me_Work.selItem.atkAdd });
-					atkaddtext.Text = "[#000000]" + text;
+					atkaddtext.Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(29), new object[] { MENU_SYSTEM_.GetMessage(4), (uint)Me_Work.selItem.atkAdd });
 				}
 				else
 				{
-					string text2 = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(30), new object[] { MENU_SYSTEM_.GetMessage(4), (uint)(-Me_Work.selItem.atkAdd) });
-					atkaddtext.Text = "[#000000]" + text2;
+					atkaddtext.Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(30), new object[] { MENU_SYSTEM_.GetMessage(4), (uint)(-Me_Work.selItem.atkAdd) });
 				}
 				if (Me_Work.selItem.defAdd == 0)
 				{
@@ -102,13 +100,11 @@ public partial class UIButtonLayout : MonoBehaviour
 				}
 				else if (Me_Work.selItem.defAdd > 0)
 				{
-					string text3 = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(29), new object[] { MENU_SYSTEM_.GetMessage(5), (uint)Me_Work.selItem.defAdd });
-					defaddtext.Text = "[#000000]" + text3;
+					defaddtext.Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(29), new object[] { MENU_SYSTEM_.GetMessage(5), (uint)Me_Work.selItem.defAdd });
 				}
 				else
 				{
-					string text4 = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(30), new object[] { MENU_SYSTEM_.GetMessage(5), (uint)(-Me_Work.selItem.defAdd) });
-					defaddtext.Text = "[#000000]" + text4;
+					defaddtext.Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(30), new object[] { MENU_SYSTEM_.GetMessage(5), (uint)(-Me_Work.selItem.defAdd) });
 				}
 				if (Me_Work.selItem.hpAdd == 0)
 				{
@@ -116,18 +112,15 @@ public partial class UIButtonLayout : MonoBehaviour
 				}
 				else if (Me_Work.selItem.hpAdd > 0)
 				{
-					string text5 = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(29), new object[] { MENU_SYSTEM_.GetMessage(6), (uint)Me_Work.selItem.hpAdd });
-					hpaddtext.Text = "[#000000]" + text5;
+					hpaddtext.Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(29), new object[] { MENU_SYSTEM_.GetMessage(6), (uint)Me_Work.selItem.hpAdd });
 				}
 				else
 				{
-					string text6 = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(30), new object[] { MENU_SYSTEM_.GetMessage(6), (uint)(-Me_Work.selItem.hpAdd) });
-					hpaddtext.Text = "[#000000]" + text6;
+					hpaddtext.Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(30), new object[] { MENU_SYSTEM_.GetMessage(6), (uint)(-Me_Work.selItem.hpAdd) });
 				}
 				if (Me_Work.selItem.type == 2 || Me_Work.selItem.type == 8)
 				{
-					string text7 = UITextControl.Sprintf("ÿÒ [#0000FF]ÿÐ", new object[] { MENU_SYSTEM_.GetMessage(10), Me_Work.selItem.brave });
-					bravetext.Text = "[#000000]" + text7;
+					bravetext.Text = "[#000000]" + UITextControl.Sprintf("ÿÒ [#0000FF]ÿÐ", new object[] { MENU_SYSTEM_.GetMessage(10), Me_Work.selItem.brave });
 				}
 				else
 				{
@@ -137,8 +130,7 @@ public partial class UIButtonLayout : MonoBehaviour
 				{
 					// Category line for equipment indexes message 66 + part, so part must stay
 					// within the range of messages that follow 66.
-					string text8 = UITextControl.Sprintf("ÿÒÿÒ", new object[] { MENU_SYSTEM_.GetMessage(65), MENU_SYSTEM_.GetMessage(66 + Me_Work.selItem.part) });
-					categorytext.Text = "[#000000]" + text8;
+					categorytext.Text = "[#000000]" + UITextControl.Sprintf("ÿÒÿÒ", new object[] { MENU_SYSTEM_.GetMessage(65), MENU_SYSTEM_.GetMessage(66 + Me_Work.selItem.part) });
 				}
 				else if (Me_Work.selItem.type == 3 || Me_Work.selItem.type == 5)
 				{
@@ -191,14 +183,14 @@ public partial class UIButtonLayout : MonoBehaviour
 					help1text.Text = "[#000000]" + MENU_EXTRAITEMHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
 					if (Me_Work.selItem.abilityFlg == 1)
 					{
-						string message2 = MENU_ABILITYHELP_.GetMessage(0 + Me_Work.selItem.ablID);
-						if (message2.ToCharArray()[0] == '[')
+						string message = MENU_ABILITYHELP_.GetMessage(0 + Me_Work.selItem.ablID);
+						if (message.ToCharArray()[0] == '[')
 						{
-							help2text.Text = message2;
+							help2text.Text = message;
 						}
 						else
 						{
-							help2text.Text = "[#000000]" + message2;
+							help2text.Text = "[#000000]" + message;
 						}
 					}
 					else
@@ -209,12 +201,12 @@ public partial class UIButtonLayout : MonoBehaviour
 				else if (Me_Work.selItem.type == 3)
 				{
 					help1text.Text = "[#000000]" + MENU_FOODHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					string arg = string.Empty;
+					string stomachText = string.Empty;
 					// Message 214 is used only when stomach is exactly 1, otherwise message 213.
-					arg = ((Me_Work.selItem.stomach != 1) ? UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(213), new object[] { (uint)Me_Work.selItem.stomach }) : UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(214), new object[] { (uint)Me_Work.selItem.stomach }));
+					stomachText = ((Me_Work.selItem.stomach != 1) ? UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(213), new object[] { (uint)Me_Work.selItem.stomach }) : UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(214), new object[] { (uint)Me_Work.selItem.stomach }));
 					// Message chosen by 206 + paramID, filled with syncBase and paramAdd.
-					string text9 = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(206 + Me_Work.selItem.paramID), new object[] { (uint)Me_Work.selItem.syncBase, (uint)Me_Work.selItem.paramAdd });
-					help2text.Text = "[#000000]" + arg + "\n" + text9;
+					string effectText = UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(206 + Me_Work.selItem.paramID), new object[] { (uint)Me_Work.selItem.syncBase, (uint)Me_Work.selItem.paramAdd });
+					help2text.Text = "[#000000]" + stomachText + "\n" + effectText;
 				}
 				else if (Me_Work.selItem.type == 5)
 				{
@@ -223,44 +215,44 @@ public partial class UIButtonLayout : MonoBehaviour
 				}
 				else if (Me_Work.selItem.type == 7)
 				{
-					string message3 = MENU_EXTRATREASUREHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (message3.ToCharArray()[0] == '[')
+					string message = MENU_EXTRATREASUREHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
+					if (message.ToCharArray()[0] == '[')
 					{
-						help1text.Text = message3;
+						help1text.Text = message;
 					}
 					else
 					{
-						help1text.Text = "[#000000]" + message3;
+						help1text.Text = "[#000000]" + message;
 					}
-					message3 = MENU_EXTRATREASURETIPS_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (message3.ToCharArray()[0] == '[')
+					message = MENU_EXTRATREASURETIPS_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
+					if (message.ToCharArray()[0] == '[')
 					{
-						help2text.Text = message3;
+						help2text.Text = message;
 					}
 					else
 					{
-						help2text.Text = "[#000000]" + message3;
+						help2text.Text = "[#000000]" + message;
 					}
 				}
 				else
 				{
-					string message4 = MENU_TREASUREHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (message4.ToCharArray()[0] == '[')
+					string message = MENU_TREASUREHELP_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
+					if (message.ToCharArray()[0] == '[')
 					{
-						help1text.Text = message4;
+						help1text.Text = message;
 					}
 					else
 					{
-						help1text.Text = "[#000000]" + message4;
+						help1text.Text = "[#000000]" + message;
 					}
-					message4 = MENU_TREASURETIPS_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
-					if (message4.ToCharArray()[0] == '[')
+					message = MENU_TREASURETIPS_.GetMessage(0 + Item.ItemParam.GetTypeItemIndex(Me_Work.selItem.id));
+					if (message.ToCharArray()[0] == '[')
 					{
-						help2text.Text = message4;
+						help2text.Text = message;
 					}
 					else
 					{
-						help2text.Text = "[#000000]" + message4;
+						help2text.Text = "[#000000]" + message;
 					}
 				}
 				// -1 forces the repositioning block below to run for at least this frame, and is
@@ -270,7 +262,7 @@ public partial class UIButtonLayout : MonoBehaviour
 			// Page-plate animation per item type and page: row is selItem.type - 2 (types 2..8 map
 			// to rows 0..6), column is the page 0..2. Any type below 2 or above 8 indexes out of
 			// range here.
-			int[,] array = new int[7, 3]
+			int[,] plateAnimTbl = new int[7, 3]
 			{
 				{ 0, 4, 1 },
 				{ 0, 4, 3 },
@@ -289,34 +281,34 @@ public partial class UIButtonLayout : MonoBehaviour
 					// within 0..2.
 					if (mDetailXofs >= 0f)
 					{
-						int num3 = mDetailActivePage - 1;
-						if (num3 < 0)
+						int neighborPage = mDetailActivePage - 1;
+						if (neighborPage < 0)
 						{
-							num3 = 2;
+							neighborPage = 2;
 						}
 						((Component)detailplatespr[0]).gameObject.active = true;
 						((Component)detailplatespr[1]).gameObject.active = true;
-						detailplatespr[0].PlayAnim(array[Me_Work.selItem.type - 2, mDetailActivePage]);
-						detailplatespr[1].PlayAnim(array[Me_Work.selItem.type - 2, num3]);
-						((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + num));
-						((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + num));
+						detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
+						detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
+						((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+						((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + plateZ));
 						((SpriteBase)detailplatespr[0]).Hide(false);
 						((SpriteBase)detailplatespr[1]).Hide(false);
 						mDetailDrugMoving = 1;
 					}
 					else
 					{
-						int num4 = mDetailActivePage + 1;
-						if (num4 > 2)
+						int neighborPage = mDetailActivePage + 1;
+						if (neighborPage > 2)
 						{
-							num4 = 0;
+							neighborPage = 0;
 						}
 						((Component)detailplatespr[0]).gameObject.active = true;
 						((Component)detailplatespr[1]).gameObject.active = true;
-						detailplatespr[0].PlayAnim(array[Me_Work.selItem.type - 2, mDetailActivePage]);
-						detailplatespr[1].PlayAnim(array[Me_Work.selItem.type - 2, num4]);
-						((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + num));
-						((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + num));
+						detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
+						detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
+						((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+						((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
 						((SpriteBase)detailplatespr[0]).Hide(false);
 						((SpriteBase)detailplatespr[1]).Hide(false);
 						mDetailDrugMoving = 1;
@@ -324,17 +316,17 @@ public partial class UIButtonLayout : MonoBehaviour
 				}
 				else if (mDetailXofs > 0f)
 				{
-					int num5 = mDetailActivePage - 1;
-					if (num5 < 0)
+					int neighborPage = mDetailActivePage - 1;
+					if (neighborPage < 0)
 					{
-						num5 = 2;
+						neighborPage = 2;
 					}
 					((Component)detailplatespr[0]).gameObject.active = true;
 					((Component)detailplatespr[1]).gameObject.active = true;
-					detailplatespr[0].PlayAnim(array[Me_Work.selItem.type - 2, mDetailActivePage]);
-					detailplatespr[1].PlayAnim(array[Me_Work.selItem.type - 2, num5]);
-					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + num));
-					((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + num));
+					detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
+					detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
+					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+					((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + plateZ));
 					((SpriteBase)detailplatespr[0]).Hide(false);
 					((SpriteBase)detailplatespr[1]).Hide(false);
 					mDetailXofs -= 2560f * Time.deltaTime;
@@ -354,17 +346,17 @@ public partial class UIButtonLayout : MonoBehaviour
 				}
 				else if (mDetailXofs < 0f)
 				{
-					int num6 = mDetailActivePage + 1;
-					if (num6 > 2)
+					int neighborPage = mDetailActivePage + 1;
+					if (neighborPage > 2)
 					{
-						num6 = 0;
+						neighborPage = 0;
 					}
 					((Component)detailplatespr[0]).gameObject.active = true;
 					((Component)detailplatespr[1]).gameObject.active = true;
-					detailplatespr[0].PlayAnim(array[Me_Work.selItem.type - 2, mDetailActivePage]);
-					detailplatespr[1].PlayAnim(array[Me_Work.selItem.type - 2, num6]);
-					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + num));
-					((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + num));
+					detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
+					detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
+					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+					((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
 					((SpriteBase)detailplatespr[0]).Hide(false);
 					((SpriteBase)detailplatespr[1]).Hide(false);
 					mDetailXofs += 2560f * Time.deltaTime;
@@ -384,42 +376,42 @@ public partial class UIButtonLayout : MonoBehaviour
 				{
 					((Component)detailplatespr[0]).gameObject.active = true;
 					((Component)detailplatespr[1]).gameObject.active = false;
-					detailplatespr[0].PlayAnim(array[Me_Work.selItem.type - 2, mDetailActivePage]);
-					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(-6f, 362f, 17f + num));
+					detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
+					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(-6f, 362f, 17f + plateZ));
 					((SpriteBase)detailplatespr[0]).Hide(false);
 					((SpriteBase)detailplatespr[1]).Hide(true);
 				}
 			}
 			else if (mDetailAnimDir == 1)
 			{
-				int num7 = mDetailActivePage + 1;
-				if (num7 > 2)
+				int neighborPage = mDetailActivePage + 1;
+				if (neighborPage > 2)
 				{
-					num7 = 0;
+					neighborPage = 0;
 				}
 				((Component)detailplatespr[0]).gameObject.active = true;
 				((Component)detailplatespr[1]).gameObject.active = true;
-				detailplatespr[0].PlayAnim(array[Me_Work.selItem.type - 2, mDetailActivePage]);
-				detailplatespr[1].PlayAnim(array[Me_Work.selItem.type - 2, num7]);
-				((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + num));
-				((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + num));
+				detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
+				detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
+				((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+				((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
 				((SpriteBase)detailplatespr[0]).Hide(false);
 				((SpriteBase)detailplatespr[1]).Hide(false);
 				mDetailDrugMoving = 1;
 			}
 			else if (mDetailAnimDir == -1)
 			{
-				int num8 = mDetailActivePage - 1;
-				if (num8 < 0)
+				int neighborPage = mDetailActivePage - 1;
+				if (neighborPage < 0)
 				{
-					num8 = 2;
+					neighborPage = 2;
 				}
 				((Component)detailplatespr[0]).gameObject.active = true;
 				((Component)detailplatespr[1]).gameObject.active = true;
-				detailplatespr[0].PlayAnim(array[Me_Work.selItem.type - 2, mDetailActivePage]);
-				detailplatespr[1].PlayAnim(array[Me_Work.selItem.type - 2, num8]);
-				((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + num));
-				((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(-530f + mDetailXofs - 6f, 362f, 17f + num));
+				detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
+				detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
+				((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+				((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(-530f + mDetailXofs - 6f, 362f, 17f + plateZ));
 				((SpriteBase)detailplatespr[0]).Hide(false);
 				((SpriteBase)detailplatespr[1]).Hide(false);
 				mDetailDrugMoving = 1;
@@ -429,25 +421,25 @@ public partial class UIButtonLayout : MonoBehaviour
 				// Horizontal offset of each text group per active page: row 0 is the stats group,
 				// row 1 help1, row 2 help2. The group whose entry is 0 sits on screen; for example
 				// with page 1, help1 is at 20 + 0 and the stats group at 316 - 530.
-				int[,] array2 = new int[3, 3]
+				int[,] textGroupXOfs = new int[3, 3]
 				{
 					{ 0, -530, 530 },
 					{ 530, 0, -530 },
 					{ -530, 530, 0 }
 				};
-				((Component)brandnametext).transform.position = calcoffset(new Vector3((float)(316 + array2[0, mDetailActivePage]) + mDetailXofs, (float)(368 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)atkaddtext).transform.position = calcoffset(new Vector3((float)(316 + array2[0, mDetailActivePage]) + mDetailXofs, (float)(432 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)defaddtext).transform.position = calcoffset(new Vector3((float)(316 + array2[0, mDetailActivePage]) + mDetailXofs, (float)(464 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)hpaddtext).transform.position = calcoffset(new Vector3((float)(316 + array2[0, mDetailActivePage]) + mDetailXofs, (float)(400 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)bravetext).transform.position = calcoffset(new Vector3((float)(316 + array2[0, mDetailActivePage]) + mDetailXofs, (float)(496 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)categorytext).transform.position = calcoffset(new Vector3((float)(316 + array2[0, mDetailActivePage]) + mDetailXofs, (float)(528 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)abilitytext).transform.position = calcoffset(new Vector3((float)(316 + array2[0, mDetailActivePage]) + mDetailXofs, (float)(560 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)help1text).transform.position = calcoffset(new Vector3((float)(20 + array2[1, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + num - 0.0001f));
-				((Component)help2text).transform.position = calcoffset(new Vector3((float)(20 + array2[2, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + num - 0.0001f));
+				((Component)brandnametext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(368 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)atkaddtext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(432 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)defaddtext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(464 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)hpaddtext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(400 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)bravetext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(496 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)categorytext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(528 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)abilitytext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(560 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)help1text).transform.position = calcoffset(new Vector3((float)(20 + textGroupXOfs[1, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + plateZ - 0.0001f));
+				((Component)help2text).transform.position = calcoffset(new Vector3((float)(20 + textGroupXOfs[2, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + plateZ - 0.0001f));
 				// A group parked at +530 with no drag offset is fully off the panel, so it is
 				// hidden and deactivated rather than drawn; at -530 it stays active, and while
 				// mDetailXofs is nonzero both neighbours stay visible so they can slide in.
-				if (array2[0, mDetailActivePage] == 530 && mDetailXofs == 0f)
+				if (textGroupXOfs[0, mDetailActivePage] == 530 && mDetailXofs == 0f)
 				{
 					((SpriteBase)brandnametext).Hide(true);
 					((SpriteBase)atkaddtext).Hide(true);
@@ -481,7 +473,7 @@ public partial class UIButtonLayout : MonoBehaviour
 					((SpriteBase)categorytext).Hide(false);
 					((SpriteBase)abilitytext).Hide(false);
 				}
-				if (array2[1, mDetailActivePage] == 530 && mDetailXofs == 0f)
+				if (textGroupXOfs[1, mDetailActivePage] == 530 && mDetailXofs == 0f)
 				{
 					((SpriteBase)help1text).Hide(true);
 					((Component)help1text).gameObject.active = false;
@@ -491,7 +483,7 @@ public partial class UIButtonLayout : MonoBehaviour
 					((Component)help1text).gameObject.active = true;
 					((SpriteBase)help1text).Hide(false);
 				}
-				if (array2[2, mDetailActivePage] == 530 && mDetailXofs == 0f)
+				if (textGroupXOfs[2, mDetailActivePage] == 530 && mDetailXofs == 0f)
 				{
 					((SpriteBase)help2text).Hide(true);
 					((Component)help2text).gameObject.active = false;
@@ -506,16 +498,16 @@ public partial class UIButtonLayout : MonoBehaviour
 				// wrapped within 0..2; the indicator frames start at 14.
 				if (mDetailAnimDir != 0)
 				{
-					int num9 = mDetailActivePage + mDetailAnimDir;
-					if (num9 > 2)
+					int targetPage = mDetailActivePage + mDetailAnimDir;
+					if (targetPage > 2)
 					{
-						num9 = 0;
+						targetPage = 0;
 					}
-					else if (num9 < 0)
+					else if (targetPage < 0)
 					{
-						num9 = 2;
+						targetPage = 2;
 					}
-					detailbuttonsspr[0].PlayAnim(num9 + 14);
+					detailbuttonsspr[0].PlayAnim(targetPage + 14);
 				}
 				else
 				{
@@ -600,18 +592,18 @@ public partial class UIButtonLayout : MonoBehaviour
 	{
 		// While the item list scrolls, the highlight follows the requested sort rather than the
 		// current one, so it moves ahead of the list.
-		int num = (mItemScrollDir != 0) ? mSortSelReq : ((int)mSortKind);
+		int sortIndex = (mItemScrollDir != 0) ? mSortSelReq : ((int)mSortKind);
 		((Component)sortbtnonspr).gameObject.active = true;
-		sortbtnonspr.transform.position = calcoffset(new Vector3(sortbtnx[num], 590f, 15f));
+		sortbtnonspr.transform.position = calcoffset(new Vector3(sortbtnx[sortIndex], 590f, 15f));
 		// Button 8 uses a different animation (78, and 77 for the floating copy) when isJP is
 		// false.
-		if (num == 8 && !isJP)
+		if (sortIndex == 8 && !isJP)
 		{
 			sortbtnonspr.PlayAnim(78);
 		}
 		else
 		{
-			sortbtnonspr.PlayAnim(sortbtnanm[num]);
+			sortbtnonspr.PlayAnim(sortbtnanm[sortIndex]);
 		}
 		((SpriteBase)sortbtnonspr).Hide(false);
 		// The enlarged floating button is drawn only while a button index 0..8 is being held.
