@@ -4,13 +4,13 @@ public partial class UIBadgeLayout : MonoBehaviour
 {
 	private void itemlistfunc()
 	{
-		// Visible height of the list, three rows of 120. The furthest the top may rest at is num2
-		// - num.
-		float num = 360f;
+		// Visible height of the list, three rows of 120. The furthest the top may rest at is
+		// listHeight - viewHeight.
+		float viewHeight = 360f;
 		// Total scroll height of the badge list: the item count in rows of four, times the row
 		// pitch. The division is integer, so a partial last row is dropped. For example, 256 items
 		// / 4 = 64 rows, and 64 * 120 = 7680.
-		float num2 = (float)(Mb_Work.MB_GetLstMax() / 4 * ybaundary);
+		float listHeight = (float)(Mb_Work.MB_GetLstMax() / 4 * ybaundary);
 		// Flick and drag scrolling apply only while no badge is being carried. A carried badge is
 		// handled further down.
 		if (!this.mItemOnDrugging)
@@ -31,7 +31,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 						}
 						// Past either end, the overshoot flag is set. This keeps further flicks
 						// from being taken until the list springs back.
-						if (mItemListTop < 0f || mItemListTop > num2 - num)
+						if (mItemListTop < 0f || mItemListTop > listHeight - viewHeight)
 						{
 							this.mItemslideover = true;
 						}
@@ -45,18 +45,18 @@ public partial class UIBadgeLayout : MonoBehaviour
 					mItemListTop += this.mUITouch.GetFlickMagY() * 60f * Time.deltaTime;
 					// A hard stop half a screen beyond the bottom limit. The flick is cancelled
 					// and the direction reversed so the list heads back.
-					if (mItemListTop > num2 - num / 2f)
+					if (mItemListTop > listHeight - viewHeight / 2f)
 					{
-						mItemListTop = num2 - num / 2f;
+						mItemListTop = listHeight - viewHeight / 2f;
 						this.mItemslideover = true;
 						this.mScrollDir = -1;
 						this.mUITouch.ResetFlick();
 					}
-					else if (mItemListTop > num2 - num - 120f)
+					else if (mItemListTop > listHeight - viewHeight - 120f)
 					{
 						// Rubber band: only half of the overshoot past the bottom limit is kept,
 						// so the list resists being flicked past its end.
-						mItemListTop = num2 - num + (mItemListTop - (num2 - num)) / 2f;
+						mItemListTop = listHeight - viewHeight + (mItemListTop - (listHeight - viewHeight)) / 2f;
 						this.mUITouch.ResetFlick();
 						this.mScrollDir = 1;
 					}
@@ -89,7 +89,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 						{
 							mItemListTop = -240f;
 						}
-						if (mItemListTop < 0f || mItemListTop > num2 - num)
+						if (mItemListTop < 0f || mItemListTop > listHeight - viewHeight)
 						{
 							this.mItemslideover = true;
 						}
@@ -99,9 +99,9 @@ public partial class UIBadgeLayout : MonoBehaviour
 					this.mItemListYofs = 0f;
 					this.mItemListDrugOfs = 0f;
 					mItemListTop -= this.mUITouch.GetFlickMagY() * 60f * Time.deltaTime;
-					if (mItemListTop < -num / 2f)
+					if (mItemListTop < -viewHeight / 2f)
 					{
-						mItemListTop = -num / 2f;
+						mItemListTop = -viewHeight / 2f;
 						this.mScrollDir = 1;
 						this.mItemslideover = true;
 						this.mUITouch.ResetFlick();
@@ -146,13 +146,13 @@ public partial class UIBadgeLayout : MonoBehaviour
 						this.mItemListTopBack = mItemListTop;
 						// Clamps the saved start of a drag to one screen above the top and to the
 						// full height, so a drag cannot begin from an extreme overshoot.
-						if (this.mItemListTopBack < -num)
+						if (this.mItemListTopBack < -viewHeight)
 						{
-							this.mItemListTopBack = -num;
+							this.mItemListTopBack = -viewHeight;
 						}
-						if (this.mItemListTopBack > num2)
+						if (this.mItemListTopBack > listHeight)
 						{
-							this.mItemListTopBack = num2;
+							this.mItemListTopBack = listHeight;
 						}
 						this.mItemListYofs = 0f;
 						this.scrollbar_dest = 1f;
@@ -179,14 +179,14 @@ public partial class UIBadgeLayout : MonoBehaviour
 						}
 						this.mScrollDir = 0;
 					}
-					else if (mItemListTop > num2 - num)
+					else if (mItemListTop > listHeight - viewHeight)
 					{
 						// Same spring-back toward the bottom limit.
 						mItemListTop -= 900f * Time.deltaTime;
 						this.mItemslideover = true;
-						if (mItemListTop <= num2 - num)
+						if (mItemListTop <= listHeight - viewHeight)
 						{
-							mItemListTop = num2 - num;
+							mItemListTop = listHeight - viewHeight;
 							this.mItemslideover = false;
 							this.mUITouch.ResetState();
 						}
@@ -218,13 +218,13 @@ public partial class UIBadgeLayout : MonoBehaviour
 						this.mScrollDir = 0;
 						this.mItemListDrugOfs = this.mUITouch.OPosition.y;
 						this.mItemListTopBack = mItemListTop;
-						if (this.mItemListTopBack < -num)
+						if (this.mItemListTopBack < -viewHeight)
 						{
-							this.mItemListTopBack = -num;
+							this.mItemListTopBack = -viewHeight;
 						}
-						if (this.mItemListTopBack > num2)
+						if (this.mItemListTopBack > listHeight)
 						{
-							this.mItemListTopBack = num2;
+							this.mItemListTopBack = listHeight;
 						}
 						this.mItemListYofs = 0f;
 						this.scrollbar_dest = 1f;
@@ -235,7 +235,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 						this.mItemListYofs = this.mUITouch.OPosition.y - this.mItemListDrugOfs;
 					}
 				}
-				float num3 = mItemListTop % 120f;
+				float prevRemainder = mItemListTop % 120f;
 				switch (this.mScrollDir)
 				{
 				case 1:
@@ -243,7 +243,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					// Stops once this step carries the top past a row boundary. The previous
 					// remainder was above 60 and the new one is below it. For example, 118 + 4 =
 					// 122 gives 122 % 120 = 2, which snaps to 120.
-					if (num3 > 60f && mItemListTop % 120f < 60f)
+					if (prevRemainder > 60f && mItemListTop % 120f < 60f)
 					{
 						mItemListTop = (float)((int)(mItemListTop / 120f) * ybaundary);
 						this.mScrollDir = 0;
@@ -251,7 +251,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					break;
 				case -1:
 					mItemListTop -= 240f * Time.deltaTime;
-					if (num3 < 60f && mItemListTop % 120f > 60f)
+					if (prevRemainder < 60f && mItemListTop % 120f > 60f)
 					{
 						// The step is added back before truncating so the snap lands on the
 						// boundary just crossed, not the row below. For example, 122 - 4 = 118 and
@@ -261,7 +261,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					}
 					break;
 				default:
-					if (num3 <= 60f)
+					if (prevRemainder <= 60f)
 					{
 						mItemListTop -= 240f * Time.deltaTime;
 						if (mItemListTop % 120f > 60f)
@@ -287,7 +287,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 		{
 			if (this.mUITouch.State == UITouchControl.eTouchState.NONE)
 			{
-				bool flag = false;
+				bool dropHandled = false;
 				// Drop onto a deck slot: only low on the screen, and only for slots below expMax,
 				// each 96 wide from setboxofsx.
 				if (this.mUITouch.OPosition.y >= 70f && this.mItemMovingPosition.y < 174f)
@@ -301,7 +301,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 							if (Mb_Work.MB_BadgeClassLimitCheck((ushort)i))
 							{
 								SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_iconset);
-								flag = true;
+								dropHandled = true;
 								// 65535 marks an empty slot. A badge already in the slot goes back
 								// to the master or stock list before it is overwritten.
 								if (Mb_Work.setLst[(int)Mb_Work.deck, i].id != 65535)
@@ -451,12 +451,12 @@ public partial class UIBadgeLayout : MonoBehaviour
 									Mb_Work.stkBdgAve = 1;
 								}
 								this.sellfromorgnum = 256;
-								for (int num5 = 0; num5 < 256; num5++)
+								for (int n = 0; n < 256; n++)
 								{
-									if (Mb_Work.selBdg.isSame(Mb_Work.orgStkLst[num5]))
+									if (Mb_Work.selBdg.isSame(Mb_Work.orgStkLst[n]))
 									{
-										this.sellfromorgnum = num5;
-										num5 = 256;
+										this.sellfromorgnum = n;
+										n = 256;
 									}
 								}
 								this.sellwinitemset();
@@ -471,21 +471,21 @@ public partial class UIBadgeLayout : MonoBehaviour
 							{
 								this.sellFrom = UIBadgeLayout.SELLFROM.MASTER;
 								this.sellfromnum = MSTBDG_MAX;
-								for (int num6 = 0; num6 < MSTBDG_MAX; num6++)
+								for (int n = 0; n < MSTBDG_MAX; n++)
 								{
-									if (Mb_Work.selBdg.id == Mb_Work.mstLst[num6].id)
+									if (Mb_Work.selBdg.id == Mb_Work.mstLst[n].id)
 									{
-										this.sellfromnum = num6;
-										num6 = MSTBDG_MAX;
+										this.sellfromnum = n;
+										n = MSTBDG_MAX;
 									}
 								}
 								this.sellfromorgnum = MSTBDG_MAX;
-								for (int num7 = 0; num7 < MSTBDG_MAX; num7++)
+								for (int n = 0; n < MSTBDG_MAX; n++)
 								{
-									if (Mb_Work.selBdg.id == Mb_Work.orgMstLst[num7].id)
+									if (Mb_Work.selBdg.id == Mb_Work.orgMstLst[n].id)
 									{
-										this.sellfromorgnum = num7;
-										num7 = MSTBDG_MAX;
+										this.sellfromorgnum = n;
+										n = MSTBDG_MAX;
 									}
 								}
 								this.sellwinitemset();
@@ -502,22 +502,22 @@ public partial class UIBadgeLayout : MonoBehaviour
 							SoundManager.PlaySE(SoundManager.eSELabel.Menu_Msystem_execute);
 							if (Mb_Work.mode == 0)
 							{
-								for (int num8 = 0; num8 < 256; num8++)
+								for (int n = 0; n < 256; n++)
 								{
 									// Immediate sale: the badge is removed from the original list
 									// first, then sold from the working list, which also updates
 									// the money text.
-									if (Mb_Work.selBdg.isSame(Mb_Work.orgStkLst[num8]))
+									if (Mb_Work.selBdg.isSame(Mb_Work.orgStkLst[n]))
 									{
-										Mb_Work.S_DeleteBadge(ref Mb_Work.orgStkLst[num8]);
+										Mb_Work.S_DeleteBadge(ref Mb_Work.orgStkLst[n]);
 										break;
 									}
 								}
-								for (int num9 = 0; num9 < 256; num9++)
+								for (int n = 0; n < 256; n++)
 								{
-									if (Mb_Work.selBdg.isSame(Mb_Work.stkLst[num9]))
+									if (Mb_Work.selBdg.isSame(Mb_Work.stkLst[n]))
 									{
-										Mb_Work.S_SellBadge(ref Mb_Work.stkLst[num9]);
+										Mb_Work.S_SellBadge(ref Mb_Work.stkLst[n]);
 										this.moneytextupdate();
 										break;
 									}
@@ -525,19 +525,19 @@ public partial class UIBadgeLayout : MonoBehaviour
 							}
 							else
 							{
-								for (int num10 = 0; num10 < MSTBDG_MAX; num10++)
+								for (int n = 0; n < MSTBDG_MAX; n++)
 								{
-									if (Mb_Work.selBdg.id == Mb_Work.orgMstLst[num10].id)
+									if (Mb_Work.selBdg.id == Mb_Work.orgMstLst[n].id)
 									{
-										Mb_Work.S_DeleteBadge(ref Mb_Work.orgMstLst[num10]);
+										Mb_Work.S_DeleteBadge(ref Mb_Work.orgMstLst[n]);
 										break;
 									}
 								}
-								for (int num11 = 0; num11 < MSTBDG_MAX; num11++)
+								for (int n = 0; n < MSTBDG_MAX; n++)
 								{
-									if (Mb_Work.selBdg.id == Mb_Work.mstLst[num11].id)
+									if (Mb_Work.selBdg.id == Mb_Work.mstLst[n].id)
 									{
-										Mb_Work.S_SellBadge(ref Mb_Work.mstLst[num11]);
+										Mb_Work.S_SellBadge(ref Mb_Work.mstLst[n]);
 										this.moneytextupdate();
 										break;
 									}
@@ -551,9 +551,9 @@ public partial class UIBadgeLayout : MonoBehaviour
 						this.errwintextset();
 					}
 					// Marks the drop as handled so the plain drop sound below is not played.
-					flag = true;
+					dropHandled = true;
 				}
-				if (!flag)
+				if (!dropHandled)
 				{
 					SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_icondrop);
 				}
@@ -585,11 +585,11 @@ public partial class UIBadgeLayout : MonoBehaviour
 				{
 					mItemListTop /= 2f;
 				}
-				else if (mItemListTop > num2 - num)
+				else if (mItemListTop > listHeight - viewHeight)
 				{
-					mItemListTop = num2 - num + (mItemListTop - (num2 - num)) / 2f;
+					mItemListTop = listHeight - viewHeight + (mItemListTop - (listHeight - viewHeight)) / 2f;
 				}
-				if (mItemListTop < 0f || mItemListTop > num2 - num)
+				if (mItemListTop < 0f || mItemListTop > listHeight - viewHeight)
 				{
 					this.mItemslideover = true;
 					this.mUITouch.ResetFlick();
@@ -608,27 +608,27 @@ public partial class UIBadgeLayout : MonoBehaviour
 				{
 					mItemListTop /= 2f;
 				}
-				else if (mItemListTop > num2 - num)
+				else if (mItemListTop > listHeight - viewHeight)
 				{
-					mItemListTop = num2 - num + (mItemListTop - (num2 - num)) / 2f;
+					mItemListTop = listHeight - viewHeight + (mItemListTop - (listHeight - viewHeight)) / 2f;
 				}
 			}
 		}
 		else if (this.mScrollDir == 0)
 		{
-			float num12 = 520f;
+			float cellLeft = 520f;
 			// First index shown: whole rows scrolled past, times four per row. The loops below
 			// cover 12 cells, three rows of four.
-			int num13 = (int)(mItemListTop / 120f) * 4;
-			for (int num14 = 0; num14 < 12; num14 += 4)
+			int firstIndex = (int)(mItemListTop / 120f) * 4;
+			for (int rowOfs = 0; rowOfs < 12; rowOfs += 4)
 			{
-				for (int num15 = 0; num15 < 4; num15++)
+				for (int col = 0; col < 4; col++)
 				{
-					if (this.mItemDrugNo == num13 + num14 + num15)
+					if (this.mItemDrugNo == firstIndex + rowOfs + col)
 					{
-						// Cell rectangle. The row offset is num14 / 4 + 1, so the first visible
+						// Cell rectangle. The row offset is rowOfs / 4 + 1, so the first visible
 						// row sits one pitch below yitemtop.
-						if (this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))))
+						if (this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(cellLeft + (float)xbaundary * (float)col, (float)(yitemtop + ybaundary * (rowOfs / 4 + 1)), 96f, 118f))))
 						{
 							// A badge must be held this long before it lifts: 8 frames at 60 fps,
 							// or 6 when the low frame-rate target is set.
@@ -642,7 +642,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 									{
 										this.mItemOnDrugging = true;
 										this.mItemStaycount = 0f;
-										this.mItemMovingPosition = new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f);
+										this.mItemMovingPosition = new Rect(cellLeft + (float)xbaundary * (float)col, (float)(yitemtop + ybaundary * (rowOfs / 4 + 1)), 96f, 118f);
 										this.mItemActiveOffset.x = this.mUITouch.OPosition.x - this.mItemMovingPosition.x;
 										this.mItemActiveOffset.y = this.mUITouch.OPosition.y - this.mItemMovingPosition.y;
 										SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_iconfit);
@@ -652,7 +652,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 								{
 									this.mItemOnDrugging = true;
 									this.mItemStaycount = 0f;
-									this.mItemMovingPosition = new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f);
+									this.mItemMovingPosition = new Rect(cellLeft + (float)xbaundary * (float)col, (float)(yitemtop + ybaundary * (rowOfs / 4 + 1)), 96f, 118f);
 									this.mItemActiveOffset.x = this.mUITouch.OPosition.x - this.mItemMovingPosition.x;
 									this.mItemActiveOffset.y = this.mUITouch.OPosition.y - this.mItemMovingPosition.y;
 									SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_iconfit);
@@ -691,45 +691,45 @@ public partial class UIBadgeLayout : MonoBehaviour
 					}
 					else
 					{
-						if (this.mUITouch.isTouchOnRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))))
+						if (this.mUITouch.isTouchOnRect(this.calctouchoffset(new Rect(cellLeft + (float)xbaundary * (float)col, (float)(yitemtop + ybaundary * (rowOfs / 4 + 1)), 96f, 118f))))
 						{
 							if (Mb_Work.mode == 0)
 							{
 								// The index is bounds checked because the visible rows can run
 								// past the list end near the bottom.
-								if (num13 + num14 + num15 < 256 && num13 + num14 + num15 >= 0 && Mb_Work.stkLst[num13 + num14 + num15].num > 0)
+								if (firstIndex + rowOfs + col < 256 && firstIndex + rowOfs + col >= 0 && Mb_Work.stkLst[firstIndex + rowOfs + col].num > 0)
 								{
-									this.mItemDrugNo = num13 + num14 + num15;
+									this.mItemDrugNo = firstIndex + rowOfs + col;
 									this.mItemStaycount = 0f;
 								}
 							}
-							else if (num13 + num14 + num15 < MSTBDG_MAX && num13 + num14 + num15 >= 0 && Mb_Work.mstLst[num13 + num14 + num15].num > 0)
+							else if (firstIndex + rowOfs + col < MSTBDG_MAX && firstIndex + rowOfs + col >= 0 && Mb_Work.mstLst[firstIndex + rowOfs + col].num > 0)
 							{
-								this.mItemDrugNo = num13 + num14 + num15;
+								this.mItemDrugNo = firstIndex + rowOfs + col;
 								this.mItemStaycount = 0f;
 							}
 						}
 						// A tap is a click on the cell that is no longer active, meaning the
 						// finger was released there.
-						if (this.mUITouch.isClickRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))) && !this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(num12 + (float)xbaundary * (float)num15, (float)(yitemtop + ybaundary * (num14 / 4 + 1)), 96f, 118f))))
+						if (this.mUITouch.isClickRect(this.calctouchoffset(new Rect(cellLeft + (float)xbaundary * (float)col, (float)(yitemtop + ybaundary * (rowOfs / 4 + 1)), 96f, 118f))) && !this.mUITouch.isActiveRect(this.calctouchoffset(new Rect(cellLeft + (float)xbaundary * (float)col, (float)(yitemtop + ybaundary * (rowOfs / 4 + 1)), 96f, 118f))))
 						{
 							if (Mb_Work.mode == 0)
 							{
-								if (num13 + num14 + num15 >= 0 && num13 + num14 + num15 < 256 && Mb_Work.stkLst[num13 + num14 + num15].num > 0)
+								if (firstIndex + rowOfs + col >= 0 && firstIndex + rowOfs + col < 256 && Mb_Work.stkLst[firstIndex + rowOfs + col].num > 0)
 								{
-									Mb_Work.selBdg.Copy(Mb_Work.stkLst[num13 + num14 + num15]);
-									mItemSelNo = num13 + num14 + num15;
+									Mb_Work.selBdg.Copy(Mb_Work.stkLst[firstIndex + rowOfs + col]);
+									mItemSelNo = firstIndex + rowOfs + col;
 									SetCursorMode = Mb_Work.mode;
 									this.mDetailDrawID = 65535;
 									isSetUseCursor = false;
 									SoundManager.PlaySE(SoundManager.eSELabel.Menu_Msystem_cursor);
 								}
 							}
-							else if (num13 + num14 + num15 >= 0 && num13 + num14 + num15 < MSTBDG_MAX && Mb_Work.mstLst[num13 + num14 + num15].num > 0)
+							else if (firstIndex + rowOfs + col >= 0 && firstIndex + rowOfs + col < MSTBDG_MAX && Mb_Work.mstLst[firstIndex + rowOfs + col].num > 0)
 							{
-								Mb_Work.selBdg.Copy(Mb_Work.mstLst[num13 + num14 + num15]);
+								Mb_Work.selBdg.Copy(Mb_Work.mstLst[firstIndex + rowOfs + col]);
 								Mb_Work.selBdg.btlNum = 0u;
-								mItemSelNo = num13 + num14 + num15;
+								mItemSelNo = firstIndex + rowOfs + col;
 								SetCursorMode = Mb_Work.mode;
 								this.mDetailDrawID = 65535;
 								isSetUseCursor = false;
@@ -870,8 +870,8 @@ public partial class UIBadgeLayout : MonoBehaviour
 		this.reginumtext.transform.position = this.calcoffset(new Vector3(510f, (float)(322 + this.mTextYoffset), 13.8f));
 		// Ids from 304 up are shifted to follow on from 304 before the name lookup. For example,
 		// 905 becomes 309.
-		int num = (int)((Mb_Work.selBdg.id >= 304u) ? (Mb_Work.selBdg.id - 900u + 304u) : Mb_Work.selBdg.id);
-		this.reginametext.Text = "[#1C1C1C]" + MENU_BDGNAME_.GetMessage(0 + num);
+		int nameIndex = (int)((Mb_Work.selBdg.id >= 304u) ? (Mb_Work.selBdg.id - 900u + 304u) : Mb_Work.selBdg.id);
+		this.reginametext.Text = "[#1C1C1C]" + MENU_BDGNAME_.GetMessage(0 + nameIndex);
 		this.reginametext.transform.position = this.calcoffset(new Vector3(480f, (float)(242 + this.mTextYoffset), 13.8f));
 		this.badgefloat_spr.transform.position = this.calcoffset(new Vector3(434f, 146f, 13.8f));
 		this.badgefloat_spr.PlayAnim((int)Mb_Work.selBdg.grpID);
