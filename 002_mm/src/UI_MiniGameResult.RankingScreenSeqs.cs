@@ -13,7 +13,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		/// </summary>
 		public static void SetMenuScreenRanking(UI_MiniGameResult.OtosuMenuObj.SCRKIND_ ikindid, string[] iplayer_name_tbl, string[] iug_string_tbl)
 		{
-			PackedSprite packedSprite = PackedSprite.LoadFromResource("prefabs/UI/UI_Mbs/MbsRanking");
+			PackedSprite template = PackedSprite.LoadFromResource("prefabs/UI/UI_Mbs/MbsRanking");
 			UI_MiniGameResult.OtosuMenuObj.bg_spr = PackedSprite.Instantiate(PackedSprite.LoadFromResource("prefabs/UI/UI_Mbs/MbsRankingWindow"));
 			UI_MiniGameResult.OtosuMenuObj.bg_spr.CalcCamera = CalcCamera.GetCamera;
 			// The z values order the layers. Icons, digits and text sit at 15.8, button bases at
@@ -30,21 +30,21 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			{
 				// Only the first row gets the winner styling, and only when a winner exists. A
 				// draw, or no winner, shows every row in the plain style.
-				bool flag = i == 0 && UI_MiniGameResult.OtosuMenuObj.winner_is_exist;
-				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2] = PackedSprite.Instantiate(packedSprite);
+				bool isWinnerRow = i == 0 && UI_MiniGameResult.OtosuMenuObj.winner_is_exist;
+				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.rankposx[0], (float)UI_MiniGameResult.OtosuMenuObj.rankposy[i], 15.8f));
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.rankpat[i]);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].Hide(false);
-				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1] = PackedSprite.Instantiate(packedSprite);
+				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.rankposx[1], (float)UI_MiniGameResult.OtosuMenuObj.rankposy[i], 15.8f));
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.rankpat[i]);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].Hide(false);
-				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i] = PackedSprite.Instantiate(packedSprite);
+				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].transform.position = UI_MiniGameResult.calcoffset(new Vector3(310f, (float)UI_MiniGameResult.OtosuMenuObj.plateposy[i], 15.9f));
-				if (flag)
+				if (isWinnerRow)
 				{
 					UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.platepat[0]);
 				}
@@ -53,10 +53,10 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.platepat[1]);
 				}
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].Hide(false);
-				UI_MiniGameResult.OtosuMenuObj.playernum_spr[i] = PackedSprite.Instantiate(packedSprite);
+				UI_MiniGameResult.OtosuMenuObj.playernum_spr[i] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].transform.position = UI_MiniGameResult.calcoffset(new Vector3(424f, (float)UI_MiniGameResult.OtosuMenuObj.playernumposy[i], 15.8f));
-				if (flag)
+				if (isWinnerRow)
 				{
 					// The player number index is the player's slot plus one, so slot 0 reads entry
 					// 1 of the digit table.
@@ -67,19 +67,19 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i] + 1]);
 				}
 				UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].Hide(false);
-				int num = 0;
+				int digitCount = 0;
 				// This counts the decimal digits of the score. For example 1234 gives 4 and 7
 				// gives 1. A score of 0 never enters the loop, so the check below forces one digit
 				// and a lone "0" is still drawn.
-				int num2 = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
-				while (num2 != 0)
+				int scoreLeft = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
+				while (scoreLeft != 0)
 				{
-					num2 /= 10;
-					num++;
+					scoreLeft /= 10;
+					digitCount++;
 				}
-				if (num == 0)
+				if (digitCount == 0)
 				{
-					num = 1;
+					digitCount = 1;
 				}
 				// Only rows 0 to 3 get score digits, so the screen holds at most four players.
 				// playername_text is also indexed per row, and FreeMenuScreen hides exactly four
@@ -89,12 +89,12 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				case 0:
 				{
 					// The array has one slot per digit plus one. Slot 0 is the score label, and
-					// slots 1..num hold the digits with the lowest digit first.
-					UI_MiniGameResult.OtosuMenuObj.player1bp_spr = new PackedSprite[num + 1];
-					int num3 = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
-					for (int j = 0; j < num + 1; j++)
+					// slots 1..digitCount hold the digits with the lowest digit first.
+					UI_MiniGameResult.OtosuMenuObj.player1bp_spr = new PackedSprite[digitCount + 1];
+					int digitsLeft = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
+					for (int j = 0; j < digitCount + 1; j++)
 					{
-						UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j] = PackedSprite.Instantiate(packedSprite);
+						UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j] = PackedSprite.Instantiate(template);
 						UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].CalcCamera = CalcCamera.GetCamera;
 						if (j == 0)
 						{
@@ -104,30 +104,30 @@ public partial class UI_MiniGameResult : MonoBehaviour
 								// The label animation depends on language: 32 or 34, or 33 and 35
 								// for the winner row. Only row 0 can show the winner variant. The
 								// other rows always use 32 or 34 and the plain digit table.
-								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((!flag) ? 32 : 33);
+								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((!isWinnerRow) ? 32 : 33);
 							}
 							else
 							{
-								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((!flag) ? 34 : 35);
+								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((!isWinnerRow) ? 34 : 35);
 							}
 						}
 						else
 						{
 							// Digit j sits at numposx + numspan*(j-1), and it shows the lowest
-							// remaining digit because num3 is divided by 10 after each pass. For
+							// remaining digit because digitsLeft is divided by 10 after each pass. For
 							// 305 the order is j=1 → 5 at numposx, j=2 → 0 one span along, j=3 → 3
 							// two spans along. Changing the loop order or the divide also changes
 							// where each digit lands.
 							UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
-							if (flag)
+							if (isWinnerRow)
 							{
-								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatY[num3 % 10]);
+								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatY[digitsLeft % 10]);
 							}
 							else
 							{
-								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[num3 % 10]);
+								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
 							}
-							num3 /= 10;
+							digitsLeft /= 10;
 						}
 						UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].Hide(false);
 					}
@@ -135,11 +135,11 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				}
 				case 1:
 				{
-					UI_MiniGameResult.OtosuMenuObj.player2bp_spr = new PackedSprite[num + 1];
-					int num3 = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
-					for (int j = 0; j < num + 1; j++)
+					UI_MiniGameResult.OtosuMenuObj.player2bp_spr = new PackedSprite[digitCount + 1];
+					int digitsLeft = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
+					for (int j = 0; j < digitCount + 1; j++)
 					{
-						UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j] = PackedSprite.Instantiate(packedSprite);
+						UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j] = PackedSprite.Instantiate(template);
 						UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].CalcCamera = CalcCamera.GetCamera;
 						if (j == 0)
 						{
@@ -156,8 +156,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						else
 						{
 							UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
-							UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[num3 % 10]);
-							num3 /= 10;
+							UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
+							digitsLeft /= 10;
 						}
 						UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].Hide(false);
 					}
@@ -165,11 +165,11 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				}
 				case 2:
 				{
-					UI_MiniGameResult.OtosuMenuObj.player3bp_spr = new PackedSprite[num + 1];
-					int num3 = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
-					for (int j = 0; j < num + 1; j++)
+					UI_MiniGameResult.OtosuMenuObj.player3bp_spr = new PackedSprite[digitCount + 1];
+					int digitsLeft = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
+					for (int j = 0; j < digitCount + 1; j++)
 					{
-						UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j] = PackedSprite.Instantiate(packedSprite);
+						UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j] = PackedSprite.Instantiate(template);
 						UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].CalcCamera = CalcCamera.GetCamera;
 						if (j == 0)
 						{
@@ -186,8 +186,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						else
 						{
 							UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
-							UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[num3 % 10]);
-							num3 /= 10;
+							UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
+							digitsLeft /= 10;
 						}
 						UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].Hide(false);
 					}
@@ -195,11 +195,11 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				}
 				case 3:
 				{
-					UI_MiniGameResult.OtosuMenuObj.player4bp_spr = new PackedSprite[num + 1];
-					int num3 = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
-					for (int j = 0; j < num + 1; j++)
+					UI_MiniGameResult.OtosuMenuObj.player4bp_spr = new PackedSprite[digitCount + 1];
+					int digitsLeft = (int)MiscParam.GetMiscParam.OtosuGame_BP[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i]];
+					for (int j = 0; j < digitCount + 1; j++)
 					{
-						UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j] = PackedSprite.Instantiate(packedSprite);
+						UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j] = PackedSprite.Instantiate(template);
 						UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].CalcCamera = CalcCamera.GetCamera;
 						if (j == 0)
 						{
@@ -216,15 +216,15 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						else
 						{
 							UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
-							UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[num3 % 10]);
-							num3 /= 10;
+							UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
+							digitsLeft /= 10;
 						}
 						UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].Hide(false);
 					}
 					break;
 				}
 				}
-				int num4 = (int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i];
+				int playerIndex = (int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i];
 				// The name area is 324 by 32 with no line feed and centered text, so long names
 				// stay on one line.
 				TestFontSprite.iOSFontSetAreaUI(UI_MiniGameResult.playername_text[i], 324, 32, UI_MiniGameResult.isiPad);
@@ -239,7 +239,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					// In network play the name comes from the game service by player index, and
 					// iplayer_name_tbl is used only for its length. In single play the passed
 					// table is printed as is.
-					TestFontSprite.iOSFontPrintForUI(UI_MiniGameResult.playername_text[i], CommRaw.GameKitControl.GetPlayerName(num4), new Vector3(318f, (float)UI_MiniGameResult.OtosuMenuObj.nameposy[i], 15.8f), Color.white);
+					TestFontSprite.iOSFontPrintForUI(UI_MiniGameResult.playername_text[i], CommRaw.GameKitControl.GetPlayerName(playerIndex), new Vector3(318f, (float)UI_MiniGameResult.OtosuMenuObj.nameposy[i], 15.8f), Color.white);
 				}
 			}
 			// The buttons depend on the screen kind. PARENT_RETRY uses button table entries 0 and
@@ -252,12 +252,12 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr = new PackedSprite[2];
 				for (int k = 0; k < 2; k++)
 				{
-					UI_MiniGameResult.OtosuMenuObj.button_spr[k] = PackedSprite.Instantiate(packedSprite);
+					UI_MiniGameResult.OtosuMenuObj.button_spr[k] = PackedSprite.Instantiate(template);
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k].CalcCamera = CalcCamera.GetCamera;
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnposx[k], 528f, 15.8f));
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k].PlayAnim((int)((!UI_MiniGameResult.isJP) ? UI_MiniGameResult.OtosuMenuObj.btnpatE[k] : UI_MiniGameResult.OtosuMenuObj.btnpat[k]));
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k].Hide(false);
-					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k] = PackedSprite.Instantiate(packedSprite);
+					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k] = PackedSprite.Instantiate(template);
 					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].CalcCamera = CalcCamera.GetCamera;
 					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnbasex[k], 518f, 15.85f));
 					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.btnbasepat);
@@ -278,13 +278,13 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				break;
 			case UI_MiniGameResult.OtosuMenuObj.SCRKIND_.MONOPLAY:
 				UI_MiniGameResult.OtosuMenuObj.button_spr = new PackedSprite[1];
-				UI_MiniGameResult.OtosuMenuObj.button_spr[0] = PackedSprite.Instantiate(packedSprite);
+				UI_MiniGameResult.OtosuMenuObj.button_spr[0] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnposx[2], 528f, 15.8f));
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0].PlayAnim((int)((!UI_MiniGameResult.isJP) ? UI_MiniGameResult.OtosuMenuObj.btnpatE[2] : UI_MiniGameResult.OtosuMenuObj.btnpat[2]));
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0].Hide(false);
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr = new PackedSprite[1];
-				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0] = PackedSprite.Instantiate(packedSprite);
+				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnbasex[2], 518f, 15.85f));
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.btnbasepat);
@@ -293,7 +293,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			// The shared template is dropped before unloading unused assets so the loaded prefab
 			// can be released. The instantiated copies keep what they still use.
-			packedSprite = null;
+			template = null;
 			Resources.UnloadUnusedAssets();
 		}
 
@@ -322,106 +322,106 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.rankplate_spr != null)
 			{
-				for (int j = 0; j < UI_MiniGameResult.OtosuMenuObj.rankplate_spr.Length; j++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.rankplate_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.rankplate_spr[j] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.rankplate_spr[j].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.player1bp_spr != null)
 			{
-				for (int k = 0; k < UI_MiniGameResult.OtosuMenuObj.player1bp_spr.Length; k++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.player1bp_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.player1bp_spr[k] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.player1bp_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player1bp_spr[k].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player1bp_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.player1bp_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.player2bp_spr != null)
 			{
-				for (int l = 0; l < UI_MiniGameResult.OtosuMenuObj.player2bp_spr.Length; l++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.player2bp_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.player2bp_spr[l] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.player2bp_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player2bp_spr[l].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player2bp_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.player2bp_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.player3bp_spr != null)
 			{
-				for (int m = 0; m < UI_MiniGameResult.OtosuMenuObj.player3bp_spr.Length; m++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.player3bp_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.player3bp_spr[m] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.player3bp_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player3bp_spr[m].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player3bp_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.player3bp_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.player4bp_spr != null)
 			{
-				for (int n = 0; n < UI_MiniGameResult.OtosuMenuObj.player4bp_spr.Length; n++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.player4bp_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.player4bp_spr[n] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.player4bp_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player4bp_spr[n].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.player4bp_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.player4bp_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.button_spr != null)
 			{
-				for (int num = 0; num < UI_MiniGameResult.OtosuMenuObj.button_spr.Length; num++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.button_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.button_spr[num] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.button_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.button_spr[num].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.button_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.button_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.buttonbase_spr != null)
 			{
-				for (int num2 = 0; num2 < UI_MiniGameResult.OtosuMenuObj.buttonbase_spr.Length; num2++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.buttonbase_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[num2] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[num2].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.playernum_spr != null)
 			{
-				for (int num3 = 0; num3 < UI_MiniGameResult.OtosuMenuObj.playernum_spr.Length; num3++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.playernum_spr.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.playernum_spr[num3] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.playernum_spr[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.playernum_spr[num3].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.playernum_spr = null;
 			}
 			if (UI_MiniGameResult.OtosuMenuObj.mestext != null)
 			{
-				for (int num4 = 0; num4 < UI_MiniGameResult.OtosuMenuObj.mestext.Length; num4++)
+				for (int i = 0; i < UI_MiniGameResult.OtosuMenuObj.mestext.Length; i++)
 				{
-					if (UI_MiniGameResult.OtosuMenuObj.mestext[num4] != null)
+					if (UI_MiniGameResult.OtosuMenuObj.mestext[i] != null)
 					{
-						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.mestext[num4].gameObject);
+						UnityEngine.Object.Destroy(UI_MiniGameResult.OtosuMenuObj.mestext[i].gameObject);
 					}
 				}
 				UI_MiniGameResult.OtosuMenuObj.mestext = null;
 			}
-			for (int num5 = 0; num5 < 4; num5++)
+			for (int i = 0; i < 4; i++)
 			{
-				TestFontSprite.iOSFontHide(UI_MiniGameResult.playername_text[num5], true);
+				TestFontSprite.iOSFontHide(UI_MiniGameResult.playername_text[i], true);
 			}
 		}
 
@@ -595,8 +595,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		public static void Seq_OtosuMenu_Main()
 		{
 			UI_MiniGameResult.OtosuMenuObj.prcmaster.Main();
-			bool flag = UI_MiniGameResult.OtosuMenuObj.prcmgr.Main();
-			if (!flag)
+			if (!UI_MiniGameResult.OtosuMenuObj.prcmgr.Main())
 			{
 				return;
 			}
@@ -651,9 +650,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				UI_MiniGameResult.TextTerminate();
 				// Needs a ProgressBar object in the scene. If its internal data cannot be used,
 				// the app quits instead of returning to the title.
-				GameObject gameObject = GameObject.Find("ProgressBar");
-				UIExtractProgressBar component = gameObject.GetComponent<UIExtractProgressBar>();
-				if (component.IsInternalUsable)
+				UIExtractProgressBar progressBar = GameObject.Find("ProgressBar").GetComponent<UIExtractProgressBar>();
+				if (progressBar.IsInternalUsable)
 				{
 					Utility.ChangeLoadLevel("UI_Title");
 				}
@@ -687,20 +685,20 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		/// </summary>
 		public void Seq_OtosuMenuMulti1()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenuMulti1_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 
@@ -709,96 +707,96 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		/// </summary>
 		public void Seq_OtosuMenu2()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenuMulti2_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 
 		public void Seq_OtosuMenu2_1p()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenuMulti2_1p_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 
 		public void Seq_OtosuMenuErr()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenuErr_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 
 		public void Seq_SelSimple()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_SelSimple_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 
 		public void Seq_OtosuMenuSelRole()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_SelRole_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 
@@ -807,20 +805,20 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		/// </summary>
 		public void Seq_DelMenu()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_DelData_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 
@@ -829,20 +827,20 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		/// </summary>
 		public void Seq_BrokenDatMenu()
 		{
-			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] array = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
+			UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[] seqFuncs = new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc[]
 			{
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_BrokenData_Init),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_OtosuMenu_Main),
 				new UI_MiniGameResult.OtosuMenuObj.SeqMgrFunc(UI_MiniGameResult.OtosuMenuObj.Seq_Term)
 			};
 			int stat = UI_MiniGameResult.OtosuMenuObj.seqMain.GetStat();
-			if (stat < 0 || stat >= array.Length)
+			if (stat < 0 || stat >= seqFuncs.Length)
 			{
 				UI_MiniGameResult.OtosuMenuObj.Seq_Term();
 			}
 			else
 			{
-				array[stat]();
+				seqFuncs[stat]();
 			}
 		}
 	}
