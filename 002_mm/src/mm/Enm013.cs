@@ -336,50 +336,50 @@ namespace mm
 		{
 			// This maps the bomb size (0 small, 1 medium, 2 large) to its landing animation id.
 			// The array below maps the same sizes to the explosion ids. ver must be 0..2.
-			int[] array = new int[3] { 10, 13, 16 };
-			return array[ver];
+			int[] anmIdTbl = new int[3] { 10, 13, 16 };
+			return anmIdTbl[ver];
 		}
 
 		private int GetBtlEnm013EffBomb_anmId(int ver)
 		{
-			int[] array = new int[3] { 11, 14, 17 };
-			return array[ver];
+			int[] anmIdTbl = new int[3] { 11, 14, 17 };
+			return anmIdTbl[ver];
 		}
 
 		private int BtlEnm013_GetBombNum(int ver)
 		{
 			// Bombs per volley, indexed by version 0..5.
-			int[] array = new int[6] { 3, 3, 4, 5, 3, 4 };
-			return array[ver];
+			int[] bombNumTbl = new int[6] { 3, 3, 4, 5, 3, 4 };
+			return bombNumTbl[ver];
 		}
 
 		private int BtlEnm013_GetFallWait(int ver, int numBomb)
 		{
 			int result = 0;
-			int num = BtlEnm013_GetBombNum(ver);
-			// num2 counts the bombs already thrown from this volley, starting at 0 for the first.
+			int bombTotal = BtlEnm013_GetBombNum(ver);
+			// thrown counts the bombs already thrown from this volley, starting at 0 for the first.
 			// With version 0, the third bomb (numBomb 1) gets 2*40 - 2*11 = 58 frames of extra
 			// hang time, which staggers the falls of bombs spawned 11 frames apart.
-			int num2 = num - numBomb;
+			int thrown = bombTotal - numBomb;
 			switch (ver)
 			{
 			case 0:
-				result = num2 * 40 - num2 * 11;
+				result = thrown * 40 - thrown * 11;
 				break;
 			case 1:
-				result = num2 * 30 - num2 * 11;
+				result = thrown * 30 - thrown * 11;
 				break;
 			case 2:
-				result = num2 * 30 - num2 * 11;
+				result = thrown * 30 - thrown * 11;
 				break;
 			case 4:
 				// The random frequency is read once per call, so each bomb of version 4 gets its
 				// own spacing of 40 to 70 per step.
-				result = num2 * BTLENM013_BOMB_FALLFREQ_RND2 - num2 * 11;
+				result = thrown * BTLENM013_BOMB_FALLFREQ_RND2 - thrown * 11;
 				break;
 			case 3:
 			case 5:
-				result = num2 * 25 - num2 * 11;
+				result = thrown * 25 - thrown * 11;
 				break;
 			}
 			return result;
@@ -390,8 +390,8 @@ namespace mm
 		private int BtlEnm013_GetEffVariation(int ver, int numBomb)
 		{
 			int result = 0;
-			int num = BtlEnm013_GetBombNum(ver);
-			int num2 = num - numBomb;
+			int bombTotal = BtlEnm013_GetBombNum(ver);
+			int thrown = bombTotal - numBomb;
 			switch (ver)
 			{
 			case 0:
@@ -418,9 +418,9 @@ namespace mm
 				result = 1;
 				break;
 			case 5:
-				// num2 runs 0..3 for the boss's four bombs, which gives the pattern small, medium,
+				// thrown runs 0..3 for the boss's four bombs, which gives the pattern small, medium,
 				// medium, large. A bomb count above 4 would index past this table.
-				result = S_BtlEnm013_BombPtn_V6[num2];
+				result = S_BtlEnm013_BombPtn_V6[thrown];
 				break;
 			}
 			return result;
@@ -625,8 +625,7 @@ namespace mm
 		{
 			// The version string is matched case-insensitively. An unmatched value leaves mVersion
 			// at 0, so the v1 prefab and animations are used.
-			string text = mParam[Params.Member.Version];
-			switch (text.ToLower())
+			switch (mParam[Params.Member.Version].ToLower())
 			{
 			case "v1":
 				mVersion = 0;
@@ -796,19 +795,19 @@ namespace mm
 			{
 			case 0:
 			{
-				float num10;
+				float angle;
 				if (BTLENM013UG_MOVE_PERWALK)
 				{
-					num10 = BtlMath_DegToRad(Randi(360));
+					angle = BtlMath_DegToRad(Randi(360));
 				}
 				else
 				{
 					// The angle points from the player to the enemy, so adding _d below moves the
 					// enemy away from the player.
-					num10 = UnityEngine.Mathf.Atan2(_obj_x - _ply_x, _obj_y - _ply_y);
+					angle = UnityEngine.Mathf.Atan2(_obj_x - _ply_x, _obj_y - _ply_y);
 				}
-				_d.x = UnityEngine.Mathf.Sin(num10) * 3.75f;
-				_d.y = UnityEngine.Mathf.Cos(num10) * 3.75f;
+				_d.x = UnityEngine.Mathf.Sin(angle) * 3.75f;
+				_d.y = UnityEngine.Mathf.Cos(angle) * 3.75f;
 				// If the chosen direction is opposite to the facing, the turn animation (phase 1)
 				// plays before walking.
 				if (((Orient == Rigidbody.ORIENT.L) && (_d.x > 0f)) || ((Orient == Rigidbody.ORIENT.R) && (_d.x < 0f)))
@@ -920,7 +919,7 @@ namespace mm
 		private void S_InitBombEff()
 		{
 			BattleField.ClipMoveField clipField = BattleField.GetBattleField.GetClipField();
-			int num = 0;
+			int quadrant = 0;
 			UnityEngine.Vector2 vector = default(UnityEngine.Vector2);
 			UnityEngine.Vector3 startpos;
 			startpos.x = _obj_x + (float)(10 - Randi(20)) * 3f;
@@ -928,30 +927,30 @@ namespace mm
 			startpos.z = _obj_z + 180f;
 			_effBomb.startpos = startpos;
 			_effBomb.ver = BtlEnm013_GetEffVariation(mVersion, _numBomb);
-			UnityEngine.Vector3 vector2 = UnityEngine.Vector3.zero;
+			UnityEngine.Vector3 fallpos = UnityEngine.Vector3.zero;
 			switch (mVersion)
 			{
 			case 0:
-				num = _numBomb % 4;
+				quadrant = _numBomb % 4;
 				vector.x = Randf(300f);
 				vector.y = Randf(150f);
-				switch (num)
+				switch (quadrant)
 				{
 				case 0:
-					vector2.x = _obj_x - vector.x;
-					vector2.y = _obj_y + vector.y;
+					fallpos.x = _obj_x - vector.x;
+					fallpos.y = _obj_y + vector.y;
 					break;
 				case 1:
-					vector2.x = _obj_x - vector.x;
-					vector2.y = _obj_y - vector.y;
+					fallpos.x = _obj_x - vector.x;
+					fallpos.y = _obj_y - vector.y;
 					break;
 				case 2:
-					vector2.x = _obj_x + vector.x;
-					vector2.y = _obj_y + vector.y;
+					fallpos.x = _obj_x + vector.x;
+					fallpos.y = _obj_y + vector.y;
 					break;
 				case 3:
-					vector2.x = _obj_x + vector.x;
-					vector2.y = _obj_y - vector.y;
+					fallpos.x = _obj_x + vector.x;
+					fallpos.y = _obj_y - vector.y;
 					break;
 				}
 				break;
@@ -960,13 +959,13 @@ namespace mm
 				{
 					// In the player-targeted pattern, _d holds the player's position captured at
 					// attack start, not a velocity.
-					vector2.x = _d.x + Randf(-150f, 150f);
-					vector2.y = _d.y + Randf(-75f, 75f);
+					fallpos.x = _d.x + Randf(-150f, 150f);
+					fallpos.y = _d.y + Randf(-75f, 75f);
 				}
 				else
 				{
-					vector2.x = _obj_x + Randf(-300f, 300f);
-					vector2.y = _obj_y + Randf(-150f, 150f);
+					fallpos.x = _obj_x + Randf(-300f, 300f);
+					fallpos.y = _obj_y + Randf(-150f, 150f);
 				}
 				break;
 			case 2:
@@ -978,16 +977,16 @@ namespace mm
 				}
 				if (_spBomb)
 				{
-					vector2.x = _d.x;
-					vector2.y = _d.y;
+					fallpos.x = _d.x;
+					fallpos.y = _d.y;
 					// Each bomb in the line lands 150 further along x than the one before it,
 					// starting from the point set when the attack began.
 					_d.x += 150f;
 				}
 				else
 				{
-					vector2.x = _obj.x + Randf(-300f, 300f);
-					vector2.y = _obj.y + Randf(-150f, 150f);
+					fallpos.x = _obj.x + Randf(-300f, 300f);
+					fallpos.y = _obj.y + Randf(-150f, 150f);
 				}
 				break;
 			case 3:
@@ -996,8 +995,8 @@ namespace mm
 				_effBomb.plyFlg = true;
 				break;
 			case 4:
-				vector2.x = Randf(clipField.ClipLeft, clipField.ClipRight);
-				vector2.y = Randf(clipField.ClipTop(vector2.x), clipField.ClipDown);
+				fallpos.x = Randf(clipField.ClipLeft, clipField.ClipRight);
+				fallpos.y = Randf(clipField.ClipTop(fallpos.x), clipField.ClipDown);
 				break;
 			case 5:
 				if (_effBomb.ver == 0)
@@ -1006,20 +1005,20 @@ namespace mm
 				}
 				else if (_effBomb.ver == 1)
 				{
-					vector2.x = Randf(clipField.ClipLeft, clipField.ClipRight);
-					vector2.y = Randf(clipField.ClipTop(vector2.x), clipField.ClipDown);
+					fallpos.x = Randf(clipField.ClipLeft, clipField.ClipRight);
+					fallpos.y = Randf(clipField.ClipTop(fallpos.x), clipField.ClipDown);
 				}
 				else
 				{
 					vector.x = BtlFld_GetCenterX();
 					vector.y = BtlFld_GetCenterY(vector.x);
-					vector2.x = vector.x + Randf(-60f, 60f);
-					vector2.y = vector.y + Randf(-30f, 30f);
+					fallpos.x = vector.x + Randf(-60f, 60f);
+					fallpos.y = vector.y + Randf(-30f, 30f);
 				}
 				break;
 			}
-			vector2.z = 0f;
-			_effBomb.fallpos = vector2;
+			fallpos.z = 0f;
+			_effBomb.fallpos = fallpos;
 			_effBomb.verParent = mVersion;
 			_effBomb.fallWait = BtlEnm013_GetFallWait(mVersion, _numBomb);
 		}
@@ -1033,9 +1032,9 @@ namespace mm
 				BtlAnm_SetAnm(2, 0);
 				// The angle is taken from the origin to the enemy, and subtracting the step below
 				// moves the enemy toward the origin. The flip uses _d.x < 0 for that reason.
-				float num2 = UnityEngine.Mathf.Atan2(_obj_x, _obj_y);
-				_d.x = UnityEngine.Mathf.Sin(num2) * 3.75f;
-				_d.y = UnityEngine.Mathf.Cos(num2) * 3.75f;
+				float angle = UnityEngine.Mathf.Atan2(_obj_x, _obj_y);
+				_d.x = UnityEngine.Mathf.Sin(angle) * 3.75f;
+				_d.y = UnityEngine.Mathf.Cos(angle) * 3.75f;
 				BtlEnm_SetFlipH(_d.x < 0f);
 				_phase = 1;
 				_cnt = BTLENM013UG_BOMB_MOVETIME;
@@ -1083,10 +1082,10 @@ namespace mm
 					{
 					case 1:
 					{
-						UnityEngine.Vector2 vector3 = default(UnityEngine.Vector2);
-						vector3.x = _ply_x - _obj_x;
-						vector3.y = _ply_y - _obj_y;
-						if (UnityEngine.Mathf.Abs(vector3.x) < 300f && UnityEngine.Mathf.Abs(vector3.y) < 150f && BTLENM013UG_BOMB_PERFALL_PLAYER_V2)
+						UnityEngine.Vector2 toPly = default(UnityEngine.Vector2);
+						toPly.x = _ply_x - _obj_x;
+						toPly.y = _ply_y - _obj_y;
+						if (UnityEngine.Mathf.Abs(toPly.x) < 300f && UnityEngine.Mathf.Abs(toPly.y) < 150f && BTLENM013UG_BOMB_PERFALL_PLAYER_V2)
 						{
 							_spBomb = true;
 							_d.x = _ply_x;
@@ -1153,15 +1152,15 @@ namespace mm
 				{
 					// The boss uses damage id 120, which is the wider reach. All other versions
 					// use 119.
-					int num2 = ((mVersion != 5) ? 119 : 120);
-					float num3 = Hor_GetDmgPrm_sizX(num2);
+					int dmgId = ((mVersion != 5) ? 119 : 120);
+					float dmgSizeX = Hor_GetDmgPrm_sizX(dmgId);
 					UnityEngine.Vector3 pos;
 					// Facing right puts the hit box on the negative-x side, which matches the
 					// mirrored sprite orientation used here.
-					pos.x = _obj_x + ((Orient == Rigidbody.ORIENT.R) ? (0f - num3) : num3);
+					pos.x = _obj_x + ((Orient == Rigidbody.ORIENT.R) ? (0f - dmgSizeX) : dmgSizeX);
 					pos.y = _obj_y;
 					pos.z = _obj_z + 96f;
-					_hit = BtlDmg_LocateID((DamageParam.eDamageID)num2, pos);
+					_hit = BtlDmg_LocateID((DamageParam.eDamageID)dmgId, pos);
 					if (_hit == 1)
 					{
 						BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_needlehit);
@@ -1169,9 +1168,9 @@ namespace mm
 				}
 				if (BtlAnm_IsEnd())
 				{
-					float num4 = UnityEngine.Mathf.Atan2(_ply_x - _obj_x, _ply_y - _obj_y);
-					_d.x = UnityEngine.Mathf.Sin(num4) * 7.5f;
-					_d.y = UnityEngine.Mathf.Cos(num4) * 7.5f;
+					float angle = UnityEngine.Mathf.Atan2(_ply_x - _obj_x, _ply_y - _obj_y);
+					_d.x = UnityEngine.Mathf.Sin(angle) * 7.5f;
+					_d.y = UnityEngine.Mathf.Cos(angle) * 7.5f;
 					BtlAnm_SetAnm(2, 0);
 					BtlEnm_SetFlipH(_d.x < 0f);
 					_phase = 2;
@@ -1210,19 +1209,19 @@ namespace mm
 
 		private bool S_CheckPrick()
 		{
-			float num;
+			float boxLeft;
 			if (Orient == Rigidbody.ORIENT.L)
 			{
 				// The check box is 240 wide and 96 high, placed in front of the facing, and
 				// widened by the player's thickness on both sides.
-				num = _obj_x - 240f;
+				boxLeft = _obj_x - 240f;
 			}
 			else
 			{
-				num = _obj_x;
+				boxLeft = _obj_x;
 			}
 			float thick = BattlePlayer.GetBattlePlayer.Thick;
-			if (_ply_x - thick < num + 240f && _ply_x + thick > num && _ply_y < _obj_y + 48f && _ply_y > _obj_y - 48f)
+			if (_ply_x - thick < boxLeft + 240f && _ply_x + thick > boxLeft && _ply_y < _obj_y + 48f && _ply_y > _obj_y - 48f)
 			{
 				return true;
 			}
@@ -1392,11 +1391,11 @@ namespace mm
 
 		private void Enm013_EntryBomb(int ver, int verParent, UnityEngine.Vector3 pos)
 		{
-			ARG_EffBomb aRG_EffBomb;
-			aRG_EffBomb.ver = ver;
-			aRG_EffBomb.verParent = verParent;
-			aRG_EffBomb.pos = pos;
-			new Bomb(this, aRG_EffBomb);
+			ARG_EffBomb arg;
+			arg.ver = ver;
+			arg.verParent = verParent;
+			arg.pos = pos;
+			new Bomb(this, arg);
 		}
 
 		private struct ARG_EffBomb
@@ -1803,17 +1802,17 @@ namespace mm
 				{
 					return;
 				}
-				int num = _S_BtlEnm013UG_BombDmgTbl[_ver];
+				int dmgId = _S_BtlEnm013UG_BombDmgTbl[_ver];
 				// Each hit box is set to twice the size in the damage table before it is placed.
-				_atk.ReSizeAttack = DamageParam.GetDamageParam((DamageParam.eDamageID)num).Size * 2f;
-				mEnemy.BtlDmg_LocateID((DamageParam.eDamageID)num, _atk, _pos);
+				_atk.ReSizeAttack = DamageParam.GetDamageParam((DamageParam.eDamageID)dmgId).Size * 2f;
+				mEnemy.BtlDmg_LocateID((DamageParam.eDamageID)dmgId, _atk, _pos);
 				// The animation frame divided by 5 picks the shrapnel ring. Frames 0-4 deal only
 				// core damage, frames 5-19 use rings 0..2, and later frames use none.
-				int num2 = mEnemy.BtlAnm_GetFrame(_anm) / 5;
-				if (num2 != 0)
+				int ring = mEnemy.BtlAnm_GetFrame(_anm) / 5;
+				if (ring != 0)
 				{
-					num2--;
-					if (num2 < 3)
+					ring--;
+					if (ring < 3)
 					{
 						UnityEngine.Vector3 pos;
 						if (_ver == 1)
@@ -1822,24 +1821,24 @@ namespace mm
 							// shrapnel points and large bombs add 8.
 							for (int i = 0; i < 4; i++)
 							{
-								pos.x = _pos.x + _S_EffBombTip_MidTbl[num2, i].x;
-								pos.y = _pos.y + _S_EffBombTip_MidTbl[num2, i].y;
+								pos.x = _pos.x + _S_EffBombTip_MidTbl[ring, i].x;
+								pos.y = _pos.y + _S_EffBombTip_MidTbl[ring, i].y;
 								pos.z = 0f;
-								num = _S_BtlEnm013UG_BombTipDmgTbl[_ver];
-								_atk.ReSizeAttack = DamageParam.GetDamageParam((DamageParam.eDamageID)num).Size * 2f;
-								mEnemy.BtlDmg_LocateID((DamageParam.eDamageID)num, _atk, pos);
+								dmgId = _S_BtlEnm013UG_BombTipDmgTbl[_ver];
+								_atk.ReSizeAttack = DamageParam.GetDamageParam((DamageParam.eDamageID)dmgId).Size * 2f;
+								mEnemy.BtlDmg_LocateID((DamageParam.eDamageID)dmgId, _atk, pos);
 							}
 						}
 						else if (_ver == 2)
 						{
 							for (int j = 0; j < 8; j++)
 							{
-								pos.x = _pos.x + _S_EffBombTip_LrgTbl[num2, j].x;
-								pos.y = _pos.y + _S_EffBombTip_LrgTbl[num2, j].y;
+								pos.x = _pos.x + _S_EffBombTip_LrgTbl[ring, j].x;
+								pos.y = _pos.y + _S_EffBombTip_LrgTbl[ring, j].y;
 								pos.z = 0f;
-								num = _S_BtlEnm013UG_BombTipDmgTbl[_ver];
-								_atk.ReSizeAttack = DamageParam.GetDamageParam((DamageParam.eDamageID)num).Size * 2f;
-								mEnemy.BtlDmg_LocateID((DamageParam.eDamageID)num, _atk, pos);
+								dmgId = _S_BtlEnm013UG_BombTipDmgTbl[_ver];
+								_atk.ReSizeAttack = DamageParam.GetDamageParam((DamageParam.eDamageID)dmgId).Size * 2f;
+								mEnemy.BtlDmg_LocateID((DamageParam.eDamageID)dmgId, _atk, pos);
 							}
 						}
 					}
