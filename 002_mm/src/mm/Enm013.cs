@@ -336,20 +336,20 @@ namespace mm
 		{
 			// This maps the bomb size (0 small, 1 medium, 2 large) to its landing animation id.
 			// The array below maps the same sizes to the explosion ids. ver must be 0..2.
-			int[] anmIdTbl = new int[3] { 10, 13, 16 };
+			int[] anmIdTbl = new int[3] { ENM013_ANM_ID_ATTACK0_E0, ENM013_ANM_ID_ATTACK0_E1, ENM013_ANM_ID_ATTACK0_E2 };
 			return anmIdTbl[ver];
 		}
 
 		private int GetBtlEnm013EffBomb_anmId(int ver)
 		{
-			int[] anmIdTbl = new int[3] { 11, 14, 17 };
+			int[] anmIdTbl = new int[3] { ENM013_ANM_ID_ATTACK0_E0_BOMB, ENM013_ANM_ID_ATTACK0_E1_BOMB, ENM013_ANM_ID_ATTACK0_E2_BOMB };
 			return anmIdTbl[ver];
 		}
 
 		private int BtlEnm013_GetBombNum(int ver)
 		{
 			// Bombs per volley, indexed by version 0..5.
-			int[] bombNumTbl = new int[6] { 3, 3, 4, 5, 3, 4 };
+			int[] bombNumTbl = new int[6] { BTLENM013_BOMB_NUM_V1, BTLENM013_BOMB_NUM_V2, BTLENM013_BOMB_NUM_V3, BTLENM013_BOMB_NUM_V4, BTLENM013_BOMB_NUM_V5, BTLENM013_BOMB_NUM_V6 };
 			return bombNumTbl[ver];
 		}
 
@@ -364,22 +364,22 @@ namespace mm
 			switch (ver)
 			{
 			case 0:
-				result = thrown * 40 - thrown * 11;
+				result = thrown * BTLENM013_BOMB_FALLFREQ_NML - thrown * BTLENM013_BOMB_RELOAD;
 				break;
 			case 1:
-				result = thrown * 30 - thrown * 11;
+				result = thrown * BTLENM013_BOMB_FALLFREQ_SPD - thrown * BTLENM013_BOMB_RELOAD;
 				break;
 			case 2:
-				result = thrown * 30 - thrown * 11;
+				result = thrown * BTLENM013_BOMB_FALLFREQ_SPD2 - thrown * BTLENM013_BOMB_RELOAD;
 				break;
 			case 4:
 				// The random frequency is read once per call, so each bomb of version 4 gets its
 				// own spacing of 40 to 70 per step.
-				result = thrown * BTLENM013_BOMB_FALLFREQ_RND2 - thrown * 11;
+				result = thrown * BTLENM013_BOMB_FALLFREQ_RND2 - thrown * BTLENM013_BOMB_RELOAD;
 				break;
 			case 3:
 			case 5:
-				result = thrown * 25 - thrown * 11;
+				result = thrown * BTLENM013_BOMB_FALLFREQ_RND - thrown * BTLENM013_BOMB_RELOAD;
 				break;
 			}
 			return result;
@@ -436,22 +436,22 @@ namespace mm
 			switch (verParent)
 			{
 			case 0:
-				result = 80;
+				result = BTLENM013_EFFBOMB_FALLWAIT_V1;
 				break;
 			case 1:
-				result = 70;
+				result = BTLENM013_EFFBOMB_FALLWAIT_V2;
 				break;
 			case 2:
-				result = 70;
+				result = BTLENM013_EFFBOMB_FALLWAIT_V3;
 				break;
 			case 3:
-				result = 60;
+				result = BTLENM013_EFFBOMB_FALLWAIT_V4;
 				break;
 			case 4:
 				result = BTLENM013_EFFBOMB_FALLWAIT_V5;
 				break;
 			case 5:
-				result = 60;
+				result = BTLENM013_EFFBOMB_FALLWAIT_V6;
 				break;
 			}
 			return result;
@@ -753,7 +753,7 @@ namespace mm
 			switch (_phase)
 			{
 			case 0:
-				BtlAnm_SetAnm(0, 0);
+				BtlAnm_SetAnm(ENM013_ANM_ID_IDLE0, 0);
 				_phase = 1;
 				_cnt = BtlEnm_GetFrq();
 				break;
@@ -806,19 +806,19 @@ namespace mm
 					// enemy away from the player.
 					angle = UnityEngine.Mathf.Atan2(_obj_x - _ply_x, _obj_y - _ply_y);
 				}
-				_d.x = UnityEngine.Mathf.Sin(angle) * 3.75f;
-				_d.y = UnityEngine.Mathf.Cos(angle) * 3.75f;
+				_d.x = UnityEngine.Mathf.Sin(angle) * BTLENM013UG_MOVE_SPEED;
+				_d.y = UnityEngine.Mathf.Cos(angle) * BTLENM013UG_MOVE_SPEED;
 				// If the chosen direction is opposite to the facing, the turn animation (phase 1)
 				// plays before walking.
 				if (((Orient == Rigidbody.ORIENT.L) && (_d.x > 0f)) || ((Orient == Rigidbody.ORIENT.R) && (_d.x < 0f)))
 				{
-					BtlAnm_SetAnm(1, 1);
+					BtlAnm_SetAnm(ENM013_ANM_ID_IDLE1, 1);
 					_phase = 1;
 					_cnt = 0f;
 				}
 				else
 				{
-					BtlAnm_SetAnm(2, 0);
+					BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 					BtlEnm_SetFlipH(_d.x > 0f);
 					_phase = 2;
 					_cnt = BTLENM013UG_MOVE_TIME;
@@ -843,7 +843,7 @@ namespace mm
 				}
 				if (BtlAnm_IsEnd())
 				{
-					BtlAnm_SetAnm(2, 0);
+					BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 					BtlEnm_SetFlipH(_d.x > 0f);
 					_phase = 2;
 					_cnt = BTLENM013UG_MOVE_TIME;
@@ -877,7 +877,7 @@ namespace mm
 			switch (_phase)
 			{
 			case 0:
-				BtlAnm_SetAnm(0, 0);
+				BtlAnm_SetAnm(ENM013_ANM_ID_IDLE0, 0);
 				_phase = 1;
 				_cnt = BTLENM013UG_LOOK_WAIT;
 				break;
@@ -889,13 +889,13 @@ namespace mm
 				_cnt -= GetDeltaTime;
 				if (_cnt < 0f)
 				{
-					BtlAnm_SetAnm(1, 1);
+					BtlAnm_SetAnm(ENM013_ANM_ID_IDLE1, 1);
 					_phase = 2;
 					_cnt = 0f;
 				}
 				break;
 			case 2:
-				if (_cnt > 35f)
+				if (_cnt > BTLENM013UG_LOOK_ATTACKWAIT)
 				{
 					BtlEnm_FlipReverse();
 					if (S_SetProcPrick())
@@ -932,8 +932,8 @@ namespace mm
 			{
 			case 0:
 				quadrant = _numBomb % 4;
-				vector.x = Randf(300f);
-				vector.y = Randf(150f);
+				vector.x = Randf(BTLENM013UG_BOMB_RANGE_X_V1);
+				vector.y = Randf(BTLENM013UG_BOMB_RANGE_Y_V1);
 				switch (quadrant)
 				{
 				case 0:
@@ -959,13 +959,13 @@ namespace mm
 				{
 					// In the player-targeted pattern, _d holds the player's position captured at
 					// attack start, not a velocity.
-					fallpos.x = _d.x + Randf(-150f, 150f);
-					fallpos.y = _d.y + Randf(-75f, 75f);
+					fallpos.x = _d.x + Randf(-BTLENM013UG_BOMB_RANGE_PX_V2, BTLENM013UG_BOMB_RANGE_PX_V2);
+					fallpos.y = _d.y + Randf(-BTLENM013UG_BOMB_RANGE_PY_V2, BTLENM013UG_BOMB_RANGE_PY_V2);
 				}
 				else
 				{
-					fallpos.x = _obj_x + Randf(-300f, 300f);
-					fallpos.y = _obj_y + Randf(-150f, 150f);
+					fallpos.x = _obj_x + Randf(-BTLENM013UG_BOMB_RANGE_X_V2, BTLENM013UG_BOMB_RANGE_X_V2);
+					fallpos.y = _obj_y + Randf(-BTLENM013UG_BOMB_RANGE_Y_V2, BTLENM013UG_BOMB_RANGE_Y_V2);
 				}
 				break;
 			case 2:
@@ -981,12 +981,12 @@ namespace mm
 					fallpos.y = _d.y;
 					// Each bomb in the line lands 150 further along x than the one before it,
 					// starting from the point set when the attack began.
-					_d.x += 150f;
+					_d.x += BTLENM013UG_BOMB_SPACE_V3;
 				}
 				else
 				{
-					fallpos.x = _obj.x + Randf(-300f, 300f);
-					fallpos.y = _obj.y + Randf(-150f, 150f);
+					fallpos.x = _obj.x + Randf(-BTLENM013UG_BOMB_RANGE_X_V3, BTLENM013UG_BOMB_RANGE_X_V3);
+					fallpos.y = _obj.y + Randf(-BTLENM013UG_BOMB_RANGE_Y_V3, BTLENM013UG_BOMB_RANGE_Y_V3);
 				}
 				break;
 			case 3:
@@ -1012,8 +1012,8 @@ namespace mm
 				{
 					vector.x = BtlFld_GetCenterX();
 					vector.y = BtlFld_GetCenterY(vector.x);
-					fallpos.x = vector.x + Randf(-60f, 60f);
-					fallpos.y = vector.y + Randf(-30f, 30f);
+					fallpos.x = vector.x + Randf(-BTLENM013UG_BOMB_RANGE_X_V6, BTLENM013UG_BOMB_RANGE_X_V6);
+					fallpos.y = vector.y + Randf(-BTLENM013UG_BOMB_RANGE_Y_V6, BTLENM013UG_BOMB_RANGE_Y_V6);
 				}
 				break;
 			}
@@ -1029,12 +1029,12 @@ namespace mm
 			{
 			case 0:
 			{
-				BtlAnm_SetAnm(2, 0);
+				BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 				// The angle is taken from the origin to the enemy, and subtracting the step below
 				// moves the enemy toward the origin. The flip uses _d.x < 0 for that reason.
 				float angle = UnityEngine.Mathf.Atan2(_obj_x, _obj_y);
-				_d.x = UnityEngine.Mathf.Sin(angle) * 3.75f;
-				_d.y = UnityEngine.Mathf.Cos(angle) * 3.75f;
+				_d.x = UnityEngine.Mathf.Sin(angle) * BTLENM013UG_BOMB_MOVESPEED;
+				_d.y = UnityEngine.Mathf.Cos(angle) * BTLENM013UG_BOMB_MOVESPEED;
 				BtlEnm_SetFlipH(_d.x < 0f);
 				_phase = 1;
 				_cnt = BTLENM013UG_BOMB_MOVETIME;
@@ -1055,7 +1055,7 @@ namespace mm
 				_cnt -= GetDeltaTime;
 				if (_cnt < 0f)
 				{
-					BtlAnm_SetAnm(0, 0);
+					BtlAnm_SetAnm(ENM013_ANM_ID_IDLE0, 0);
 					_phase = 2;
 					_cnt = BTLENM013UG_BOMB_WAIT;
 				}
@@ -1070,10 +1070,10 @@ namespace mm
 				_cnt -= GetDeltaTime;
 				if (_cnt < 0f)
 				{
-					BtlAnm_SetAnm(8, 1);
+					BtlAnm_SetAnm(ENM013_ANM_ID_ATTACK0, 1);
 					BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_voc_attack);
 					_phase = 3;
-					_cnt = 26f;
+					_cnt = BTLENM013_BOMB_WAITSTANDBY;
 					// This flag is set for the attack frame and cleared at the top of every
 					// S_FuncMain.
 					BtlObj_SetFlag(1073741824u);
@@ -1110,12 +1110,12 @@ namespace mm
 					// On the last bomb, the wait collapses to 0 once the attack animation reaches
 					// frame 80, otherwise it resets to 11 every frame, so the final bomb is held
 					// until that frame is reached.
-					_cnt = ((BtlAnm_GetFrame() >= BTLENM013_EFFBOMB_FALLWAIT_V1) ? 0 : 11);
+					_cnt = ((BtlAnm_GetFrame() >= BTLENM013_EFFBOMB_FALLWAIT_V1) ? 0 : BTLENM013_BOMB_RELOAD);
 				}
 				_cnt -= GetDeltaTime;
 				if (_cnt < 0f)
 				{
-					_cnt = 11f;
+					_cnt = BTLENM013_BOMB_RELOAD;
 					if (_numBomb > 0)
 					{
 						_effBomb.Clear();
@@ -1138,7 +1138,7 @@ namespace mm
 			switch (_phase)
 			{
 			case 0:
-				BtlAnm_SetAnm(9, 1);
+				BtlAnm_SetAnm(ENM013_ANM_ID_ATTACK1, 1);
 				BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_needleFX);
 				BtlEnm_Flip2PlyReverse();
 				_hit = 0;
@@ -1148,7 +1148,7 @@ namespace mm
 			case 1:
 				// The needle hits only between frames 5 and 50 of its animation, and at most once
 				// per attack because _hit is latched.
-				if (BtlAnm_GetFrame() > 5 && BtlAnm_GetFrame() < 50 && _hit == 0)
+				if (BtlAnm_GetFrame() > BTLENM013_ATTACK1_WAIT && BtlAnm_GetFrame() < BTLENM013_ATTACK1_END && _hit == 0)
 				{
 					// The boss uses damage id 120, which is the wider reach. All other versions
 					// use 119.
@@ -1169,9 +1169,9 @@ namespace mm
 				if (BtlAnm_IsEnd())
 				{
 					float angle = UnityEngine.Mathf.Atan2(_ply_x - _obj_x, _ply_y - _obj_y);
-					_d.x = UnityEngine.Mathf.Sin(angle) * 7.5f;
-					_d.y = UnityEngine.Mathf.Cos(angle) * 7.5f;
-					BtlAnm_SetAnm(2, 0);
+					_d.x = UnityEngine.Mathf.Sin(angle) * BTLENM013UG_PRICK_ESCSPEED;
+					_d.y = UnityEngine.Mathf.Cos(angle) * BTLENM013UG_PRICK_ESCSPEED;
+					BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 					BtlEnm_SetFlipH(_d.x < 0f);
 					_phase = 2;
 					_cnt = BTLENM013UG_PRICK_ESC;
@@ -1214,14 +1214,14 @@ namespace mm
 			{
 				// The check box is 240 wide and 96 high, placed in front of the facing, and
 				// widened by the player's thickness on both sides.
-				boxLeft = _obj_x - 240f;
+				boxLeft = _obj_x - BTLENM013UG_PRICKCHECK_X;
 			}
 			else
 			{
 				boxLeft = _obj_x;
 			}
 			float thick = BattlePlayer.GetBattlePlayer.Thick;
-			if (_ply_x - thick < boxLeft + 240f && _ply_x + thick > boxLeft && _ply_y < _obj_y + 48f && _ply_y > _obj_y - 48f)
+			if (_ply_x - thick < boxLeft + BTLENM013UG_PRICKCHECK_X && _ply_x + thick > boxLeft && _ply_y < _obj_y + BTLENM013UG_PRICKCHECK_Y && _ply_y > _obj_y - BTLENM013UG_PRICKCHECK_Y)
 			{
 				return true;
 			}
@@ -1304,8 +1304,8 @@ namespace mm
 		{
 			BtlEnm_Init();
 			// 19 entries, matching the length of every animation table.
-			BtlAnm_SetTable(GetAnimTable(), 19);
-			BtlAnm_SetAnm(0, 0);
+			BtlAnm_SetTable(GetAnimTable(), ENM013_ANM_ID_MAX);
+			BtlAnm_SetAnm(ENM013_ANM_ID_IDLE0, 0);
 			BtlEnm_Flip2Ply();
 			BtlEnm013UGEff_InitNum();
 			S_SetProc(S_ProcAppear);
@@ -1494,11 +1494,11 @@ namespace mm
 				case 0:
 					// The bomb rises 36 per frame until it passes 1080, so it takes 31 frames. It
 					// then hangs for 30 frames plus its fallWait.
-					_pos.z += 36f;
-					if (_pos.z > 1080f)
+					_pos.z += BTLENM013_EFFBOMB_RISESPEED;
+					if (_pos.z > BTLENM013_EFFBOMB_RISEMAX)
 					{
 						_phase = 1;
-						_cnt = 30 + _eff.fallWait;
+						_cnt = BTLENM013_EFFBOMB_STOPTIME + _eff.fallWait;
 					}
 					break;
 				case 1:
@@ -1552,7 +1552,7 @@ namespace mm
 					if (_cnt < 0f)
 					{
 						_phase = 4;
-						_cnt = 60f;
+						_cnt = BTLENM013_EFFBOMB_BLINKWAIT1;
 					}
 					break;
 				case 4:
@@ -1560,7 +1560,7 @@ namespace mm
 					// The blink alternates shaders per frame, using the text shader whenever the
 					// truncated counter is a multiple of 10. The second phase uses 5 for a faster
 					// blink, and the last phase holds solid.
-					if ((int)_cnt % 10 == 0)
+					if ((int)_cnt % BTLENM013_EFFBOMB_BLINKCYCLE1 == 0)
 					{
 						mEnemy.BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_bomb_timer01);
 						_mat.shader = BattleManager.GetBattleManager.TextShaderMaterial.shader;
@@ -1572,12 +1572,12 @@ namespace mm
 					if (_cnt < 0f)
 					{
 						_phase = 5;
-						_cnt = 45f;
+						_cnt = BTLENM013_EFFBOMB_BLINKWAIT2;
 					}
 					break;
 				case 5:
 					_cnt -= mEnemy.GetDeltaTime;
-					if ((int)_cnt % 5 == 0)
+					if ((int)_cnt % BTLENM013_EFFBOMB_BLINKCYCLE2 == 0)
 					{
 						mEnemy.BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_bomb_timer02);
 						_mat.shader = BattleManager.GetBattleManager.TextShaderMaterial.shader;
@@ -1589,7 +1589,7 @@ namespace mm
 					if (_cnt < 0f)
 					{
 						_phase = 6;
-						_cnt = 30f;
+						_cnt = BTLENM013_EFFBOMB_BLINKWAIT3;
 					}
 					break;
 				case 6:
@@ -1696,7 +1696,7 @@ namespace mm
 
 			private int[] _S_BtlEnm013UG_BombTipDmgTbl = new int[3] { 124, 124, 124 };
 
-			private int[] _S_EffBomb_AnmTbl = new int[3] { 11, 14, 17 };
+			private int[] _S_EffBomb_AnmTbl = new int[3] { ENM013_ANM_ID_ATTACK0_E0_BOMB, ENM013_ANM_ID_ATTACK0_E1_BOMB, ENM013_ANM_ID_ATTACK0_E2_BOMB };
 
 			/// <summary>
 			/// These are shrapnel offsets per ring and point, scaled by 3 to world units. For
@@ -1808,18 +1808,18 @@ namespace mm
 				mEnemy.BtlDmg_LocateID((DamageParam.eDamageID)dmgId, _atk, _pos);
 				// The animation frame divided by 5 picks the shrapnel ring. Frames 0-4 deal only
 				// core damage, frames 5-19 use rings 0..2, and later frames use none.
-				int ring = mEnemy.BtlAnm_GetFrame(_anm) / 5;
+				int ring = mEnemy.BtlAnm_GetFrame(_anm) / BTLENM013UG_EFFBOMBTIP_PLAYSPEED;
 				if (ring != 0)
 				{
 					ring--;
-					if (ring < 3)
+					if (ring < BTLENM013UG_EFFBOMBTIP_PTN_NUM)
 					{
 						UnityEngine.Vector3 pos;
 						if (_ver == 1)
 						{
 							// Small bombs (ver 0) deal only core damage. Medium bombs add 4
 							// shrapnel points and large bombs add 8.
-							for (int i = 0; i < 4; i++)
+							for (int i = 0; i < BTLENM013UG_EFFBOMBTIP_MID_NUM; i++)
 							{
 								pos.x = _pos.x + _S_EffBombTip_MidTbl[ring, i].x;
 								pos.y = _pos.y + _S_EffBombTip_MidTbl[ring, i].y;
@@ -1831,7 +1831,7 @@ namespace mm
 						}
 						else if (_ver == 2)
 						{
-							for (int j = 0; j < 8; j++)
+							for (int j = 0; j < BTLENM013UG_EFFBOMBTIP_LRG_NUM; j++)
 							{
 								pos.x = _pos.x + _S_EffBombTip_LrgTbl[ring, j].x;
 								pos.y = _pos.y + _S_EffBombTip_LrgTbl[ring, j].y;
