@@ -752,12 +752,12 @@ namespace mm
 			}
 			switch (_phase)
 			{
-			case 0:
+			case BTLENM013UG_IDLESTEP_START:
 				BtlAnm_SetAnm(ENM013_ANM_ID_IDLE0, 0);
-				_phase = 1;
+				_phase = BTLENM013UG_IDLESTEP_MAIN;
 				_cnt = BtlEnm_GetFrq();
 				break;
-			case 1:
+			case BTLENM013UG_IDLESTEP_MAIN:
 				_cnt -= GetDeltaTime;
 				if (_cnt < 0f)
 				{
@@ -793,7 +793,7 @@ namespace mm
 			}
 			switch (_phase)
 			{
-			case 0:
+			case BTLENM013UG_MOVESTEP_START:
 			{
 				float angle;
 				if (BTLENM013UG_MOVE_PERWALK)
@@ -813,19 +813,19 @@ namespace mm
 				if (((Orient == Rigidbody.ORIENT.L) && (_d.x > 0f)) || ((Orient == Rigidbody.ORIENT.R) && (_d.x < 0f)))
 				{
 					BtlAnm_SetAnm(ENM013_ANM_ID_IDLE1, 1);
-					_phase = 1;
+					_phase = BTLENM013UG_MOVESTEP_CHKBACK;
 					_cnt = 0f;
 				}
 				else
 				{
 					BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 					BtlEnm_SetFlipH(_d.x > 0f);
-					_phase = 2;
+					_phase = BTLENM013UG_MOVESTEP_MAIN;
 					_cnt = BTLENM013UG_MOVE_TIME;
 				}
 				break;
 			}
-			case 1:
+			case BTLENM013UG_MOVESTEP_CHKBACK:
 				// After 35 frames of the turn, the needle check is run as if already facing the
 				// new way. The flip is then undone when no needle attack starts.
 				if (_cnt > 35f)
@@ -845,11 +845,11 @@ namespace mm
 				{
 					BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 					BtlEnm_SetFlipH(_d.x > 0f);
-					_phase = 2;
+					_phase = BTLENM013UG_MOVESTEP_MAIN;
 					_cnt = BTLENM013UG_MOVE_TIME;
 				}
 				break;
-			case 2:
+			case BTLENM013UG_MOVESTEP_MAIN:
 				_obj_x += _d.x;
 				_obj_y += _d.y;
 				_cnt -= GetDeltaTime;
@@ -876,12 +876,12 @@ namespace mm
 		{
 			switch (_phase)
 			{
-			case 0:
+			case BTLENM013UG_LOOKSTEP_START:
 				BtlAnm_SetAnm(ENM013_ANM_ID_IDLE0, 0);
-				_phase = 1;
+				_phase = BTLENM013UG_LOOKSTEP_WAIT;
 				_cnt = BTLENM013UG_LOOK_WAIT;
 				break;
-			case 1:
+			case BTLENM013UG_LOOKSTEP_WAIT:
 				if (S_SetProcPrick())
 				{
 					return;
@@ -890,11 +890,11 @@ namespace mm
 				if (_cnt < 0f)
 				{
 					BtlAnm_SetAnm(ENM013_ANM_ID_IDLE1, 1);
-					_phase = 2;
+					_phase = BTLENM013UG_LOOKSTEP_MAIN;
 					_cnt = 0f;
 				}
 				break;
-			case 2:
+			case BTLENM013UG_LOOKSTEP_MAIN:
 				if (_cnt > BTLENM013UG_LOOK_ATTACKWAIT)
 				{
 					BtlEnm_FlipReverse();
@@ -1027,7 +1027,7 @@ namespace mm
 		{
 			switch (_phase)
 			{
-			case 0:
+			case BTLENM013UG_BOMBSTEP_START:
 			{
 				BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 				// The angle is taken from the origin to the enemy, and subtracting the step below
@@ -1036,11 +1036,11 @@ namespace mm
 				_d.x = UnityEngine.Mathf.Sin(angle) * BTLENM013UG_BOMB_MOVESPEED;
 				_d.y = UnityEngine.Mathf.Cos(angle) * BTLENM013UG_BOMB_MOVESPEED;
 				BtlEnm_SetFlipH(_d.x < 0f);
-				_phase = 1;
+				_phase = BTLENM013UG_BOMBSTEP_MOVE;
 				_cnt = BTLENM013UG_BOMB_MOVETIME;
 				break;
 			}
-			case 1:
+			case BTLENM013UG_BOMBSTEP_MOVE:
 				_obj_x -= _d.x;
 				_obj_y -= _d.y;
 				if (S_SetProcPrick())
@@ -1056,11 +1056,11 @@ namespace mm
 				if (_cnt < 0f)
 				{
 					BtlAnm_SetAnm(ENM013_ANM_ID_IDLE0, 0);
-					_phase = 2;
+					_phase = BTLENM013UG_BOMBSTEP_WAIT;
 					_cnt = BTLENM013UG_BOMB_WAIT;
 				}
 				break;
-			case 2:
+			case BTLENM013UG_BOMBSTEP_WAIT:
 				if (S_SetProcPrick())
 				{
 					BtlEnm013UGEff_AddNum(-_numBomb);
@@ -1072,7 +1072,7 @@ namespace mm
 				{
 					BtlAnm_SetAnm(ENM013_ANM_ID_ATTACK0, 1);
 					BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_voc_attack);
-					_phase = 3;
+					_phase = BTLENM013UG_BOMBSTEP_MAIN;
 					_cnt = BTLENM013_BOMB_WAITSTANDBY;
 					// This flag is set for the attack frame and cleared at the top of every
 					// S_FuncMain.
@@ -1104,7 +1104,7 @@ namespace mm
 					}
 				}
 				break;
-			case 3:
+			case BTLENM013UG_BOMBSTEP_MAIN:
 				if (_numBomb == 1)
 				{
 					// On the last bomb, the wait collapses to 0 once the attack animation reaches
@@ -1137,15 +1137,15 @@ namespace mm
 		{
 			switch (_phase)
 			{
-			case 0:
+			case BTLENM013UG_PRICKSTEP_START:
 				BtlAnm_SetAnm(ENM013_ANM_ID_ATTACK1, 1);
 				BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_needleFX);
 				BtlEnm_Flip2PlyReverse();
 				_hit = 0;
-				_phase = 1;
+				_phase = BTLENM013UG_PRICKSTEP_MAIN;
 				_cnt = 0f;
 				break;
-			case 1:
+			case BTLENM013UG_PRICKSTEP_MAIN:
 				// The needle hits only between frames 5 and 50 of its animation, and at most once
 				// per attack because _hit is latched.
 				if (BtlAnm_GetFrame() > BTLENM013_ATTACK1_WAIT && BtlAnm_GetFrame() < BTLENM013_ATTACK1_END && _hit == 0)
@@ -1173,11 +1173,11 @@ namespace mm
 					_d.y = UnityEngine.Mathf.Cos(angle) * BTLENM013UG_PRICK_ESCSPEED;
 					BtlAnm_SetAnm(ENM013_ANM_ID_MOVE, 0);
 					BtlEnm_SetFlipH(_d.x < 0f);
-					_phase = 2;
+					_phase = BTLENM013UG_PRICKSTEP_ESC;
 					_cnt = BTLENM013UG_PRICK_ESC;
 				}
 				break;
-			case 2:
+			case BTLENM013UG_PRICKSTEP_ESC:
 				_obj_x -= _d.x;
 				_obj_y -= _d.y;
 				_cnt -= GetDeltaTime;
@@ -1491,17 +1491,17 @@ namespace mm
 			{
 				switch (_phase)
 				{
-				case 0:
+				case BTLENM013UG_EFFBOMBSTEP_RISE:
 					// The bomb rises 36 per frame until it passes 1080, so it takes 31 frames. It
 					// then hangs for 30 frames plus its fallWait.
 					_pos.z += BTLENM013_EFFBOMB_RISESPEED;
 					if (_pos.z > BTLENM013_EFFBOMB_RISEMAX)
 					{
-						_phase = 1;
+						_phase = BTLENM013UG_EFFBOMBSTEP_STOP;
 						_cnt = BTLENM013_EFFBOMB_STOPTIME + _eff.fallWait;
 					}
 					break;
-				case 1:
+				case BTLENM013UG_EFFBOMBSTEP_STOP:
 					_cnt -= mEnemy.GetDeltaTime;
 					if (_cnt < 0f)
 					{
@@ -1533,29 +1533,29 @@ namespace mm
 							mEnemy.BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_bomb_targetL);
 							break;
 						}
-						_phase = 2;
+						_phase = BTLENM013UG_EFFBOMBSTEP_FALL;
 						_cnt = 0f;
 					}
 					break;
-				case 2:
+				case BTLENM013UG_EFFBOMBSTEP_FALL:
 					if (mEnemy.BtlAnm_IsEnd(_anm))
 					{
 						mEnemy.BtlEnm_PlaySE(SoundManager.eSELabel.SE_013_bomb_stick);
-						_phase = 3;
+						_phase = BTLENM013UG_EFFBOMBSTEP_STOP2;
 						// The time a bomb sits before blinking depends on the parent version.
 						// Version 4 draws 50 to 89 each time.
 						_cnt = mEnemy.BtlEnm013_GetEffBombWait(_eff.verParent);
 					}
 					break;
-				case 3:
+				case BTLENM013UG_EFFBOMBSTEP_STOP2:
 					_cnt -= mEnemy.GetDeltaTime;
 					if (_cnt < 0f)
 					{
-						_phase = 4;
+						_phase = BTLENM013UG_EFFBOMBSTEP_WAIT1;
 						_cnt = BTLENM013_EFFBOMB_BLINKWAIT1;
 					}
 					break;
-				case 4:
+				case BTLENM013UG_EFFBOMBSTEP_WAIT1:
 					_cnt -= mEnemy.GetDeltaTime;
 					// The blink alternates shaders per frame, using the text shader whenever the
 					// truncated counter is a multiple of 10. The second phase uses 5 for a faster
@@ -1571,11 +1571,11 @@ namespace mm
 					}
 					if (_cnt < 0f)
 					{
-						_phase = 5;
+						_phase = BTLENM013UG_EFFBOMBSTEP_WAIT2;
 						_cnt = BTLENM013_EFFBOMB_BLINKWAIT2;
 					}
 					break;
-				case 5:
+				case BTLENM013UG_EFFBOMBSTEP_WAIT2:
 					_cnt -= mEnemy.GetDeltaTime;
 					if ((int)_cnt % BTLENM013_EFFBOMB_BLINKCYCLE2 == 0)
 					{
@@ -1588,11 +1588,11 @@ namespace mm
 					}
 					if (_cnt < 0f)
 					{
-						_phase = 6;
+						_phase = BTLENM013UG_EFFBOMBSTEP_WAIT3;
 						_cnt = BTLENM013_EFFBOMB_BLINKWAIT3;
 					}
 					break;
-				case 6:
+				case BTLENM013UG_EFFBOMBSTEP_WAIT3:
 					_cnt -= mEnemy.GetDeltaTime;
 					_mat.shader = BattleManager.GetBattleManager.TextShaderMaterial.shader;
 					if (_cnt < 0f)
