@@ -21,40 +21,40 @@ public partial class UIButtonLayout : MonoBehaviour
 				itemdetailiconspr.gameObject.active = true;
 				itemdetailiconspr.PlayAnim(Me_Work.selItem.grpID - 304);
 				itemdetailiconspr.transform.position = calcoffset(new Vector3(18f, 256f, 15f));
-				((SpriteBase)itemdetailiconspr).Hide(false);
-				((Component)detailnumtextspr).gameObject.active = true;
+				itemdetailiconspr.Hide(false);
+				detailnumtextspr.gameObject.active = true;
 				// Displayed number is 1-based relative to id 304, e.g. id 304 shows "001", id 345
 				// shows "042".
 				int displayNo = Me_Work.selItem.id - 304 + 1;
 				detailnumtextspr.Text = "[#000000]" + displayNo.ToString("000");
-				((SpriteBase)detailnumtextspr).Hide(false);
+				detailnumtextspr.Hide(false);
 				if (Me_Work.selItem.type == 2 || Me_Work.selItem.type == 8)
 				{
 					// Brand icons exist only for brand 0..12; anything outside falls back to
 					// message 14 and the icon is hidden.
 					if (Me_Work.selItem.brand >= 0 && Me_Work.selItem.brand < 13)
 					{
-						((Component)brandiconspr).gameObject.active = true;
+						brandiconspr.gameObject.active = true;
 						brandiconspr.PlayAnim(brandlabel[(int)Me_Work.selItem.brand]);
-						((Component)brandiconspr).transform.position = calcoffset(new Vector3(300f, 250f, 15f));
-						((SpriteBase)brandiconspr).Hide(false);
+						brandiconspr.transform.position = calcoffset(new Vector3(300f, 250f, 15f));
+						brandiconspr.Hide(false);
 						brandnametext.Text = "[#000000]" + MENU_BRAND_.GetMessage(Me_Work.selItem.brand);
 					}
 					else
 					{
 						brandnametext.Text = "[#000000]" + MENU_BRAND_.GetMessage(14);
-						((SpriteBase)brandiconspr).Hide(true);
-						((Component)brandiconspr).gameObject.active = false;
+						brandiconspr.Hide(true);
+						brandiconspr.gameObject.active = false;
 					}
 				}
 				else
 				{
 					brandnametext.Text = "[#000000]" + MENU_SYSTEM_.GetMessage(27);
-					((SpriteBase)brandiconspr).Hide(true);
-					((Component)brandiconspr).gameObject.active = false;
+					brandiconspr.Hide(true);
+					brandiconspr.gameObject.active = false;
 				}
 				mDetailDrawID = Me_Work.selItem.id;
-				((Component)itemnamespr).gameObject.active = true;
+				itemnamespr.gameObject.active = true;
 				switch (Me_Work.selItem.type)
 				{
 				case 2:
@@ -79,7 +79,7 @@ public partial class UIButtonLayout : MonoBehaviour
 					itemnamespr.Text = string.Empty;
 					break;
 				}
-				((SpriteBase)itemnamespr).Hide(false);
+				itemnamespr.Hide(false);
 				if (Me_Work.selItem.atkAdd == 0)
 				{
 					atkaddtext.Text = "[#000000]" + MENU_SYSTEM_.GetMessage(27);
@@ -286,14 +286,14 @@ public partial class UIButtonLayout : MonoBehaviour
 						{
 							neighborPage = 2;
 						}
-						((Component)detailplatespr[0]).gameObject.active = true;
-						((Component)detailplatespr[1]).gameObject.active = true;
+						detailplatespr[0].gameObject.active = true;
+						detailplatespr[1].gameObject.active = true;
 						detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
 						detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
-						((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
-						((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + plateZ));
-						((SpriteBase)detailplatespr[0]).Hide(false);
-						((SpriteBase)detailplatespr[1]).Hide(false);
+						detailplatespr[0].transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+						detailplatespr[1].transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + plateZ));
+						detailplatespr[0].Hide(false);
+						detailplatespr[1].Hide(false);
 						mDetailDrugMoving = 1;
 					}
 					else
@@ -303,14 +303,14 @@ public partial class UIButtonLayout : MonoBehaviour
 						{
 							neighborPage = 0;
 						}
-						((Component)detailplatespr[0]).gameObject.active = true;
-						((Component)detailplatespr[1]).gameObject.active = true;
+						detailplatespr[0].gameObject.active = true;
+						detailplatespr[1].gameObject.active = true;
 						detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
 						detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
-						((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
-						((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
-						((SpriteBase)detailplatespr[0]).Hide(false);
-						((SpriteBase)detailplatespr[1]).Hide(false);
+						detailplatespr[0].transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+						detailplatespr[1].transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
+						detailplatespr[0].Hide(false);
+						detailplatespr[1].Hide(false);
 						mDetailDrugMoving = 1;
 					}
 				}
@@ -321,14 +321,14 @@ public partial class UIButtonLayout : MonoBehaviour
 					{
 						neighborPage = 2;
 					}
-					((Component)detailplatespr[0]).gameObject.active = true;
-					((Component)detailplatespr[1]).gameObject.active = true;
+					detailplatespr[0].gameObject.active = true;
+					detailplatespr[1].gameObject.active = true;
 					detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
 					detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
-					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
-					((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + plateZ));
-					((SpriteBase)detailplatespr[0]).Hide(false);
-					((SpriteBase)detailplatespr[1]).Hide(false);
+					detailplatespr[0].transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+					detailplatespr[1].transform.position = calcoffset(new Vector3(mDetailXofs - 530f - 6f, 362f, 17f + plateZ));
+					detailplatespr[0].Hide(false);
+					detailplatespr[1].Hide(false);
 					mDetailXofs -= 2560f * Time.deltaTime;
 					if (mDetailXofs <= 0f)
 					{
@@ -351,14 +351,14 @@ public partial class UIButtonLayout : MonoBehaviour
 					{
 						neighborPage = 0;
 					}
-					((Component)detailplatespr[0]).gameObject.active = true;
-					((Component)detailplatespr[1]).gameObject.active = true;
+					detailplatespr[0].gameObject.active = true;
+					detailplatespr[1].gameObject.active = true;
 					detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
 					detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
-					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
-					((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
-					((SpriteBase)detailplatespr[0]).Hide(false);
-					((SpriteBase)detailplatespr[1]).Hide(false);
+					detailplatespr[0].transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+					detailplatespr[1].transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
+					detailplatespr[0].Hide(false);
+					detailplatespr[1].Hide(false);
 					mDetailXofs += 2560f * Time.deltaTime;
 					if (mDetailXofs >= 0f)
 					{
@@ -374,12 +374,12 @@ public partial class UIButtonLayout : MonoBehaviour
 				}
 				else
 				{
-					((Component)detailplatespr[0]).gameObject.active = true;
-					((Component)detailplatespr[1]).gameObject.active = false;
+					detailplatespr[0].gameObject.active = true;
+					detailplatespr[1].gameObject.active = false;
 					detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
-					((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(-6f, 362f, 17f + plateZ));
-					((SpriteBase)detailplatespr[0]).Hide(false);
-					((SpriteBase)detailplatespr[1]).Hide(true);
+					detailplatespr[0].transform.position = calcoffset(new Vector3(-6f, 362f, 17f + plateZ));
+					detailplatespr[0].Hide(false);
+					detailplatespr[1].Hide(true);
 				}
 			}
 			else if (mDetailAnimDir == 1)
@@ -389,14 +389,14 @@ public partial class UIButtonLayout : MonoBehaviour
 				{
 					neighborPage = 0;
 				}
-				((Component)detailplatespr[0]).gameObject.active = true;
-				((Component)detailplatespr[1]).gameObject.active = true;
+				detailplatespr[0].gameObject.active = true;
+				detailplatespr[1].gameObject.active = true;
 				detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
 				detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
-				((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
-				((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
-				((SpriteBase)detailplatespr[0]).Hide(false);
-				((SpriteBase)detailplatespr[1]).Hide(false);
+				detailplatespr[0].transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+				detailplatespr[1].transform.position = calcoffset(new Vector3(530f + mDetailXofs - 6f, 362f, 17f + plateZ));
+				detailplatespr[0].Hide(false);
+				detailplatespr[1].Hide(false);
 				mDetailDrugMoving = 1;
 			}
 			else if (mDetailAnimDir == -1)
@@ -406,14 +406,14 @@ public partial class UIButtonLayout : MonoBehaviour
 				{
 					neighborPage = 2;
 				}
-				((Component)detailplatespr[0]).gameObject.active = true;
-				((Component)detailplatespr[1]).gameObject.active = true;
+				detailplatespr[0].gameObject.active = true;
+				detailplatespr[1].gameObject.active = true;
 				detailplatespr[0].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, mDetailActivePage]);
 				detailplatespr[1].PlayAnim(plateAnimTbl[Me_Work.selItem.type - 2, neighborPage]);
-				((Component)detailplatespr[0]).transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
-				((Component)detailplatespr[1]).transform.position = calcoffset(new Vector3(-530f + mDetailXofs - 6f, 362f, 17f + plateZ));
-				((SpriteBase)detailplatespr[0]).Hide(false);
-				((SpriteBase)detailplatespr[1]).Hide(false);
+				detailplatespr[0].transform.position = calcoffset(new Vector3(mDetailXofs - 6f, 362f, 17f + plateZ));
+				detailplatespr[1].transform.position = calcoffset(new Vector3(-530f + mDetailXofs - 6f, 362f, 17f + plateZ));
+				detailplatespr[0].Hide(false);
+				detailplatespr[1].Hide(false);
 				mDetailDrugMoving = 1;
 			}
 			if (mDetailDrugMoving != 0 || mItemScrollDir != 0)
@@ -427,73 +427,73 @@ public partial class UIButtonLayout : MonoBehaviour
 					{ 530, 0, -530 },
 					{ -530, 530, 0 }
 				};
-				((Component)brandnametext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(368 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)atkaddtext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(432 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)defaddtext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(464 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)hpaddtext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(400 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)bravetext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(496 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)categorytext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(528 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)abilitytext).transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(560 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)help1text).transform.position = calcoffset(new Vector3((float)(20 + textGroupXOfs[1, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + plateZ - 0.0001f));
-				((Component)help2text).transform.position = calcoffset(new Vector3((float)(20 + textGroupXOfs[2, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + plateZ - 0.0001f));
+				brandnametext.transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(368 - mTextYOffset), 17f + plateZ - 0.0001f));
+				atkaddtext.transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(432 - mTextYOffset), 17f + plateZ - 0.0001f));
+				defaddtext.transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(464 - mTextYOffset), 17f + plateZ - 0.0001f));
+				hpaddtext.transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(400 - mTextYOffset), 17f + plateZ - 0.0001f));
+				bravetext.transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(496 - mTextYOffset), 17f + plateZ - 0.0001f));
+				categorytext.transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(528 - mTextYOffset), 17f + plateZ - 0.0001f));
+				abilitytext.transform.position = calcoffset(new Vector3((float)(316 + textGroupXOfs[0, mDetailActivePage]) + mDetailXofs, (float)(560 - mTextYOffset), 17f + plateZ - 0.0001f));
+				help1text.transform.position = calcoffset(new Vector3((float)(20 + textGroupXOfs[1, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + plateZ - 0.0001f));
+				help2text.transform.position = calcoffset(new Vector3((float)(20 + textGroupXOfs[2, mDetailActivePage]) + mDetailXofs, (float)(404 - mTextYOffset), 17f + plateZ - 0.0001f));
 				// A group parked at +530 with no drag offset is fully off the panel, so it is
 				// hidden and deactivated rather than drawn; at -530 it stays active, and while
 				// mDetailXofs is nonzero both neighbours stay visible so they can slide in.
 				if (textGroupXOfs[0, mDetailActivePage] == 530 && mDetailXofs == 0f)
 				{
-					((SpriteBase)brandnametext).Hide(true);
-					((SpriteBase)atkaddtext).Hide(true);
-					((Component)brandnametext).gameObject.active = false;
-					((Component)atkaddtext).gameObject.active = false;
-					((SpriteBase)defaddtext).Hide(true);
-					((SpriteBase)hpaddtext).Hide(true);
-					((Component)defaddtext).gameObject.active = false;
-					((Component)hpaddtext).gameObject.active = false;
-					((SpriteBase)bravetext).Hide(true);
-					((SpriteBase)categorytext).Hide(true);
-					((SpriteBase)abilitytext).Hide(true);
-					((Component)bravetext).gameObject.active = false;
-					((Component)categorytext).gameObject.active = false;
-					((Component)abilitytext).gameObject.active = false;
+					brandnametext.Hide(true);
+					atkaddtext.Hide(true);
+					brandnametext.gameObject.active = false;
+					atkaddtext.gameObject.active = false;
+					defaddtext.Hide(true);
+					hpaddtext.Hide(true);
+					defaddtext.gameObject.active = false;
+					hpaddtext.gameObject.active = false;
+					bravetext.Hide(true);
+					categorytext.Hide(true);
+					abilitytext.Hide(true);
+					bravetext.gameObject.active = false;
+					categorytext.gameObject.active = false;
+					abilitytext.gameObject.active = false;
 				}
 				else
 				{
-					((Component)brandnametext).gameObject.active = true;
-					((Component)atkaddtext).gameObject.active = true;
-					((SpriteBase)brandnametext).Hide(false);
-					((SpriteBase)atkaddtext).Hide(false);
-					((Component)defaddtext).gameObject.active = true;
-					((Component)hpaddtext).gameObject.active = true;
-					((SpriteBase)defaddtext).Hide(false);
-					((SpriteBase)hpaddtext).Hide(false);
-					((Component)bravetext).gameObject.active = true;
-					((Component)categorytext).gameObject.active = true;
-					((Component)abilitytext).gameObject.active = true;
-					((SpriteBase)bravetext).Hide(false);
-					((SpriteBase)categorytext).Hide(false);
-					((SpriteBase)abilitytext).Hide(false);
+					brandnametext.gameObject.active = true;
+					atkaddtext.gameObject.active = true;
+					brandnametext.Hide(false);
+					atkaddtext.Hide(false);
+					defaddtext.gameObject.active = true;
+					hpaddtext.gameObject.active = true;
+					defaddtext.Hide(false);
+					hpaddtext.Hide(false);
+					bravetext.gameObject.active = true;
+					categorytext.gameObject.active = true;
+					abilitytext.gameObject.active = true;
+					bravetext.Hide(false);
+					categorytext.Hide(false);
+					abilitytext.Hide(false);
 				}
 				if (textGroupXOfs[1, mDetailActivePage] == 530 && mDetailXofs == 0f)
 				{
-					((SpriteBase)help1text).Hide(true);
-					((Component)help1text).gameObject.active = false;
+					help1text.Hide(true);
+					help1text.gameObject.active = false;
 				}
 				else
 				{
-					((Component)help1text).gameObject.active = true;
-					((SpriteBase)help1text).Hide(false);
+					help1text.gameObject.active = true;
+					help1text.Hide(false);
 				}
 				if (textGroupXOfs[2, mDetailActivePage] == 530 && mDetailXofs == 0f)
 				{
-					((SpriteBase)help2text).Hide(true);
-					((Component)help2text).gameObject.active = false;
+					help2text.Hide(true);
+					help2text.gameObject.active = false;
 				}
 				else
 				{
-					((Component)help2text).gameObject.active = true;
-					((SpriteBase)help2text).Hide(false);
+					help2text.gameObject.active = true;
+					help2text.Hide(false);
 				}
-				((Component)detailbuttonsspr[0]).gameObject.active = true;
+				detailbuttonsspr[0].gameObject.active = true;
 				// While a page animation runs, the page indicator already shows the target page,
 				// wrapped within 0..2; the indicator frames start at 14.
 				if (mDetailAnimDir != 0)
@@ -513,24 +513,24 @@ public partial class UIButtonLayout : MonoBehaviour
 				{
 					detailbuttonsspr[0].PlayAnim(mDetailActivePage + 14);
 				}
-				((Component)detailbuttonsspr[0]).transform.position = calcoffset(new Vector3(192f, 600f, 15f));
-				((SpriteBase)detailbuttonsspr[0]).Hide(false);
+				detailbuttonsspr[0].transform.position = calcoffset(new Vector3(192f, 600f, 15f));
+				detailbuttonsspr[0].Hide(false);
 			}
 		}
 		else if (mDetailDrugMoving != 0)
 		{
-			((SpriteBase)itemdetailiconspr).Hide(true);
-			((Component)itemdetailiconspr).gameObject.active = false;
-			((SpriteBase)detailnumtextspr).Hide(true);
-			((Component)detailnumtextspr).gameObject.active = false;
-			((SpriteBase)brandiconspr).Hide(true);
-			((Component)brandiconspr).gameObject.active = false;
-			((SpriteBase)detailplatespr[0]).Hide(true);
-			((SpriteBase)detailplatespr[1]).Hide(true);
-			((Component)detailplatespr[0]).gameObject.active = false;
-			((Component)detailplatespr[1]).gameObject.active = false;
-			((SpriteBase)detailbuttonsspr[0]).Hide(true);
-			((Component)detailbuttonsspr[0]).gameObject.active = false;
+			itemdetailiconspr.Hide(true);
+			itemdetailiconspr.gameObject.active = false;
+			detailnumtextspr.Hide(true);
+			detailnumtextspr.gameObject.active = false;
+			brandiconspr.Hide(true);
+			brandiconspr.gameObject.active = false;
+			detailplatespr[0].Hide(true);
+			detailplatespr[1].Hide(true);
+			detailplatespr[0].gameObject.active = false;
+			detailplatespr[1].gameObject.active = false;
+			detailbuttonsspr[0].Hide(true);
+			detailbuttonsspr[0].gameObject.active = false;
 		}
 		// Page animation: the offset moves 2560 units per second until it passes a full 530-unit
 		// page width, e.g. about 0.21 s. Then the active page advances with wraparound and the
@@ -593,7 +593,7 @@ public partial class UIButtonLayout : MonoBehaviour
 		// While the item list scrolls, the highlight follows the requested sort rather than the
 		// current one, so it moves ahead of the list.
 		int sortIndex = (mItemScrollDir != 0) ? mSortSelReq : ((int)mSortKind);
-		((Component)sortbtnonspr).gameObject.active = true;
+		sortbtnonspr.gameObject.active = true;
 		sortbtnonspr.transform.position = calcoffset(new Vector3(sortbtnx[sortIndex], 590f, 15f));
 		// Button 8 uses a different animation (78, and 77 for the floating copy) when isJP is
 		// false.
@@ -605,27 +605,27 @@ public partial class UIButtonLayout : MonoBehaviour
 		{
 			sortbtnonspr.PlayAnim(sortbtnanm[sortIndex]);
 		}
-		((SpriteBase)sortbtnonspr).Hide(false);
+		sortbtnonspr.Hide(false);
 		// The enlarged floating button is drawn only while a button index 0..8 is being held.
 		if (mSortSelected >= 0 && mSortSelected < 9)
 		{
-			((Component)sortbtnfloatspr).gameObject.active = true;
+			sortbtnfloatspr.gameObject.active = true;
 			sortbtnfloatspr.transform.position = calcoffset(new Vector3((float)sortbtnx[mSortSelected] - sortbtnofsx[mSortSelected], 470f, 14f));
-			((Component)sortbtnfloatspr).transform.localScale = new Vector3(2f, 2f, 1f);
+			sortbtnfloatspr.transform.localScale = new Vector3(2f, 2f, 1f);
 			if (mSortSelected == 8 && !isJP)
 			{
-				((AutoSpriteBase)sortbtnfloatspr).PlayAnim(77);
+				sortbtnfloatspr.PlayAnim(77);
 			}
 			else
 			{
-				((AutoSpriteBase)sortbtnfloatspr).PlayAnim(sortbtnanm[mSortSelected] - 1);
+				sortbtnfloatspr.PlayAnim(sortbtnanm[mSortSelected] - 1);
 			}
-			((SpriteBase)sortbtnfloatspr).Hide(false);
+			sortbtnfloatspr.Hide(false);
 		}
 		else
 		{
-			((SpriteBase)sortbtnfloatspr).Hide(true);
-			((Component)sortbtnfloatspr).gameObject.active = false;
+			sortbtnfloatspr.Hide(true);
+			sortbtnfloatspr.gameObject.active = false;
 		}
 	}
 
