@@ -34,23 +34,23 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.rankposx[0], (float)UI_MiniGameResult.OtosuMenuObj.rankposy[i], 15.8f));
-				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.rankpat[i]);
+				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].PlayAnim(UI_MiniGameResult.OtosuMenuObj.rankpat[i]);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2].Hide(false);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.rankposx[1], (float)UI_MiniGameResult.OtosuMenuObj.rankposy[i], 15.8f));
-				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.rankpat[i]);
+				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.rankpat[i]);
 				UI_MiniGameResult.OtosuMenuObj.rankicon_spr[i * 2 + 1].Hide(false);
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].transform.position = UI_MiniGameResult.calcoffset(new Vector3(310f, (float)UI_MiniGameResult.OtosuMenuObj.plateposy[i], 15.9f));
 				if (isWinnerRow)
 				{
-					UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.platepat[0]);
+					UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].PlayAnim(UI_MiniGameResult.OtosuMenuObj.platepat[0]);
 				}
 				else
 				{
-					UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.platepat[1]);
+					UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].PlayAnim(UI_MiniGameResult.OtosuMenuObj.platepat[1]);
 				}
 				UI_MiniGameResult.OtosuMenuObj.rankplate_spr[i].Hide(false);
 				UI_MiniGameResult.OtosuMenuObj.playernum_spr[i] = PackedSprite.Instantiate(template);
@@ -60,11 +60,11 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				{
 					// The player number index is the player's slot plus one, so slot 0 reads entry
 					// 1 of the digit table.
-					UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatY[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i] + 1]);
+					UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].PlayAnim(UI_MiniGameResult.OtosuMenuObj.numpatY[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i] + 1]);
 				}
 				else
 				{
-					UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i] + 1]);
+					UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].PlayAnim(UI_MiniGameResult.OtosuMenuObj.numpatB[(int)UI_MiniGameResult.OtosuMenuObj.result_pos2ply_tbl[i] + 1]);
 				}
 				UI_MiniGameResult.OtosuMenuObj.playernum_spr[i].Hide(false);
 				int digitCount = 0;
@@ -121,11 +121,11 @@ public partial class UI_MiniGameResult : MonoBehaviour
 							UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
 							if (isWinnerRow)
 							{
-								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatY[digitsLeft % 10]);
+								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim(UI_MiniGameResult.OtosuMenuObj.numpatY[digitsLeft % 10]);
 							}
 							else
 							{
-								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
+								UI_MiniGameResult.OtosuMenuObj.player1bp_spr[j].PlayAnim(UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
 							}
 							digitsLeft /= 10;
 						}
@@ -156,7 +156,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						else
 						{
 							UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
-							UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
+							UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].PlayAnim(UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
 							digitsLeft /= 10;
 						}
 						UI_MiniGameResult.OtosuMenuObj.player2bp_spr[j].Hide(false);
@@ -186,7 +186,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						else
 						{
 							UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
-							UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
+							UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].PlayAnim(UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
 							digitsLeft /= 10;
 						}
 						UI_MiniGameResult.OtosuMenuObj.player3bp_spr[j].Hide(false);
@@ -216,7 +216,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						else
 						{
 							UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)(UI_MiniGameResult.OtosuMenuObj.numposx + UI_MiniGameResult.OtosuMenuObj.numspan * (j - 1)), (float)UI_MiniGameResult.OtosuMenuObj.numposy[i], 15.8f));
-							UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
+							UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].PlayAnim(UI_MiniGameResult.OtosuMenuObj.numpatB[digitsLeft % 10]);
 							digitsLeft /= 10;
 						}
 						UI_MiniGameResult.OtosuMenuObj.player4bp_spr[j].Hide(false);
@@ -255,12 +255,12 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k] = PackedSprite.Instantiate(template);
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k].CalcCamera = CalcCamera.GetCamera;
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnposx[k], 528f, 15.8f));
-					UI_MiniGameResult.OtosuMenuObj.button_spr[k].PlayAnim((int)((!UI_MiniGameResult.isJP) ? UI_MiniGameResult.OtosuMenuObj.btnpatE[k] : UI_MiniGameResult.OtosuMenuObj.btnpat[k]));
+					UI_MiniGameResult.OtosuMenuObj.button_spr[k].PlayAnim((!UI_MiniGameResult.isJP) ? UI_MiniGameResult.OtosuMenuObj.btnpatE[k] : UI_MiniGameResult.OtosuMenuObj.btnpat[k]);
 					UI_MiniGameResult.OtosuMenuObj.button_spr[k].Hide(false);
 					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k] = PackedSprite.Instantiate(template);
 					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].CalcCamera = CalcCamera.GetCamera;
 					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnbasex[k], 518f, 15.85f));
-					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.btnbasepat);
+					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].PlayAnim(UI_MiniGameResult.OtosuMenuObj.btnbasepat);
 					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[k].Hide(false);
 				}
 				break;
@@ -281,13 +281,13 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnposx[2], 528f, 15.8f));
-				UI_MiniGameResult.OtosuMenuObj.button_spr[0].PlayAnim((int)((!UI_MiniGameResult.isJP) ? UI_MiniGameResult.OtosuMenuObj.btnpatE[2] : UI_MiniGameResult.OtosuMenuObj.btnpat[2]));
+				UI_MiniGameResult.OtosuMenuObj.button_spr[0].PlayAnim((!UI_MiniGameResult.isJP) ? UI_MiniGameResult.OtosuMenuObj.btnpatE[2] : UI_MiniGameResult.OtosuMenuObj.btnpat[2]);
 				UI_MiniGameResult.OtosuMenuObj.button_spr[0].Hide(false);
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr = new PackedSprite[1];
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0] = PackedSprite.Instantiate(template);
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].CalcCamera = CalcCamera.GetCamera;
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.btnbasex[2], 518f, 15.85f));
-				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].PlayAnim((int)UI_MiniGameResult.OtosuMenuObj.btnbasepat);
+				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].PlayAnim(UI_MiniGameResult.OtosuMenuObj.btnbasepat);
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[0].Hide(false);
 				break;
 			}
