@@ -304,7 +304,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 								dropHandled = true;
 								// 65535 marks an empty slot. A badge already in the slot goes back
 								// to the master or stock list before it is overwritten.
-								if (Mb_Work.setLst[(int)Mb_Work.deck, i].id != 65535)
+								if (Mb_Work.setLst[(int)Mb_Work.deck, i].id != BADGE_SET_NONE)
 								{
 									if (Mb_Work.MB_ChkMstBdg((ushort)i))
 									{
@@ -335,22 +335,22 @@ public partial class UIBadgeLayout : MonoBehaviour
 								}
 								if (Mb_Work.mode == 0)
 								{
-									for (int j = 0; j < 256; j++)
+									for (int j = 0; j < STKBDG_MAX; j++)
 									{
 										if (Mb_Work.stkLst[j].isSame(Mb_Work.selBdg))
 										{
 											Mb_Work.stkLst[j].SetNullData();
-											// Setting the index to 256 ends the loop, so only the
+											// Setting the index to STKBDG_MAX ends the loop, so only the
 											// first matching stock entry is cleared.
-											j = 256;
+											j = STKBDG_MAX;
 										}
 									}
-									for (int k = 0; k < 256; k++)
+									for (int k = 0; k < STKBDG_MAX; k++)
 									{
 										if (Mb_Work.orgStkLst[k].isSame(Mb_Work.selBdg))
 										{
 											Mb_Work.orgStkLst[k].SetNullData();
-											k = 256;
+											k = STKBDG_MAX;
 										}
 									}
 								}
@@ -427,17 +427,17 @@ public partial class UIBadgeLayout : MonoBehaviour
 							if (Mb_Work.mode == 0)
 							{
 								this.sellFrom = UIBadgeLayout.SELLFROM.STOCK;
-								// 256 means no match found. If it stays 256 after the search, the
+								// STKBDG_MAX means no match found. If it stays so after the search, the
 								// window is closed again.
-								this.sellfromnum = 256;
+								this.sellfromnum = STKBDG_MAX;
 								Mb_Work.stkBdgAve = 0;
-								for (int n = 0; n < 256; n++)
+								for (int n = 0; n < STKBDG_MAX; n++)
 								{
 									// Counts matching stock entries up to BADGE_NUM_MAX. The first
 									// match is the one the window sells from.
 									if (Mb_Work.stkBdgAve < BADGE_NUM_MAX && Mb_Work.selBdg.isSame(Mb_Work.stkLst[n]))
 									{
-										if (this.sellfromnum == 256)
+										if (this.sellfromnum == STKBDG_MAX)
 										{
 											this.sellfromnum = n;
 										}
@@ -450,17 +450,17 @@ public partial class UIBadgeLayout : MonoBehaviour
 								{
 									Mb_Work.stkBdgAve = 1;
 								}
-								this.sellfromorgnum = 256;
-								for (int n = 0; n < 256; n++)
+								this.sellfromorgnum = STKBDG_MAX;
+								for (int n = 0; n < STKBDG_MAX; n++)
 								{
 									if (Mb_Work.selBdg.isSame(Mb_Work.orgStkLst[n]))
 									{
 										this.sellfromorgnum = n;
-										n = 256;
+										n = STKBDG_MAX;
 									}
 								}
 								this.sellwinitemset();
-								if (this.sellfromnum == 256)
+								if (this.sellfromnum == STKBDG_MAX)
 								{
 									this.mIsSelWinOpen = false;
 									this.selwindowanimcount = 0f;
@@ -502,7 +502,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 							SoundManager.PlaySE(SoundManager.eSELabel.Menu_Msystem_execute);
 							if (Mb_Work.mode == 0)
 							{
-								for (int n = 0; n < 256; n++)
+								for (int n = 0; n < STKBDG_MAX; n++)
 								{
 									// Immediate sale: the badge is removed from the original list
 									// first, then sold from the working list, which also updates
@@ -513,7 +513,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 										break;
 									}
 								}
-								for (int n = 0; n < 256; n++)
+								for (int n = 0; n < STKBDG_MAX; n++)
 								{
 									if (Mb_Work.selBdg.isSame(Mb_Work.stkLst[n]))
 									{
@@ -697,7 +697,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 							{
 								// The index is bounds checked because the visible rows can run
 								// past the list end near the bottom.
-								if (firstIndex + rowOfs + col < 256 && firstIndex + rowOfs + col >= 0 && Mb_Work.stkLst[firstIndex + rowOfs + col].num > 0)
+								if (firstIndex + rowOfs + col < STKBDG_MAX && firstIndex + rowOfs + col >= 0 && Mb_Work.stkLst[firstIndex + rowOfs + col].num > 0)
 								{
 									this.mItemDrugNo = firstIndex + rowOfs + col;
 									this.mItemStaycount = 0f;
@@ -715,7 +715,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 						{
 							if (Mb_Work.mode == 0)
 							{
-								if (firstIndex + rowOfs + col >= 0 && firstIndex + rowOfs + col < 256 && Mb_Work.stkLst[firstIndex + rowOfs + col].num > 0)
+								if (firstIndex + rowOfs + col >= 0 && firstIndex + rowOfs + col < STKBDG_MAX && Mb_Work.stkLst[firstIndex + rowOfs + col].num > 0)
 								{
 									Mb_Work.selBdg.Copy(Mb_Work.stkLst[firstIndex + rowOfs + col]);
 									mItemSelNo = firstIndex + rowOfs + col;
@@ -823,7 +823,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 					{
 						// Level text is only rewritten for filled slots. The exp bars below are
 						// updated for every slot.
-						if (Mb_Work.setLst[i, k].id != 65535)
+						if (Mb_Work.setLst[i, k].id != BADGE_SET_NONE)
 						{
 							this.levelseltext[k].Text = "[#FFFFFF]" + Mb_Work.setLst[i, k].nowLv.ToString();
 							this.levelseltext[k].transform.position = this.calcoffset(new Vector3((float)(152 + 116 * k + UIBadgeLayout.FLG_UPTAB_CHANGE), (float)(156 + this.mTextYoffset), 14.9898f));
