@@ -135,7 +135,7 @@ public partial class UINRepLayout : MonoBehaviour
 				Seal_isDisp[i] = false;
 				if (idx >= 0 && idx < GRP_SEAL_MAX)
 				{
-					item_spr[i] = (PackedSprite)PackedSprite.Instantiate(PackedSprite.LoadFromResource(noizeprefablist[idx]));
+					item_spr[i] = PackedSprite.Instantiate(PackedSprite.LoadFromResource(noizeprefablist[idx]));
 					item_spr[i].CalcCamera = CalcCamera.GetCamera;
 					Seal_isDisp[i] = s_NrepGlbPrm[idx].defeat > 0;
 					item_spr[i].Hide(!Seal_isDisp[i]);
@@ -784,7 +784,7 @@ public partial class UINRepLayout : MonoBehaviour
 
 	private SpriteText maketext(float x, float y)
 	{
-		SpriteText text = (SpriteText)UnityEngine.Object.Instantiate(isJP ? basetext : basetextE);
+		SpriteText text = UnityEngine.Object.Instantiate(isJP ? basetext : basetextE);
 		text.CalcCamera = CalcCamera.GetCamera;
 		text.SetCharacterSize(textsize);
 		placetext(text, x, y, true);
