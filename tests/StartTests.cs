@@ -103,7 +103,7 @@ public class StartTests : IDisposable
 
 		PlayerParam loaded = PlayerParam.GetPlayerParam;
 		Assert.NotSame(saved, loaded);
-		Assert.Equal(12345u, (uint)loaded.Neku.Yen);
+		Assert.Equal(12345u, loaded.Neku.Yen);
 		Assert.Equal(17, (int)loaded.Neku.LevelNow);
 		Assert.Equal(PlayerParam.eChapterType.Shiki_Day4, loaded.ChapterID);
 		Assert.Equal(saved.GameFlag, loaded.GameFlag);
