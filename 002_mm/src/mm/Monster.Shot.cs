@@ -289,7 +289,7 @@ namespace mm
 			void S_Ring (int num, float adh, float adv, float dec)
 			{
 				Vector3 spd;
-				float ofs = 360f / (float)num;
+				float ofs = 360f / num;
 				for ( int i = 0; i < num; i++ ) {
 					float temp = mMonster.BtlMath_DegToRad (ofs * i);
 					_shotC.pos = _shotP.pos;
