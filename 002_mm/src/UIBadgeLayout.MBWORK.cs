@@ -231,7 +231,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 		// Sale price: the base price plus the added price for each level above 1.
 		public uint MB_GetBadgePrice( uint iyenBase, long iyenAdd, int ilv )
 		{
-			long price = (long)iyenBase + iyenAdd * ( ilv - 1 );
+			long price = iyenBase + iyenAdd * ( ilv - 1 );
 			return unchecked( (uint)price );
 		}
 
@@ -424,7 +424,7 @@ public partial class UIBadgeLayout : MonoBehaviour
 	// or stock list, on another open slot the two slots swap, anywhere else it stays.
 	private void setboxfunc()
 	{
-		int deck = (int)Mb_Work.deck;
+		int deck = Mb_Work.deck;
 		if( mSetBoxOnDrugging ){
 			if( mUITouch.State == UITouchControl.eTouchState.NONE ){
 				int i = mSetBoxDrugNo;
