@@ -136,7 +136,7 @@ namespace UnityEngine
 				clone.mTransform.rotation = rotation;
 			}
 			Engine.Activate( clone );
-			return go != null ? (Object)clone : map[comp];
+			return go != null ? clone : map[comp];
 		}
 
 		static GameObject CloneTree( GameObject source, Dictionary<Object, Object> map )
