@@ -185,23 +185,22 @@ public class SPBFeat21_Chain
 
 	private void OneChainDraw(PackedSprite OneChain, int world, int chainNum, float length)
 	{
-		int[][][] array = (world == 0) ? pos_RG : pos_UG;
-		int num = (chainNum > 1) ? 1 : 0;
-		int num2 = chainNum % 2;
-		float x = (float)array[num][num2][0] * rect.width / 256f;
-		float y = (float)array[num][num2][1] * rect.height / 192f;
-		float x2 = (float)array[num][num2][2] * rect.width / 256f;
-		float y2 = (float)array[num][num2][3] * rect.height / 192f;
-		Vector2 vector = new Vector2(x, y);
-		Vector2 vector2 = new Vector2(x2, y2);
-		Vector2 vector3 = vector2 - vector;
-		Vector2 vector4 = vector3;
+		int[][][] posTable = (world == 0) ? pos_RG : pos_UG;
+		int row = (chainNum > 1) ? 1 : 0;
+		int column = chainNum % 2;
+		float x = (float)posTable[row][column][0] * rect.width / 256f;
+		float y = (float)posTable[row][column][1] * rect.height / 192f;
+		float x2 = (float)posTable[row][column][2] * rect.width / 256f;
+		float y2 = (float)posTable[row][column][3] * rect.height / 192f;
+		Vector2 startPos = new Vector2(x, y);
+		Vector2 endPos = new Vector2(x2, y2);
+		Vector2 segment = endPos - startPos;
 		// acos only gives 0 to pi, so a positive y is mirrored to 2*pi minus the angle to cover
 		// the full circle.
-		float num3 = (float)Math.Acos((double)(vector4 / vector4.magnitude).x);
-		if (vector4.y > 0f)
+		float angle = (float)Math.Acos((segment / segment.magnitude).x);
+		if (segment.y > 0f)
 		{
-			num3 = (float)((double)Math.PI * 2.0 - (double)num3);
+			angle = (float)(Math.PI * 2.0 - angle);
 		}
 		OneChain.SetAnchor(anchors[chainNum]);
 		if (OneChain.Anchor == SpriteRoot.ANCHOR_METHOD.MIDDLE_LEFT)
@@ -210,8 +209,8 @@ public class SPBFeat21_Chain
 			// opposite end.
 			length = 1f - length;
 		}
-		OneChain.transform.eulerAngles = new Vector3(1f, 1f, num3 / (float)Math.PI * 180f);
-		OneChain.transform.position = CalcCamera.ScreenToGlobal(new Vector2(rect.xMin, rect.yMin) + vector + vector3 * length, priorityZ[chainNum]);
+		OneChain.transform.eulerAngles = new Vector3(1f, 1f, angle / (float)Math.PI * 180f);
+		OneChain.transform.position = CalcCamera.ScreenToGlobal(new Vector2(rect.xMin, rect.yMin) + startPos + segment * length, priorityZ[chainNum]);
 		OneChain.name = chainNum.ToString();
 		OneChain.Hide(false);
 	}
