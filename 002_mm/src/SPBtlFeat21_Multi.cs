@@ -172,7 +172,7 @@ public class SPBtlFeat21_Multi
 			prc_NRM_Main2,
 			prc_End
 		};
-		int[][][] array = new int[2][][]
+		int[][][] posTableRG = new int[2][][]
 		{
 			new int[2][]
 			{
@@ -213,7 +213,7 @@ public class SPBtlFeat21_Multi
 				}
 			}
 		};
-		int[][][] array2 = new int[2][][]
+		int[][][] posTableUG = new int[2][][]
 		{
 			new int[2][]
 			{
@@ -259,27 +259,27 @@ public class SPBtlFeat21_Multi
 		// must each be 0 or 1.
 		if (eng == 0)
 		{
-			spr_chara.posX = array2[chara][id][0];
-			spr_chara.posY = array2[chara][id][1];
-			spr_chara.bFlip = ((array2[chara][id][4] == 1) ? true : false);
-			float f = array2[chara][id][2] - array2[chara][id][0];
-			float f2 = array2[chara][id][3] - array2[chara][id][1];
+			spr_chara.posX = posTableUG[chara][id][0];
+			spr_chara.posY = posTableUG[chara][id][1];
+			spr_chara.bFlip = ((posTableUG[chara][id][4] == 1) ? true : false);
+			float dx = posTableUG[chara][id][2] - posTableUG[chara][id][0];
+			float dy = posTableUG[chara][id][3] - posTableUG[chara][id][1];
 			// Turns the path into a unit direction, so the speed does not depend on the segment
 			// length.
-			float num = Mathf.Sqrt(f * f + f2 * f2);
-			spr_chara.dirX = f / num;
-			spr_chara.dirY = f2 / num;
+			float length = Mathf.Sqrt(dx * dx + dy * dy);
+			spr_chara.dirX = dx / length;
+			spr_chara.dirY = dy / length;
 		}
 		else
 		{
-			spr_chara.posX = array[chara][id][0];
-			spr_chara.posY = array[chara][id][1];
-			spr_chara.bFlip = ((array[chara][id][4] == 1) ? true : false);
-			float f3 = array[chara][id][2] - array[chara][id][0];
-			float f4 = array[chara][id][3] - array[chara][id][1];
-			float num2 = Mathf.Sqrt(f3 * f3 + f4 * f4);
-			spr_chara.dirX = f3 / num2;
-			spr_chara.dirY = f4 / num2;
+			spr_chara.posX = posTableRG[chara][id][0];
+			spr_chara.posY = posTableRG[chara][id][1];
+			spr_chara.bFlip = ((posTableRG[chara][id][4] == 1) ? true : false);
+			float dx = posTableRG[chara][id][2] - posTableRG[chara][id][0];
+			float dy = posTableRG[chara][id][3] - posTableRG[chara][id][1];
+			float length = Mathf.Sqrt(dx * dx + dy * dy);
+			spr_chara.dirX = dx / length;
+			spr_chara.dirY = dy / length;
 		}
 		// Starts 20 units back along the path so the sprite enters from behind its start point.
 		spr_chara.posX += (0f - spr_chara.dirX) * 20f;
@@ -336,10 +336,10 @@ public class SPBtlFeat21_Multi
 
 	private RETPRC prc_NRM_Main1()
 	{
-		float num = spr_chara.dirX * mSpeed;
-		float num2 = spr_chara.dirY * mSpeed;
-		spr_chara.posX += num * Time.deltaTime;
-		spr_chara.posY += num2 * Time.deltaTime;
+		float velX = spr_chara.dirX * mSpeed;
+		float velY = spr_chara.dirY * mSpeed;
+		spr_chara.posX += velX * Time.deltaTime;
+		spr_chara.posY += velY * Time.deltaTime;
 		mSpeed += mAccel * Time.deltaTime;
 		// The check comes before the decrement, so the step runs one frame past the end time.
 		if (mEndTime < 0f)
@@ -401,24 +401,24 @@ public class SPBtlFeat21_Multi
 
 	private bool S_FuncInit()
 	{
-		int num;
-		BTLANM_DAT[] array = (eng == 0) ? S_anmTblPC0_UG : S_anmTblPC0_RG;
-		BTLANM_DAT[] array2 = (eng == 0) ? S_anmTblPC3_UG : S_anmTblPC3_RG;
+		int anmIndex;
+		BTLANM_DAT[] anmTblPC0 = (eng == 0) ? S_anmTblPC0_UG : S_anmTblPC0_RG;
+		BTLANM_DAT[] anmTblPC3 = (eng == 0) ? S_anmTblPC3_UG : S_anmTblPC3_RG;
 		if (spr_chara.chara == 0)
 		{
-			num = spr_chara.id;
+			anmIndex = spr_chara.id;
 			spr_chara.anm = PackedSprite.Instantiate(PackedSprite.LoadFromResource("Prefabs/PartnerBattle/21"), Vector3.zero, Quaternion.identity);
 			spr_chara.anm.CalcCamera = CalcCamera.GetCamera;
-			spr_chara.anm.PlayAnim(array[num].name);
+			spr_chara.anm.PlayAnim(anmTblPC0[anmIndex].name);
 		}
 		else
 		{
-			num = spr_chara.id;
+			anmIndex = spr_chara.id;
 			spr_chara.anm = PackedSprite.Instantiate(PackedSprite.LoadFromResource("Prefabs/PartnerBattle/21"), Vector3.zero, Quaternion.identity);
 			spr_chara.anm.CalcCamera = CalcCamera.GetCamera;
-			spr_chara.anm.PlayAnim(array2[num].name);
+			spr_chara.anm.PlayAnim(anmTblPC3[anmIndex].name);
 		}
-		spr_chara.offsetZ = 30f;
+		spr_chara.offsetZ = cCharaOffsetZ;
 		if (spr_chara.bFlip)
 		{
 			// Only the character's flip is read from its path data. spr_eff.bFlip is never set, so
@@ -432,16 +432,16 @@ public class SPBtlFeat21_Multi
 			spr_eff.anm.Hide(false);
 			// The effect entries sit two slots after the character entries in the same table, so
 			// id must be 0 or 1.
-			spr_eff.anm.PlayAnim(array[spr_chara.id + 2].name);
+			spr_eff.anm.PlayAnim(anmTblPC0[spr_chara.id + 2].name);
 		}
 		else
 		{
 			spr_eff.anm = PackedSprite.Instantiate(PackedSprite.LoadFromResource("Prefabs/PartnerBattle/21"), Vector3.zero, Quaternion.identity);
 			spr_eff.anm.CalcCamera = CalcCamera.GetCamera;
 			spr_eff.anm.Hide(false);
-			spr_eff.anm.PlayAnim(array2[spr_chara.id + 2].name);
+			spr_eff.anm.PlayAnim(anmTblPC3[spr_chara.id + 2].name);
 		}
-		spr_eff.offsetZ = 29.9f;
+		spr_eff.offsetZ = cEffOffsetZ;
 		if (spr_eff.bFlip)
 		{
 			spr_eff.anm.transform.eulerAngles = new Vector3(1f, 180f, 1f);
@@ -484,18 +484,18 @@ public class SPBtlFeat21_Multi
 	{
 		spr_eff.posX = spr_chara.posX;
 		spr_eff.posY = spr_chara.posY;
-		float num = spr_chara.posX;
-		float num2 = spr_chara.posY;
+		float screenX = spr_chara.posX;
+		float screenY = spr_chara.posY;
 		// Maps layout units to screen space: x over 256 and y over 192 of the draw rect, then
 		// offset by its origin.
-		num = num * rect.width / 256f;
-		num += rect.xMin;
-		num2 = num2 * rect.height / 192f;
-		num2 += rect.yMin;
+		screenX = screenX * rect.width / 256f;
+		screenX += rect.xMin;
+		screenY = screenY * rect.height / 192f;
+		screenY += rect.yMin;
 		// The effect is placed at z 29.9, 0.1 nearer than the character at 30, so it draws over
 		// the character.
-		spr_eff.anm.transform.position = CalcCamera.ScreenToGlobal(new Vector2(num, num2), spr_eff.offsetZ);
-		spr_chara.anm.transform.position = CalcCamera.ScreenToGlobal(new Vector2(num, num2), spr_chara.offsetZ);
+		spr_eff.anm.transform.position = CalcCamera.ScreenToGlobal(new Vector2(screenX, screenY), spr_eff.offsetZ);
+		spr_chara.anm.transform.position = CalcCamera.ScreenToGlobal(new Vector2(screenX, screenY), spr_chara.offsetZ);
 		spr_chara.anm.Hide(false);
 		return true;
 	}
