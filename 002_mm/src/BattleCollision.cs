@@ -323,16 +323,16 @@ public class BattleCollision
 
 	private void CalcCollisionList( CollisionItem[] inSrcList, CollisionItem[] inDstList , bool inIsSrcCheckSleep )
 	{
-		foreach ( CollisionItem list in inSrcList )
+		foreach ( CollisionItem srcItem in inSrcList )
 		{
-			if ( list.IsSleep && inIsSrcCheckSleep )
+			if ( srcItem.IsSleep && inIsSrcCheckSleep )
 			{
 				continue;
 			}
 
 			foreach ( CollisionItem check in inDstList )
 			{
-				if ( list == check )
+				if ( srcItem == check )
 				{
 					continue;
 				}
@@ -342,7 +342,7 @@ public class BattleCollision
 					continue;
 				}
 
-				list.CalcCollision( check );
+				srcItem.CalcCollision( check );
 			}
 		}
 	}
