@@ -10,20 +10,20 @@ public partial class BattleResult : MonoBehaviour
 		/// </summary>
 		private void S_FontSet_Special(int beltNum, int id)
 		{
-			int num2 = (int)BattleResult.TempBattle.GetBonusList[id];
+			int bonusType = (int)BattleResult.TempBattle.GetBonusList[id];
 			// Bonus messages start at message index 5, so bonus value 0 maps to message 5, value 3
 			// to message 8.
-			string Text = MENU_RESULT_.GetMessage(5 + num2);
-			int num3 = 0;
+			string Text = MENU_RESULT_.GetMessage(5 + bonusType);
+			int line = 0;
 			// Marks the line live so the Draw methods keep positioning, fading and hiding it.
-			this._FontArgLive[num3] = true;
-			this._FontArg[num3].gameObject.active = true;
-			this._FontArg[num3].Text = "[#000000]" + Text;
-			this._FontArg[num3].transform.position = BattleResult.calcoffset(new Vector3(this._spd_x + this.TextLineOffsetX[num3], this._spd_y + this.TextLineOffsetY[num3] + BattleResult.langtextofsy, 21f));
-			this._FontArg[num3].transform.localScale = new Vector3(BattleResult.mItemBaseScaleW, BattleResult.mItemBaseScaleH, 1f);
-			this._FontArg[num3].SetAnchor(SpriteText.Anchor_Pos.Upper_Left);
-			this._FontArg[num3].SetAlignment(SpriteText.Alignment_Type.Left);
-			this._FontArg[num3].Hide(false);
+			this._FontArgLive[line] = true;
+			this._FontArg[line].gameObject.active = true;
+			this._FontArg[line].Text = "[#000000]" + Text;
+			this._FontArg[line].transform.position = BattleResult.calcoffset(new Vector3(this._spd_x + this.TextLineOffsetX[line], this._spd_y + this.TextLineOffsetY[line] + BattleResult.langtextofsy, 21f));
+			this._FontArg[line].transform.localScale = new Vector3(BattleResult.mItemBaseScaleW, BattleResult.mItemBaseScaleH, 1f);
+			this._FontArg[line].SetAnchor(SpriteText.Anchor_Pos.Upper_Left);
+			this._FontArg[line].SetAlignment(SpriteText.Alignment_Type.Left);
+			this._FontArg[line].Hide(false);
 		}
 
 		/// <summary>
@@ -138,20 +138,20 @@ public partial class BattleResult : MonoBehaviour
 
 				// The target row is 112 units higher per shift: with _cnt = 2 it is 224 - 224 = 0.
 				// The position is clamped so it never overshoots.
-				float num = 224f - (float)this._cnt * 112f;
-				if (this._spd_y <= num)
+				float targetY = 224f - (float)this._cnt * 112f;
+				if (this._spd_y <= targetY)
 				{
-					this._spd_y = num;
+					this._spd_y = targetY;
 					this._mode = 2;
 				}
 				break;
 			case 4:
 				this._spd_y -= this._spd_sy * (Time.deltaTime * 60f);
 
-				num = 224f - (float)this._cnt * 112f;
-				if (this._spd_y <= num)
+				targetY = 224f - (float)this._cnt * 112f;
+				if (this._spd_y <= targetY)
 				{
-					this._spd_y = num;
+					this._spd_y = targetY;
 					this._deltaWait = 4f;
 					this._mode = 1;
 				}
@@ -203,8 +203,8 @@ public partial class BattleResult : MonoBehaviour
 				{
 					// Alpha falls off linearly with distance: 56 units above the band gives alpha
 					// 0.5, and more than 112 hides the plate fully.
-					float num = Mathf.Abs(this._spd_y - BattleResult._scrollY);
-					if (num > 112f)
+					float dist = Mathf.Abs(this._spd_y - BattleResult._scrollY);
+					if (dist > 112f)
 					{
 						this._sprBelt.Hide(true);
 						this._sprBelt.gameObject.active = false;
@@ -224,14 +224,14 @@ public partial class BattleResult : MonoBehaviour
 					}
 					else
 					{
-						float num2 = 1f - num / 112f;
+						float alpha = 1f - dist / 112f;
 						this._sprBelt.gameObject.active = true;
-						this._sprBelt.SetColor(new Color(1f, 1f, 1f, num2));
+						this._sprBelt.SetColor(new Color(1f, 1f, 1f, alpha));
 						this._sprBelt.Hide(false);
 						if (this._sprBeltObj != null)
 						{
 							this._sprBeltObj.gameObject.active = true;
-							this._sprBeltObj.SetColor(new Color(1f, 1f, 1f, num2));
+							this._sprBeltObj.SetColor(new Color(1f, 1f, 1f, alpha));
 							this._sprBeltObj.Hide(false);
 						}
 						for (int k = 0; k < 2; k++)
@@ -239,7 +239,7 @@ public partial class BattleResult : MonoBehaviour
 							if (this._FontArgLive[k])
 							{
 								this._FontArg[k].gameObject.active = true;
-								this._FontArg[k].SetColor(new Color(1f, 1f, 1f, num2));
+								this._FontArg[k].SetColor(new Color(1f, 1f, 1f, alpha));
 								this._FontArg[k].Hide(false);
 							}
 						}
@@ -247,8 +247,8 @@ public partial class BattleResult : MonoBehaviour
 				}
 				else if (this._spd_y > BattleResult._scrollY + 224f)
 				{
-					float num = Mathf.Abs(this._spd_y - (BattleResult._scrollY + 224f));
-					if (num > 112f)
+					float dist = Mathf.Abs(this._spd_y - (BattleResult._scrollY + 224f));
+					if (dist > 112f)
 					{
 						this._sprBelt.Hide(true);
 						this._sprBelt.gameObject.active = false;
@@ -268,14 +268,14 @@ public partial class BattleResult : MonoBehaviour
 					}
 					else
 					{
-						float num2 = 1f - num / 112f;
+						float alpha = 1f - dist / 112f;
 						this._sprBelt.gameObject.active = true;
-						this._sprBelt.SetColor(new Color(1f, 1f, 1f, num2));
+						this._sprBelt.SetColor(new Color(1f, 1f, 1f, alpha));
 						this._sprBelt.Hide(false);
 						if (this._sprBeltObj != null)
 						{
 							this._sprBeltObj.gameObject.active = true;
-							this._sprBeltObj.SetColor(new Color(1f, 1f, 1f, num2));
+							this._sprBeltObj.SetColor(new Color(1f, 1f, 1f, alpha));
 							this._sprBeltObj.Hide(false);
 						}
 						for (int m = 0; m < 2; m++)
@@ -283,7 +283,7 @@ public partial class BattleResult : MonoBehaviour
 							if (this._FontArgLive[m])
 							{
 								this._FontArg[m].gameObject.active = true;
-								this._FontArg[m].SetColor(new Color(1f, 1f, 1f, num2));
+								this._FontArg[m].SetColor(new Color(1f, 1f, 1f, alpha));
 								this._FontArg[m].Hide(false);
 							}
 						}
@@ -316,19 +316,19 @@ public partial class BattleResult : MonoBehaviour
 		/// </summary>
 		public void Draw_BeltEntryEnd()
 		{
-			bool flag = false;
+			bool hidePlate = false;
 			BattleResult._scrollY = BattleResult._mItemListTop;
 			float d = this._spd_y - BattleResult._scrollY;
 
-			float num3;
+			float alpha;
 			if (!this.hide)
 			{
 				if (d < 0f)
 				{
 					if (d < -112f)
 					{
-						num3 = 0f;
-						flag = true;
+						alpha = 0f;
+						hidePlate = true;
 					}
 					else
 					{
@@ -336,13 +336,13 @@ public partial class BattleResult : MonoBehaviour
 						// of slightly faded.
 						if (d > -10f)
 						{
-							num3 = 1f;
+							alpha = 1f;
 						}
 						else
 						{
-							num3 = 1f - Mathf.Abs(d) / 112f;
+							alpha = 1f - Mathf.Abs(d) / 112f;
 						}
-						flag = false;
+						hidePlate = false;
 					}
 				}
 				else
@@ -351,45 +351,45 @@ public partial class BattleResult : MonoBehaviour
 					{
 						// Below the band, the plate hides only beyond slidemaxofs; between 234 and
 						// that limit it fades as 1 - (d - 224) / 112, which can reach zero or go
-						// negative before the hide point.
+						// negative before the hidePlate point.
 						if (d > slidemaxofs)
 						{
-							num3 = 0f;
-							flag = true;
+							alpha = 0f;
+							hidePlate = true;
 						}
 						else
 						{
 							if (d < 234f)
 							{
-								num3 = 1f;
+								alpha = 1f;
 							}
 							else
 							{
-								num3 = 1f - Mathf.Abs(224f - d) / 112f;
+								alpha = 1f - Mathf.Abs(224f - d) / 112f;
 							}
-							flag = false;
+							hidePlate = false;
 						}
 					}
 					else
 					{
-						num3 = 1f;
-						flag = false;
+						alpha = 1f;
+						hidePlate = false;
 					}
 				}
 			}
 			else
 			{
-				num3 = 0f;
-				flag = true;
+				alpha = 0f;
+				hidePlate = true;
 			}
 			// The 150 shift is applied after the fade test, so the thresholds use the unshifted
 			// distance.
 			d += 150f;
 			this._sprBelt.gameObject.active = true;
 			this._sprBelt.transform.position = BattleResult.calcoffset(new Vector3(this._spd_x, d, 22f));
-			this._sprBelt.SetColor(new Color(1f, 1f, 1f, num3));
-			this._sprBelt.Hide(flag);
-			if (flag)
+			this._sprBelt.SetColor(new Color(1f, 1f, 1f, alpha));
+			this._sprBelt.Hide(hidePlate);
+			if (hidePlate)
 			{
 				this._sprBelt.gameObject.active = false;
 			}
@@ -397,9 +397,9 @@ public partial class BattleResult : MonoBehaviour
 			{
 				this._sprBeltObj.gameObject.active = true;
 				this._sprBeltObj.transform.position = BattleResult.calcoffset(new Vector3(this._spd_x + this._sprBeltObjOfsX, d + this._sprBeltObjOfsY, 21f));
-				this._sprBeltObj.SetColor(new Color(1f, 1f, 1f, num3));
-				this._sprBeltObj.Hide(flag);
-				if (flag)
+				this._sprBeltObj.SetColor(new Color(1f, 1f, 1f, alpha));
+				this._sprBeltObj.Hide(hidePlate);
+				if (hidePlate)
 				{
 					this._sprBeltObj.gameObject.active = false;
 				}
@@ -410,9 +410,9 @@ public partial class BattleResult : MonoBehaviour
 				{
 					this._FontArg[i].gameObject.active = true;
 					this._FontArg[i].transform.position = BattleResult.calcoffset(new Vector3(this._spd_x + this.TextLineOffsetX[i], d + this.TextLineOffsetY[i] + BattleResult.langtextofsy, 21f));
-					this._FontArg[i].SetColor(new Color(1f, 1f, 1f, num3));
-					this._FontArg[i].Hide(flag);
-					if (flag)
+					this._FontArg[i].SetColor(new Color(1f, 1f, 1f, alpha));
+					this._FontArg[i].Hide(hidePlate);
+					if (hidePlate)
 					{
 						this._FontArg[i].gameObject.active = false;
 					}
