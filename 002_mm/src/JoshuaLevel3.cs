@@ -63,8 +63,8 @@ public class JoshuaLevel3 : Updater
 			texture = new SPBTexture("SPBTex_scene" + scene + "bgNum" + bgNum, fileadress, 512f, 512f, new Vector2(cameraDrawRect.center.x, cameraDrawRect.yMin), offsetZ, SpriteRoot.ANCHOR_METHOD.MIDDLE_CENTER);
 			// The texture is scaled to the camera width plus 25 pixels, so shake offsets don't
 			// expose edges; e.g. a 256-wide rect gives 281/512 ≈ 0.549.
-			float num = (cameraDrawRect.width + 25f) / 512f;
-			texture.localScale = new Vector3(num, num, 1f);
+			float scale = (cameraDrawRect.width + 25f) / 512f;
+			texture.localScale = new Vector3(scale, scale, 1f);
 			isDead = false;
 		}
 	}
@@ -321,10 +321,10 @@ public class JoshuaLevel3 : Updater
 	}
 
 	/// <summary>
-	/// Destroys any previous background textures before loading. An unmatched num such as 100 only
+	/// Destroys any previous background textures before loading. An unmatched scene such as 100 only
 	/// clears them.
 	/// </summary>
-	private void ScreenEntry(int num)
+	private void ScreenEntry(int scene)
 	{
 		if (pmap != null)
 		{
@@ -335,25 +335,25 @@ public class JoshuaLevel3 : Updater
 			}
 			pmap = null;
 		}
-		switch (num)
+		switch (scene)
 		{
 		case 0:
 		{
 			// Scene 0: index 0 is the starfield and index 1 the planet, at z 97 and 96.99 so the
 			// planet draws in front. StateInit and S_FuncMain depend on this index order.
-			LOAD_CGX lOAD_CGX = new LOAD_CGX(0, 3, 97f);
-			LOAD_CGX loader = new LOAD_CGX(0, 2, 96.99f);
+			LOAD_CGX starfield = new LOAD_CGX(0, 3, 97f);
+			LOAD_CGX planet = new LOAD_CGX(0, 2, 96.99f);
 			pmap = new LOAD_CGX[2];
-			pmap[0] = lOAD_CGX;
+			pmap[0] = starfield;
 			pmap[0].texture.SetAnchor(SpriteRoot.ANCHOR_METHOD.UPPER_CENTER);
-			pmap[1] = loader;
+			pmap[1] = planet;
 			break;
 		}
 		case 1:
 		{
-			LOAD_CGX lOAD_CGX = new LOAD_CGX(1, 3, 97f);
+			LOAD_CGX background = new LOAD_CGX(1, 3, 97f);
 			pmap = new LOAD_CGX[1];
-			pmap[0] = lOAD_CGX;
+			pmap[0] = background;
 			pmap[0].texture.SetAnchor(SpriteRoot.ANCHOR_METHOD.MIDDLE_CENTER);
 			break;
 		}
@@ -669,10 +669,10 @@ public class JoshuaLevel3 : Updater
 
 	private void S_EntryAnm(int frame)
 	{
-		// num indexes the 22-entry velocity table and num2 the 15-slot sprite pool, so after 15
+		// vecIndex indexes the 22-entry velocity table and slot the 15-slot sprite pool, so after 15
 		// spawns slots are reused and the direction for a slot keeps cycling through the table.
-		int num = next_anm_regist % 22;
-		int num2 = next_anm_regist % 15;
+		int vecIndex = next_anm_regist % 22;
+		int slot = next_anm_regist % 15;
 		// Spawns only every 5th frame; with frame = 180 - cnt this gives 37 spawns over frames
 		// 0..180.
 		if (frame % 5 != 0)
@@ -681,30 +681,30 @@ public class JoshuaLevel3 : Updater
 		}
 		bActSpr = true;
 		// A reused slot's old sprite is destroyed first so no GameObject is leaked.
-		if (spr_meteo[num2].bAlive)
+		if (spr_meteo[slot].bAlive)
 		{
-			spr_meteo[num2].anm.Hide(true);
-			spr_meteo[num2].anm.Delete();
-			Object.Destroy(spr_meteo[num2].anm.gameObject);
+			spr_meteo[slot].anm.Hide(true);
+			spr_meteo[slot].anm.Delete();
+			Object.Destroy(spr_meteo[slot].anm.gameObject);
 		}
-		spr_meteo[num2].bAlive = true;
-		spr_meteo[num2].typ = vec_tbl[num2].t2_type;
-		spr_meteo[num2].anm = PackedSprite.Instantiate(PackedSprite.LoadFromResource("Prefabs/PartnerBattle/12"), Vector3.zero, Quaternion.identity);
-		spr_meteo[num2].anm.CalcCamera = CalcCamera.GetCamera;
-		spr_meteo[num2].anm.Hide(false);
-		spr_meteo[num2].anm.PlayAnim((int)spr_meteo[num2].typ);
-		spr_meteo[num2].offsetZ = 30.1f;
+		spr_meteo[slot].bAlive = true;
+		spr_meteo[slot].typ = vec_tbl[slot].t2_type;
+		spr_meteo[slot].anm = PackedSprite.Instantiate(PackedSprite.LoadFromResource("Prefabs/PartnerBattle/12"), Vector3.zero, Quaternion.identity);
+		spr_meteo[slot].anm.CalcCamera = CalcCamera.GetCamera;
+		spr_meteo[slot].anm.Hide(false);
+		spr_meteo[slot].anm.PlayAnim((int)spr_meteo[slot].typ);
+		spr_meteo[slot].offsetZ = 30.1f;
 		// The spawn point is 54/192 of the screen height down, jittered ±10/256 of the width and
 		// ±5/192 of the height; table units are in a 256x192 screen scale.
-		float num3 = rect.yMin + 54f * rect.height / 192f;
-		spr_meteo[num2].posX = Random.Range(rect.center.x - 10f * rect.width / 256f, rect.center.x + 10f * rect.width / 256f);
-		spr_meteo[num2].posY = Random.Range(num3 + 5f * rect.height / 192f, num3 - 5f * rect.height / 192f);
-		spr_meteo[num2].vecX = vec_tbl[num].t0_x * 3f;
-		spr_meteo[num2].vecY = vec_tbl[num].t1_y * 3f;
-		spr_meteo[num2].angle = (float)num2 * 2000f;
-		spr_meteo[num2].angle_dlt = vec_tbl[num].t3_scale_dlt;
-		spr_meteo[num2].scale = 0.1f;
-		spr_meteo[num2].scale_dlt = vec_tbl[num].t3_scale_dlt * 1.5f;
+		float spawnY = rect.yMin + 54f * rect.height / 192f;
+		spr_meteo[slot].posX = Random.Range(rect.center.x - 10f * rect.width / 256f, rect.center.x + 10f * rect.width / 256f);
+		spr_meteo[slot].posY = Random.Range(spawnY + 5f * rect.height / 192f, spawnY - 5f * rect.height / 192f);
+		spr_meteo[slot].vecX = vec_tbl[vecIndex].t0_x * 3f;
+		spr_meteo[slot].vecY = vec_tbl[vecIndex].t1_y * 3f;
+		spr_meteo[slot].angle = (float)slot * 2000f;
+		spr_meteo[slot].angle_dlt = vec_tbl[vecIndex].t3_scale_dlt;
+		spr_meteo[slot].scale = 0.1f;
+		spr_meteo[slot].scale_dlt = vec_tbl[vecIndex].t3_scale_dlt * 1.5f;
 		next_anm_regist++;
 	}
 
@@ -816,14 +816,14 @@ public class JoshuaLevel3 : Updater
 		if (bActSpr)
 		{
 			bActSpr = false;
-			for (int num = 0; num < 15; num++)
+			for (int i = 0; i < 15; i++)
 			{
-				if (spr_meteo[num].bAlive)
+				if (spr_meteo[i].bAlive)
 				{
-					spr_meteo[num].bAlive = false;
-					spr_meteo[num].anm.Hide(true);
-					spr_meteo[num].anm.Delete();
-					Object.Destroy(spr_meteo[num].anm.gameObject);
+					spr_meteo[i].bAlive = false;
+					spr_meteo[i].anm.Hide(true);
+					spr_meteo[i].anm.Delete();
+					Object.Destroy(spr_meteo[i].anm.gameObject);
 				}
 			}
 		}
