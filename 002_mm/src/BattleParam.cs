@@ -622,7 +622,7 @@ public class BattleParam
 			{
 			case EMonsterSet.BOS_02_00:
 			{
-				EMonsterSet[] array = new EMonsterSet[]
+				EMonsterSet[] phaseSets = new EMonsterSet[]
 				{
 					EMonsterSet.BOS_02_00,
 					EMonsterSet.BOS_02_01,
@@ -633,8 +633,8 @@ public class BattleParam
 				// Every phase except the first hides READY. Phases 2 to 4 disable synchro. Only
 				// the last phase shows WIN, so the intermediate kills read as one continuous
 				// fight.
-				emonsterSet = array[this.Phase];
-				this.PhaseMax = array.Length;
+				emonsterSet = phaseSets[this.Phase];
+				this.PhaseMax = phaseSets.Length;
 				if (emonsterSet != EMonsterSet.BOS_02_00)
 				{
 					battleManager.SetFlag(BattleManager.eFlag.NODISP_READY);
@@ -651,14 +651,14 @@ public class BattleParam
 			}
 			case EMonsterSet.BOS_05_00:
 			{
-				EMonsterSet[] array2 = new EMonsterSet[]
+				EMonsterSet[] phaseSets = new EMonsterSet[]
 				{
 					EMonsterSet.BOS_05_00,
 					EMonsterSet.BOS_05_01
 				};
 				// The second phase hides READY and FINISH, and only that second phase shows WIN.
-				emonsterSet = array2[this.Phase];
-				this.PhaseMax = array2.Length;
+				emonsterSet = phaseSets[this.Phase];
+				this.PhaseMax = phaseSets.Length;
 				if (emonsterSet != EMonsterSet.BOS_05_00)
 				{
 					battleManager.SetFlag(BattleManager.eFlag.NODISP_READY | BattleManager.eFlag.NODISP_FINISH);
@@ -674,14 +674,14 @@ public class BattleParam
 				break;
 			case EMonsterSet.SEP_S01:
 			{
-				EMonsterSet[] array3 = new EMonsterSet[]
+				EMonsterSet[] phaseSets = new EMonsterSet[]
 				{
 					EMonsterSet.SEP_S01,
 					EMonsterSet.SEP_S02,
 					EMonsterSet.SEP_S03
 				};
-				emonsterSet = array3[this.Phase];
-				this.PhaseMax = array3.Length;
+				emonsterSet = phaseSets[this.Phase];
+				this.PhaseMax = phaseSets.Length;
 				// Each phase of this set moves to its own field. The field is not restored
 				// afterwards unless SetCustomField runs.
 				switch (this.Phase)
@@ -712,7 +712,7 @@ public class BattleParam
 			{
 			case EMonsterSet.BOS_02_00:
 			{
-				EMonsterSet[] array4 = new EMonsterSet[]
+				EMonsterSet[] phaseSets = new EMonsterSet[]
 				{
 					EMonsterSet.BOS_02_00,
 					EMonsterSet.BOS_02_01,
@@ -720,8 +720,8 @@ public class BattleParam
 					EMonsterSet.BOS_02_03,
 					EMonsterSet.BOS_02_04
 				};
-				emonsterSet = array4[this.Phase];
-				this.PhaseMax = array4.Length;
+				emonsterSet = phaseSets[this.Phase];
+				this.PhaseMax = phaseSets.Length;
 				if (emonsterSet != EMonsterSet.BOS_02_00)
 				{
 					battleManager.SetFlag(BattleManager.eFlag.NODISP_READY);
@@ -738,13 +738,13 @@ public class BattleParam
 			}
 			case EMonsterSet.BOS_05_00:
 			{
-				EMonsterSet[] array5 = new EMonsterSet[]
+				EMonsterSet[] phaseSets = new EMonsterSet[]
 				{
 					EMonsterSet.BOS_05_00,
 					EMonsterSet.BOS_05_01
 				};
-				emonsterSet = array5[this.Phase];
-				this.PhaseMax = array5.Length;
+				emonsterSet = phaseSets[this.Phase];
+				this.PhaseMax = phaseSets.Length;
 				if (emonsterSet != EMonsterSet.BOS_05_00)
 				{
 					battleManager.SetFlag(BattleManager.eFlag.NODISP_READY | BattleManager.eFlag.NODISP_FINISH);
@@ -816,30 +816,22 @@ public class BattleParam
 		{
 		case PlayerParam.eDifficultyType.Easy:
 		{
-			PlayerParam.NoizeReportInfo[] report = this.TempNoizeReport.Report;
-			int num = enmIndex;
-			report[num].Drop |= 1;
+			this.TempNoizeReport.Report[enmIndex].Drop |= 1;
 			break;
 		}
 		case PlayerParam.eDifficultyType.Normal:
 		{
-			PlayerParam.NoizeReportInfo[] report2 = this.TempNoizeReport.Report;
-			int num2 = enmIndex;
-			report2[num2].Drop |= 2;
+			this.TempNoizeReport.Report[enmIndex].Drop |= 2;
 			break;
 		}
 		case PlayerParam.eDifficultyType.Hard:
 		{
-			PlayerParam.NoizeReportInfo[] report3 = this.TempNoizeReport.Report;
-			int num3 = enmIndex;
-			report3[num3].Drop |= 4;
+			this.TempNoizeReport.Report[enmIndex].Drop |= 4;
 			break;
 		}
 		case PlayerParam.eDifficultyType.Ultimate:
 		{
-			PlayerParam.NoizeReportInfo[] report4 = this.TempNoizeReport.Report;
-			int num4 = enmIndex;
-			report4[num4].Drop |= 8;
+			this.TempNoizeReport.Report[enmIndex].Drop |= 8;
 			break;
 		}
 		}
@@ -986,23 +978,23 @@ public class BattleParam
 		{
 			return;
 		}
-		int num = this.SyncValue;
-		num -= this.SyncAbilityAdd;
-		if (num < 0)
+		int syncValue = this.SyncValue;
+		syncValue -= this.SyncAbilityAdd;
+		if (syncValue < 0)
 		{
-			num = 0;
+			syncValue = 0;
 		}
 		this.SyncAbilityAdd = 0;
 		switch (inPartner)
 		{
 		case PlayerParam.ePartnerType.Shiki:
-			this.SyncPartner[0] = num;
+			this.SyncPartner[0] = syncValue;
 			break;
 		case PlayerParam.ePartnerType.Joshua:
-			this.SyncPartner[1] = num;
+			this.SyncPartner[1] = syncValue;
 			break;
 		case PlayerParam.ePartnerType.Beat:
-			this.SyncPartner[2] = num;
+			this.SyncPartner[2] = syncValue;
 			break;
 		}
 	}
@@ -1178,13 +1170,13 @@ public class BattleParam
 	{
 		BattleParam battleParam = BattleParam.GetBattleParam;
 		battleParam.TimeEnemy += inAddTimeEnemy;
-		int num = battleParam.DamageEnemy + inAddEnemyDamage;
+		int damage = battleParam.DamageEnemy + inAddEnemyDamage;
 		// Accumulated enemy damage is capped at 255, while TimeEnemy has no cap.
-		if (num > 255)
+		if (damage > 255)
 		{
-			num = 255;
+			damage = 255;
 		}
-		battleParam.DamageEnemy = num;
+		battleParam.DamageEnemy = damage;
 	}
 
 	public class PrizeInfo
