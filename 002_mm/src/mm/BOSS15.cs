@@ -340,47 +340,47 @@ namespace mm
 					// Step-in distances are applied on the exact animation frames 0, 6, 9 and 11,
 					// one entry each, toward the facing side: 33 + 24 + 12 + 0 = 69 units forward
 					// in total. Phase 3 steps back 6 + 63 = 69, so the boss ends where it started.
-					int num = this.BtlAnm_GetFrame();
-					float[] array = new float[]
+					int frame = this.BtlAnm_GetFrame();
+					float[] stepDist = new float[]
 					{
 						33f,
 						24f,
 						12f,
 						0f
 					};
-					int num2 = -1;
-					if (num == 0)
+					int stepIndex = -1;
+					if (frame == 0)
 					{
-						num2 = 0;
+						stepIndex = 0;
 					}
-					else if (num == 6)
+					else if (frame == 6)
 					{
-						num2 = 1;
+						stepIndex = 1;
 					}
-					else if (num == 9)
+					else if (frame == 9)
 					{
-						num2 = 2;
+						stepIndex = 2;
 					}
-					else if (num == 11)
+					else if (frame == 11)
 					{
-						num2 = 3;
+						stepIndex = 3;
 					}
-					if (num2 != -1)
+					if (stepIndex != -1)
 					{
 						if (this.Orient == Rigidbody.ORIENT.L)
 						{
-							this._obj_x -= array[num2];
+							this._obj_x -= stepDist[stepIndex];
 						}
 						else
 						{
-							this._obj_x += array[num2];
+							this._obj_x += stepDist[stepIndex];
 						}
 					}
 					// The gun fires once per animation run, from frame 10 onward, guarded by the
 					// flag reset in the setup of this phase. If the player stands inside the
 					// 120-unit muzzle offset in front of the boss, no shot is made and the loop
 					// phase is skipped, going straight to the closing animation.
-					if (num >= 10 && !this._is_attack_machinegun)
+					if (frame >= 10 && !this._is_attack_machinegun)
 					{
 						this._is_attack_machinegun = true;
 						if ((this.Orient == Rigidbody.ORIENT.L && this._obj_x - 120f > this._ply_x) || (this.Orient == Rigidbody.ORIENT.R && this._obj_x + 120f < this._ply_x))
@@ -455,30 +455,30 @@ namespace mm
 					this.BtlAnm_SetAnm(20, 1);
 				}
 				{
-					int num = this.BtlAnm_GetFrame();
-					float[] array = new float[]
+					int frame = this.BtlAnm_GetFrame();
+					float[] stepDist = new float[]
 					{
 						6f,
 						63f
 					};
-					int num2 = -1;
-					if (num == 0)
+					int stepIndex = -1;
+					if (frame == 0)
 					{
-						num2 = 0;
+						stepIndex = 0;
 					}
-					else if (num == 6)
+					else if (frame == 6)
 					{
-						num2 = 1;
+						stepIndex = 1;
 					}
-					if (num2 != -1)
+					if (stepIndex != -1)
 					{
 						if (this.Orient == Rigidbody.ORIENT.L)
 						{
-							this._obj_x += array[num2];
+							this._obj_x += stepDist[stepIndex];
 						}
 						else
 						{
-							this._obj_x -= array[num2];
+							this._obj_x -= stepDist[stepIndex];
 						}
 					}
 					if (this.BtlAnm_IsEnd())
@@ -638,35 +638,35 @@ namespace mm
 					// Lunge of 30 + 30 + 3 = 63 units on frames 0, 3 and 9. Together with the
 					// 18-unit step in phase 0 that gives 81 forward; phase 3 returns 33 at its
 					// start and 48 at its end, also 81, restoring the start position.
-					int num = this.BtlAnm_GetFrame();
-					float[] array = new float[]
+					int frame = this.BtlAnm_GetFrame();
+					float[] stepDist = new float[]
 					{
 						30f,
 						30f,
 						3f
 					};
-					int num2 = -1;
-					if (num == 0)
+					int stepIndex = -1;
+					if (frame == 0)
 					{
-						num2 = 0;
+						stepIndex = 0;
 					}
-					else if (num == 3)
+					else if (frame == 3)
 					{
-						num2 = 1;
+						stepIndex = 1;
 					}
-					else if (num == 9)
+					else if (frame == 9)
 					{
-						num2 = 2;
+						stepIndex = 2;
 					}
-					if (num2 != -1)
+					if (stepIndex != -1)
 					{
 						if (this.Orient == Rigidbody.ORIENT.L)
 						{
-							this._obj_x -= array[num2];
+							this._obj_x -= stepDist[stepIndex];
 						}
 						else
 						{
-							this._obj_x += array[num2];
+							this._obj_x += stepDist[stepIndex];
 						}
 					}
 					if (this.BtlAnm_IsEnd())
@@ -957,7 +957,7 @@ namespace mm
 				break;
 			case 1:
 			{
-				float num = this.BtlFld_GetCenterX();
+				float centerX = this.BtlFld_GetCenterX();
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
@@ -966,7 +966,7 @@ namespace mm
 					// The exit target is 384 units beyond whichever clip edge is nearer, judged
 					// from the field centre. Movement is 10 per frame, and arrival snaps to the
 					// target so overshoot does not accumulate.
-					if (this._obj_x < num)
+					if (this._obj_x < centerX)
 					{
 						this._b.x = clipField.ClipLeft - 384f;
 					}
@@ -975,7 +975,7 @@ namespace mm
 						this._b.x = clipField.ClipRight + 384f;
 					}
 				}
-				if (this._b.x < num)
+				if (this._b.x < centerX)
 				{
 					this._obj_x -= 10f;
 				}
@@ -983,7 +983,7 @@ namespace mm
 				{
 					this._obj_x += 10f;
 				}
-				if ((this._b.x < num && this._b.x >= this._obj_x) || (this._b.x > num && this._b.x <= this._obj_x))
+				if ((this._b.x < centerX && this._b.x >= this._obj_x) || (this._b.x > centerX && this._b.x <= this._obj_x))
 				{
 					this._obj_x = this._b.x;
 					this.S_SetProc(new Action(this.S_ProcStandby));
@@ -1037,7 +1037,7 @@ namespace mm
 			}
 			else
 			{
-				float num = this.BtlFld_GetCenterX();
+				float centerX = this.BtlFld_GetCenterX();
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
@@ -1046,19 +1046,19 @@ namespace mm
 					// The boss enters from the side opposite its partner: it spawns 384 outside
 					// that edge and walks to 380 from the centre on its own side. This reads _pair
 					// directly; this proc is reached only through the pair path in S_ProcAppear.
-					if (this._pair._obj_x < num)
+					if (this._pair._obj_x < centerX)
 					{
 						this._obj_x = clipField.ClipRight + 384f;
-						this._b.x = num + 380f;
+						this._b.x = centerX + 380f;
 					}
 					else
 					{
 						this._obj_x = clipField.ClipLeft - 384f;
-						this._b.x = num - 380f;
+						this._b.x = centerX - 380f;
 					}
 					this.BtlEnm_Flip2Center();
 				}
-				if (this._b.x < num)
+				if (this._b.x < centerX)
 				{
 					this._obj_x += 10f;
 				}
@@ -1066,7 +1066,7 @@ namespace mm
 				{
 					this._obj_x -= 10f;
 				}
-				if ((this._b.x < num && this._b.x <= this._obj_x) || (this._b.x > num && this._b.x >= this._obj_x))
+				if ((this._b.x < centerX && this._b.x <= this._obj_x) || (this._b.x > centerX && this._b.x >= this._obj_x))
 				{
 					this._obj_x = this._b.x;
 					this._phase++;
@@ -1077,11 +1077,11 @@ namespace mm
 
 		private bool S_IsMove()
 		{
-			Vector3 vector = this._obj - this._ply;
-			vector.z = 0f;
+			Vector3 offset = this._obj - this._ply;
+			offset.z = 0f;
 			// Moving is considered only when the player is within 192 units on the ground plane,
 			// and even then only with a two-in-three chance. Otherwise an attack is attempted.
-			return vector.magnitude < 192f && this.Randi(3) < 2;
+			return offset.magnitude < 192f && this.Randi(3) < 2;
 		}
 
 		private void S_ProcIdle()
@@ -1097,43 +1097,43 @@ namespace mm
 			{
 				if (this.S_IsMove())
 				{
-					Action[] array = new Action[]
+					Action[] moveProcs = new Action[]
 					{
 						new Action(this.S_ProcMove),
 						new Action(this.S_ProcSlide)
 					};
-					int num = this.Randi(array.Length);
+					int moveIndex = this.Randi(moveProcs.Length);
 					// Slide is forced more often as HP drops. At full HP the roll is Randi(100) <
 					// 30, a 30% chance; at zero HP it is Randi(50) < 30, a 60% chance, on top of
 					// the plain coin flip between move and slide.
 					if (this.Randi(50 + 50 * this.BattleMonster.HP / this.BattleMonster.MaxHP) < 30)
 					{
-						num = 1;
+						moveIndex = 1;
 					}
-					this.S_SetProc(array[num]);
+					this.S_SetProc(moveProcs[moveIndex]);
 				}
 				else if (this.BtlEnm_AttackEntry())
 				{
-					Action[] array2 = new Action[]
+					Action[] attackProcs = new Action[]
 					{
 						new Action(this.S_ProcAttackMachineGun),
 						new Action(this.S_ProcAttackOption),
 						new Action(this.S_ProcAttackFocus),
 						new Action(this.S_ProcAttackCharge)
 					};
-					int num2;
+					int attackIndex;
 					if (this.mVersion == 1)
 					{
 						// Version 1 draws only from the first three entries, so the charge attack
 						// (last in the array) never happens in that version. The array order
 						// therefore matters: moving an entry changes which attack version 1 loses.
-						num2 = this.Randi(array2.Length - 1);
+						attackIndex = this.Randi(attackProcs.Length - 1);
 					}
 					else
 					{
-						num2 = this.Randi(array2.Length);
+						attackIndex = this.Randi(attackProcs.Length);
 					}
-					this.S_SetProc(array2[num2]);
+					this.S_SetProc(attackProcs[attackIndex]);
 				}
 			}
 			else
@@ -1365,8 +1365,7 @@ namespace mm
 			if (this.mNextState != string.Empty)
 			{
 				this.mState = this.mNextState;
-				string text = this.mState;
-				switch (text)
+				switch (this.mState)
 				{
 				case BOSS15.StateDamage:
 					this.BtlCol_Sleep(false);
