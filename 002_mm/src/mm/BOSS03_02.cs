@@ -280,13 +280,13 @@ namespace mm
 			}
 			// Roll out of 100: 0-34 is a weak hit (35%), 35-49 is a strong hit (15%), and 50-99 is
 			// a warp attack (50%).
-			int num = base.Randi(100);
-			if (num < 35)
+			int roll = base.Randi(100);
+			if (roll < 35)
 			{
 				this.S_SetProc(new System.Action(this.S_ProcAttackWeak));
 				return;
 			}
-			if (num < 50)
+			if (roll < 50)
 			{
 				this.S_SetProc(new System.Action(this.S_ProcAttackStrong));
 				return;
@@ -477,12 +477,12 @@ namespace mm
 				// Keep dashing while the boss is within 192 of the display, or while it is still
 				// short of 512 on the side it is heading for. Otherwise it falls through to phase
 				// 10.
-				bool flag = base.BtlUtil_CheckIntoDisplay(this._obj, 192);
-				if (!flag && ((this.Orient == Rigidbody.ORIENT.L && this._obj_x > 512f) || (this.Orient == Rigidbody.ORIENT.R && this._obj_x < 512f)))
+				bool keepDashing = base.BtlUtil_CheckIntoDisplay(this._obj, 192);
+				if (!keepDashing && ((this.Orient == Rigidbody.ORIENT.L && this._obj_x > 512f) || (this.Orient == Rigidbody.ORIENT.R && this._obj_x < 512f)))
 				{
-					flag = true;
+					keepDashing = true;
 				}
-				if (!flag)
+				if (!keepDashing)
 				{
 					this._phase = 10;
 					this._cnt = 0;
@@ -540,18 +540,18 @@ namespace mm
 				{
 					// A caught player is pinned 216 in front of the boss and 96 up, every tick of
 					// this phase.
-					Vector3 obj = this._obj;
+					Vector3 catchPos = this._obj;
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
-						obj.x -= 216f;
+						catchPos.x -= 216f;
 					}
 					else
 					{
-						obj.x += 216f;
+						catchPos.x += 216f;
 					}
-					obj.z += 96f;
-					battlePlayer.ScreenPosition = obj;
-					battlePlayer.ZOffset = obj.z;
+					catchPos.z += 96f;
+					battlePlayer.ScreenPosition = catchPos;
+					battlePlayer.ZOffset = catchPos.z;
 				}
 				if (this.BtlAnm_IsEnd())
 				{
@@ -568,18 +568,18 @@ namespace mm
 					this.BtlAnm_SetAnm(0, 11, 1);
 					if (this._Flag_isCatch)
 					{
-						Vector3 obj2 = this._obj;
+						Vector3 catchPos = this._obj;
 						if (this.Orient == Rigidbody.ORIENT.L)
 						{
-							obj2.x -= 72f;
+							catchPos.x -= 72f;
 						}
 						else
 						{
-							obj2.x += 72f;
+							catchPos.x += 72f;
 						}
-						obj2.z += 336f;
-						battlePlayer.ScreenPosition = obj2;
-						battlePlayer.ZOffset = obj2.z;
+						catchPos.z += 336f;
+						battlePlayer.ScreenPosition = catchPos;
+						battlePlayer.ZOffset = catchPos.z;
 					}
 				}
 				if (this.BtlAnm_IsEnd())
@@ -596,18 +596,18 @@ namespace mm
 					this.BtlAnm_SetAnm(0, 12, 1);
 					if (this._Flag_isCatch)
 					{
-						Vector3 obj3 = this._obj;
+						Vector3 catchPos = this._obj;
 						if (this.Orient == Rigidbody.ORIENT.L)
 						{
-							obj3.x -= 72f;
+							catchPos.x -= 72f;
 						}
 						else
 						{
-							obj3.x += 72f;
+							catchPos.x += 72f;
 						}
-						obj3.z += 336f;
-						battlePlayer.ScreenPosition = obj3;
-						battlePlayer.ZOffset = obj3.z;
+						catchPos.z += 336f;
+						battlePlayer.ScreenPosition = catchPos;
+						battlePlayer.ZOffset = catchPos.z;
 					}
 					this._is_attack_catch_press_in = false;
 				}
@@ -616,18 +616,18 @@ namespace mm
 				if (this._Flag_isCatch && this.BtlAnm_GetFrame() >= 12 && !this._is_attack_catch_press_in)
 				{
 					this._is_attack_catch_press_in = true;
-					Vector3 obj4 = this._obj;
+					Vector3 catchPos = this._obj;
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
-						obj4.x -= 216f;
+						catchPos.x -= 216f;
 					}
 					else
 					{
-						obj4.x += 216f;
+						catchPos.x += 216f;
 					}
-					obj4.z += 240f;
-					battlePlayer.ScreenPosition = obj4;
-					battlePlayer.ZOffset = obj4.z;
+					catchPos.z += 240f;
+					battlePlayer.ScreenPosition = catchPos;
+					battlePlayer.ZOffset = catchPos.z;
 				}
 				if (this.BtlAnm_IsEnd())
 				{
@@ -644,18 +644,18 @@ namespace mm
 				}
 				if (this._Flag_isCatch)
 				{
-					Vector3 obj5 = this._obj;
+					Vector3 catchPos = this._obj;
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
-						obj5.x -= 216f;
+						catchPos.x -= 216f;
 					}
 					else
 					{
-						obj5.x += 216f;
+						catchPos.x += 216f;
 					}
-					obj5.z += 8f;
-					battlePlayer.ScreenPosition = obj5;
-					battlePlayer.ZOffset = obj5.z;
+					catchPos.z += 8f;
+					battlePlayer.ScreenPosition = catchPos;
+					battlePlayer.ZOffset = catchPos.z;
 					// The player is released here and their gravity restored, so the fall effect
 					// starts from the pressed position.
 					this._Flag_isCatch = false;
@@ -720,19 +720,19 @@ namespace mm
 			{
 				if (this._cnt == 0)
 				{
-					Vector3 obj6 = this._obj;
+					Vector3 movePos = this._obj;
 					BattleField.ClipMoveField clipField = BattleField.GetBattleField.GetClipField();
 					// After a missed dash the boss walks to 192 inside the field edge on the
 					// player's side: left edge + 192 or right edge - 192.
 					if (this._obj_x < this._ply_x)
 					{
-						obj6.x = clipField.ClipLeft + 192f;
+						movePos.x = clipField.ClipLeft + 192f;
 					}
 					else
 					{
-						obj6.x = clipField.ClipRight - 192f;
+						movePos.x = clipField.ClipRight - 192f;
 					}
-					this.S_SetMoveNext(obj6);
+					this.S_SetMoveNext(movePos);
 					base.BtlEnm_SetFlipH(this._n.x > this._obj.x);
 				}
 				if (!this.S_SimpleMoveNormal(false, this._cnt++))
@@ -767,26 +767,26 @@ namespace mm
 					// The boss reappears 240 to a random side of the player, at the player's y and
 					// z. If that spot is off the field, it uses the mirror side.
 					float ply_x = this._ply_x;
-					float num;
+					float sideOfs;
 					if (base.Randi(100) < 50)
 					{
-						num = -240f;
+						sideOfs = -240f;
 					}
 					else
 					{
-						num = 240f;
+						sideOfs = 240f;
 					}
-					this._obj_x = ply_x + num;
+					this._obj_x = ply_x + sideOfs;
 					this._obj_y = this._ply_y;
 					this._obj_z = this._ply_z;
 					if (!base.BtlObj_OnField())
 					{
-						this._obj_x = ply_x - num;
+						this._obj_x = ply_x - sideOfs;
 					}
 					SoundManager.eStreamLabel label;
 					// The voice line is chosen by whether the boss appears on the side the player
 					// is facing.
-					if ((num < 0f && battlePlayer.Dir == BattleObject.eBattleObjectDir.LEFT) || (num > 0f && battlePlayer.Dir == BattleObject.eBattleObjectDir.RIGHT))
+					if ((sideOfs < 0f && battlePlayer.Dir == BattleObject.eBattleObjectDir.LEFT) || (sideOfs > 0f && battlePlayer.Dir == BattleObject.eBattleObjectDir.RIGHT))
 					{
 						label = SoundManager.eStreamLabel.STRM_minami_n_btl_fb04;
 					}
