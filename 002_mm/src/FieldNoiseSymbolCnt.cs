@@ -1899,7 +1899,7 @@ public class FieldNoiseSymbolCnt
 		// SymbolCntMap_mk001, so FldMap 37 reads the same row as FldMap 24. From there on FldMap
 		// and row differ by one: FldMap 38 reads row 37 (SymbolCntMap_ex001) and FldMap 40 reads
 		// row 39. Inserting or removing an entry here moves every later map onto another row.
-		FieldNoiseSymbolCnt.SymbolCntMap[] array = new FieldNoiseSymbolCnt.SymbolCntMap[]
+		FieldNoiseSymbolCnt.SymbolCntMap[] fldMapRows = new FieldNoiseSymbolCnt.SymbolCntMap[]
 		{
 			FieldNoiseSymbolCnt.SymbolCntMap.SymbolCntMap_Ce001,
 			FieldNoiseSymbolCnt.SymbolCntMap.SymbolCntMap_Ce002,
@@ -1944,7 +1944,7 @@ public class FieldNoiseSymbolCnt
 			FieldNoiseSymbolCnt.SymbolCntMap.SymbolCntMap_ex003
 		};
 		// Guards FldMap values of 41 or more, the length of the array above.
-		if (Global.GetFieldParam().FldMap >= array.Length)
+		if (Global.GetFieldParam().FldMap >= fldMapRows.Length)
 		{
 			// 0 is the row of SymbolCntMap_Ce001, not "no markers". An unlisted map gets Ce001's
 			// counts, for instance 20 regular markers under EnemySymbolCnt_s3_1.
@@ -1952,7 +1952,7 @@ public class FieldNoiseSymbolCnt
 		}
 		// The enum value is returned as a plain row index. It stays valid only while every stage
 		// table keeps one row per SymbolCntMap value, in declaration order.
-		return (int)array[(int)Global.GetFieldParam().FldMap];
+		return (int)fldMapRows[Global.GetFieldParam().FldMap];
 	}
 
 	/// <summary>
@@ -1962,11 +1962,11 @@ public class FieldNoiseSymbolCnt
 	/// </summary>
 	public static int Fld_NoiseSymbolKindCnt(FieldNoiseSymbolCnt.SYMBOL_CNT_KIND kind)
 	{
-		FieldNoiseSymbolCnt.MAPENMSYMBOL_DAT[][] array;
+		FieldNoiseSymbolCnt.MAPENMSYMBOL_DAT[][] stageList;
 		// EnemySymbolCnt_Tbl holds 23 chapters, so ChapterID 0 to 22 index it directly.
-		if ((int)FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl.Length > (int)PlayerParam.GetPlayerParam.ChapterID)
+		if (FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl.Length > (int)PlayerParam.GetPlayerParam.ChapterID)
 		{
-			array = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID];
+			stageList = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID];
 		}
 		else
 		{
@@ -1974,25 +1974,25 @@ public class FieldNoiseSymbolCnt
 			// index 1 (EnemySymbolCnt_s2) and ChapterID 44 reads index 22 (EnemySymbolCnt_t1).
 			// Index 0 is reachable only through ChapterID 0. A ChapterID of 45 or more lands past
 			// the end and throws IndexOutOfRangeException.
-			array = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID - 22];
+			stageList = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID - 22];
 		}
 		// ChapterProgress selects the stage table within the chapter. It must point at a non-null
 		// entry of the current chapter's list. The trailing null entry yields a null table, and
 		// indexing it below throws NullReferenceException. ChapterProgress is one shared value, so
 		// a progress that is valid for EnemySymbolCnt_s6 (up to 3) is past the end of a one-stage
 		// chapter such as EnemySymbolCnt_s1.
-		FieldNoiseSymbolCnt.MAPENMSYMBOL_DAT[] array2 = array[Global.GetFieldParam().ChapterProgress];
+		FieldNoiseSymbolCnt.MAPENMSYMBOL_DAT[] stageTable = stageList[Global.GetFieldParam().ChapterProgress];
 		if (kind == FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.NORMAL)
 		{
 			// NORMAL reads the zako column. Example: chapter index 2 (EnemySymbolCnt_s3) at
 			// progress 0 with FldMap 17 reads row 17 (SymbolCntMap_So001) and returns 30.
-			return array2[FieldNoiseSymbolCnt.s_fld2data()].zako;
+			return stageTable[FieldNoiseSymbolCnt.s_fld2data()].zako;
 		}
 		if (kind == FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.FORBIDDEN)
 		{
 			// FORBIDDEN reads the forbidden column. Example: chapter index 8 (EnemySymbolCnt_y2)
 			// at progress 2 (EnemySymbolCnt_y2_3) with FldMap 17 returns 4.
-			return array2[FieldNoiseSymbolCnt.s_fld2data()].forbidden;
+			return stageTable[FieldNoiseSymbolCnt.s_fld2data()].forbidden;
 		}
 		// HUMANTYPE, and any other kind, has no column in MAPENMSYMBOL_DAT and counts as 0. The
 		// chapter and stage lookups above still run first, so an out-of-range ChapterID or
@@ -2008,14 +2008,14 @@ public class FieldNoiseSymbolCnt
 	/// </summary>
 	public static int Fld_NoiseSymbolCnt()
 	{
-		int num = 0;
+		int total = 0;
 		// The NORMAL lookup runs first, so a null stage slot throws here, before the HUMANTYPE
 		// lookup that would tolerate it.
-		num += FieldNoiseSymbolCnt.Fld_NoiseSymbolKindCnt(FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.NORMAL);
-		num += FieldNoiseSymbolCnt.Fld_NoiseSymbolKindCnt(FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.FORBIDDEN);
+		total += FieldNoiseSymbolCnt.Fld_NoiseSymbolKindCnt(FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.NORMAL);
+		total += FieldNoiseSymbolCnt.Fld_NoiseSymbolKindCnt(FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.FORBIDDEN);
 		// With the shown lookup the HUMANTYPE term is always 0, so the total equals zako +
 		// forbidden.
-		return num + FieldNoiseSymbolCnt.Fld_NoiseSymbolKindCnt(FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.HUMANTYPE);
+		return total + FieldNoiseSymbolCnt.Fld_NoiseSymbolKindCnt(FieldNoiseSymbolCnt.SYMBOL_CNT_KIND.HUMANTYPE);
 	}
 
 	/// <summary>
@@ -2025,26 +2025,26 @@ public class FieldNoiseSymbolCnt
 	/// </summary>
 	public static void Fld_NoiseSymbolCnt_chapterProgressInc()
 	{
-		FieldNoiseSymbolCnt.MAPENMSYMBOL_DAT[][] array;
+		FieldNoiseSymbolCnt.MAPENMSYMBOL_DAT[][] stageList;
 		// The same 23-entry bound as in Fld_NoiseSymbolKindCnt decides between the direct index
 		// and the folded one.
-		if ((int)FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl.Length > (int)PlayerParam.GetPlayerParam.ChapterID)
+		if (FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl.Length > (int)PlayerParam.GetPlayerParam.ChapterID)
 		{
-			array = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID];
+			stageList = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID];
 		}
 		else
 		{
 			// This is the same fold as in Fld_NoiseSymbolKindCnt. Both methods must use the same
 			// offset, or the progress check here looks at a different chapter's stage list than
 			// the one the count lookup reads.
-			array = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID - 22];
+			stageList = FieldNoiseSymbolCnt.EnemySymbolCnt_Tbl[(int)PlayerParam.GetPlayerParam.ChapterID - 22];
 		}
 		// Every stage list ends with a null entry, so this test stops ChapterProgress on the last
 		// real stage. For EnemySymbolCnt_s6, which has four stages plus the null, progress goes 0,
 		// 1, 2, 3 and then stays at 3. ChapterProgress + 1 must still fall inside the list. If
 		// ChapterProgress already sits on the null slot, or carries a value over from a chapter
 		// with more stages, this read throws IndexOutOfRangeException.
-		if (array[Global.GetFieldParam().ChapterProgress + 1] != null)
+		if (stageList[Global.GetFieldParam().ChapterProgress + 1] != null)
 		{
 			// Only ChapterProgress changes; the chapter is left as it is. Nothing in this class
 			// decrements the value, so progress only moves forward.
