@@ -1179,20 +1179,20 @@ namespace mm
 		private bool S_CheckCatchPlayer()
 		{
 			BattlePlayer battlePlayer = BattlePlayer.GetBattlePlayer;
-			Vector3 a = this._obj;
+			Vector3 boxPos = this._obj;
 			if (this.Orient == Rigidbody.ORIENT.L)
 			{
-				a.x -= 216f;
+				boxPos.x -= 216f;
 			}
 			else
 			{
-				a.x += 216f;
+				boxPos.x += 216f;
 			}
-			Vector3 b = default(Vector3);
-			b.x = 48f;
-			b.y = 96f;
-			b.z = battlePlayer.Height;
-			return base.BtlObj_IsHit(battlePlayer, a, b);
+			Vector3 boxSize = default(Vector3);
+			boxSize.x = 48f;
+			boxSize.y = 96f;
+			boxSize.z = battlePlayer.Height;
+			return base.BtlObj_IsHit(battlePlayer, boxPos, boxSize);
 		}
 		private void S_FuncInit()
 		{
@@ -1304,7 +1304,7 @@ namespace mm
 				base.BtlAnm_Hide(this.mLionSpr[this._sprId]);
 				return;
 			}
-			Vector3 zero = Vector3.zero;
+			Vector3 drawOffset = Vector3.zero;
 			switch (this._sprId)
 			{
 			case 0:
@@ -1318,7 +1318,7 @@ namespace mm
 				case 12:
 				case 13:
 				case 14:
-					zero.z = 48f;
+					drawOffset.z = 48f;
 					break;
 				}
 				break;
@@ -1326,15 +1326,15 @@ namespace mm
 				switch (this._anmId)
 				{
 				case 7:
-					zero = base.BtlAnm_GetOffset(this.mLionSpr[this._sprId], this.mCommon.Boss03_11_1_Offset, 3f);
+					drawOffset = base.BtlAnm_GetOffset(this.mLionSpr[this._sprId], this.mCommon.Boss03_11_1_Offset, 3f);
 					break;
 				case 8:
-					zero = base.BtlAnm_GetOffset(this.mLionSpr[this._sprId], this.mCommon.Boss03_11_2_Offset, 3f);
+					drawOffset = base.BtlAnm_GetOffset(this.mLionSpr[this._sprId], this.mCommon.Boss03_11_2_Offset, 3f);
 					break;
 				}
 				break;
 			}
-			base.BtlEnm_Draw(this.mLionSpr[this._sprId], zero);
+			base.BtlEnm_Draw(this.mLionSpr[this._sprId], drawOffset);
 			base.BtlAnm_Hide(this.mSprite);
 		}
 		private void S_FuncTerm()
