@@ -857,72 +857,72 @@ public class BattleParam
 	private void NoizeReportEntryTimeAttack()
 	{
 		// A set not listed here records under ID 0.
-		int inNoizeReportID = 0;
+		int noizeReportID = 0;
 		switch (this.CurrentEnemySetID)
 		{
 		case EMonsterSet.BOS_00:
-			inNoizeReportID = 87;
+			noizeReportID = 87;
 			break;
 		case EMonsterSet.BOS_01:
-			inNoizeReportID = 89;
+			noizeReportID = 89;
 			break;
 		case EMonsterSet.BOS_04:
-			inNoizeReportID = 90;
+			noizeReportID = 90;
 			break;
 		case EMonsterSet.BOS_03_00:
-			inNoizeReportID = 91;
+			noizeReportID = 91;
 			break;
 		case EMonsterSet.BOS_02_04:
-			inNoizeReportID = 92;
+			noizeReportID = 92;
 			break;
 		case EMonsterSet.BOS_05_00:
 		case EMonsterSet.BOS_05_01:
-			inNoizeReportID = 93;
+			noizeReportID = 93;
 			break;
 		case EMonsterSet.KAMA_02:
-			inNoizeReportID = 21;
+			noizeReportID = 21;
 			break;
 		case EMonsterSet.SEP_Y06:
-			inNoizeReportID = 43;
+			noizeReportID = 43;
 			break;
 		case EMonsterSet.ZOU:
-			inNoizeReportID = 65;
+			noizeReportID = 65;
 			break;
 		case EMonsterSet.WAI:
-			inNoizeReportID = 46;
+			noizeReportID = 46;
 			break;
 		case EMonsterSet.BOS_00_01:
-			inNoizeReportID = 88;
+			noizeReportID = 88;
 			break;
 		case EMonsterSet.BOS_11:
-			inNoizeReportID = 86;
+			noizeReportID = 86;
 			break;
 		case EMonsterSet.BOS_03_01B:
-			inNoizeReportID = 85;
+			noizeReportID = 85;
 			break;
 		case EMonsterSet.BOS_15_16_2:
-			inNoizeReportID = 81;
+			noizeReportID = 81;
 			break;
 		case EMonsterSet.BOS_16:
-			inNoizeReportID = 80;
+			noizeReportID = 80;
 			break;
 		case EMonsterSet.BOS_15:
-			inNoizeReportID = 82;
+			noizeReportID = 82;
 			break;
 		case EMonsterSet.BOS_10_0:
 		case EMonsterSet.BOS_10_1:
 		case EMonsterSet.BOS_10_2:
 		case EMonsterSet.BOS_10_3:
-			inNoizeReportID = 79;
+			noizeReportID = 79;
 			break;
 		case EMonsterSet.BOS_06:
-			inNoizeReportID = 94;
+			noizeReportID = 94;
 			break;
 		case EMonsterSet.BOS_SEC:
-			inNoizeReportID = 95;
+			noizeReportID = 95;
 			break;
 		}
-		this.NoizeReportEntryTime(inNoizeReportID, this.TimeTotal);
+		this.NoizeReportEntryTime(noizeReportID, this.TimeTotal);
 		// These two bosses also update a second report entry with the same total time.
 		if (this.CurrentEnemySetID == EMonsterSet.BOS_03_00)
 		{
