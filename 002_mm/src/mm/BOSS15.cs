@@ -320,7 +320,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(17, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK1_START, 1);
 					this.BtlEnm_Flip2Ply();
 				}
 				if (this.BtlAnm_IsEnd())
@@ -333,7 +333,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(18, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK1_ATTACK, 1);
 					this._is_attack_machinegun = false;
 				}
 				{
@@ -385,7 +385,7 @@ namespace mm
 						this._is_attack_machinegun = true;
 						if ((this.Orient == Rigidbody.ORIENT.L && this._obj_x - 120f > this._ply_x) || (this.Orient == Rigidbody.ORIENT.R && this._obj_x + 120f < this._ply_x))
 						{
-							this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 21, DamageParam.eDamageID.BOSS15_UG_MACHINEGUN);
+							this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), ANM_ID_SHOT_MACHINEGUN, DamageParam.eDamageID.BOSS15_UG_MACHINEGUN);
 							this.BtlEnmShot_SetStatus(ref this._shot, BTLENMSHOT_STATUS_USEFLASH);
 							if (this.Orient == Rigidbody.ORIENT.L)
 							{
@@ -427,7 +427,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(19, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK1_LOOP, 1);
 					this._limit = 110;
 					if (this.mVersion < 2)
 					{
@@ -452,7 +452,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(20, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK1_END, 1);
 				}
 				{
 					int frame = this.BtlAnm_GetFrame();
@@ -499,7 +499,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(32, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK3_START, 1);
 					this.BtlEnm_Flip2Ply();
 					if (this.mVersion < 2)
 					{
@@ -520,9 +520,9 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(33, 0);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK3_LOOP, 0);
 					this._limit = 60;
-					this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 35, DamageParam.eDamageID.BOSS15_UG_OPTION);
+					this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), ANM_ID_SHOT_OPTION, DamageParam.eDamageID.BOSS15_UG_OPTION);
 					this._shot.pos.z = this._shot.pos.z + this.BattleMonster.Height / 2f;
 					this._shot.sndIdx = 550;
 					this.BtlEnmShot_Option_EntryEx(this._shot, 9f, 300, 120, 120, 24);
@@ -542,7 +542,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(34, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK3_END, 1);
 				}
 				if (this.BtlAnm_IsEnd())
 				{
@@ -561,7 +561,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(12, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK0_START, 1);
 					this.BtlEnm_Flip2Ply();
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
@@ -582,7 +582,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(13, 0);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK0_LOOP, 0);
 					this._limit = 60;
 				}
 				if (this._cnt >= (float)this._limit)
@@ -599,8 +599,8 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(14, 1);
-					this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), 16, DamageParam.eDamageID.BOSS15_UG_FOCUS);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK0_FIRE, 1);
+					this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), ANM_ID_SHOT_FOCUS, DamageParam.eDamageID.BOSS15_UG_FOCUS);
 					this.BtlEnmShot_ResEndFlg(ref this._shot, 1);
 					this.BtlEnmShot_SetEndFlg(ref this._shot, 4);
 					this.BtlEnmShot_SetEndFlg(ref this._shot, 64);
@@ -680,7 +680,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(15, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK0_END, 1);
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
 						this._obj_x += 33f;
@@ -715,7 +715,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(22, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_UP_START, 1);
 					this.BtlEnm_Flip2Ply();
 					if (this.mVersion < 2)
 					{
@@ -736,7 +736,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(23, 0);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_UP_LOOP, 0);
 					// Gravity is off while the boss rises and hovers so it stays in the air. It
 					// rises 30 per frame until z reaches 240 (8 frames from the ground). Phase 7
 					// restores the normal gravity coefficient after the descent.
@@ -753,7 +753,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(24, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_AIR_START, 1);
 					this.BtlEnm_PlaySE(SoundManager.eSELabel.SE_B001_charge01);
 				}
 				if (this.BtlAnm_IsEnd())
@@ -766,7 +766,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(25, 0);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_AIR_LOOP, 0);
 					this._limit = 60;
 				}
 				if (this._cnt > (float)this._limit)
@@ -783,15 +783,15 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(26, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_FIRE, 1);
 					this.BtlEnm_Flip2Ply();
 					this._is_attack_charge = false;
 				}
 				if (this.BtlAnm_GetFrame() >= 8 && !this._is_attack_charge)
 				{
 					this._is_attack_charge = true;
-					this.BtlEnmShot_Init(ref this._shotc, this.GetPrefabName(), 30, DamageParam.eDamageID.BOSS15_UG_CHARGE_C);
-					this.BtlEnmShot_Init(ref this._shotb, this.GetPrefabName(), 31, DamageParam.eDamageID.BOSS15_UG_CHARGE_B);
+					this.BtlEnmShot_Init(ref this._shotc, this.GetPrefabName(), ANM_ID_SHOT_CHARGE_C, DamageParam.eDamageID.BOSS15_UG_CHARGE_C);
+					this.BtlEnmShot_Init(ref this._shotb, this.GetPrefabName(), ANM_ID_SHOT_CHARGE_B, DamageParam.eDamageID.BOSS15_UG_CHARGE_B);
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
 						this._shotc.pos.x = this._shotc.pos.x - 108f;
@@ -823,7 +823,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(27, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_DOWN_START, 1);
 				}
 				if (this.BtlAnm_IsEnd())
 				{
@@ -835,7 +835,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(28, 0);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_DOWN_LOOP, 0);
 				}
 				// Descends 30 per frame until z is at or below 0, mirroring the climb in phase 1.
 				this._obj_z -= 30f;
@@ -849,7 +849,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(29, 1);
+					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_DOWN_END, 1);
 					this.BattleMonster.GravityCof = BTLENM_GVA;
 				}
 				if (this.BtlAnm_IsEnd())
@@ -946,7 +946,7 @@ namespace mm
 				{
 					this._cnt += 1f;
 					this.BtlEnm_Flip2Center();
-					this.BtlAnm_SetAnm(4, 1);
+					this.BtlAnm_SetAnm(ANM_ID_MOVE_BACK_START, 1);
 					this.BtlEnm_PlaySE(SoundManager.eSELabel.SE_B001_move);
 				}
 				if (this.BtlAnm_IsEnd())
@@ -961,7 +961,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(5, 0);
+					this.BtlAnm_SetAnm(ANM_ID_MOVE_BACK_LOOP, 0);
 					this._b = this._obj;
 					// The exit target is 384 units beyond whichever clip edge is nearer, judged
 					// from the field centre. Movement is 10 per frame, and arrival snaps to the
@@ -998,7 +998,7 @@ namespace mm
 			if (this._cnt == 0f)
 			{
 				this._cnt += 1f;
-				this.BtlAnm_SetAnm(0, 0);
+				this.BtlAnm_SetAnm(ANM_ID_IDLE, 0);
 			}
 			// Comes back once the combined HP falls to 70% of the maximum.
 			if (BattleParam.GetBattleParam.BossNowHP <= BattleParam.GetBattleParam.BossMaxHP * 0.7f)
@@ -1026,7 +1026,7 @@ namespace mm
 						this.BtlObj_ResFlag(16u);
 						this.BtlObj_ResFlag(BTLOBJ_FLG_CLIP_OFF);
 						this.BtlCol_Sleep(false);
-						this.BtlAnm_SetAnm(3, 1);
+						this.BtlAnm_SetAnm(ANM_ID_MOVE_FORWARD_END, 1);
 					}
 					if (this.BtlAnm_IsEnd())
 					{
@@ -1041,7 +1041,7 @@ namespace mm
 				if (this._cnt == 0f)
 				{
 					this._cnt += 1f;
-					this.BtlAnm_SetAnm(2, 0);
+					this.BtlAnm_SetAnm(ANM_ID_MOVE_FORWARD_LOOP, 0);
 					this._b = this._obj;
 					// The boss enters from the side opposite its partner: it spawns 384 outside
 					// that edge and walks to 380 from the centre on its own side. This reads _pair
@@ -1089,7 +1089,7 @@ namespace mm
 			if (this._cnt == 0f)
 			{
 				this._cnt += 1f;
-				this.BtlAnm_SetAnm(0, 0);
+				this.BtlAnm_SetAnm(ANM_ID_IDLE, 0);
 				this.BtlEnm_Flip2Ply();
 				this._limit = this.BtlEnm_GetFrq();
 			}
@@ -1193,11 +1193,11 @@ namespace mm
 					// start, loop and end animations match.
 					if ((this.Orient == Rigidbody.ORIENT.L && this._pos.x < this._b.x) || (this.Orient == Rigidbody.ORIENT.R && this._pos.x > this._b.x))
 					{
-						this.BtlAnm_SetAnm(1, 1);
+						this.BtlAnm_SetAnm(ANM_ID_MOVE_FORWARD_START, 1);
 					}
 					else
 					{
-						this.BtlAnm_SetAnm(4, 1);
+						this.BtlAnm_SetAnm(ANM_ID_MOVE_BACK_START, 1);
 					}
 					this.BtlEnm_PlaySE(SoundManager.eSELabel.SE_B001_move);
 				}
@@ -1216,11 +1216,11 @@ namespace mm
 					this.BtlCol_Sleep(true);
 					if ((this.Orient == Rigidbody.ORIENT.L && this._pos.x < this._b.x) || (this.Orient == Rigidbody.ORIENT.R && this._pos.x > this._b.x))
 					{
-						this.BtlAnm_SetAnm(2, 0);
+						this.BtlAnm_SetAnm(ANM_ID_MOVE_FORWARD_LOOP, 0);
 					}
 					else
 					{
-						this.BtlAnm_SetAnm(5, 0);
+						this.BtlAnm_SetAnm(ANM_ID_MOVE_BACK_LOOP, 0);
 					}
 					this._limit = 22;
 				}
@@ -1242,11 +1242,11 @@ namespace mm
 					this._cnt += 1f;
 					if ((this.Orient == Rigidbody.ORIENT.L && this._pos.x < this._b.x) || (this.Orient == Rigidbody.ORIENT.R && this._pos.x > this._b.x))
 					{
-						this.BtlAnm_SetAnm(3, 1);
+						this.BtlAnm_SetAnm(ANM_ID_MOVE_FORWARD_END, 1);
 					}
 					else
 					{
-						this.BtlAnm_SetAnm(6, 1);
+						this.BtlAnm_SetAnm(ANM_ID_MOVE_BACK_END, 1);
 					}
 				}
 				if (this.BtlAnm_IsEnd())
@@ -1337,7 +1337,7 @@ namespace mm
 		{
 			this.BtlEnm_Init();
 			this.BtlAnm_SetMode(1);
-			this.BtlAnm_SetAnm(0, 0, true);
+			this.BtlAnm_SetAnm(ANM_ID_IDLE, 0, true);
 			this.BtlEnm_Flip2Ply();
 			this.BtlEnmHuman_Init();
 			// A partner is looked up by pair id. When one is found, the boss gauge tracks the sum
