@@ -358,26 +358,26 @@ namespace mm
 		{
 			switch (this._phase)
 			{
-			case 0:
+			case MOVE_NORM_PHASE_START:
 			{
 				BattleField.ClipMoveField clipField = BattleField.GetBattleField.GetClipField();
 				this._n.x = this.Randf(clipField.ClipLeft, clipField.ClipRight);
 				this._n.y = this.Randf(clipField.ClipTop(this._n.x), clipField.ClipDown);
 				this._n.z = 0f;
 				base.BtlEnm_SetFlipH(this._n.x > this._obj_x);
-				this._phase = 1;
+				this._phase = MOVE_NORM_PHASE_MOVE;
 				this._cnt = 0;
 				return;
 			}
-			case 1:
+			case MOVE_NORM_PHASE_MOVE:
 				if (!this.S_SimpleMoveNormal(true, this._cnt++))
 				{
-					this._phase = 2;
+					this._phase = MOVE_NORM_PHASE_END;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 2:
+			case MOVE_NORM_PHASE_END:
 				this.S_SetProc(new System.Action(this.S_ProcIdleNormal));
 				break;
 			default:
@@ -418,7 +418,7 @@ namespace mm
 			BattlePlayer battlePlayer = BattlePlayer.GetBattlePlayer;
 			switch (this._phase)
 			{
-			case 0:
+			case ATTKCACH_PHASE_SIGH:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -428,12 +428,12 @@ namespace mm
 				}
 				if (this.mCommon.Boss03_CatchEffSign_IsEnd())
 				{
-					this._phase = 1;
+					this._phase = ATTKCACH_PHASE_POSTURE;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 1:
+			case ATTKCACH_PHASE_POSTURE:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -450,12 +450,12 @@ namespace mm
 				}
 				if (this.BtlAnm_IsEnd())
 				{
-					this._phase = 2;
+					this._phase = ATTKCACH_PHASE_LOOP;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 2:
+			case ATTKCACH_PHASE_LOOP:
 			{
 				if (this._cnt == 0)
 				{
@@ -470,7 +470,7 @@ namespace mm
 				this._obj_x += this._m.x;
 				if (this.S_CheckCatchPlayer())
 				{
-					this._phase = 3;
+					this._phase = ATTKCACH_PHASE_CATCH_IN;
 					this._cnt = 0;
 					return;
 				}
@@ -484,13 +484,13 @@ namespace mm
 				}
 				if (!keepDashing)
 				{
-					this._phase = 10;
+					this._phase = ATTKCACH_PHASE_RET_THROUGH;
 					this._cnt = 0;
 					return;
 				}
 				break;
 			}
-			case 3:
+			case ATTKCACH_PHASE_CATCH_IN:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -499,12 +499,12 @@ namespace mm
 				}
 				if (this.BtlAnm_IsEnd())
 				{
-					this._phase = 4;
+					this._phase = ATTKCACH_PHASE_CATCH_POSE;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 4:
+			case ATTKCACH_PHASE_CATCH_POSE:
 			{
 				if (this._cnt == 0)
 				{
@@ -555,13 +555,13 @@ namespace mm
 				}
 				if (this.BtlAnm_IsEnd())
 				{
-					this._phase = 5;
+					this._phase = ATTKCACH_PHASE_CATCH_LIFT;
 					this._cnt = 0;
 					return;
 				}
 				break;
 			}
-			case 5:
+			case ATTKCACH_PHASE_CATCH_LIFT:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -584,12 +584,12 @@ namespace mm
 				}
 				if (this.BtlAnm_IsEnd())
 				{
-					this._phase = 6;
+					this._phase = ATTKCACH_PHASE_PRESS_IN;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 6:
+			case ATTKCACH_PHASE_PRESS_IN:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -631,12 +631,12 @@ namespace mm
 				}
 				if (this.BtlAnm_IsEnd())
 				{
-					this._phase = 7;
+					this._phase = ATTKCACH_PHASE_PRESS;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 7:
+			case ATTKCACH_PHASE_PRESS:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -668,12 +668,12 @@ namespace mm
 				}
 				if (this.BtlAnm_IsEnd())
 				{
-					this._phase = 8;
+					this._phase = ATTKCACH_PHASE_RETURN;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 8:
+			case ATTKCACH_PHASE_RETURN:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -697,12 +697,12 @@ namespace mm
 				// The return also stops early if the boss leaves the field.
 				if (this._delta < 0f || !base.BtlObj_OnField())
 				{
-					this._phase = 9;
+					this._phase = ATTKCACH_PHASE_LAND;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 9:
+			case ATTKCACH_PHASE_LAND:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -716,7 +716,7 @@ namespace mm
 					return;
 				}
 				break;
-			case 10:
+			case ATTKCACH_PHASE_RET_THROUGH:
 			{
 				if (this._cnt == 0)
 				{
@@ -753,15 +753,15 @@ namespace mm
 			BattlePlayer battlePlayer = BattlePlayer.GetBattlePlayer;
 			switch (this._phase)
 			{
-			case 0:
+			case ATTK_FRNT_PHASE_WARP_OUT:
 				if (!this.S_SimpleWarpOut(this._cnt++))
 				{
-					this._phase = 1;
+					this._phase = ATTK_FRNT_PHASE_WARP_IN;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 1:
+			case ATTK_FRNT_PHASE_WARP_IN:
 				if (this._cnt == 0)
 				{
 					// The boss reappears 240 to a random side of the player, at the player's y and
@@ -799,12 +799,12 @@ namespace mm
 				}
 				if (!this.S_SimpleWarpIn(this._cnt++))
 				{
-					this._phase = 2;
+					this._phase = ATTK_FRNT_PHASE_ATTACK;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 2:
+			case ATTK_FRNT_PHASE_ATTACK:
 				if (!this.S_SimpleAttackWeak(this._cnt++))
 				{
 					this.S_SetProc(new System.Action(this.S_ProcIdleNormal));
@@ -849,7 +849,7 @@ namespace mm
 		{
 			switch (this._phase)
 			{
-			case 0:
+			case FROMSEQ2_PHASE_FADE:
 				if (this._cnt == 0)
 				{
 					this._cnt++;
@@ -858,12 +858,12 @@ namespace mm
 				}
 				if (EasyFade_IsEnd())
 				{
-					this._phase = 1;
+					this._phase = FROMSEQ2_PHASE_CHANGE;
 					this._cnt = 0;
 					return;
 				}
 				break;
-			case 1:
+			case FROMSEQ2_PHASE_CHANGE:
 				if (this.BtlAnm_IsEnd())
 				{
 					this._Flag_isThroughReq = true;
@@ -1221,7 +1221,7 @@ namespace mm
 				return;
 			}
 			this._fromSeq2 = true;
-			this._fromSeq2Timer = 1800f;
+			this._fromSeq2Timer = FROM_SEQ2_TIMER;
 			this._Flag_isThroughReq = false;
 			// HP and position come from the existing entry, so the hand-over looks seamless.
 			this.BattleMonster.HP = battleMonster.HP;
