@@ -383,19 +383,19 @@ namespace mm
 					if (frame >= 10 && !this._is_attack_machinegun)
 					{
 						this._is_attack_machinegun = true;
-						if ((this.Orient == Rigidbody.ORIENT.L && this._obj_x - 120f > this._ply_x) || (this.Orient == Rigidbody.ORIENT.R && this._obj_x + 120f < this._ply_x))
+						if ((this.Orient == Rigidbody.ORIENT.L && this._obj_x - MACHINEGUN_OFS_X > this._ply_x) || (this.Orient == Rigidbody.ORIENT.R && this._obj_x + MACHINEGUN_OFS_X < this._ply_x))
 						{
 							this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), ANM_ID_SHOT_MACHINEGUN, DamageParam.eDamageID.BOSS15_UG_MACHINEGUN);
 							this.BtlEnmShot_SetStatus(ref this._shot, BTLENMSHOT_STATUS_USEFLASH);
 							if (this.Orient == Rigidbody.ORIENT.L)
 							{
-								this._shot.pos.x = this._shot.pos.x - 120f;
+								this._shot.pos.x = this._shot.pos.x - MACHINEGUN_OFS_X;
 							}
 							else
 							{
-								this._shot.pos.x = this._shot.pos.x + 120f;
+								this._shot.pos.x = this._shot.pos.x + MACHINEGUN_OFS_X;
 							}
-							this._shot.pos.z = this._shot.pos.z + 128f;
+							this._shot.pos.z = this._shot.pos.z + MACHINEGUN_OFS_Z;
 							if (this.mVersion == 1)
 							{
 								this._shot.sndIdx = 551;
@@ -404,7 +404,7 @@ namespace mm
 							{
 								this._shot.sndIdx = 548;
 							}
-							this.BtlEnmShot_MachineGun_EntryEx(this._shot, 13.5f, 6, 20, 1, true, 180, true);
+							this.BtlEnmShot_MachineGun_EntryEx(this._shot, MACHINEGUN_SPEED, MACHINEGUN_NUM, MACHINEGUN_REL, 1, true, 180, true);
 						}
 						else
 						{
@@ -525,7 +525,7 @@ namespace mm
 					this.BtlEnmShot_Init(ref this._shot, this.GetPrefabName(), ANM_ID_SHOT_OPTION, DamageParam.eDamageID.BOSS15_UG_OPTION);
 					this._shot.pos.z = this._shot.pos.z + this.BattleMonster.Height / 2f;
 					this._shot.sndIdx = 550;
-					this.BtlEnmShot_Option_EntryEx(this._shot, 9f, 300, 120, 120, 24);
+					this.BtlEnmShot_Option_EntryEx(this._shot, OPTION_SPEED, OPTION_CNT, 120, 120, 24);
 					this.BtlEnm_PlaySE(SoundManager.eSELabel.SE_B001_option01);
 				}
 				if (this._cnt > (float)this._limit)
@@ -583,7 +583,7 @@ namespace mm
 				{
 					this._cnt += 1f;
 					this.BtlAnm_SetAnm(ANM_ID_ATTACK0_LOOP, 0);
-					this._limit = 60;
+					this._limit = FOCUS_CNT_LOOP;
 				}
 				if (this._cnt >= (float)this._limit)
 				{
@@ -615,9 +615,9 @@ namespace mm
 					{
 						this._shot.pos.x = this._shot.pos.x + 18f;
 					}
-					this._shot.pos.z = this._shot.pos.z + 96f;
+					this._shot.pos.z = this._shot.pos.z + FOCUS_OFS_Z;
 					this._shot.sndIdx = 547;
-					this.BtlEnmShot_Focus_EntryBoss15Ex(this._shot, 180f, 0.25f, 12f, 0.4f, 0.4f, this._ply);
+					this.BtlEnmShot_Focus_EntryBoss15Ex(this._shot, 180f, FOCUS_FLAT, FOCUS_SPEED, FOCUS_DEC, FOCUS_ACL, this._ply);
 					if (this.mVersion < 2)
 					{
 						if (this.Randi(2) != 0)
@@ -742,8 +742,8 @@ namespace mm
 					// restores the normal gravity coefficient after the descent.
 					this.BattleMonster.GravityCof = 0f;
 				}
-				this._obj_z += 30f;
-				if (this._obj_z >= 240f)
+				this._obj_z += CHARGE_UP_SPEED;
+				if (this._obj_z >= CHARGE_Z)
 				{
 					this._phase++;
 					this._cnt = 0f;
@@ -767,7 +767,7 @@ namespace mm
 				{
 					this._cnt += 1f;
 					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_AIR_LOOP, 0);
-					this._limit = 60;
+					this._limit = CHARGE_AIR_CNT;
 				}
 				if (this._cnt > (float)this._limit)
 				{
@@ -794,13 +794,13 @@ namespace mm
 					this.BtlEnmShot_Init(ref this._shotb, this.GetPrefabName(), ANM_ID_SHOT_CHARGE_B, DamageParam.eDamageID.BOSS15_UG_CHARGE_B);
 					if (this.Orient == Rigidbody.ORIENT.L)
 					{
-						this._shotc.pos.x = this._shotc.pos.x - 108f;
+						this._shotc.pos.x = this._shotc.pos.x - CHARGE_OFS_X;
 					}
 					else
 					{
-						this._shotc.pos.x = this._shotc.pos.x + 108f;
+						this._shotc.pos.x = this._shotc.pos.x + CHARGE_OFS_X;
 					}
-					this._shotc.pos.z = this._shotc.pos.z + 64f;
+					this._shotc.pos.z = this._shotc.pos.z + CHARGE_OFS_Z;
 					this._shotc.sndIdx = 545;
 					this._shotb.sndIdx = 546;
 					// The aim ignores the player's height: the direction is taken in the ground
@@ -810,7 +810,7 @@ namespace mm
 					dir.z = 0f;
 					dir -= this._shotc.pos;
 					dir.Normalize();
-					dir *= 9f;
+					dir *= CHARGE_SPEED;
 					this.BtlEnmShot_Charge_Entry(this._shotc, this._shotb, dir);
 				}
 				if (this.BtlAnm_IsEnd())
@@ -838,7 +838,7 @@ namespace mm
 					this.BtlAnm_SetAnm(ANM_ID_ATTACK2_DOWN_LOOP, 0);
 				}
 				// Descends 30 per frame until z is at or below 0, mirroring the climb in phase 1.
-				this._obj_z -= 30f;
+				this._obj_z -= CHARGE_DOWN_SPEED;
 				if (this._obj_z <= 0f)
 				{
 					this._phase++;
@@ -1149,7 +1149,7 @@ namespace mm
 				this._cnt += 1f;
 				this.BtlEnm_PlaySE(SoundManager.eSELabel.SE_B001_move);
 			}
-			if (!this.BtlEnmHuman_ProcMove(1, 15f, 1.5f))
+			if (!this.BtlEnmHuman_ProcMove(ANM_ID_MOVE_FORWARD_START, MOVE_SPEED_X, MOVE_SPEED_Y))
 			{
 				this.S_SetProc(new Action(this.S_ProcIdle));
 			}
@@ -1170,19 +1170,19 @@ namespace mm
 					// in depth, clamped to the field.
 					if (this._obj_x < clipField.ClipLeft + 240f)
 					{
-						this._pos.x = this._obj_x + this.Randf(480f, 672f);
+						this._pos.x = this._obj_x + this.Randf(SLIDE_X_MIN, SLIDE_X_MAX);
 					}
 					else if (this._obj_x > clipField.ClipRight - 240f)
 					{
-						this._pos.x = this._obj_x - this.Randf(480f, 672f);
+						this._pos.x = this._obj_x - this.Randf(SLIDE_X_MIN, SLIDE_X_MAX);
 					}
 					else if (this._obj_x < this._ply_x)
 					{
-						this._pos.x = this._obj_x - this.Randf(480f, 672f);
+						this._pos.x = this._obj_x - this.Randf(SLIDE_X_MIN, SLIDE_X_MAX);
 					}
 					else
 					{
-						this._pos.x = this._obj_x + this.Randf(480f, 672f);
+						this._pos.x = this._obj_x + this.Randf(SLIDE_X_MIN, SLIDE_X_MAX);
 					}
 					this._pos.y = this._obj_y + this.Randf(-192f, 192f);
 					this._pos.z = 0f;
