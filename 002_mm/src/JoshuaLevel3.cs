@@ -287,7 +287,7 @@ public class JoshuaLevel3 : Updater
 	public JoshuaLevel3()
 	{
 		isEnd = false;
-		spr_meteo = new BtlFeat12Sprite[15];
+		spr_meteo = new BtlFeat12Sprite[NUM_METEO];
 		rect = BattleCamera.GetBattleCamera.CameraDrawRect;
 		pmap = null;
 		mRndSplash = new SPEffUsefulSplashEnm();
@@ -507,7 +507,7 @@ public class JoshuaLevel3 : Updater
 		// The character aura starts 0.6 s into the approach; BtlFeat10_AuraEntry creates it only
 		// once.
 		mCharaTimer += Time.deltaTime;
-		if (mCharaTimer > 0.6f)
+		if (mCharaTimer > cCharaCommingTime)
 		{
 			BtlFeat10_AuraEntry();
 		}
@@ -547,9 +547,9 @@ public class JoshuaLevel3 : Updater
 		mMeteoScale = 0.3f;
 		// 1.7453294 rad is 100 degrees; the speed is 45 along that angle, and mMeteoDirVec is its
 		// unit vector used by SanadaMain.
-		mMeteoSpeed = new Vector2(Mathf.Cos(1.7453294f), Mathf.Sin(1.7453294f)) * 45f;
+		mMeteoSpeed = new Vector2(Mathf.Cos(1.7453294f), Mathf.Sin(1.7453294f)) * cMeteoMoveSpeed;
 		mMeteoDirVec = mMeteoSpeed / mMeteoSpeed.magnitude;
-		mCosmoMovePoint = -50f;
+		mCosmoMovePoint = cCosmoMovePoint;
 	}
 
 	private void OtherState_CosmoUpdate()
@@ -560,7 +560,7 @@ public class JoshuaLevel3 : Updater
 
 	private void State_WaitFade()
 	{
-		if (mState.Timer > 0.1f)
+		if (mState.Timer > cWaitFadeTime)
 		{
 			mState.SetState(mChangeNewVersionType);
 		}
@@ -590,7 +590,7 @@ public class JoshuaLevel3 : Updater
 
 	private void State_CommingMeteo()
 	{
-		mMeteoScale += 0.7f * Time.deltaTime;
+		mMeteoScale += cMeteoScaleSpeed * Time.deltaTime;
 		mNewMeteoPosition += mMeteoSpeed * Time.deltaTime;
 		if (mNewMeteoPosition.y > -394f)
 		{
@@ -613,7 +613,7 @@ public class JoshuaLevel3 : Updater
 	private void State_WaitMeteo()
 	{
 		mNewMeteoPosition += mMeteoSpeed * Time.deltaTime;
-		mCosmoMovePoint += 23.5f * Time.deltaTime;
+		mCosmoMovePoint += cCosmoMoveAccel * Time.deltaTime;
 		if (mCosmoMovePoint > 0f)
 		{
 			mCosmoMovePoint = 0f;
@@ -627,7 +627,7 @@ public class JoshuaLevel3 : Updater
 		{
 			MeteoSprite.transform.position = CalcCamera.ScreenToGlobal(mNewMeteoPosition + rect.center, meteoOffset);
 		}
-		mEarthOfsY += -130f * Time.deltaTime;
+		mEarthOfsY += cEarthMoveSpeed * Time.deltaTime;
 	}
 
 	private void State_ComeEarth_Init()
@@ -637,7 +637,7 @@ public class JoshuaLevel3 : Updater
 
 	private void State_ComeEarth()
 	{
-		mCosmoMovePoint += 37f * Time.deltaTime;
+		mCosmoMovePoint += cCosmoHighAccel * Time.deltaTime;
 		if (mCosmoMovePoint > 0f)
 		{
 			mCosmoMovePoint = 0f;
@@ -646,7 +646,7 @@ public class JoshuaLevel3 : Updater
 		if (mEarthOfsY < rect.center.y && beforeImpact)
 		{
 			Global.CameraFade.SetScreenOverlayColor(new Color(1f, 1f, 1f, 0.1f));
-			Global.CameraFade.StartFade(new Color(1f, 1f, 1f, 1f), 0.6666667f, FadeEndZeroToOne);
+			Global.CameraFade.StartFade(new Color(1f, 1f, 1f, 1f), zeroToOneFadeTime, FadeEndZeroToOne);
 			beforeImpact = false;
 		}
 	}
@@ -672,7 +672,7 @@ public class JoshuaLevel3 : Updater
 		// vecIndex indexes the 22-entry velocity table and slot the 15-slot sprite pool, so after 15
 		// spawns slots are reused and the direction for a slot keeps cycling through the table.
 		int vecIndex = next_anm_regist % 22;
-		int slot = next_anm_regist % 15;
+		int slot = next_anm_regist % NUM_METEO;
 		// Spawns only every 5th frame; with frame = 180 - cnt this gives 37 spawns over frames
 		// 0..180.
 		if (frame % 5 != 0)
@@ -721,7 +721,7 @@ public class JoshuaLevel3 : Updater
 		wkU16d = 0;
 		wkU16c = 0;
 		wkU16d = 0;
-		cnt = 180;
+		cnt = EXP_TIME;
 		next_anm_regist = 0;
 		splashStart = true;
 		SoundManager.PlaySE(SoundManager.eSELabel.SE_joshua_SP_Lv3_02);
@@ -731,7 +731,7 @@ public class JoshuaLevel3 : Updater
 
 	private RETPRC prc_scene1()
 	{
-		for (int i = 0; i < 15; i++)
+		for (int i = 0; i < NUM_METEO; i++)
 		{
 			spr_meteo[i].scale += spr_meteo[i].scale_dlt;
 			if (spr_meteo[i].scale > 1f)
@@ -747,41 +747,41 @@ public class JoshuaLevel3 : Updater
 			wkU16e = 0;
 			if (wkU16c == 1)
 			{
-				RG_BG3_ofsX += (float)Random.Range(6, 25);
+				RG_BG3_ofsX += (float)Random.Range(BURE_DLT_MIN, BURE_DLT_MAX);
 			}
 			else
 			{
 				RG_BG3_ofsX += (float)Random.Range(-25, 6);
 			}
-			if (RG_BG3_ofsX < rect.center.x - 8f)
+			if (RG_BG3_ofsX < rect.center.x - BURE_LIMIT)
 			{
-				RG_BG3_ofsX = rect.center.x - 8f;
+				RG_BG3_ofsX = rect.center.x - BURE_LIMIT;
 				wkU16c++;
 				wkU16c &= 1;
 			}
-			else if (RG_BG3_ofsX > rect.center.x + 8f)
+			else if (RG_BG3_ofsX > rect.center.x + BURE_LIMIT)
 			{
-				RG_BG3_ofsX = rect.center.x + 8f;
+				RG_BG3_ofsX = rect.center.x + BURE_LIMIT;
 				wkU16c++;
 				wkU16c &= 1;
 			}
 			if (wkU16d == 1)
 			{
-				RG_BG3_ofsY += (float)Random.Range(6, 25);
+				RG_BG3_ofsY += (float)Random.Range(BURE_DLT_MIN, BURE_DLT_MAX);
 			}
 			else
 			{
 				RG_BG3_ofsY += (float)Random.Range(-25, 6);
 			}
-			if (RG_BG3_ofsY < rect.center.y - 8f)
+			if (RG_BG3_ofsY < rect.center.y - BURE_LIMIT)
 			{
-				RG_BG3_ofsY = rect.center.y - 8f;
+				RG_BG3_ofsY = rect.center.y - BURE_LIMIT;
 				wkU16d++;
 				wkU16d &= 1;
 			}
-			else if (RG_BG3_ofsY > rect.center.y + 8f)
+			else if (RG_BG3_ofsY > rect.center.y + BURE_LIMIT)
 			{
-				RG_BG3_ofsY = rect.center.y + 8f;
+				RG_BG3_ofsY = rect.center.y + BURE_LIMIT;
 				wkU16d++;
 				wkU16d &= 1;
 			}
@@ -792,7 +792,7 @@ public class JoshuaLevel3 : Updater
 		}
 		mCosmoOfsX = RG_BG3_ofsX;
 		mCosmoOfsY = RG_BG3_ofsY;
-		S_EntryAnm(180 - cnt);
+		S_EntryAnm(EXP_TIME - cnt);
 		// The effect reports finished (UpDate returns false) 50 frames before the explosion phase
 		// ends, while the debris is still moving.
 		if (cnt == 50)
@@ -816,7 +816,7 @@ public class JoshuaLevel3 : Updater
 		if (bActSpr)
 		{
 			bActSpr = false;
-			for (int i = 0; i < 15; i++)
+			for (int i = 0; i < NUM_METEO; i++)
 			{
 				if (spr_meteo[i].bAlive)
 				{
@@ -923,7 +923,7 @@ public class JoshuaLevel3 : Updater
 		if (bActSpr)
 		{
 			// Debris moves by a fixed amount per frame, not per second, scaled by 1.5.
-			for (int i = 0; i < 15 && i < next_anm_regist; i++)
+			for (int i = 0; i < NUM_METEO && i < next_anm_regist; i++)
 			{
 				if (spr_meteo[i].bAlive)
 				{
@@ -948,7 +948,7 @@ public class JoshuaLevel3 : Updater
 	{
 		if (bActSpr)
 		{
-			for (int i = 0; i < 15 && i < next_anm_regist; i++)
+			for (int i = 0; i < NUM_METEO && i < next_anm_regist; i++)
 			{
 				if (!spr_meteo[i].bAlive)
 				{
