@@ -15,9 +15,9 @@ public class BattleParam
 	{
 		BattleParam.mBattleparam = this;
 		this.SyncPartner = new int[3];
-		this.EnemySet = new EMonsterSet[16];
-		this.Prize = new BattleParam.PrizeInfo[32];
-		for (int i = 0; i < 32; i++)
+		this.EnemySet = new EMonsterSet[cChainMax];
+		this.Prize = new BattleParam.PrizeInfo[cPrizeMax];
+		for (int i = 0; i < cPrizeMax; i++)
 		{
 			// A prize ID of 65535 marks an empty slot. InitTemporary resets slots to this value,
 			// and CalcResultBonus tests Prize[0] against it to award NO_PRIZE.
