@@ -33,13 +33,13 @@ public partial class BattleResult : MonoBehaviour
 		private void S_ObjAnimeInit(int beltNum, int id)
 		{
 			this._mode = 0;
-			this._deltaWait = 4f;
+			this._deltaWait = BDGBELT_UPWAIT;
 			this._cnt = 0;
-			this._spd_x = -478f;
-			this._spd_sx = 60f;
+			this._spd_x = BDGBELT_POS_X;
+			this._spd_sx = BDGBELT_SPD_X;
 			this._spd_ax = -3.92f;
-			this._spd_y = 224f;
-			this._spd_sy = 40f;
+			this._spd_y = BDGBELT_POS_Y;
+			this._spd_sy = BDGBELT_SPD_Y;
 			// Chooses the Japanese or the other-language plate animation for this belt.
 			this._anm_no = ((!BattleResult.isJP) ? this.plateAnimE[beltNum] : this.plateAnim[beltNum]);
 			this._sprBelt.gameObject.active = true;
@@ -69,19 +69,19 @@ public partial class BattleResult : MonoBehaviour
 			switch (this._mode)
 			{
 			case 0:
-				if (this._spd_x < 20f)
+				if (this._spd_x < BDGBELT_POS_FX)
 				{
 					// Speeds are per frame at 60 fps, so they are scaled by deltaTime * 60 to stay
 					// frame-rate independent.
 					this._spd_x += this._spd_sx * (Time.deltaTime * 60f);
 				}
-				else if (this._spd_x > 20f)
+				else if (this._spd_x > BDGBELT_POS_FX)
 				{
 					this._spd_x -= this._spd_sx * (Time.deltaTime * 60f);
 				}
 				else
 				{
-					this._spd_x = 20f;
+					this._spd_x = BDGBELT_POS_FX;
 				}
 				if (this._spd_sx > 0f)
 				{
@@ -91,7 +91,7 @@ public partial class BattleResult : MonoBehaviour
 					if (this._spd_sx <= 0f)
 					{
 						this._spd_sx = 0f;
-						this._spd_x = 20f;
+						this._spd_x = BDGBELT_POS_FX;
 						this._mode = 1;
 					}
 				}
@@ -99,7 +99,7 @@ public partial class BattleResult : MonoBehaviour
 				// once.
 				if (BattleResult.mUITouch.isActiveRect(new Rect(0f, 0f, 960f, 640f)))
 				{
-					this._spd_x = 20f;
+					this._spd_x = BDGBELT_POS_FX;
 					this._mode = 1;
 				}
 				break;
@@ -138,7 +138,7 @@ public partial class BattleResult : MonoBehaviour
 
 				// The target row is 112 units higher per shift: with _cnt = 2 it is 224 - 224 = 0.
 				// The position is clamped so it never overshoots.
-				float targetY = 224f - (float)this._cnt * 112f;
+				float targetY = BDGBELT_POS_Y - (float)this._cnt * BDGBELT_SIZE_Y;
 				if (this._spd_y <= targetY)
 				{
 					this._spd_y = targetY;
@@ -148,11 +148,11 @@ public partial class BattleResult : MonoBehaviour
 			case 4:
 				this._spd_y -= this._spd_sy * (Time.deltaTime * 60f);
 
-				targetY = 224f - (float)this._cnt * 112f;
+				targetY = BDGBELT_POS_Y - (float)this._cnt * BDGBELT_SIZE_Y;
 				if (this._spd_y <= targetY)
 				{
 					this._spd_y = targetY;
-					this._deltaWait = 4f;
+					this._deltaWait = BDGBELT_UPWAIT;
 					this._mode = 1;
 				}
 				break;
