@@ -63,7 +63,7 @@ public partial class UIShopLayout : MonoBehaviour
 					this.detail_ind_spr.PlayAnim(11 + this.Sh_Work.textTab);
 					break;
 				case 4:
-					this.detail_ind_spr.PlayAnim(PSTPOS_MAX + this.Sh_Work.textTab);
+					this.detail_ind_spr.PlayAnim(14 + this.Sh_Work.textTab);
 					break;
 				case 5:
 					this.detail_ind_spr.PlayAnim(18 + this.Sh_Work.textTab);
@@ -128,7 +128,7 @@ public partial class UIShopLayout : MonoBehaviour
 					}
 					else
 					{
-						this.detailtext[0].Text = "[#000000]" + MENU_BRAND_.GetMessage(PSTPOS_MAX);
+						this.detailtext[0].Text = "[#000000]" + MENU_BRAND_.GetMessage(14);
 					}
 					
 					// A psychic takes priority over an ability. AbilityID 9999 is treated as
@@ -306,7 +306,7 @@ public partial class UIShopLayout : MonoBehaviour
 					}
 					else
 					{
-						this.detailtext[0].Text = "[#000000]" + MENU_BRAND_.GetMessage(PSTPOS_MAX);
+						this.detailtext[0].Text = "[#000000]" + MENU_BRAND_.GetMessage(14);
 					}
 					
 					if (BadgeParam.GetBadgeData(index).PsychicsID != BadgeParam.ePsychicsType.None)
@@ -455,13 +455,13 @@ public partial class UIShopLayout : MonoBehaviour
 					}
 					else
 					{
-						this.detailtext[0].Text = "[#000000]" + MENU_BRAND_.GetMessage(PSTPOS_MAX);
+						this.detailtext[0].Text = "[#000000]" + MENU_BRAND_.GetMessage(14);
 					}
 					
 					// The item's brave requirement. Each character whose maximum brave at the
 					// level cap reaches it gets an icon.
 					int _brave	= Item.ItemParam.GetEquipData(index).Brave;
-					this.detailtext[1].Text = "[#000000]" + UITextControl.Sprintf("[ﾂｲ [#FF0000][ﾂｲN", new object[]{ MENU_SYSTEM_.GetMessage(SHOPCAST_MESS_WAIT), _brave });
+					this.detailtext[1].Text = "[#000000]" + UITextControl.Sprintf("[ﾂｲ [#FF0000][ﾂｲN", new object[]{ MENU_SYSTEM_.GetMessage(10), _brave });
 					
 					int bsid = 0;
 					int[] stid = new int[]{ 54, 55, 56 };
@@ -683,7 +683,7 @@ public partial class UIShopLayout : MonoBehaviour
 					this.detailtext[3].Text = text;
 					
 					// For food the trade-in rows start at line 4, after the four food lines. The
-					// held-count column uses SHOPCAST_MESS_WAIT as its base.
+					// held-count column starts at line 10.
 					if (isQuest)
 					{
 						for (num = 0; num < 3; num ++)
@@ -723,18 +723,18 @@ public partial class UIShopLayout : MonoBehaviour
 								this.detailtext[7 + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(239), new object[]{ (uint)needNum });
 								if (needNum > hasNum)
 								{
-									this.detailtext[SHOPCAST_MESS_WAIT + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(241), new object[]{ (uint)hasNum });
+									this.detailtext[10 + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(241), new object[]{ (uint)hasNum });
 								}
 								else
 								{
-									this.detailtext[SHOPCAST_MESS_WAIT + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(240), new object[]{ (uint)hasNum });
+									this.detailtext[10 + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(240), new object[]{ (uint)hasNum });
 								}
 							}
 							else
 							{
 								this.detailtext[4 + num].Text		= string.Empty;
 								this.detailtext[7 + num].Text		= string.Empty;
-								this.detailtext[SHOPCAST_MESS_WAIT + num].Text		= string.Empty;
+								this.detailtext[10 + num].Text		= string.Empty;
 							}
 						}
 					}
@@ -812,18 +812,18 @@ public partial class UIShopLayout : MonoBehaviour
 								this.detailtext[7 + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(239), new object[]{ (uint)needNum });
 								if (needNum > hasNum)
 								{
-									this.detailtext[SHOPCAST_MESS_WAIT + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(241), new object[]{ (uint)hasNum });
+									this.detailtext[10 + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(241), new object[]{ (uint)hasNum });
 								}
 								else
 								{
-									this.detailtext[SHOPCAST_MESS_WAIT + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(240), new object[]{ (uint)hasNum });
+									this.detailtext[10 + num].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(240), new object[]{ (uint)hasNum });
 								}
 							}
 							else
 							{
 								this.detailtext[4 + num].Text		= string.Empty;
 								this.detailtext[7 + num].Text		= string.Empty;
-								this.detailtext[SHOPCAST_MESS_WAIT + num].Text		= string.Empty;
+								this.detailtext[10 + num].Text		= string.Empty;
 							}
 						}
 					}
