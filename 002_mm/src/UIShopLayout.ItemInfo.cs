@@ -10,7 +10,7 @@ public partial class UIShopLayout : MonoBehaviour
 		string	text;
 		
 		this.Sh_Work.mesID = 0;
-		this.Sh_Work.flg |= 64;
+		this.Sh_Work.flg |= FLG_TEXT_UPDATE;
 		
 		// Nothing is refreshed when the cursor is past the last offer. The text already on screen
 		// is left as it is.
@@ -230,7 +230,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// the base is 15, so the lines are 15–17, 18–20 and 21–23.
 					if (isQuest)
 					{
-						for (num = 0; num < 3; num ++)
+						for (num = 0; num < QUEST_NEED_ITEM_MAX; num ++)
 						{
 							ushort needID 	= this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].needID[num];
 							ushort needIdx	= (ushort)Item.ItemParam.GetTypeItemIndex(needID);
@@ -391,7 +391,7 @@ public partial class UIShopLayout : MonoBehaviour
 					
 					if (isQuest)
 					{
-						for (num = 0; num < 3; num ++)
+						for (num = 0; num < QUEST_NEED_ITEM_MAX; num ++)
 						{
 							ushort needID 	= this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].needID[num];
 							ushort needIdx	= (ushort)Item.ItemParam.GetTypeItemIndex(needID);
@@ -592,7 +592,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// ability help.
 					if (isQuest)
 					{
-						for (num = 0; num < 3; num ++)
+						for (num = 0; num < QUEST_NEED_ITEM_MAX; num ++)
 						{
 							ushort needID 	= this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].needID[num];
 							ushort needIdx	= (ushort)Item.ItemParam.GetTypeItemIndex(needID);
@@ -686,7 +686,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// held-count column starts at line 10.
 					if (isQuest)
 					{
-						for (num = 0; num < 3; num ++)
+						for (num = 0; num < QUEST_NEED_ITEM_MAX; num ++)
 						{
 							ushort needID 	= this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].needID[num];
 							ushort needIdx	= (ushort)Item.ItemParam.GetTypeItemIndex(needID);
@@ -775,7 +775,7 @@ public partial class UIShopLayout : MonoBehaviour
 					
 					if (isQuest)
 					{
-						for (num = 0; num < 3; num ++)
+						for (num = 0; num < QUEST_NEED_ITEM_MAX; num ++)
 						{
 							ushort needID 	= this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].needID[num];
 							ushort needIdx	= (ushort)Item.ItemParam.GetTypeItemIndex(needID);
@@ -849,7 +849,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// and help lines.
 					if (isQuest)
 					{
-						for (num = 0; num < 3; num ++)
+						for (num = 0; num < QUEST_NEED_ITEM_MAX; num ++)
 						{
 							ushort needID 	= this.Sh_Work.saleLst[(int)this.Sh_Work.lastLstID].needID[num];
 							ushort needIdx	= (ushort)Item.ItemParam.GetTypeItemIndex(needID);
