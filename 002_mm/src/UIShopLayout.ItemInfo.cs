@@ -172,23 +172,23 @@ public partial class UIShopLayout : MonoBehaviour
 					else if (BadgeParam.GetBadgeData(index).GaugeType == BadgeParam.eBadgeGaugeType.NORMAL ||
 						BadgeParam.GetBadgeData(index).GaugeType == BadgeParam.eBadgeGaugeType.STOCK)
 					{
-						ushort v = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
+						ushort gauge = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
 						// Separate messages are used for exactly 1 and for other counts, so the
 						// wording can follow the count.
-						if (v == 1)
+						if (gauge == 1)
 						{
-							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(60), new object[]{(uint)v});
+							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(60), new object[]{(uint)gauge});
 						}
 						else
 						{
-							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(59), new object[]{(uint)v});
+							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(59), new object[]{(uint)gauge});
 						}
 					}
 					else
 					{
-						ushort v = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
-						Vector2 v2 = UIBadgeLayout.NumDivide2_frm(v);
-						this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(58), new object[]{(uint)v2.x, (uint)v2.y});
+						ushort gauge = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
+						Vector2 gaugeTime = UIBadgeLayout.NumDivide2_frm(gauge);
+						this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(58), new object[]{(uint)gaugeTime.x, (uint)gaugeTime.y});
 					}
 					
 					// A trigger of 0 shows the generic message. Non-zero triggers index messages
@@ -344,21 +344,21 @@ public partial class UIShopLayout : MonoBehaviour
 					else if (BadgeParam.GetBadgeData(index).GaugeType == BadgeParam.eBadgeGaugeType.NORMAL ||
 						BadgeParam.GetBadgeData(index).GaugeType == BadgeParam.eBadgeGaugeType.STOCK)
 					{
-						ushort v = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
-						if (v == 1)
+						ushort gauge = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
+						if (gauge == 1)
 						{
-							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(60), new object[]{(uint)v});
+							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(60), new object[]{(uint)gauge});
 						}
 						else
 						{
-							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(59), new object[]{(uint)v});
+							this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(59), new object[]{(uint)gauge});
 						}
 					}
 					else
 					{
-						ushort v = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
-						Vector2 v2 = UIBadgeLayout.NumDivide2_frm(v);
-						this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(58), new object[]{(uint)v2.x, (uint)v2.y});
+						ushort gauge = UIBadgeLayout.S_GetLimit((ushort)BadgeParam.GetBadgeData(index).GaugeBase, (ushort)BadgeParam.GetBadgeData(index).GaugeAdd, 1);
+						Vector2 gaugeTime = UIBadgeLayout.NumDivide2_frm(gauge);
+						this.detailtext[3].Text = "[#000000]" + UITextControl.Sprintf(MENU_SYSTEM_.GetMessage(58), new object[]{(uint)gaugeTime.x, (uint)gaugeTime.y});
 					}
 					
 					if ((int)BadgeParam.GetBadgeData(index).PsychicsTrigger != 0)
@@ -463,8 +463,8 @@ public partial class UIShopLayout : MonoBehaviour
 					int _brave	= Item.ItemParam.GetEquipData(index).Brave;
 					this.detailtext[1].Text = "[#000000]" + UITextControl.Sprintf("[ﾂｲ [#FF0000][ﾂｲN", new object[]{ MENU_SYSTEM_.GetMessage(10), _brave });
 					
-					int bsid = 0;
-					int[] stid = new int[]{ 54, 55, 56 };
+					int iconSlot = 0;
+					int[] partnerIconAnim = new int[]{ 54, 55, 56 };
 					// After clearing, every partner is checked, from the last slot down to the
 					// first. Before that, only the current partner is checked. Partner is 1-based
 					// there, and 0 means none.
@@ -476,8 +476,8 @@ public partial class UIShopLayout : MonoBehaviour
 							{
 								// Post-increment fills the icon slots in order, so qualifying
 								// characters are packed from slot 0 with no gaps.
-								this.braveicon_spr[bsid].gameObject.active	= true;
-								this.braveicon_spr[bsid ++].PlayAnim(stid[i]);
+								this.braveicon_spr[iconSlot].gameObject.active	= true;
+								this.braveicon_spr[iconSlot ++].PlayAnim(partnerIconAnim[i]);
 							}
 						}
 					}
@@ -487,24 +487,24 @@ public partial class UIShopLayout : MonoBehaviour
 						{
 							if (getbravemax(PlayerParam.GetPlayerParam.Partner.PartnerArray[(int)PlayerParam.GetPlayerParam.Neku.Partner - 1].Brave, PlayerParam.GetPlayerParam.Neku.LevelMax) >= _brave)
 							{
-								this.braveicon_spr[bsid].gameObject.active	= true;
-								this.braveicon_spr[bsid ++].PlayAnim(stid[(int)PlayerParam.GetPlayerParam.Neku.Partner - 1]);
+								this.braveicon_spr[iconSlot].gameObject.active	= true;
+								this.braveicon_spr[iconSlot ++].PlayAnim(partnerIconAnim[(int)PlayerParam.GetPlayerParam.Neku.Partner - 1]);
 							}
 						}
 					}
 					
 					if (getbravemax(PlayerParam.GetPlayerParam.Neku.Brave, PlayerParam.GetPlayerParam.Neku.LevelMax) >= _brave)
 					{
-						this.braveicon_spr[bsid].gameObject.active	= true;
-						this.braveicon_spr[bsid ++].PlayAnim(53);
+						this.braveicon_spr[iconSlot].gameObject.active	= true;
+						this.braveicon_spr[iconSlot ++].PlayAnim(53);
 					}
 					
 					// Four icon slots exist, which covers up to three partners plus the lead.
 					// Slots not filled this time are hidden so icons from the previous item do not
 					// remain.
-					while (bsid < 4)
+					while (iconSlot < 4)
 					{
-						this.braveicon_spr[bsid ++].gameObject.active	= false;
+						this.braveicon_spr[iconSlot ++].gameObject.active	= false;
 					}
 					
 					// A zero stat shows the generic message. A positive value uses one format and
