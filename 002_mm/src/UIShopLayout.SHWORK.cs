@@ -309,9 +309,9 @@ public partial class UIShopLayout : MonoBehaviour
 			work.id = 9999 ;
 			work.grpID = 0 ;
 			work.type = 0 ;
-			// The empty entry uses ID 9999 together with brand PSTPOS_MAX; other code compares
+			// The empty entry uses ID 9999 together with brand 14; other code compares
 			// against these sentinels.
-			work.brand = PSTPOS_MAX ;
+			work.brand = 14 ;
 			work.price = 0 ;
 			work.stock = 1 ;
 			work.quest = false ;
@@ -724,18 +724,18 @@ public partial class UIShopLayout : MonoBehaviour
 			for ( int i = 0 ; i < 9 ; i ++ )
 			{
 				// fsgPerNow is in the 0..1000 scale while fsgNext is compared after scaling by
-				// SHOPCAST_MESS_WAIT, so these two scales must agree. Landing exactly on a
+				// 10, so these two scales must agree. Landing exactly on a
 				// threshold counts as the next level already reached, hence i+2.
-				if ( cast.fsgPerNow < ( cast.fsgNext[i] * SHOPCAST_MESS_WAIT ) )
+				if ( cast.fsgPerNow < ( cast.fsgNext[i] * 10 ) )
 				{
 					return	( (ushort)( i + 1 ) ) ;
 				}
-				else if ( cast.fsgPerNow == ( cast.fsgNext[i] * SHOPCAST_MESS_WAIT ) )
+				else if ( cast.fsgPerNow == ( cast.fsgNext[i] * 10 ) )
 				{
 					return	( (ushort)( i + 2 ) ) ;
 				}
 			}
-			return	( SHOPCAST_MESS_WAIT ) ;
+			return	( 10 ) ;
 		}
 
 		public ushort SH_GetCastLvMax ()
@@ -749,7 +749,7 @@ public partial class UIShopLayout : MonoBehaviour
 					return	( (ushort)( i + 2 ) ) ;
 				}
 			}
-			return	( SHOPCAST_MESS_WAIT ) ;
+			return	( 10 ) ;
 		}
 
 		public uint SH_GetCastFsgNext ()
@@ -775,7 +775,7 @@ public partial class UIShopLayout : MonoBehaviour
 			{
 				return	( 2 ) ;
 			}
-			else if ( cast.fsgPerNow >= ( cast.fsgChgMes * SHOPCAST_MESS_WAIT ) )
+			else if ( cast.fsgPerNow >= ( cast.fsgChgMes * 10 ) )
 			{
 				return	( 1 ) ;
 			}
@@ -959,7 +959,7 @@ public partial class UIShopLayout : MonoBehaviour
 						// The badge columns are scaled into display units, with divisors of 409
 						// and 60; the ExtraBadge branch uses the same layout.
 						saleLst[work].mbsPrm[1] = (ushort)( BeBadge_Parm.badgeparam[itemIndex,5] / 409 ) ;
-						saleLst[work].mbsPrm[2] = (ushort)( BeBadge_Parm.badgeparam[itemIndex,PSTPOS_MAX] / 60 ) ;
+						saleLst[work].mbsPrm[2] = (ushort)( BeBadge_Parm.badgeparam[itemIndex,14] / 60 ) ;
 						saleLst[work].mbsPrm[3] = (ushort)( BeBadge_Parm.badgeparam[itemIndex,0] ) ;
 						saleLst[work].mbsPrm[4] = (ushort)( BeBadge_Parm.badgeparam[itemIndex,1] ) ;
 						saleLst[work].mbsPrm[5] = (ushort)( BeBadge_Parm.badgeparam[itemIndex,2] );
@@ -974,7 +974,7 @@ public partial class UIShopLayout : MonoBehaviour
 						ushort badgeIndex = (ushort)(itemIndex - 900 + 305);
 						saleLst[work].mbsPrm[0] = (ushort)( BeBadge_Parm.badgeparam[badgeIndex,4] + 1 ) ;
 						saleLst[work].mbsPrm[1] = (ushort)( BeBadge_Parm.badgeparam[badgeIndex,5] / 409 ) ;
-						saleLst[work].mbsPrm[2] = (ushort)( BeBadge_Parm.badgeparam[badgeIndex,PSTPOS_MAX] / 60 ) ;
+						saleLst[work].mbsPrm[2] = (ushort)( BeBadge_Parm.badgeparam[badgeIndex,14] / 60 ) ;
 						saleLst[work].mbsPrm[3] = (ushort)( BeBadge_Parm.badgeparam[badgeIndex,0] ) ;
 						saleLst[work].mbsPrm[4] = (ushort)( BeBadge_Parm.badgeparam[badgeIndex,1] ) ;
 						saleLst[work].mbsPrm[5] = (ushort)( BeBadge_Parm.badgeparam[badgeIndex,2] );
@@ -998,7 +998,7 @@ public partial class UIShopLayout : MonoBehaviour
 						break;
 					case Item.eItemType.Food:
 						saleLst[work].grpID = (ushort)Item.ItemParam.GetFoodData ( itemIndex ).TextureID ;
-						saleLst[work].brand = PSTPOS_MAX ;
+						saleLst[work].brand = 14 ;
 						saleLst[work].abl = false ;
 						for ( int j = 0 ; j < 7 ; j ++ )
 						{
@@ -1007,7 +1007,7 @@ public partial class UIShopLayout : MonoBehaviour
 						break;
 					case Item.eItemType.ExtraFood:
 						saleLst[work].grpID = (ushort)Item.ItemParam.GetExtraFoodData ( itemIndex ).TextureID ;
-						saleLst[work].brand = PSTPOS_MAX ;
+						saleLst[work].brand = 14 ;
 						saleLst[work].abl = false ;
 						for ( int j = 0 ; j < 7 ; j ++ )
 						{
@@ -1016,7 +1016,7 @@ public partial class UIShopLayout : MonoBehaviour
 						break;
 					case Item.eItemType.Tresure:
 						saleLst[work].grpID = (ushort)Item.ItemParam.GetTreasureData ( itemIndex ).TextureID ;
-						saleLst[work].brand = PSTPOS_MAX ;
+						saleLst[work].brand = 14 ;
 						saleLst[work].abl = false ;
 						for ( int j = 0 ; j < 7 ; j ++ )
 						{
