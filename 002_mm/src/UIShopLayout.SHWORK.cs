@@ -60,8 +60,8 @@ public partial class UIShopLayout : MonoBehaviour
 
 		public QuestData ()
 		{
-			needID = new ushort[3] ;
-			needNum = new ushort[3] ;
+			needID = new ushort[QUEST_NEED_ITEM_MAX] ;
+			needNum = new ushort[QUEST_NEED_ITEM_MAX] ;
 		}
 
 		public void GetData ( ushort iid )
@@ -208,8 +208,8 @@ public partial class UIShopLayout : MonoBehaviour
 
 		public MenuShopCast ()
 		{
-			fsgNext = new ushort[9] ;
-			openEvtType = new ushort[9] ;
+			fsgNext = new ushort[SHOPCAST_LVUPMAX] ;
+			openEvtType = new ushort[SHOPCAST_LVUPMAX] ;
 		}
 	}
 
@@ -297,8 +297,8 @@ public partial class UIShopLayout : MonoBehaviour
 
 		public MenuShopItem ()
 		{
-			needID = new ushort[3] ;
-			needNum = new ushort[3] ;
+			needID = new ushort[QUEST_NEED_ITEM_MAX] ;
+			needNum = new ushort[QUEST_NEED_ITEM_MAX] ;
 			mbsPrm = new ushort[7] ;
 		}
 
@@ -322,7 +322,7 @@ public partial class UIShopLayout : MonoBehaviour
 			{
 				work.mbsPrm[i] = 0 ;
 			}
-			for ( int i = 0 ; i < 3 ; i ++ )
+			for ( int i = 0 ; i < QUEST_NEED_ITEM_MAX ; i ++ )
 			{
 				// 9999 in needID marks an empty material slot; needNum 0 is the count the
 				// consumers check.
@@ -350,8 +350,8 @@ public partial class UIShopLayout : MonoBehaviour
 			pst = new MenuShopItem[PSTPOS_MAX] ;
 			shop = new MenuShop () ;
 			cast = new MenuShopCast () ;
-			openItem = new MenuShopOpenItem[30] ;
-			for ( int i = 0 ; i < 30 ; i ++ )
+			openItem = new MenuShopOpenItem[ABLOPEN_ITEMMAX] ;
+			for ( int i = 0 ; i < ABLOPEN_ITEMMAX ; i ++ )
 			{
 				openItem[i] = new MenuShopOpenItem () ;
 			}
@@ -721,7 +721,7 @@ public partial class UIShopLayout : MonoBehaviour
 
 		public ushort SH_GetCastLvNow ()
 		{
-			for ( int i = 0 ; i < 9 ; i ++ )
+			for ( int i = 0 ; i < SHOPCAST_LVUPMAX ; i ++ )
 			{
 				// fsgPerNow is in the 0..1000 scale while fsgNext is compared after scaling by
 				// 10, so these two scales must agree. Landing exactly on a
@@ -740,7 +740,7 @@ public partial class UIShopLayout : MonoBehaviour
 
 		public ushort SH_GetCastLvMax ()
 		{
-			for ( int i = 0 ; i < 9 ; i ++ )
+			for ( int i = 0 ; i < SHOPCAST_LVUPMAX ; i ++ )
 			{
 				// The first threshold equal to 100 marks the top level; its level number is i+2
 				// because level 1 lies below fsgNext[0].
@@ -1030,7 +1030,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// For quest items, stock takes the quest table's infinity column instead of a
 					// fixed count.
 					saleLst[work].stock = qwork.infinity ;
-					for ( int i = 0 ; i < 3 ; i ++ )
+					for ( int i = 0 ; i < QUEST_NEED_ITEM_MAX ; i ++ )
 					{
 						saleLst[work].needID[i] = qwork.needID[i] ;
 						saleLst[work].needNum[i] = qwork.needNum[i] ;
@@ -1129,7 +1129,7 @@ public partial class UIShopLayout : MonoBehaviour
 			ushort	type ;
 			ushort	needNum ;
 
-			for ( int i = 0 ; i < 3 ; i ++ )
+			for ( int i = 0 ; i < QUEST_NEED_ITEM_MAX ; i ++ )
 			{
 				needID = pst[iposID].needID[i] ;
 				needNum = pst[iposID].needNum[i] ;
