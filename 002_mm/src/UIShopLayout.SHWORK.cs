@@ -558,7 +558,7 @@ public partial class UIShopLayout : MonoBehaviour
 			ushort	type = (ushort)Item.ItemParam.GetItemType ( iid ) ;
 		
 			//装備品（初期装備以外）かを調べる
-			if ( iid == 9999 || type != 2 )
+			if ( iid == 9999 || type != (ushort)Item.eItemType.Equip )
 				return	(false) ;
 
 			//装備品のIndexに変換
@@ -714,8 +714,8 @@ public partial class UIShopLayout : MonoBehaviour
 			// divide-by-zero.
 			ulong	work = (ulong)inow * (ulong)1000 / (ulong)imax ;
 
-			if ( work > 1000 )
-				work = 1000 ;
+			if ( work > SHOPCAST_FSGPER_MAX )
+				work = SHOPCAST_FSGPER_MAX ;
 			return	( (ushort)work ) ;
 		}
 
@@ -773,15 +773,15 @@ public partial class UIShopLayout : MonoBehaviour
 			// anything lower.
 			if ( cast.fsgPerNow >= SHOPCAST_FSGPER_MAX )
 			{
-				return	( 2 ) ;
+				return	( SHOPCAST_MESLV_3 ) ;
 			}
 			else if ( cast.fsgPerNow >= ( cast.fsgChgMes * 10 ) )
 			{
-				return	( 1 ) ;
+				return	( SHOPCAST_MESLV_2 ) ;
 			}
 			else
 			{
-				return	( 0 ) ;
+				return	( SHOPCAST_MESLV_1 ) ;
 			}
 		}
 
@@ -866,7 +866,7 @@ public partial class UIShopLayout : MonoBehaviour
 					// Stock IDs are item IDs less 304. The check only goes ahead when the item
 					// sits in stock, and returns after the first item it unlocks, so a caller that
 					// wants every unlock has to call again from a later icnt.
-					if ( (ushort)(itemid - 304) == param.StockItem.StockItemArray[j].ID )
+					if ( (ushort)(itemid - EQUIP_ID_START) == param.StockItem.StockItemArray[j].ID )
 					{
 						//アビリティバトル条件を満たしたら装備化
 						if ( cast.ablOpenLv >= openItem[i].ablOpenLV && Global_IsItemAbilityOpen ( itemid ) == false )
@@ -1080,7 +1080,7 @@ public partial class UIShopLayout : MonoBehaviour
 				{
 					if ( i < ITEM_MAX )
 					{
-						if ( param.StockItem.StockItemArray[i].ID == (ushort)( iid - 304 ) )
+						if ( param.StockItem.StockItemArray[i].ID == (ushort)( iid - EQUIP_ID_START ) )
 						{
 							num = param.StockItem.StockItemArray[i].Num ;
 							break ;
@@ -1161,7 +1161,7 @@ public partial class UIShopLayout : MonoBehaviour
 					{
 						if ( j < ITEM_MAX )
 						{
-							if ( param.StockItem.StockItemArray[j].ID == (ushort)( needID - 304 ) )
+							if ( param.StockItem.StockItemArray[j].ID == (ushort)( needID - EQUIP_ID_START ) )
 							{
 								SH_ItemUsed ( (ushort)j, needNum ) ;
 								break ;
