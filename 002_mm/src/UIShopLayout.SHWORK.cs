@@ -579,7 +579,7 @@ public partial class UIShopLayout : MonoBehaviour
 			ushort index = (ushort)(iquestID / 16) ;
 			ushort	bit = (ushort)(iquestID % 16) ;
 
-			param.ShopQuest.Flags[index] |= (ushort)((ushort)1 << bit) ;
+			param.ShopQuest.Flags[index] |= (ushort)(1 << bit) ;
 		}
 
 		public bool Global_IsShopQuestFlag ( ushort iquestID )
@@ -589,7 +589,7 @@ public partial class UIShopLayout : MonoBehaviour
 			ushort index = (ushort)(iquestID / 16) ;
 			ushort	bit = (ushort)(iquestID % 16) ;
 
-			if ( ( param.ShopQuest.Flags[index] & ( (ushort)1 << bit ) ) != 0 )
+			if ( ( param.ShopQuest.Flags[index] & ( 1 << bit ) ) != 0 )
 			{
 				return	(true) ;
 			}
@@ -626,15 +626,15 @@ public partial class UIShopLayout : MonoBehaviour
 		//MACアドレス用物品ガチャ、アイテムID変換
 		public ushort SH_MacValueItemChange ( ushort iid, uint imacValue )
 		{
-			ushort	num ;
+			ushort	variant ;
 			ushort	work = iid ;
 
 			// The device value picks one variant from each group: 206–207 by mod 2, 208–211 by mod
 			// 4, 212–217 by mod 6, and 218–220 by mod 3. Any other ID is returned unchanged.
 			if ( iid == 206 )
 			{
-				num = (ushort)( imacValue % 2 ) ;
-				if ( num == 0 )
+				variant = (ushort)( imacValue % 2 ) ;
+				if ( variant == 0 )
 				{
 					work = 206 ;
 				}
@@ -645,8 +645,8 @@ public partial class UIShopLayout : MonoBehaviour
 			}
 			else if ( iid == 208 )
 			{
-				num = (ushort)( imacValue % 4 ) ;
-				switch ( num )
+				variant = (ushort)( imacValue % 4 ) ;
+				switch ( variant )
 				{
 				case 0 :
 					work = 208 ;
@@ -664,8 +664,8 @@ public partial class UIShopLayout : MonoBehaviour
 			}
 			else if ( iid == 212 )
 			{
-				num = (ushort)( imacValue % 6 ) ;
-				switch ( num )
+				variant = (ushort)( imacValue % 6 ) ;
+				switch ( variant )
 				{
 				case 0 :
 					work = 212 ;
@@ -689,8 +689,8 @@ public partial class UIShopLayout : MonoBehaviour
 			}
 			else if ( iid == 218 )
 			{
-				num = (ushort)( imacValue % 3 ) ;
-				switch ( num )
+				variant = (ushort)( imacValue % 3 ) ;
+				switch ( variant )
 				{
 				case 0 :
 					work = 218 ;
@@ -712,7 +712,7 @@ public partial class UIShopLayout : MonoBehaviour
 			// Result is in tenths of a percent, capped at 1000: now 250 of max 1000 gives 250.
 			// Widened to ulong so inow*1000 cannot overflow uint. imax of zero throws a
 			// divide-by-zero.
-			ulong	work = (ulong)inow * (ulong)1000 / (ulong)imax ;
+			ulong	work = (ulong)inow * 1000 / imax ;
 
 			if ( work > SHOPCAST_FSGPER_MAX )
 				work = SHOPCAST_FSGPER_MAX ;
