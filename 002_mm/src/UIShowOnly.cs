@@ -1136,8 +1136,8 @@ public class UIShowOnly : MonoBehaviour {
 			if (!mStartFlag) {
 			
 			 	// left button
-			 	if (mUITouchControl.isClickRect(new Rect(1f, 1f, citeml_left_l, citeml_left_l)) 
-				    && mUITouchControl.isActiveRect(new Rect(1f, 1f, citeml_left_l, citeml_left_l)) == false) {
+			 	if (mUITouchControl.isClickRect(new Rect(1f, 1f, 16f, 16f)) 
+				    && mUITouchControl.isActiveRect(new Rect(1f, 1f, 16f, 16f)) == false) {
 			 		mPage--;
 					if (mPage < 0) {
 						// Pages wrap in both directions over 0 to page_max - 1.
@@ -1146,8 +1146,8 @@ public class UIShowOnly : MonoBehaviour {
 			 		mUITouchControl.ResetState();
 			 	}
 				
-				if (mUITouchControl.isClickRect(new Rect(0f, 624f, citeml_left_l, citeml_left_l)) 
-				    && mUITouchControl.isActiveRect(new Rect(0f, 624f, citeml_left_l, citeml_left_l)) == false) {
+				if (mUITouchControl.isClickRect(new Rect(0f, 624f, 16f, 16f)) 
+				    && mUITouchControl.isActiveRect(new Rect(0f, 624f, 16f, 16f)) == false) {
 					mPage--;
 					if (mPage < 0) {
 						mPage = page_max-1;
@@ -1156,8 +1156,8 @@ public class UIShowOnly : MonoBehaviour {
 				}
 				
 				// right button
-				if (mUITouchControl.isClickRect(new Rect(944f, 0f, citeml_left_l, citeml_left_l)) 
-				    && mUITouchControl.isActiveRect(new Rect(944, 0f, citeml_left_l, citeml_left_l)) == false) {
+				if (mUITouchControl.isClickRect(new Rect(944f, 0f, 16f, 16f)) 
+				    && mUITouchControl.isActiveRect(new Rect(944, 0f, 16f, 16f)) == false) {
 			 		mPage++;
 					if (mPage >= page_max) {
 						mPage = 0;
@@ -1165,8 +1165,8 @@ public class UIShowOnly : MonoBehaviour {
 			 		mUITouchControl.ResetState();
 			 	}
 				
-				if (mUITouchControl.isClickRect(new Rect(944f, 624f, citeml_left_l, citeml_left_l)) 
-				    && mUITouchControl.isActiveRect(new Rect(944f, 624f, citeml_left_l, citeml_left_l)) == false) {
+				if (mUITouchControl.isClickRect(new Rect(944f, 624f, 16f, 16f)) 
+				    && mUITouchControl.isActiveRect(new Rect(944f, 624f, 16f, 16f)) == false) {
 			 		mPage++;
 					if (mPage >= page_max) {
 						mPage = 0;
