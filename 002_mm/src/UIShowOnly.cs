@@ -525,7 +525,7 @@ public class UIShowOnly : MonoBehaviour {
 				bool	flag = false;
 				bool	flag2 = false;
 
-				if (mUITouchControl.Position.y >= 86f && mUITouchControl.Position.y < 196f) {
+				if (mUITouchControl.Position.y >= cStorebox_y && mUITouchControl.Position.y < 196f) {
 					// flag is set when the dragged item is already in a box; flag2 is set when a
 					// box already holds an item of the same kind.
 					for (int index=1; index<5; index++) {
@@ -539,7 +539,7 @@ public class UIShowOnly : MonoBehaviour {
 						}
 					}
 					for (int index=1; index<5; index++) {
-						if (mUITouchControl.Position.x >= 526f+108f*(index-1) && mUITouchControl.Position.x < 526f+108f*(index-1)+92f) {
+						if (mUITouchControl.Position.x >= cStorebox_ix+cStorebox_sx*(index-1) && mUITouchControl.Position.x < cStorebox_ix+cStorebox_sx*(index-1)+citem_w) {
 							// An empty box takes the item only when no box holds that kind; any
 							// earlier copy of the item is cleared first so it is never in two
 							// boxes.
@@ -854,8 +854,8 @@ public class UIShowOnly : MonoBehaviour {
 			// Compares against mSelItem - 1 while storebox holds index + 1, so this test differs
 			// by one from the equality test in itemboxdraw.
 			if (storebox[0, mPlayer] != mSelItem - 1) {
-				if (mUITouchControl.isClickRect(new Rect(cStorebox_fx, cStorebox_y, 92f, 92f))
-					&& mUITouchControl.isActiveRect(new Rect(cStorebox_fx, cStorebox_y, 92f, 92f)) == false) {
+				if (mUITouchControl.isClickRect(new Rect(cStorebox_fx, cStorebox_y, citem_w, citem_h))
+					&& mUITouchControl.isActiveRect(new Rect(cStorebox_fx, cStorebox_y, citem_w, citem_h)) == false) {
 					mSelItem = storebox[0, mPlayer];
 					mItemFocusNo = mSelItem-1;
 
@@ -867,16 +867,16 @@ public class UIShowOnly : MonoBehaviour {
 			if (storebox[index, mPlayer] != 0 
 				&& storebox[index, mPlayer] != mSelItem - 1 
 				&& items[storebox[index, mPlayer]-1].mKind != items[mSelItem-1].mKind) {
-					if (mUITouchControl.isClickRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, 92f, 92f))
-					    && mUITouchControl.isActiveRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, 92f, 92f)) == false) {
+					if (mUITouchControl.isClickRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, citem_w, citem_h))
+					    && mUITouchControl.isActiveRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, citem_w, citem_h)) == false) {
 					mSelItem = storebox[index, mPlayer];
 					mItemFocusNo = mSelItem-1;
 				}
 			}
 		}
 		if (storebox[0, mPlayer] != 0) {
-			if (mUITouchControl.isClickRect(new Rect(cStorebox_fx, cStorebox_y, 92, 92f))
-				&& mUITouchControl.isActiveRect(new Rect(cStorebox_fx, cStorebox_y, 92f, 92f)) == false) {
+			if (mUITouchControl.isClickRect(new Rect(cStorebox_fx, cStorebox_y, citem_w, citem_h))
+				&& mUITouchControl.isActiveRect(new Rect(cStorebox_fx, cStorebox_y, citem_w, citem_h)) == false) {
 							mUITouchControl.ResetState();
 						}
 		}
@@ -891,7 +891,7 @@ public class UIShowOnly : MonoBehaviour {
 					// Dropping on another box swaps the two contents; an empty target just moves
 					// the item.
 					for (int index=1; index<5; ++index) {
-						if (mUITouchControl.Position.x >= 526f+108f*(index-1) && mUITouchControl.Position.x < 526f+108f*(index-1)+92f) {
+						if (mUITouchControl.Position.x >= cStorebox_ix+cStorebox_sx*(index-1) && mUITouchControl.Position.x < cStorebox_ix+cStorebox_sx*(index-1)+citem_w) {
 							int tmp			= storebox[index, mPlayer];
 							storebox[index, mPlayer]	= storebox[mSetBoxDrugNo, mPlayer];
 							storebox[mSetBoxDrugNo, mPlayer]	= tmp;
@@ -913,13 +913,13 @@ public class UIShowOnly : MonoBehaviour {
 			for (int index=1; index<5; ++index) {
 				if (storebox[index, mPlayer] != 0) {
 					if (index == mSetBoxDrugNo) {
-						if (mUITouchControl.isActiveRect(new Rect(526f+108f*(index-1), cStorebox_y, 92f, 92f))) {
+						if (mUITouchControl.isActiveRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, citem_w, citem_h))) {
 							// Holding a box for 8 frames, the same hold time as cSetBoxOnDrug,
 							// starts a drag of that box.
-							if (mSetBoxStaycount >= 8) {
+							if (mSetBoxStaycount >= cSetBoxOnDrug) {
 								mSetBoxOnDrugging = true;
 								mSetBoxStaycount	= 0;
-								mSetBoxMovingPosition = new Rect(526f+108f*(index-1), cStorebox_y, 92f, 92f);
+								mSetBoxMovingPosition = new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, citem_w, citem_h);
 								mSetBoxActiveOffset.x = mUITouchControl.Position.x-mSetBoxMovingPosition.x;
 								mSetBoxActiveOffset.y = mUITouchControl.Position.y-mSetBoxMovingPosition.y;
 							}
@@ -932,7 +932,7 @@ public class UIShowOnly : MonoBehaviour {
 							mSetBoxStaycount = 0;
 						}
 					}
-					else if (mUITouchControl.isActiveRect(new Rect(526f+108f*(index-1), cStorebox_y, 92f, 92f))) {
+					else if (mUITouchControl.isActiveRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, citem_w, citem_h))) {
 						mSetBoxDrugNo		= index;
 						mSetBoxStaycount	= 0;
 						
@@ -940,8 +940,8 @@ public class UIShowOnly : MonoBehaviour {
 						mItemFocusNo = mSelItem-1;
 					}
 
-					if (mUITouchControl.isClickRect(new Rect(526f+108f*(index-1), cStorebox_y, 92f, 92f)) 
-						&& mUITouchControl.isActiveRect(new Rect(526f+108f*(index-1), cStorebox_y, 92f, 92f)) == false) {
+					if (mUITouchControl.isClickRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, citem_w, citem_h)) 
+						&& mUITouchControl.isActiveRect(new Rect(cStorebox_ix+cStorebox_sx*(index-1), cStorebox_y, citem_w, citem_h)) == false) {
 						mUITouchControl.ResetState();
 					}
 				}
