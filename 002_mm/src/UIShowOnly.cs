@@ -404,11 +404,11 @@ public class UIShowOnly : MonoBehaviour {
 		// a literal; keep it in step with citem_h and citem_sh.
 		while (lpos < -204f) {
 			lpos	+=	102;
-			lastrow +=	4;
+			lastrow +=	citemcol;
 		}
 
-		overctr = (lpos < 0f)?4:0;
-		overctr+= (lpos < -102f)?4:0;
+		overctr = (lpos < 0f)?citemcol:0;
+		overctr+= (lpos < -102f)?citemcol:0;
 
 		mItemTopOffset = lastrow + overctr;
 
@@ -596,20 +596,20 @@ public class UIShowOnly : MonoBehaviour {
 				mItemsListtop	= mItemsListTopBack-mItemListYofs;
 			}
 		} else {
-			float	lx	= 526f;
+			float	lx	= citeml_left_r;
 			if ( mSetBoxOnDrugging == false) {
 				// Only the top three rows (12 slots) of the list are checked for touches; iy steps
 				// one row at a time.
 				for (int iy=0; iy<12; iy+=citemcol) {
 					for (int ix=0; ix<citemcol; ix++) {
 						if (mItemDrugNo == iy+ix) {
-							if (mUITouchControl.isActiveRect(new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f))) {
+							if (mUITouchControl.isActiveRect(new Rect(lx+104*ix, citeml_top+102*(iy/citemcol), citem_w, citem_h))) {
 								// Holding on the same slot for cItemOnDrug frames lifts it into a
 								// drag; moving off the slot before that cancels the hold.
 								if (mItemStaycount >= cItemOnDrug && mItemTopOffset + mItemDrugNo < 400) {
 									mItemOnDrugging = true;
 									mItemStaycount	= 0;
-									mItemMovingPosition= new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f);
+									mItemMovingPosition= new Rect(lx+104*ix, citeml_top+102*(iy/citemcol), citem_w, citem_h);
 									// The finger's offset inside the slot is kept so the item does
 									// not jump under the finger while dragged.
 									mItemActiveOffset.x = mUITouchControl.Position.x-mItemMovingPosition.x;
@@ -628,14 +628,14 @@ public class UIShowOnly : MonoBehaviour {
 							}
 						}
 						else {
-							if (mUITouchControl.isTouchOnRect(new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f))) {
+							if (mUITouchControl.isTouchOnRect(new Rect(lx+104*ix, citeml_top+102*(iy/citemcol), citem_w, citem_h))) {
 								mItemDrugNo = iy+ix;
 								mItemStaycount = 0;
 							}
 							// A tap is a click whose touch is no longer active, that is, released
 							// over the slot.
-							if (mUITouchControl.isClickRect(new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f))
-								&& mUITouchControl.isActiveRect(new Rect(lx+104*ix, citeml_top+102*(iy/4), 92f, 92f)) == false) {
+							if (mUITouchControl.isClickRect(new Rect(lx+104*ix, citeml_top+102*(iy/citemcol), citem_w, citem_h))
+								&& mUITouchControl.isActiveRect(new Rect(lx+104*ix, citeml_top+102*(iy/citemcol), citem_w, citem_h)) == false) {
 								if (mItemTopOffset + iy + ix < 400) {
 									mItemFocusNo = mItemTopOffset + iy + ix;
 									mSelItem = mItemFocusNo + 1;
