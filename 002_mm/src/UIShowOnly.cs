@@ -670,17 +670,17 @@ public class UIShowOnly : MonoBehaviour {
 	private void sortupdate () {
 		// The sort bar spans from the first icon to the end of the ninth (904 + 48). A press shows
 		// which icon is held; release inside the bar requests that category.
-		if (mUITouchControl.isClickRect(new Rect(sorticonofs[0], 590f, sorticonofs[8]+48-sorticonofs[0], 50f)) == false) {
+		if (mUITouchControl.isClickRect(new Rect(sorticonofs[0], sorticonH, sorticonofs[8]+48-sorticonofs[0], 50f)) == false) {
 			mSortSelected = -1;
 		}
-		else if (mUITouchControl.isActiveRect(new Rect(sorticonofs[0], 590f, sorticonofs[8]+48-sorticonofs[0], 50f)) == false) {
+		else if (mUITouchControl.isActiveRect(new Rect(sorticonofs[0], sorticonH, sorticonofs[8]+48-sorticonofs[0], 50f)) == false) {
 			mSortSelReq = mSortSelected;
 			mSortSelected = -1;
 			mUITouchControl.ResetState();
 		}
 		else {
 			for (int index=0; index<9; ++index) {
-				if (mUITouchControl.isActiveRect(new Rect(sorticonofs[index], 590f, 48f, 50f)) == true) {
+				if (mUITouchControl.isActiveRect(new Rect(sorticonofs[index], sorticonH, 48f, 50f)) == true) {
 					mSortSelected = index;
 					mUITouchControl.ResetState2();
 				}
@@ -690,7 +690,7 @@ public class UIShowOnly : MonoBehaviour {
 		if (!mItemOnDrugging && !mItemListDrugf && !mSetBoxOnDrugging) {
 			if (mUITouchControl.State == UITouchControl.eTouchState.FLIC_LEFT 
 				&& mUITouchControl.StartPosition.x>480f && mUITouchControl.Position.x>480f
-				&& mUITouchControl.StartPosition.y<590f && mUITouchControl.Position.y<590f) {
+				&& mUITouchControl.StartPosition.y<sorticonH && mUITouchControl.Position.y<sorticonH) {
 				// Flicks on the list step through the nine categories and wrap at both ends.
 				mSortSelReq = mSortSel+1;
 				if (mSortSelReq > 8) {
@@ -700,7 +700,7 @@ public class UIShowOnly : MonoBehaviour {
 			}
 			if (mUITouchControl.State == UITouchControl.eTouchState.FLIC_RIGHT 
 				&& mUITouchControl.StartPosition.x>480f && mUITouchControl.Position.x>480f
-				&& mUITouchControl.StartPosition.y<590f && mUITouchControl.Position.y<590f) {
+				&& mUITouchControl.StartPosition.y<sorticonH && mUITouchControl.Position.y<sorticonH) {
 				mSortSelReq = mSortSel-1;
 				if (mSortSelReq < 0) {
 					mSortSelReq = 8;
