@@ -325,9 +325,9 @@ public class UIShowOnly : MonoBehaviour {
 					// Screen position is turned into offset space around a 960x640 centre (480,
 					// 320), plus half the 92 pixel item; the division by 1.5 cancels the 1.5 scale
 					// applied below.
-					float	iy = mItemMovingPosition.x-480f + 46f;
-					float	ix = 320f-mItemMovingPosition.y - 46f;
-					items[lastrow + ictr].mBtn.SetOffset(new Vector3(iy/1.5f, ix/1.5f, 18f));
+					float	x = mItemMovingPosition.x-480f + 46f;
+					float	y = 320f-mItemMovingPosition.y - 46f;
+					items[lastrow + ictr].mBtn.SetOffset(new Vector3(x/1.5f, y/1.5f, 18f));
 
 					items[lastrow + ictr].mBtn.transform.localScale = new Vector3(1.5f, 1.5f, 1.0f);
 				}
@@ -522,19 +522,19 @@ public class UIShowOnly : MonoBehaviour {
 		// Drop on release. Only the band y 86 to 196 over the equip boxes takes an item.
 		if (mItemOnDrugging == true) {
 			if (mUITouchControl.State == UITouchControl.eTouchState.NONE) {
-				bool	flag = false;
-				bool	flag2 = false;
+				bool	inBox = false;
+				bool	kindInBox = false;
 
 				if (mUITouchControl.Position.y >= cStorebox_y && mUITouchControl.Position.y < 196f) {
-					// flag is set when the dragged item is already in a box; flag2 is set when a
+					// inBox is set when the dragged item is already in a box; kindInBox is set when a
 					// box already holds an item of the same kind.
 					for (int index=1; index<5; index++) {
 						if (storebox[index, mPlayer] > 0) {
 							if (storebox[index, mPlayer] - 1 == mItemTopOffset + mItemDrugNo) {
-								flag = true;
+								inBox = true;
 							}
 							if (items[storebox[index, mPlayer]-1].mKind == items[mItemTopOffset + mItemDrugNo].mKind) {
-								flag2 = true;
+								kindInBox = true;
 							}
 						}
 					}
@@ -544,7 +544,7 @@ public class UIShowOnly : MonoBehaviour {
 							// earlier copy of the item is cleared first so it is never in two
 							// boxes.
 							if (storebox[index, mPlayer] == 0) {	// ないならば追加
-								if (flag2 == false) {
+								if (kindInBox == false) {
 									for (int i2=1; i2<5; i2++) {
 										if (storebox[i2, mPlayer] - 1 == mItemTopOffset + mItemDrugNo) {
 											storebox[i2, mPlayer] = 0;
@@ -558,8 +558,8 @@ public class UIShowOnly : MonoBehaviour {
 							// A filled box is replaced by the dragged item unless that item is
 							// already equipped; with a same-kind item present, only a box of that
 							// kind can be replaced.
-							if (flag == false && storebox[index, mPlayer] > 0 &&
-								(flag2 == false || items[storebox[index, mPlayer] - 1].mKind == items[mItemTopOffset + mItemDrugNo].mKind)) {
+							if (inBox == false && storebox[index, mPlayer] > 0 &&
+								(kindInBox == false || items[storebox[index, mPlayer] - 1].mKind == items[mItemTopOffset + mItemDrugNo].mKind)) {
 								storebox[index, mPlayer] = mItemTopOffset + mItemDrugNo + 1;
 							}
 						}
@@ -729,7 +729,7 @@ public class UIShowOnly : MonoBehaviour {
 	}
 
 	private void  itemboxarrowupdate() {
-		bool flag = false;
+		bool kindInBox = false;
 		
 		// Box 0 takes food only; any other kind marks it as not usable for the selected item.
 		if (storebox[0, mPlayer] == 0 && items[mSelItem-1].mKind == ItemKind.IK_food) {
@@ -744,11 +744,11 @@ public class UIShowOnly : MonoBehaviour {
 		// four are offered as targets.
 		for (int index=1; index<5; ++index) {
 			if (storebox[index, mPlayer] > 0 && items[storebox[index, mPlayer]-1].mKind == items[mSelItem-1].mKind) {
-				flag = true;
+				kindInBox = true;
 			}
 		}
 		
-		if (flag == false) {
+		if (kindInBox == false) {
 			for (int index=1; index<5; ++index) {
 				iBoxState[index] = ItemBoxState.EQUIPABLE;
 			}
@@ -777,8 +777,8 @@ public class UIShowOnly : MonoBehaviour {
 
 		// Eight-step bounce and scale table. The counter runs 0 to 15 and is halved, so each step
 		// shows for two frames.
-		int[]	op= {0, -2, -4, -6, -6, -4, -2, 0};
-		float[]	ex= {1f, 1.1f, 1.2f, 1.3f, 1.3f, 1.2f, 1.1f, 1.0f};
+		int[]	bounce= {0, -2, -4, -6, -6, -4, -2, 0};
+		float[]	scale= {1f, 1.1f, 1.2f, 1.3f, 1.3f, 1.2f, 1.1f, 1.0f};
 
 		// Arrays are ordered with box 0 (the f arrows) first to match iBoxState indices.
 		int btc	= mItemBoxAnimCount % 16;
@@ -786,8 +786,8 @@ public class UIShowOnly : MonoBehaviour {
 		for (int index=0; index<5; ++index) {
 			switch(iBoxState[index]) {
 			case ItemBoxState.EQUIPABLE:
-			        Arrow_eq[index].SetOffset(new Vector3(0f, -op[btc/2], 18.8f));
-				Arrow_eq[index].transform.localScale = new Vector3(ex[btc/2], ex[btc/2], 1f);
+			        Arrow_eq[index].SetOffset(new Vector3(0f, -bounce[btc/2], 18.8f));
+				Arrow_eq[index].transform.localScale = new Vector3(scale[btc/2], scale[btc/2], 1f);
 	
 				Arrow_ng[index].SetOffset(Vector3.zero);
 				Arrow_rm[index].SetOffset(Vector3.zero);
@@ -795,8 +795,8 @@ public class UIShowOnly : MonoBehaviour {
 			case ItemBoxState.REMOVABLE:
 				Arrow_eq[index].SetOffset(Vector3.zero);
 				Arrow_ng[index].SetOffset(Vector3.zero);
-			        Arrow_rm[index].SetOffset(new Vector3(0f, -op[btc/2], 18.8f));
-				Arrow_rm[index].transform.localScale = new Vector3(ex[btc/2], ex[btc/2], 1f);
+			        Arrow_rm[index].SetOffset(new Vector3(0f, -bounce[btc/2], 18.8f));
+				Arrow_rm[index].transform.localScale = new Vector3(scale[btc/2], scale[btc/2], 1f);
 				break;
 			case ItemBoxState.NOTACCESS:
 				Arrow_eq[index].SetOffset(Vector3.zero);
@@ -830,17 +830,17 @@ public class UIShowOnly : MonoBehaviour {
 			if (storebox[index, mPlayer] != 0) {	// 武器セットしている
 				// The 18 box icons are reused by item index mod 18, matching the 18-entry kind
 				// cycle set in Awake.
-				int	wno = (storebox[index, mPlayer]-1) % 18;
+				int	iconIndex = (storebox[index, mPlayer]-1) % 18;
 				if (mSetBoxOnDrugging == true && mSetBoxDrugNo == index) {	// ドラッグ中項目
 					float	x = mSetBoxMovingPosition.x-480f+46f;
 					float	y = 320f-mSetBoxMovingPosition.y-46f;
 					
-					itembuttons[wno].SetOffset(new Vector3(x/1.5f, y/1.5f, 18f));
+					itembuttons[iconIndex].SetOffset(new Vector3(x/1.5f, y/1.5f, 18f));
 				
-					itembuttons[wno].transform.localScale = new Vector3(1.5f, 1.5f, 1.0f);
+					itembuttons[iconIndex].transform.localScale = new Vector3(1.5f, 1.5f, 1.0f);
 				}	
 				else {
-					itembuttons[wno].SetOffset(new Vector3(itemboxofs[index]-480+46f, 188f, 19f));
+					itembuttons[iconIndex].SetOffset(new Vector3(itemboxofs[index]-480+46f, 188f, 19f));
 					if (storebox[index, mPlayer] == mSelItem) {
 						bitm_mesh.SetOffset(new Vector3(itemboxofs[index]-480+46f, 188f, 18.9f));
 					}
