@@ -1830,7 +1830,7 @@ public class ResultShare
 				}
 
 				// 経過秒数
-				long calval = Days * ( 60 * 60 * 24 );
+				long calval = Days * cDaySecond;
 				calval += ( Hour * ( 60 * 60 ) );
 				calval += ( Minute * 60 );
 				calval += ( Second );
@@ -1838,46 +1838,46 @@ public class ResultShare
 				// The rate halves each day: 600, 1200, 2400, 4800 and then 9600 seconds per BP.
 				// Full days give 144, 72, 36, 18, 9, 9 and 9. For example, 1.5 days gives 144 +
 				// 43200/1200 = 180.
-				if( calval <= ( 60 * 60 * 24 ) * 1 )
+				if( calval <= cDaySecond * 1 )
 				{
-					SleapGetBPTable[ 0 ] = (int)( calval / 600 );
+					SleapGetBPTable[ 0 ] = (int)( calval / cDay1Per );
 				}
-				else if( calval <= ( 60 * 60 * 24 ) * 2 )
+				else if( calval <= cDaySecond * 2 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
-					SleapGetBPTable[ 1 ] = (int)( ( calval - ( 60 * 60 * 24 * 1 ) ) / 1200 );
+					SleapGetBPTable[ 1 ] = (int)( ( calval - ( cDaySecond * 1 ) ) / cDay2Per );
 				}
-				else if( calval <= ( 60 * 60 * 24 ) * 3 )
+				else if( calval <= cDaySecond * 3 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
-					SleapGetBPTable[ 2 ] = (int)( ( calval - ( 60 * 60 * 24 * 2 ) ) / 2400 );
+					SleapGetBPTable[ 2 ] = (int)( ( calval - ( cDaySecond * 2 ) ) / cDay3Per );
 				}
-				else if( calval <= ( 60 * 60 * 24 ) * 4 )
+				else if( calval <= cDaySecond * 4 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
 					SleapGetBPTable[ 2 ] = 36;
-					SleapGetBPTable[ 3 ] = (int)( ( calval - ( 60 * 60 * 24 * 3 ) ) / 4800 );
+					SleapGetBPTable[ 3 ] = (int)( ( calval - ( cDaySecond * 3 ) ) / cDay4Per );
 				}
-				else if( calval <= ( 60 * 60 * 24 ) * 5 )
+				else if( calval <= cDaySecond * 5 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
 					SleapGetBPTable[ 2 ] = 36;
 					SleapGetBPTable[ 3 ] = 18;
-					SleapGetBPTable[ 4 ] = (int)( ( calval - ( 60 * 60 * 24 * 4 ) ) / 9600 );
+					SleapGetBPTable[ 4 ] = (int)( ( calval - ( cDaySecond * 4 ) ) / cDay5Per );
 				}
-				else if( calval <= ( 60 * 60 * 24 ) * 6 )
+				else if( calval <= cDaySecond * 6 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
 					SleapGetBPTable[ 2 ] = 36;
 					SleapGetBPTable[ 3 ] = 18;
 					SleapGetBPTable[ 4 ] = 9;
-					SleapGetBPTable[ 5 ] = (int)( ( calval - ( 60 * 60 * 24 * 5 ) ) / 9600 );
+					SleapGetBPTable[ 5 ] = (int)( ( calval - ( cDaySecond * 5 ) ) / cDay6Per );
 				}
-				else if( calval <= ( 60 * 60 * 24 ) * 7 )
+				else if( calval <= cDaySecond * 7 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
@@ -1885,7 +1885,7 @@ public class ResultShare
 					SleapGetBPTable[ 3 ] = 18;
 					SleapGetBPTable[ 4 ] = 9;
 					SleapGetBPTable[ 5 ] = 9;
-					SleapGetBPTable[ 6 ] = (int)( ( calval - ( 60 * 60 * 24 * 6 ) ) / 9600 );
+					SleapGetBPTable[ 6 ] = (int)( ( calval - ( cDaySecond * 6 ) ) / cDay7Per );
 				}
 				else
 				{
