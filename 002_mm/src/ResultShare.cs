@@ -986,12 +986,12 @@ public class ResultShare
 		{
 			eResultRank rank = eResultRank.Rank_E;
 
-			float EnemyTime = ( float )inBattleParam.TimeEnemy / 60.0f;
+			float EnemyTime = inBattleParam.TimeEnemy / 60.0f;
 			
 			// 0で割らないように応急処置
 			if( EnemyTime == 0 ) EnemyTime = float.MinValue;
 			
-			float CorTimeQuotient = ( float )inBattleParam.TimeTotal / EnemyTime;
+			float CorTimeQuotient = inBattleParam.TimeTotal / EnemyTime;
 			
 			// Player time over the enemy time in seconds: below 1 gives S, then A, B, C and D in
 			// steps of 0.25 up to 2. At 2 or more the rank is E.
@@ -1011,12 +1011,12 @@ public class ResultShare
 		{
 			eResultRank rank = eResultRank.Rank_E;
 
-			float EnemyDamage = ( float )inBattleParam.DamageEnemy;
+			float EnemyDamage = inBattleParam.DamageEnemy;
 			
 			// 0で割らないように応急処置
 			if( EnemyDamage == 0 ) EnemyDamage = float.MinValue;
 			
-			float CorDamageQuotient = ( float )inBattleParam.DamageTaken / EnemyDamage;
+			float CorDamageQuotient = inBattleParam.DamageTaken / EnemyDamage;
 			
 			if( CorDamageQuotient < 1.0f ) rank = eResultRank.Rank_S;	else
 			if( CorDamageQuotient < 1.25f ) rank = eResultRank.Rank_A;	else
@@ -1133,7 +1133,7 @@ public class ResultShare
 		{
 			// Four factors each have a base of 10, so the divisor of 10000 cancels them. For
 			// example, 100 BP at 11, 15, 13 and 12 gives 257.
-			return (int)( (float)BattleGetBP * RoundCoefficient * TimeCoefficient * DamageCoefficient * BonusCoefficient / 10000.0f );
+			return (int)( BattleGetBP * RoundCoefficient * TimeCoefficient * DamageCoefficient * BonusCoefficient / 10000.0f );
 		}
 
 		/// <summary>
