@@ -215,15 +215,15 @@ public class ResultShare
 			// Slot id 65535 means empty. All other fields stay at their defaults and AddBadgeBP
 			// ignores the slot.
 			if(BadgeID == 65535)return;
-			int num = inSetBadgeInfo.BPBattle;
-			BPBattleOld= num;
-			BPBattle = num;
-			num = inSetBadgeInfo.BPAccess;
-			BPAccessOld = num;
-			BPAccess = num;
-			num = inSetBadgeInfo.BPSleep;
-			BPSleepOld = num;
-			BPSleep = num;
+			int bp = inSetBadgeInfo.BPBattle;
+			BPBattleOld= bp;
+			BPBattle = bp;
+			bp = inSetBadgeInfo.BPAccess;
+			BPAccessOld = bp;
+			BPAccess = bp;
+			bp = inSetBadgeInfo.BPSleep;
+			BPSleepOld = bp;
+			BPSleep = bp;
 			lvNow = inSetBadgeInfo.Level;
 			IsNowGet = inSetBadgeInfo.IsNowGet;
 			Index = inIndex;
@@ -530,15 +530,15 @@ public class ResultShare
 			BadgeDataInfo = BadgeParam.GetBadgeData( BadgeID );
 			
 			// 経験点
-			int num = 0;
-			BPBattleOld= num;
-			BPBattle = num;
-			num = 0;
-			BPAccessOld = num;
-			BPAccess = num;
-			num = 0;
-			BPSleepOld = num;
-			BPSleep = num;
+			int bp = 0;
+			BPBattleOld= bp;
+			BPBattle = bp;
+			bp = 0;
+			BPAccessOld = bp;
+			BPAccess = bp;
+			bp = 0;
+			BPSleepOld = bp;
+			BPSleep = bp;
 			lvNow = 1;
 			IsNowGet = true;
 			
@@ -610,17 +610,17 @@ public class ResultShare
 			}
 			
 			//デッキに反映
-			int d = pp.Neku.Deck;
+			int deck = pp.Neku.Deck;
 			for ( int i=0; i<6; i++ )
 			{
 				// The result is copied to the active deck row, so the deck and the set badges stay
 				// equal.
-				pp.DeckBadge.DeckBadgeArray[d,i].ID = pp.SetBadge.SetBadgeArray[ i ].ID;
-				pp.DeckBadge.DeckBadgeArray[d,i].BPBattle = pp.SetBadge.SetBadgeArray[ i ].BPBattle;
-				pp.DeckBadge.DeckBadgeArray[d,i].BPAccess = pp.SetBadge.SetBadgeArray[ i ].BPAccess;
-				pp.DeckBadge.DeckBadgeArray[d,i].BPSleep = pp.SetBadge.SetBadgeArray[ i ].BPSleep;
-				pp.DeckBadge.DeckBadgeArray[d,i].Level = pp.SetBadge.SetBadgeArray[ i ].Level;
-				pp.DeckBadge.DeckBadgeArray[d,i].IsNowGet = pp.SetBadge.SetBadgeArray[ i ].IsNowGet;
+				pp.DeckBadge.DeckBadgeArray[deck,i].ID = pp.SetBadge.SetBadgeArray[ i ].ID;
+				pp.DeckBadge.DeckBadgeArray[deck,i].BPBattle = pp.SetBadge.SetBadgeArray[ i ].BPBattle;
+				pp.DeckBadge.DeckBadgeArray[deck,i].BPAccess = pp.SetBadge.SetBadgeArray[ i ].BPAccess;
+				pp.DeckBadge.DeckBadgeArray[deck,i].BPSleep = pp.SetBadge.SetBadgeArray[ i ].BPSleep;
+				pp.DeckBadge.DeckBadgeArray[deck,i].Level = pp.SetBadge.SetBadgeArray[ i ].Level;
+				pp.DeckBadge.DeckBadgeArray[deck,i].IsNowGet = pp.SetBadge.SetBadgeArray[ i ].IsNowGet;
 			}
 			
 			
@@ -695,12 +695,12 @@ public class ResultShare
 				}
 				
 				
-				int foodtype = Item.ItemParam.GetTypeItemIndex( inFoodID );
-				ID = foodtype;
+				int foodIndex = Item.ItemParam.GetTypeItemIndex( inFoodID );
+				ID = foodIndex;
 				
 				if(Item.ItemParam.GetItemType( inFoodID ) == Item.eItemType.Food)
 				{
-					Item.ItemParam.FoodData fd = Item.ItemParam.GetFoodData(foodtype);
+					Item.ItemParam.FoodData fd = Item.ItemParam.GetFoodData(foodIndex);
 					
 					Param = fd.TargetParamID;
 					Add = fd.AddValue;
@@ -708,7 +708,7 @@ public class ResultShare
 				else
 				{
 					ExtraFlag = true;
-					Item.ItemParam.ExtraFoodData ed = Item.ItemParam.GetExtraFoodData( foodtype );
+					Item.ItemParam.ExtraFoodData ed = Item.ItemParam.GetExtraFoodData( foodIndex );
 					
 					Param = ed.TargetParamID;
 					Add = ed.AddValue;
@@ -935,10 +935,10 @@ public class ResultShare
 			}
 
 			//デッキに反映
-			int d = pp.Neku.Deck;
+			int deck = pp.Neku.Deck;
 			for ( int i=0; i<6; i++ )
 			{
-				pp.DeckBadge.DeckBadgeArray[d,i].BattleCount = pp.SetBadge.SetBadgeArray[ i ].BattleCount;
+				pp.DeckBadge.DeckBadgeArray[deck,i].BattleCount = pp.SetBadge.SetBadgeArray[ i ].BattleCount;
 			}
 			
 			// エスパーポイント
@@ -1054,31 +1054,31 @@ public class ResultShare
 				return 10.0f;
 			}
 			
-			float dat = 8;
+			float coefficient = 8;
 			switch( TimeRank )
 			{
 			case eResultRank.Rank_S:
-				dat = 15;
+				coefficient = 15;
 				break;
 				
 			case eResultRank.Rank_A:
-				dat = 13;
+				coefficient = 13;
 				break;
 				
 			case eResultRank.Rank_B:
-				dat = 12;
+				coefficient = 12;
 				break;
 				
 			case eResultRank.Rank_C:
-				dat = 11;
+				coefficient = 11;
 				break;
 				
 			case eResultRank.Rank_D:
-				dat = 10;
+				coefficient = 10;
 				break;
 			}
 			
-			return dat;
+			return coefficient;
 		}
 
 		/// <summary>
@@ -1091,31 +1091,31 @@ public class ResultShare
 				return 10.0f;
 			}
 			
-			float dat = 8;
+			float coefficient = 8;
 			switch( DamageRank )
 			{
 			case eResultRank.Rank_S:
-				dat = 15;
+				coefficient = 15;
 				break;
 				
 			case eResultRank.Rank_A:
-				dat = 13;
+				coefficient = 13;
 				break;
 				
 			case eResultRank.Rank_B:
-				dat = 12;
+				coefficient = 12;
 				break;
 				
 			case eResultRank.Rank_C:
-				dat = 11;
+				coefficient = 11;
 				break;
 				
 			case eResultRank.Rank_D:
-				dat = 10;
+				coefficient = 10;
 				break;
 			}
 			
-			return dat;
+			return coefficient;
 		}
 
 		/// <summary>
@@ -1142,12 +1142,12 @@ public class ResultShare
 		private eResultRank CalcTotalResultRank()
 		{
             //評価の順序が逆なので、S,A,B,C,D,E を 5,4,3,2,1,0 に変換する
-            int t1 = 5 - (int)TimeRank;
-            int t2 = 5 - (int)DamageRank;
-            int tAve = (t1 + t2) / 2;
+            int timeScore = 5 - (int)TimeRank;
+            int damageScore = 5 - (int)DamageRank;
+            int averageScore = (timeScore + damageScore) / 2;
 
             //変換した評価を戻して返します
-            return (eResultRank)(5 - tAve);
+            return (eResultRank)(5 - averageScore);
 		}
 		
 		//-----------------------------------
@@ -1678,12 +1678,12 @@ public class ResultShare
 			
 			for( int i=0; i<4; i++ )
 			{
-				int eqesper = pp.Neku.Equip.Item[ i ];
+				int itemID = pp.Neku.Equip.Item[ i ];
 
 				// RANDOMBADGE (9999) marks an empty slot here as well, not only a random prize.
-				if( eqesper == RANDOMBADGE ) continue;//	RANDOMBADGEは9999
+				if( itemID == RANDOMBADGE ) continue;//	RANDOMBADGEは9999
 
-				int itemindex = Item.ItemParam.GetTypeItemIndex( eqesper );
+				int itemindex = Item.ItemParam.GetTypeItemIndex( itemID );
 				PlayerParam.eBrandType bt = Item.ItemParam.GetEquipData( itemindex ).Brand;
 				
 				if( (int)bt < 13 )
@@ -1701,11 +1701,11 @@ public class ResultShare
 			{
 				for( int i=0; i<4; i++ )
 				{
-					int eqesper = pa.Equip.Item[ i ];
+					int itemID = pa.Equip.Item[ i ];
 
-					if( eqesper == RANDOMBADGE ) continue;
+					if( itemID == RANDOMBADGE ) continue;
 
-					int itemindex = Item.ItemParam.GetTypeItemIndex( eqesper );
+					int itemindex = Item.ItemParam.GetTypeItemIndex( itemID );
 					PlayerParam.eBrandType bt = Item.ItemParam.GetEquipData( itemindex ).Brand;
 					if( (int)bt < 13 )
 					{
@@ -1830,54 +1830,54 @@ public class ResultShare
 				}
 
 				// 経過秒数
-				long calval = Days * cDaySecond;
-				calval += ( Hour * ( 60 * 60 ) );
-				calval += ( Minute * 60 );
-				calval += ( Second );
+				long elapsedSeconds = Days * cDaySecond;
+				elapsedSeconds += ( Hour * ( 60 * 60 ) );
+				elapsedSeconds += ( Minute * 60 );
+				elapsedSeconds += ( Second );
 				
 				// The rate halves each day: 600, 1200, 2400, 4800 and then 9600 seconds per BP.
 				// Full days give 144, 72, 36, 18, 9, 9 and 9. For example, 1.5 days gives 144 +
 				// 43200/1200 = 180.
-				if( calval <= cDaySecond * 1 )
+				if( elapsedSeconds <= cDaySecond * 1 )
 				{
-					SleapGetBPTable[ 0 ] = (int)( calval / cDay1Per );
+					SleapGetBPTable[ 0 ] = (int)( elapsedSeconds / cDay1Per );
 				}
-				else if( calval <= cDaySecond * 2 )
+				else if( elapsedSeconds <= cDaySecond * 2 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
-					SleapGetBPTable[ 1 ] = (int)( ( calval - ( cDaySecond * 1 ) ) / cDay2Per );
+					SleapGetBPTable[ 1 ] = (int)( ( elapsedSeconds - ( cDaySecond * 1 ) ) / cDay2Per );
 				}
-				else if( calval <= cDaySecond * 3 )
+				else if( elapsedSeconds <= cDaySecond * 3 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
-					SleapGetBPTable[ 2 ] = (int)( ( calval - ( cDaySecond * 2 ) ) / cDay3Per );
+					SleapGetBPTable[ 2 ] = (int)( ( elapsedSeconds - ( cDaySecond * 2 ) ) / cDay3Per );
 				}
-				else if( calval <= cDaySecond * 4 )
+				else if( elapsedSeconds <= cDaySecond * 4 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
 					SleapGetBPTable[ 2 ] = 36;
-					SleapGetBPTable[ 3 ] = (int)( ( calval - ( cDaySecond * 3 ) ) / cDay4Per );
+					SleapGetBPTable[ 3 ] = (int)( ( elapsedSeconds - ( cDaySecond * 3 ) ) / cDay4Per );
 				}
-				else if( calval <= cDaySecond * 5 )
+				else if( elapsedSeconds <= cDaySecond * 5 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
 					SleapGetBPTable[ 2 ] = 36;
 					SleapGetBPTable[ 3 ] = 18;
-					SleapGetBPTable[ 4 ] = (int)( ( calval - ( cDaySecond * 4 ) ) / cDay5Per );
+					SleapGetBPTable[ 4 ] = (int)( ( elapsedSeconds - ( cDaySecond * 4 ) ) / cDay5Per );
 				}
-				else if( calval <= cDaySecond * 6 )
+				else if( elapsedSeconds <= cDaySecond * 6 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
 					SleapGetBPTable[ 2 ] = 36;
 					SleapGetBPTable[ 3 ] = 18;
 					SleapGetBPTable[ 4 ] = 9;
-					SleapGetBPTable[ 5 ] = (int)( ( calval - ( cDaySecond * 5 ) ) / cDay6Per );
+					SleapGetBPTable[ 5 ] = (int)( ( elapsedSeconds - ( cDaySecond * 5 ) ) / cDay6Per );
 				}
-				else if( calval <= cDaySecond * 7 )
+				else if( elapsedSeconds <= cDaySecond * 7 )
 				{
 					SleapGetBPTable[ 0 ] = 144;
 					SleapGetBPTable[ 1 ] = 72;
@@ -1885,7 +1885,7 @@ public class ResultShare
 					SleapGetBPTable[ 3 ] = 18;
 					SleapGetBPTable[ 4 ] = 9;
 					SleapGetBPTable[ 5 ] = 9;
-					SleapGetBPTable[ 6 ] = (int)( ( calval - ( cDaySecond * 6 ) ) / cDay7Per );
+					SleapGetBPTable[ 6 ] = (int)( ( elapsedSeconds - ( cDaySecond * 6 ) ) / cDay7Per );
 				}
 				else
 				{
@@ -2324,13 +2324,13 @@ public class ResultShare
 		private int calcbadgelist()
 		{
 			string id = SystemInfo.deviceUniqueIdentifier;
-			char[] c = id.ToCharArray();
-			uint c1=0;
+			char[] idChars = id.ToCharArray();
+			uint idSum=0;
 			int tablecnt = 0;
 			
 			for(int i = 0 ; i < id.Length ; i++)
 			{
-				c1+=c[i];
+				idSum+=idChars[i];
 			}
 			
 			// At most 1 + 3 + 5 + 2 = 11 candidates can be written, which is the size of this
@@ -2339,7 +2339,7 @@ public class ResultShare
 			
 			// The parity of the sum picks one of 206 and 207, and the badge is added only if it is
 			// not already owned.
-			if(c1 % 2 == 0)
+			if(idSum % 2 == 0)
 			{
 				if(ParameterUtility.CheckItemHave(207,1,0) == false)
 				{
@@ -2361,7 +2361,7 @@ public class ResultShare
 			{
 				// When the sum mod 4 equals j, the id skips one ahead, so three of 209..211 are
 				// checked and one is left out. For example, sum % 4 == 1 checks 209, 211 and 212.
-				if(c1 % 4 == j)
+				if(idSum % 4 == j)
 				{
 					idbasepoint++;
 				}
@@ -2379,7 +2379,7 @@ public class ResultShare
 				// The same skip rule over 212..217 with mod 6: five ids are checked and the one
 				// chosen by sum % 6 is skipped. If sum % 6 is 5, no skip happens and 212..216 are
 				// checked.
-				if(c1 % 6 == j)
+				if(idSum % 6 == j)
 				{
 					idbasepoint++;
 				}
@@ -2396,7 +2396,7 @@ public class ResultShare
 			{
 				// The same rule over 218..220 with mod 3. If sum % 3 is 2, no skip happens and
 				// 218..219 are checked.
-				if(c1 % 3 == j)
+				if(idSum % 3 == j)
 				{
 					idbasepoint++;
 				}
