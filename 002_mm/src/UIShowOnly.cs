@@ -953,7 +953,7 @@ public class UIShowOnly : MonoBehaviour {
 		UIButton[]	panel = {panel_001, panel_002, panel_003};
 		UIButton[]	panelb = {panelb_001, panelb_002, panelb_003};
 
-		int dp;
+		int sidePage;
 
 		for (int index=0; index<3; ++index) {
 			panel[index].SetOffset(Vector3.zero);
@@ -965,15 +965,15 @@ public class UIShowOnly : MonoBehaviour {
 		if (mDetailAnimDir == 0) {
 			if (mDetailDrugf) {
 				if ( mDetailXofs >= 0 ) {
-					dp = mDetailActivePage - 1;
-					if (dp < 0) dp = 2;
-					panel[dp].SetOffset(new Vector3(mDetailXofs-512f, 0f, 18f));
+					sidePage = mDetailActivePage - 1;
+					if (sidePage < 0) sidePage = 2;
+					panel[sidePage].SetOffset(new Vector3(mDetailXofs-512f, 0f, 18f));
 					panel[mDetailActivePage].SetOffset(new Vector3(mDetailXofs, 0f, 18f));
 				} else {
-					dp = mDetailActivePage + 1;
-					if (dp > 2) dp = 0;
+					sidePage = mDetailActivePage + 1;
+					if (sidePage > 2) sidePage = 0;
 					panel[mDetailActivePage].SetOffset(new Vector3(mDetailXofs, 0f, 18f));
-					panel[dp].SetOffset(new Vector3(512f+mDetailXofs, 0f, 18f));
+					panel[sidePage].SetOffset(new Vector3(512f+mDetailXofs, 0f, 18f));
 				}
 			} else {
 				panel[mDetailActivePage].SetOffset(new Vector3(0f, 0f, 18f));
@@ -990,14 +990,14 @@ public class UIShowOnly : MonoBehaviour {
 			
 			float	xp = mDetailAnimCount * dx/16f;
 			if (mDetailAnimDir == 1) {
-				dp = mDetailActivePage + 1;
-				if (dp > 2) dp = 0;
+				sidePage = mDetailActivePage + 1;
+				if (sidePage > 2) sidePage = 0;
 				panel[mDetailActivePage].SetOffset(new Vector3(mDetailXofs - xp, 0f, 18f));
-				panel[dp].SetOffset(new Vector3(512f+mDetailXofs-xp, 0f, 18f));
+				panel[sidePage].SetOffset(new Vector3(512f+mDetailXofs-xp, 0f, 18f));
 			} else if (mDetailAnimDir == -1) {
-				dp = mDetailActivePage - 1;
-				if (dp < 0) dp = 2;
-				panel[dp].SetOffset(new Vector3(-512f+mDetailXofs+xp, 0f, 18f));
+				sidePage = mDetailActivePage - 1;
+				if (sidePage < 0) sidePage = 2;
+				panel[sidePage].SetOffset(new Vector3(-512f+mDetailXofs+xp, 0f, 18f));
 				panel[mDetailActivePage].SetOffset(new Vector3(mDetailXofs+xp, 0f, 18f));
 			}
 		}
