@@ -209,7 +209,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         }
         public void ME_ChangeMenuBGM(ushort iid)
         {
-            SoundManager.eBGMLabel[] array = new SoundManager.eBGMLabel[]
+            SoundManager.eBGMLabel[] bgmTable = new SoundManager.eBGMLabel[]
             {
                     SoundManager.eBGMLabel.F01,
                     SoundManager.eBGMLabel.F02,
@@ -276,7 +276,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             // menuBGM are set below, so playing the chosen track is left to whatever reads those
             // two fields.
             SoundManager.StopBGM(0f);
-            SoundManager.eBGMLabel eBGMLabel = SoundManager.eBGMLabel.B04_R;
+            SoundManager.eBGMLabel bgmLabel = SoundManager.eBGMLabel.B04_R;
             // Ids from 1104 up are looked up in ExtraCDTable. An id of 1104 or more that is not in
             // the table keeps the B04_R default set above instead of failing.
             if (iid >= 1104)
@@ -287,7 +287,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                     UIButtonLayout.MEWORK.ExtraCDInfo extraCDInfo = extraCDTable[i];
                     if ((int)iid == (int)extraCDInfo.ItemID)
                     {
-                        eBGMLabel = extraCDInfo.BGMID;
+                        bgmLabel = extraCDInfo.BGMID;
                     }
                 }
             }
@@ -298,35 +298,35 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 // same range ME_IsItemCD treats as music items. Callers must check ME_IsItemCD
                 // first: a smaller id wraps through ushort to a large index, and an id between 705
                 // and 1103 is past the end of the array, so either one throws.
-                eBGMLabel = array[(int)(iid - 645)];
+                bgmLabel = bgmTable[(int)(iid - 645)];
             }
             this.bgmrequest = true;
             // The chosen track is stored in MiscParam as a ushort cast of the enum value, so the
             // enum must stay within ushort range.
-            MiscParam.GetMiscParam.menuBGM = (ushort)eBGMLabel;
+            MiscParam.GetMiscParam.menuBGM = (ushort)bgmLabel;
         }
         public ushort ME_GetBraveNow(ushort chrID)
         {
-            ushort num = 0;
+            ushort braveNow = 0;
             for (int i = 0; i < 4; i++)
             {
-                num += this.setLst[(int)chrID,i].brave;
+                braveNow += this.setLst[(int)chrID,i].brave;
             }
             // Brave from slots 0 to 3 is summed as a ushort and then capped at PARAM_BRV_MAX.
-            if ((int)num > (int)PARAM_BRV_MAX)
+            if ((int)braveNow > (int)PARAM_BRV_MAX)
             {
-                num = PARAM_BRV_MAX;
+                braveNow = PARAM_BRV_MAX;
             }
-            return num;
+            return braveNow;
         }
         public ushort ME_GetBraveMax(ushort ibrave, ushort ilvMax)
         {
-            ushort num = (ushort)(ibrave + ilvMax - 1);
-            if ((int)num > (int)PARAM_BRV_MAX)
+            ushort braveMax = (ushort)(ibrave + ilvMax - 1);
+            if ((int)braveMax > (int)PARAM_BRV_MAX)
             {
-                num = PARAM_BRV_MAX;
+                braveMax = PARAM_BRV_MAX;
             }
-            return num;
+            return braveMax;
         }
         /// <summary>
         /// Only the six listed seal ids add to a counter. Any other id is ignored, and the ushort
@@ -614,19 +614,19 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         }
         public short ME_GetAtkAdd(ushort ichrID)
         {
-            short num = 0;
+            short atkAdd = 0;
             for (int i = 0; i < 4; i++)
             {
                 // Id 9999 marks an empty slot, as set by SetNullData. Only slots 0 to 3 are summed
                 // here, and slot 4 holds food.
                 if (this.setLst[(int)ichrID,i].id != 9999)
                 {
-                    num += this.setLst[(int)ichrID,i].atkAdd;
+                    atkAdd += this.setLst[(int)ichrID,i].atkAdd;
                     // An ability adds its bonus only when abilityFlg is 1. The flag is set from
                     // IsAbilityFlag when the item list is built.
                     if (this.setLst[(int)ichrID,i].abilityFlg == 1)
                     {
-                        num += this.ME_GetAblAddAtk(this.setLst[(int)ichrID,i].ablID, ichrID);
+                        atkAdd += this.ME_GetAblAddAtk(this.setLst[(int)ichrID,i].ablID, ichrID);
                     }
                 }
             }
@@ -634,71 +634,71 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             // seal bonus.
             if (ichrID == 1)
             {
-                num += (short)this.shikiAtkUp;
+                atkAdd += (short)this.shikiAtkUp;
             }
             else
             {
                 if (ichrID == 2)
                 {
-                    num += (short)this.joshuaAtkUp;
+                    atkAdd += (short)this.joshuaAtkUp;
                 }
                 else
                 {
                     if (ichrID == 3)
                     {
-                        num += (short)this.beatAtkUp;
+                        atkAdd += (short)this.beatAtkUp;
                     }
                 }
             }
             // Attack is capped by PARAM_BRV_MAX, not by a separate attack limit. ME_GetDefAdd uses
             // the same cap.
-            if ((int)num > (int)PARAM_BRV_MAX)
+            if ((int)atkAdd > (int)PARAM_BRV_MAX)
             {
-                num = (short)PARAM_BRV_MAX;
+                atkAdd = (short)PARAM_BRV_MAX;
             }
-            return num;
+            return atkAdd;
         }
         public short ME_GetDefAdd(ushort ichrID)
         {
-            short num = 0;
+            short defAdd = 0;
             for (int i = 0; i < 4; i++)
             {
                 if (this.setLst[(int)ichrID,i].id != 9999)
                 {
-                    num += this.setLst[(int)ichrID,i].defAdd;
+                    defAdd += this.setLst[(int)ichrID,i].defAdd;
                     if (this.setLst[(int)ichrID,i].abilityFlg == 1)
                     {
-                        num += this.ME_GetAblAddDef(this.setLst[(int)ichrID,i].ablID, ichrID);
+                        defAdd += this.ME_GetAblAddDef(this.setLst[(int)ichrID,i].ablID, ichrID);
                     }
                 }
             }
             if (ichrID == 1)
             {
-                num += (short)this.shikiDefUp;
+                defAdd += (short)this.shikiDefUp;
             }
             else
             {
                 if (ichrID == 2)
                 {
-                    num += (short)this.joshuaDefUp;
+                    defAdd += (short)this.joshuaDefUp;
                 }
                 else
                 {
                     if (ichrID == 3)
                     {
-                        num += (short)this.beatDefUp;
+                        defAdd += (short)this.beatDefUp;
                     }
                 }
             }
-            if ((int)num > (int)PARAM_BRV_MAX)
+            if ((int)defAdd > (int)PARAM_BRV_MAX)
             {
-                num = (short)PARAM_BRV_MAX;
+                defAdd = (short)PARAM_BRV_MAX;
             }
-            return num;
+            return defAdd;
         }
         public short ME_GetHpAdd(ushort ichrID)
         {
-            short num = 0;
+            short hpAdd = 0;
             for (int i = 0; i < 4; i++)
             {
                 // Row 0 of setLst is always summed. The partner's row is then added on top when
@@ -706,10 +706,10 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 // more.
                 if (this.setLst[0, i].id != 9999)
                 {
-                    num += this.setLst[0,i].hpAdd;
+                    hpAdd += this.setLst[0,i].hpAdd;
                     if (this.setLst[0,i].abilityFlg == 1)
                     {
-                        num += this.ME_GetAblAddHp(this.setLst[0,i].ablID, 0);
+                        hpAdd += this.ME_GetAblAddHp(this.setLst[0,i].ablID, 0);
                     }
                 }
             }
@@ -719,21 +719,21 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 {
                     if (this.setLst[(int)ichrID,j].id != 9999)
                     {
-                        num += this.setLst[(int)ichrID,j].hpAdd;
+                        hpAdd += this.setLst[(int)ichrID,j].hpAdd;
                         if (this.setLst[(int)ichrID,j].abilityFlg == 1)
                         {
-                            num += this.ME_GetAblAddHp(this.setLst[(int)ichrID,j].ablID, ichrID);
+                            hpAdd += this.ME_GetAblAddHp(this.setLst[(int)ichrID,j].ablID, ichrID);
                         }
                     }
                 }
             }
             // The total is held in a short, and the sum is capped at 9999 only after it is done. A
             // sum past 32767 would already have wrapped to a negative number before this check.
-            if ((int)num > 9999)
+            if ((int)hpAdd > 9999)
             {
-                num = 9999;
+                hpAdd = 9999;
             }
-            return num;
+            return hpAdd;
         }
         public void ME_PtrSyncAdd(short ieatChr)
         {
@@ -741,7 +741,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             {
                 return;
             }
-            int num;
+            int syncRate;
             // The switch reads the eater's own syncAdd slot from the food in slot 4 of that
             // character's row. A value of 0 to 3 picks 50, 75, 100 or 150, and anything else picks
             // 200. The gain is syncBase times that number divided by 10. For example, syncBase 8
@@ -749,27 +749,27 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             switch (this.setLst[(int)ieatChr, 4].syncAdd[(int)ieatChr])
             {
                 case 0:
-                    num = 50;
+                    syncRate = 50;
                     break;
                 case 1:
-                    num = 75;
+                    syncRate = 75;
                     break;
                 case 2:
-                    num = 100;
+                    syncRate = 100;
                     break;
                 case 3:
-                    num = 150;
+                    syncRate = 150;
                     break;
                 default:
-                    num = 200;
+                    syncRate = 200;
                     break;
             }
             // A negative syncBase gives a negative product, which the ushort cast wraps to a large
             // value. The sync clamp below then pulls it back to PARAM_SYNC_MAX.
-            ushort num2 = (ushort)((int)this.setLst[(int)ieatChr,4].syncBase * num / 10);
+            ushort syncGain = (ushort)((int)this.setLst[(int)ieatChr,4].syncBase * syncRate / 10);
             // The gain always goes to the current partner's status entry, not to the character who
             // ate. A Partner of 0 has already returned above, so this never adds to status[0].
-            this.status[(int)this.param.Neku.Partner].sync += num2;
+            this.status[(int)this.param.Neku.Partner].sync += syncGain;
             if ((int)this.status[(int)this.param.Neku.Partner].sync > (int)PARAM_SYNC_MAX)
             {
                 this.status[(int)this.param.Neku.Partner].sync = PARAM_SYNC_MAX;
@@ -782,9 +782,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 // Because i is always less than ITEM_MAX, i % ITEM_MAX is just i. Item ids
                 // therefore run from 304 to 304 + ITEM_MAX - 1, and itmLst index i holds item 304
                 // + i.
-                ushort num = (ushort)(304 + i % ITEM_MAX);
-                ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(num);
-                Item.eItemType itemType = Item.ItemParam.GetItemType(num);
+                ushort itemID = (ushort)(304 + i % ITEM_MAX);
+                ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(itemID);
+                Item.eItemType itemType = Item.ItemParam.GetItemType(itemID);
                 if (itemType == Item.eItemType.Equip)
                 {
                     this.param.ItemGet.ItemGetArray[(int)typeItemIndex].IsAbilityFlag = true;
@@ -795,9 +795,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         {
             for (int i = 0; i < ITEM_MAX; i++)
             {
-                ushort num = (ushort)(304 + i % ITEM_MAX);
-                ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(num);
-                Item.eItemType itemType = Item.ItemParam.GetItemType(num);
+                ushort itemID = (ushort)(304 + i % ITEM_MAX);
+                ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(itemID);
+                Item.eItemType itemType = Item.ItemParam.GetItemType(itemID);
                 if (itemType == Item.eItemType.Equip)
                 {
                     this.param.ItemGet.ItemGetArray[(int)typeItemIndex].IsAbilityFlag = false;
@@ -808,16 +808,15 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         {
             for (int i = 0; i < ITEM_MAX; i++)
             {
-                ushort num = (ushort)(304 + i % ITEM_MAX);
-                ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(num);
-                ushort num2 = (ushort)Item.ItemParam.GetItemType(num);
+                ushort itemID = (ushort)(304 + i % ITEM_MAX);
+                ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(itemID);
                 // Every slot is written only when its id is one of the three types handled here. A
                 // slot for any other type, or for a skipped treasure id, keeps whatever it held
                 // before.
-                switch ((Item.eItemType)num2)
+                switch (Item.ItemParam.GetItemType(itemID))
                 {
                     case Item.eItemType.Equip:
-                        this.itmLst[i].id = num;
+                        this.itmLst[i].id = itemID;
                         this.itmLst[i].grpID = (ushort)Item.ItemParam.GetEquipData(typeItemIndex).TextureID;
                         // The type codes are 2 for equipment, 3 for food and 4 for treasure.
                         this.itmLst[i].type = 2;
@@ -846,7 +845,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                         this.itmLst[i].syncAdd[3] = 0;
                         break;
                     case Item.eItemType.Food:
-                        this.itmLst[i].id = num;
+                        this.itmLst[i].id = itemID;
                         this.itmLst[i].grpID = (ushort)Item.ItemParam.GetFoodData(typeItemIndex).TextureID;
                         this.itmLst[i].type = 3;
                         this.itmLst[i].part = 0;
@@ -873,9 +872,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                         break;
                     case Item.eItemType.Tresure:
                         // These seven treasure ids are left out of the menu list.
-                        if (num != 716 && num != 717 && num != 724 && num != 725 && num != 732 && num != 733 && num != 712)
+                        if (itemID != 716 && itemID != 717 && itemID != 724 && itemID != 725 && itemID != 732 && itemID != 733 && itemID != 712)
                         {
-                            this.itmLst[i].id = num;
+                            this.itmLst[i].id = itemID;
                             this.itmLst[i].grpID = (ushort)Item.ItemParam.GetTreasureData(typeItemIndex).TextureID;
                             this.itmLst[i].type = 4;
                             this.itmLst[i].part = 0;
