@@ -200,7 +200,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             for (int i = 0; i < extraCDTable.Length; i++)
             {
                 UIButtonLayout.MEWORK.ExtraCDInfo extraCDInfo = extraCDTable[i];
-                if ((int)iid == (int)extraCDInfo.ItemID)
+                if (iid == (int)extraCDInfo.ItemID)
                 {
                     return true;
                 }
@@ -285,7 +285,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 for (int i = 0; i < extraCDTable.Length; i++)
                 {
                     UIButtonLayout.MEWORK.ExtraCDInfo extraCDInfo = extraCDTable[i];
-                    if ((int)iid == (int)extraCDInfo.ItemID)
+                    if (iid == (int)extraCDInfo.ItemID)
                     {
                         bgmLabel = extraCDInfo.BGMID;
                     }
@@ -298,7 +298,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 // same range ME_IsItemCD treats as music items. Callers must check ME_IsItemCD
                 // first: a smaller id wraps through ushort to a large index, and an id between 705
                 // and 1103 is past the end of the array, so either one throws.
-                bgmLabel = bgmTable[(int)(iid - 645)];
+                bgmLabel = bgmTable[iid - 645];
             }
             this.bgmrequest = true;
             // The chosen track is stored in MiscParam as a ushort cast of the enum value, so the
@@ -310,10 +310,10 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             ushort braveNow = 0;
             for (int i = 0; i < 4; i++)
             {
-                braveNow += this.setLst[(int)chrID,i].brave;
+                braveNow += this.setLst[chrID,i].brave;
             }
             // Brave from slots 0 to 3 is summed as a ushort and then capped at PARAM_BRV_MAX.
-            if ((int)braveNow > (int)PARAM_BRV_MAX)
+            if (braveNow > PARAM_BRV_MAX)
             {
                 braveNow = PARAM_BRV_MAX;
             }
@@ -322,7 +322,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         public ushort ME_GetBraveMax(ushort ibrave, ushort ilvMax)
         {
             ushort braveMax = (ushort)(ibrave + ilvMax - 1);
-            if ((int)braveMax > (int)PARAM_BRV_MAX)
+            if (braveMax > PARAM_BRV_MAX)
             {
                 braveMax = PARAM_BRV_MAX;
             }
@@ -619,14 +619,14 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             {
                 // Id 9999 marks an empty slot, as set by SetNullData. Only slots 0 to 3 are summed
                 // here, and slot 4 holds food.
-                if (this.setLst[(int)ichrID,i].id != 9999)
+                if (this.setLst[ichrID,i].id != 9999)
                 {
-                    atkAdd += this.setLst[(int)ichrID,i].atkAdd;
+                    atkAdd += this.setLst[ichrID,i].atkAdd;
                     // An ability adds its bonus only when abilityFlg is 1. The flag is set from
                     // IsAbilityFlag when the item list is built.
-                    if (this.setLst[(int)ichrID,i].abilityFlg == 1)
+                    if (this.setLst[ichrID,i].abilityFlg == 1)
                     {
-                        atkAdd += this.ME_GetAblAddAtk(this.setLst[(int)ichrID,i].ablID, ichrID);
+                        atkAdd += this.ME_GetAblAddAtk(this.setLst[ichrID,i].ablID, ichrID);
                     }
                 }
             }
@@ -652,9 +652,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             }
             // Attack is capped by PARAM_BRV_MAX, not by a separate attack limit. ME_GetDefAdd uses
             // the same cap.
-            if ((int)atkAdd > (int)PARAM_BRV_MAX)
+            if (atkAdd > PARAM_BRV_MAX)
             {
-                atkAdd = (short)PARAM_BRV_MAX;
+                atkAdd = PARAM_BRV_MAX;
             }
             return atkAdd;
         }
@@ -663,12 +663,12 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             short defAdd = 0;
             for (int i = 0; i < 4; i++)
             {
-                if (this.setLst[(int)ichrID,i].id != 9999)
+                if (this.setLst[ichrID,i].id != 9999)
                 {
-                    defAdd += this.setLst[(int)ichrID,i].defAdd;
-                    if (this.setLst[(int)ichrID,i].abilityFlg == 1)
+                    defAdd += this.setLst[ichrID,i].defAdd;
+                    if (this.setLst[ichrID,i].abilityFlg == 1)
                     {
-                        defAdd += this.ME_GetAblAddDef(this.setLst[(int)ichrID,i].ablID, ichrID);
+                        defAdd += this.ME_GetAblAddDef(this.setLst[ichrID,i].ablID, ichrID);
                     }
                 }
             }
@@ -690,9 +690,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            if ((int)defAdd > (int)PARAM_BRV_MAX)
+            if (defAdd > PARAM_BRV_MAX)
             {
-                defAdd = (short)PARAM_BRV_MAX;
+                defAdd = PARAM_BRV_MAX;
             }
             return defAdd;
         }
@@ -717,19 +717,19 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    if (this.setLst[(int)ichrID,j].id != 9999)
+                    if (this.setLst[ichrID,j].id != 9999)
                     {
-                        hpAdd += this.setLst[(int)ichrID,j].hpAdd;
-                        if (this.setLst[(int)ichrID,j].abilityFlg == 1)
+                        hpAdd += this.setLst[ichrID,j].hpAdd;
+                        if (this.setLst[ichrID,j].abilityFlg == 1)
                         {
-                            hpAdd += this.ME_GetAblAddHp(this.setLst[(int)ichrID,j].ablID, ichrID);
+                            hpAdd += this.ME_GetAblAddHp(this.setLst[ichrID,j].ablID, ichrID);
                         }
                     }
                 }
             }
             // The total is held in a short, and the sum is capped at 9999 only after it is done. A
             // sum past 32767 would already have wrapped to a negative number before this check.
-            if ((int)hpAdd > 9999)
+            if (hpAdd > 9999)
             {
                 hpAdd = 9999;
             }
@@ -746,7 +746,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             // character's row. A value of 0 to 3 picks 50, 75, 100 or 150, and anything else picks
             // 200. The gain is syncBase times that number divided by 10. For example, syncBase 8
             // with slot value 2 gives 8*100/10 = 80 sync.
-            switch (this.setLst[(int)ieatChr, 4].syncAdd[(int)ieatChr])
+            switch (this.setLst[ieatChr, 4].syncAdd[ieatChr])
             {
                 case 0:
                     syncRate = 50;
@@ -766,11 +766,11 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             }
             // A negative syncBase gives a negative product, which the ushort cast wraps to a large
             // value. The sync clamp below then pulls it back to PARAM_SYNC_MAX.
-            ushort syncGain = (ushort)((int)this.setLst[(int)ieatChr,4].syncBase * syncRate / 10);
+            ushort syncGain = (ushort)(this.setLst[ieatChr,4].syncBase * syncRate / 10);
             // The gain always goes to the current partner's status entry, not to the character who
             // ate. A Partner of 0 has already returned above, so this never adds to status[0].
             this.status[(int)this.param.Neku.Partner].sync += syncGain;
-            if ((int)this.status[(int)this.param.Neku.Partner].sync > (int)PARAM_SYNC_MAX)
+            if (this.status[(int)this.param.Neku.Partner].sync > PARAM_SYNC_MAX)
             {
                 this.status[(int)this.param.Neku.Partner].sync = PARAM_SYNC_MAX;
             }
@@ -787,7 +787,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 Item.eItemType itemType = Item.ItemParam.GetItemType(itemID);
                 if (itemType == Item.eItemType.Equip)
                 {
-                    this.param.ItemGet.ItemGetArray[(int)typeItemIndex].IsAbilityFlag = true;
+                    this.param.ItemGet.ItemGetArray[typeItemIndex].IsAbilityFlag = true;
                 }
             }
         }
@@ -800,7 +800,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 Item.eItemType itemType = Item.ItemParam.GetItemType(itemID);
                 if (itemType == Item.eItemType.Equip)
                 {
-                    this.param.ItemGet.ItemGetArray[(int)typeItemIndex].IsAbilityFlag = false;
+                    this.param.ItemGet.ItemGetArray[typeItemIndex].IsAbilityFlag = false;
                 }
             }
         }
@@ -830,7 +830,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                         // actually holds.
                         this.itmLst[i].num = 4;
                         this.itmLst[i].howGet = 1;
-                        this.itmLst[i].abilityFlg = (this.param.ItemGet.ItemGetArray[(int)typeItemIndex].IsAbilityFlag ? ((ushort)1) : ((ushort)0));
+                        this.itmLst[i].abilityFlg = (this.param.ItemGet.ItemGetArray[typeItemIndex].IsAbilityFlag ? ((ushort)1) : ((ushort)0));
                         this.itmLst[i].brand = (ushort)Item.ItemParam.GetEquipData(typeItemIndex).Brand;
                         this.itmLst[i].price = (uint)Item.ItemParam.GetEquipData(typeItemIndex).Price;
                         this.itmLst[i].ablID = (ushort)Item.ItemParam.GetEquipData(typeItemIndex).AbilityID;
@@ -916,11 +916,11 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             // The player's own sync is fixed at 1. The partners below take theirs from saved data.
             this.status[0].sync = 1;
             this.status[0].braveNow = 0;
-            this.status[0].braveMax = this.ME_GetBraveMax((ushort)this.param.Neku.Brave, (ushort)this.param.Neku.LevelMax);
+            this.status[0].braveMax = this.ME_GetBraveMax(this.param.Neku.Brave, this.param.Neku.LevelMax);
             this.status[0].atkNow = this.param.Neku.AtkBase;
-            this.status[0].atkAdd = (short)this.ME_GetAtkAdd(0);
+            this.status[0].atkAdd = this.ME_GetAtkAdd(0);
             this.status[0].defNow = this.param.Neku.DefBase;
-            this.status[0].defAdd = (short)this.ME_GetDefAdd(0);
+            this.status[0].defAdd = this.ME_GetDefAdd(0);
             this.status[0].stomach = this.param.Neku.Equip.Stomack;
             this.status[0].stomachMax = this.param.Neku.Equip.StomackMax;
             // status[i + 1] matches PartnerArray[i], so partner ids 1 to 3 line up with setLst
@@ -933,11 +933,11 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 this.status[i + 1].braveNow = 0;
                 // Every character's brave maximum uses the player's LevelMax, including the
                 // partners.
-                this.status[i + 1].braveMax = this.ME_GetBraveMax((ushort)this.param.Partner.PartnerArray[i].Brave, (ushort)this.param.Neku.LevelMax);
+                this.status[i + 1].braveMax = this.ME_GetBraveMax(this.param.Partner.PartnerArray[i].Brave, this.param.Neku.LevelMax);
                 this.status[i + 1].atkNow = this.param.Partner.PartnerArray[i].AtkBase;
-                this.status[i + 1].atkAdd = (short)this.ME_GetAtkAdd((ushort)(i + 1));
+                this.status[i + 1].atkAdd = this.ME_GetAtkAdd((ushort)(i + 1));
                 this.status[i + 1].defNow = this.param.Partner.PartnerArray[i].DefBase;
-                this.status[i + 1].defAdd = (short)this.ME_GetDefAdd((ushort)(i + 1));
+                this.status[i + 1].defAdd = this.ME_GetDefAdd((ushort)(i + 1));
                 this.status[i + 1].stomach = this.param.Partner.PartnerArray[i].Equip.Stomack;
                 this.status[i + 1].stomachMax = this.param.Partner.PartnerArray[i].Equip.StomackMax;
             }
@@ -948,13 +948,13 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             // Partners' HP entries stay 0.
             this.status[0].hpAdd = this.ME_GetHpAdd((ushort)this.param.Neku.Partner);
             this.status[0].braveNow = this.ME_GetBraveNow(0);
-            this.status[0].atkAdd = (short)this.ME_GetAtkAdd(0);
-            this.status[0].defAdd = (short)this.ME_GetDefAdd(0);
+            this.status[0].atkAdd = this.ME_GetAtkAdd(0);
+            this.status[0].defAdd = this.ME_GetDefAdd(0);
             for (int i = 1; i <= 3; i++)
             {
                 this.status[i].braveNow = this.ME_GetBraveNow((ushort)i);
-                this.status[i].atkAdd = (short)this.ME_GetAtkAdd((ushort)i);
-                this.status[i].defAdd = (short)this.ME_GetDefAdd((ushort)i);
+                this.status[i].atkAdd = this.ME_GetAtkAdd((ushort)i);
+                this.status[i].defAdd = this.ME_GetDefAdd((ushort)i);
             }
         }
     }
