@@ -8,7 +8,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         /// There is one sync value per character id, 0 to 3. This array is indexed by the id of the
         /// character who eats the food.
         /// </summary>
-        public short[] syncAdd = new short[4]
+        public short[] syncAdd = new short[EQUIPCHR_MAX]
         {
                 0,
                 0,
@@ -42,7 +42,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         /// </summary>
         public void SetNullData()
         {
-            id = 9999;
+            id = Item.ItemParam.cItemSetNone;
             grpID = 0;
             type = 0;
             part = ITEMCTGR_NONE;
@@ -62,7 +62,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             paramID = 0;
             paramAdd = 0;
             syncBase = 0;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < EQUIPCHR_MAX; i++)
             {
                 syncAdd[i] = 0;
             }
@@ -134,10 +134,10 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         private PlayerParam param = PlayerParam.GetPlayerParam;
         public UIButtonLayout.MenuEquipData selItem;
         public ushort flg;
-        public ushort[] itemLstMax = new ushort[9];
-        public ushort[] sbarMaxID = new ushort[9];
-        public ushort[] sbarCntNum = new ushort[9];
-        public ushort[] sbarType = new ushort[9];
+        public ushort[] itemLstMax = new ushort[ITEMCTGR_MAX];
+        public ushort[] sbarMaxID = new ushort[ITEMCTGR_MAX];
+        public ushort[] sbarCntNum = new ushort[ITEMCTGR_MAX];
+        public ushort[] sbarType = new ushort[ITEMCTGR_MAX];
         private Vector2 movPos;
         private ushort lastPosID;
         private ushort lastLstID;
@@ -152,10 +152,10 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         /// setLst has 4 character rows of 5 slots each. Slots 0 to 3 hold equipment and slot 4
         /// holds food.
         /// </summary>
-        public UIButtonLayout.MenuEquipData[,] setLst = new UIButtonLayout.MenuEquipData[4, 5];
+        public UIButtonLayout.MenuEquipData[,] setLst = new UIButtonLayout.MenuEquipData[EQUIPCHR_MAX, ITEMSET_MAX];
         public UIButtonLayout.MenuEquipData[] itmLst = new UIButtonLayout.MenuEquipData[Item.ItemParam.GetItemMax()];
-        public int[,] itmLstCtgr = new int[9, Item.ItemParam.GetItemMax()];
-        public UIButtonLayout.MenuEquipStatus[] status = new UIButtonLayout.MenuEquipStatus[4];
+        public int[,] itmLstCtgr = new int[ITEMCTGR_MAX, Item.ItemParam.GetItemMax()];
+        public UIButtonLayout.MenuEquipStatus[] status = new UIButtonLayout.MenuEquipStatus[EQUIPCHR_MAX];
         private ushort shikiAtkUp;
         private ushort shikiDefUp;
         private ushort joshuaAtkUp;
@@ -165,9 +165,9 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         public bool bgmrequest;
         public MEWORK()
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < EQUIPCHR_MAX; i++)
             {
-                for (int j = 0; j < 5; j++)
+                for (int j = 0; j < ITEMSET_MAX; j++)
                 {
                     this.setLst[i, j] = new UIButtonLayout.MenuEquipData();
                 }
@@ -176,7 +176,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             {
                 this.itmLst[k] = new UIButtonLayout.MenuEquipData();
             }
-            for (int l = 0; l < 4; l++)
+            for (int l = 0; l < EQUIPCHR_MAX; l++)
             {
                 this.status[l] = new UIButtonLayout.MenuEquipStatus();
             }
@@ -186,7 +186,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         {
             // The result is 200 + 50*(level-1), so level 1 gives 200 and level 10 gives 650. The
             // short cast wraps once the level is above about 652.
-            return (short)(200 + 50 * (ilevel - 1));
+            return (short)(BTL_PLY_HP_BASE + BTL_PLY_HP_COE * (ilevel - 1));
         }
         public bool ME_IsItemCD(ushort iid)
         {
@@ -279,7 +279,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             SoundManager.eBGMLabel bgmLabel = SoundManager.eBGMLabel.B04_R;
             // Ids from 1104 up are looked up in ExtraCDTable. An id of 1104 or more that is not in
             // the table keeps the B04_R default set above instead of failing.
-            if (iid >= 1104)
+            if (iid >= Item.ItemParam.sExpansionIDStart)
             {
                 UIButtonLayout.MEWORK.ExtraCDInfo[] extraCDTable = UIButtonLayout.MEWORK.ExtraCDTable;
                 for (int i = 0; i < extraCDTable.Length; i++)
@@ -619,7 +619,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             {
                 // Id 9999 marks an empty slot, as set by SetNullData. Only slots 0 to 3 are summed
                 // here, and slot 4 holds food.
-                if (this.setLst[ichrID,i].id != 9999)
+                if (this.setLst[ichrID,i].id != Item.ItemParam.cItemSetNone)
                 {
                     atkAdd += this.setLst[ichrID,i].atkAdd;
                     // An ability adds its bonus only when abilityFlg is 1. The flag is set from
@@ -663,7 +663,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             short defAdd = 0;
             for (int i = 0; i < 4; i++)
             {
-                if (this.setLst[ichrID,i].id != 9999)
+                if (this.setLst[ichrID,i].id != Item.ItemParam.cItemSetNone)
                 {
                     defAdd += this.setLst[ichrID,i].defAdd;
                     if (this.setLst[ichrID,i].abilityFlg == 1)
@@ -704,7 +704,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 // Row 0 of setLst is always summed. The partner's row is then added on top when
                 // ichrID is 1 to 3. Callers pass the partner id, so a partner of 0 adds nothing
                 // more.
-                if (this.setLst[0, i].id != 9999)
+                if (this.setLst[0, i].id != Item.ItemParam.cItemSetNone)
                 {
                     hpAdd += this.setLst[0,i].hpAdd;
                     if (this.setLst[0,i].abilityFlg == 1)
@@ -717,7 +717,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
             {
                 for (int j = 0; j < 4; j++)
                 {
-                    if (this.setLst[ichrID,j].id != 9999)
+                    if (this.setLst[ichrID,j].id != Item.ItemParam.cItemSetNone)
                     {
                         hpAdd += this.setLst[ichrID,j].hpAdd;
                         if (this.setLst[ichrID,j].abilityFlg == 1)
@@ -782,7 +782,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 // Because i is always less than ITEM_MAX, i % ITEM_MAX is just i. Item ids
                 // therefore run from 304 to 304 + ITEM_MAX - 1, and itmLst index i holds item 304
                 // + i.
-                ushort itemID = (ushort)(304 + i % ITEM_MAX);
+                ushort itemID = (ushort)(Item.ItemParam.sEquipIDStart + i % ITEM_MAX);
                 ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(itemID);
                 Item.eItemType itemType = Item.ItemParam.GetItemType(itemID);
                 if (itemType == Item.eItemType.Equip)
@@ -795,7 +795,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         {
             for (int i = 0; i < ITEM_MAX; i++)
             {
-                ushort itemID = (ushort)(304 + i % ITEM_MAX);
+                ushort itemID = (ushort)(Item.ItemParam.sEquipIDStart + i % ITEM_MAX);
                 ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(itemID);
                 Item.eItemType itemType = Item.ItemParam.GetItemType(itemID);
                 if (itemType == Item.eItemType.Equip)
@@ -808,7 +808,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
         {
             for (int i = 0; i < ITEM_MAX; i++)
             {
-                ushort itemID = (ushort)(304 + i % ITEM_MAX);
+                ushort itemID = (ushort)(Item.ItemParam.sEquipIDStart + i % ITEM_MAX);
                 ushort typeItemIndex = (ushort)Item.ItemParam.GetTypeItemIndex(itemID);
                 // Every slot is written only when its id is one of the three types handled here. A
                 // slot for any other type, or for a skipped treasure id, keeps whatever it held
