@@ -541,9 +541,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 case AbilityParam.eAbilityID.ABILITY_5601:
                     if (ichrID == 0)
                     {
-                        // This bonus is whatever cItemIconListNum currently holds, not a fixed
-                        // value.
-                        result = (short)cItemIconListNum;
+                        result = 40;
                     }
                     break;
                 case AbilityParam.eAbilityID.ABILITY_5602:
@@ -573,7 +571,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                 case AbilityParam.eAbilityID.ABILITY_5606:
                     if (ichrID == 2)
                     {
-                        result = (short)cItemIconListNum;
+                        result = 40;
                     }
                     break;
                 case AbilityParam.eAbilityID.ABILITY_5607:
@@ -595,7 +593,7 @@ public partial class UIButtonLayout : UnityEngine.MonoBehaviour
                     result = 5;
                     break;
                 case AbilityParam.eAbilityID.ABILITY_5611:
-                    result = (short)ITEMCTGR_NONE;
+                    result = 15;
                     break;
                 case AbilityParam.eAbilityID.ABILITY_5612:
                     result = 35;
