@@ -18,7 +18,7 @@ public partial class UIButtonLayout : MonoBehaviour {
 				itemID = param.Neku.Equip.Item [i];
 				// 9999 marks an empty equip slot. The cell is cleared so an item from an earlier
 				// load does not stay in it.
-				if (itemID == 9999) {				// 装備していない
+				if (itemID == ItemParam.cItemSetNone) {				// 装備していない
 					setLst [0, i].SetNullData ();
 					continue;
 				} else {
@@ -92,7 +92,7 @@ public partial class UIButtonLayout : MonoBehaviour {
 					// The index is looked up before the 9999 check, so it is also computed for
 					// empty slots. It is used only when the slot is not empty.
 					arrayNum = (ushort)ItemParam.GetTypeItemIndex (itemID);		// 配列位置
-					if (itemID == 9999) {
+					if (itemID == ItemParam.cItemSetNone) {
 						setLst [numP + 1, i].SetNullData ();
 						continue;
 					} else {
@@ -158,15 +158,15 @@ public partial class UIButtonLayout : MonoBehaviour {
 			// The type is read as a raw number so it can be compared with 3, the value that
 			// matches the type stored for Food below.
 			ushort ityp = (ushort)ItemParam.GetItemType (itemID);
-			if (itemID == 9999) {
+			if (itemID == ItemParam.cItemSetNone) {
 				setLst [0, 4].SetNullData ();
 			} else {
 				// Any non-empty food slot that is not type 3 is treated as ExtraFood. No other
 				// type is checked.
-				if (ityp == 3) {
+				if (ityp == (int)eItemType.Food) {
 					setLst [0, 4].id = itemID;													//ItemID
 					setLst [0, 4].grpID = (ushort)ItemParam.GetFoodData (arrayNum).TextureID;
-					setLst [0, 4].type = 3;		//food
+					setLst [0, 4].type = (ushort)eItemType.Food;		//food
 					setLst [0, 4].part = 0;
 					// Stomach comes from the character's equip state, while the stock list below
 					// uses the food's Memory value instead.
@@ -224,13 +224,13 @@ public partial class UIButtonLayout : MonoBehaviour {
 				itemID = param.GetPartnerInfo (partnerIDS [numP]).Equip.Food;
 				arrayNum = (ushort)ItemParam.GetTypeItemIndex (itemID);		// 配列位置
 				ityp = (ushort)ItemParam.GetItemType (itemID);
-				if (itemID == 9999) {
+				if (itemID == ItemParam.cItemSetNone) {
 					setLst [(numP + 1), 4].SetNullData();
 				} else {
-					if (ityp == 3) {
+					if (ityp == (int)eItemType.Food) {
 						setLst [numP + 1, 4].id = itemID;													//ItemID
 						setLst [numP + 1, 4].grpID = (ushort)ItemParam.GetFoodData (arrayNum).TextureID;
-						setLst [numP + 1, 4].type = 3;		//food
+						setLst [numP + 1, 4].type = (ushort)eItemType.Food;		//food
 						setLst [numP + 1, 4].part = 0;
 						setLst [numP + 1, 4].stomach = param.GetPartnerInfo (partnerIDS [numP]).Equip.Stomack;
 						setLst [numP + 1, 4].brave = 0;
@@ -498,10 +498,10 @@ public partial class UIButtonLayout : MonoBehaviour {
 			ushort cnt = 0;
 
 			// For type 2, entries of type 8 are also taken, with the same slot check.
-			if(itype == 2){
+			if(itype == (int)eItemType.Equip){
 				for (int i = 0; i < ItemParam.GetItemMax(); ++i) {
 					// 装備タブでは，装備品のリストと相棒装備を一緒にしている
-					if ((itmLst[i].type == itype) || (itmLst[i].type == 8)) {
+					if ((itmLst[i].type == itype) || (itmLst[i].type == (int)eItemType.ExtraEquip)) {
 						if (itmLst[i].part == ipart) {
 							itmLstCtgr [ictgr, cnt] = i;
 							++cnt;
@@ -561,11 +561,11 @@ public partial class UIButtonLayout : MonoBehaviour {
 		public ushort ME_Cal_itemLstMax(ushort inum){
 			if (inum < 12) {
 				return (12);
-			} else if (inum % 4 == 0) {
+			} else if (inum % LST_WIDTH == 0) {
 				return inum;
 			} else {
 				// Integer division drops the remainder, so 13 / 4 + 1 = 4 rows and 4 * 4 = 16.
-				return (ushort)((inum / 4 + 1) * 4);
+				return (ushort)((inum / LST_WIDTH + 1) * LST_WIDTH);
 			}
 		}
 	};
