@@ -58,17 +58,17 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 mstLst[cnt].maxLV = (ushort)spd.MaxLevel;
                 mstLst[cnt].trgType = (ushort)spd.PsychicsTrigger;
                 
-                int bf_cnt = (cnt < 304) ? cnt : (cnt+1);
+                int prmRow = (cnt < 304) ? cnt : (cnt+1);
                 // mbsPrm[0] is the table value plus one.
-                mstLst[cnt].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[bf_cnt, 4] + 1);
+                mstLst[cnt].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                 // The float division truncates toward zero on the cast, e.g. 4090/409 gives 10,
                 // and 300 divided by 60.0 at the next line gives 5.
-                mstLst[cnt].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[bf_cnt, 5] / 409.0f);
-                mstLst[cnt].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[bf_cnt, 14] / 60.0f);
-                mstLst[cnt].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[bf_cnt, 0];
-                mstLst[cnt].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[bf_cnt, 1];
-                mstLst[cnt].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[bf_cnt, 2];
-                mstLst[cnt].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[bf_cnt, 3];
+                mstLst[cnt].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
+                mstLst[cnt].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
+                mstLst[cnt].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[prmRow, 0];
+                mstLst[cnt].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[prmRow, 1];
+                mstLst[cnt].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[prmRow, 2];
+                mstLst[cnt].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[prmRow, 3];
                 
                 mstLst[cnt].bpConst = ParameterUtility.CalcBadgeNextBP(mstLst[cnt].maxLV, mstLst[cnt].lvupType);
 				// bpConst is split half for battle and a quarter each for access and sleep, using
@@ -107,16 +107,16 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             // Copies the active set into this deck's row of DeckBadgeArray before all decks are
             // read. The active set therefore wins over whatever that deck row held. Saving does
             // the reverse copy.
-            for(int deckCnt = 0; deckCnt < 6; deckCnt++)
+            for(int p = 0; p < 6; p++)
             {
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].ID = param.SetBadge.SetBadgeArray[deckCnt].ID;
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].Level = param.SetBadge.SetBadgeArray[deckCnt].Level;
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].BPBattle = param.SetBadge.SetBadgeArray[deckCnt].BPBattle;
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].BPAccess = param.SetBadge.SetBadgeArray[deckCnt].BPAccess;
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].BPSleep = param.SetBadge.SetBadgeArray[deckCnt].BPSleep;
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].Slot = param.SetBadge.SetBadgeArray[deckCnt].Slot;
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].IsNowGet = param.SetBadge.SetBadgeArray[deckCnt].IsNowGet;
-                param.DeckBadge.DeckBadgeArray[deck, deckCnt].BattleCount = param.SetBadge.SetBadgeArray[deckCnt].BattleCount;
+                param.DeckBadge.DeckBadgeArray[deck, p].ID = param.SetBadge.SetBadgeArray[p].ID;
+                param.DeckBadge.DeckBadgeArray[deck, p].Level = param.SetBadge.SetBadgeArray[p].Level;
+                param.DeckBadge.DeckBadgeArray[deck, p].BPBattle = param.SetBadge.SetBadgeArray[p].BPBattle;
+                param.DeckBadge.DeckBadgeArray[deck, p].BPAccess = param.SetBadge.SetBadgeArray[p].BPAccess;
+                param.DeckBadge.DeckBadgeArray[deck, p].BPSleep = param.SetBadge.SetBadgeArray[p].BPSleep;
+                param.DeckBadge.DeckBadgeArray[deck, p].Slot = param.SetBadge.SetBadgeArray[p].Slot;
+                param.DeckBadge.DeckBadgeArray[deck, p].IsNowGet = param.SetBadge.SetBadgeArray[p].IsNowGet;
+                param.DeckBadge.DeckBadgeArray[deck, p].BattleCount = param.SetBadge.SetBadgeArray[p].BattleCount;
             
             }
 			
@@ -174,14 +174,14 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         // Maps a badge id to its row in badgeparam. Ids below 304 are used
                         // directly, and higher ids move down by 595, e.g. id 900 reads row 305 and
                         // id 901 reads row 306.
-                        int ird = (int)((bid < 304) ? bid : (bid - 900 + 305));
-                        setLst[deckCnt, p].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[ird, 4] + 1);
-                        setLst[deckCnt, p].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[ird, 5] / 409.0f);
-                        setLst[deckCnt, p].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[ird, 14] / 60.0f);
-                        setLst[deckCnt, p].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[ird, 0];
-                        setLst[deckCnt, p].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[ird, 1];
-                        setLst[deckCnt, p].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[ird, 2];
-                        setLst[deckCnt, p].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[ird, 3];
+                        int prmRow = (int)((bid < 304) ? bid : (bid - 900 + 305));
+                        setLst[deckCnt, p].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
+                        setLst[deckCnt, p].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
+                        setLst[deckCnt, p].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
+                        setLst[deckCnt, p].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[prmRow, 0];
+                        setLst[deckCnt, p].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[prmRow, 1];
+                        setLst[deckCnt, p].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[prmRow, 2];
+                        setLst[deckCnt, p].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[prmRow, 3];
                         
                         setLst[deckCnt, p].bpConst = ParameterUtility.CalcBadgeNextBP(setLst[deckCnt, p].maxLV, setLst[deckCnt, p].lvupType);
                         if(this.MB_CheckBadgeSlotAlways(setLst[deckCnt, p].psyID,setLst[deckCnt, p].ability, setLst[deckCnt, p].trgType) == true)
@@ -241,14 +241,14 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     stkLst[sp].ability = (ushort)spd.AbilityID;
                     stkLst[sp].maxLV = (ushort)spd.MaxLevel;
                     stkLst[sp].trgType = (ushort)spd.PsychicsTrigger;
-                    int hrd = (int)((bid < 304) ? bid : (bid - 900 + 305));
-                    stkLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[hrd, 4] + 1);
-                    stkLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[hrd, 5] / 409.0f);
-                    stkLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[hrd, 14] / 60.0f);
-                    stkLst[sp].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[hrd, 0];
-                    stkLst[sp].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[hrd, 1];
-                    stkLst[sp].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[hrd, 2];
-                    stkLst[sp].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[hrd, 3];
+                    int prmRow = (int)((bid < 304) ? bid : (bid - 900 + 305));
+                    stkLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
+                    stkLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
+                    stkLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
+                    stkLst[sp].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[prmRow, 0];
+                    stkLst[sp].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[prmRow, 1];
+                    stkLst[sp].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[prmRow, 2];
+                    stkLst[sp].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[prmRow, 3];
                     
                     stkLst[sp].bpConst = ParameterUtility.CalcBadgeNextBP(stkLst[sp].maxLV, stkLst[sp].lvupType);
                     if(this.MB_CheckBadgeSlotAlways(stkLst[sp].psyID,stkLst[sp].ability, stkLst[sp].trgType) == true)
@@ -325,14 +325,14 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     mstLst[sp].ability = (ushort)spd.AbilityID;
                     mstLst[sp].maxLV = (ushort)spd.MaxLevel;
                     mstLst[sp].trgType = (ushort)spd.PsychicsTrigger;
-                    int brd = (int)((bid < 304) ? bid : (bid - 900 + 305));
-                    mstLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[brd, 4] + 1);
-                    mstLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[brd, 5] / 409.0f);
-                    mstLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[brd, 14] / 60.0f);
-                    mstLst[sp].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[brd, 0];
-                    mstLst[sp].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[brd, 1];
-                    mstLst[sp].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[brd, 2];
-                    mstLst[sp].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[brd, 3];
+                    int prmRow = (int)((bid < 304) ? bid : (bid - 900 + 305));
+                    mstLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
+                    mstLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
+                    mstLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
+                    mstLst[sp].mbsPrm[3] = (ushort)BeBadge_Parm.badgeparam[prmRow, 0];
+                    mstLst[sp].mbsPrm[4] = (ushort)BeBadge_Parm.badgeparam[prmRow, 1];
+                    mstLst[sp].mbsPrm[5] = (ushort)BeBadge_Parm.badgeparam[prmRow, 2];
+                    mstLst[sp].mbsPrm[6] = (ushort)BeBadge_Parm.badgeparam[prmRow, 3];
                     
                     mstLst[sp].bpConst = ParameterUtility.CalcBadgeNextBP(mstLst[sp].maxLV, mstLst[sp].lvupType);
                     if(MB_CheckBadgeSlotAlways((ushort)spd.PsychicsID, (ushort)spd.AbilityID, (ushort)spd.PsychicsTrigger) == true)
@@ -739,25 +739,25 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
         /// </summary>
         public void S_SellBadge(ref UIBadgeLayout.MenuBadgeData iselBdg)
         {
-            uint money1 = MB_GetBadgePrice(iselBdg.yenBase, iselBdg.yenAdd, iselBdg.nowLv);
-            bool flg1 = false;
+            uint price = MB_GetBadgePrice(iselBdg.yenBase, iselBdg.yenAdd, iselBdg.nowLv);
+            bool emptied = false;
             if((flg & 0x0020) != 0)
             {
-                money += money1;
+                money += price;
                 MB_NekuMoneyMaxCheck(wallet);
                 // A badge below its max level is never stacked, so selling it empties the entry. A
                 // max-level badge is stacked, so only its count drops.
                 if(iselBdg.nowLv != iselBdg.maxLV)
                 {
                     iselBdg.SetNullData();
-                    flg1 = true;
+                    emptied = true;
                 }
                 else{
                     iselBdg.num--;
                     if(iselBdg.num == 0)
                     {
                         iselBdg.SetNullData();
-                        flg1 = true;
+                        emptied = true;
                     }
                 }
             }
@@ -773,33 +773,33 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         
                         // Price scales with the count sold, e.g. a price of 300 with sellNum 3
                         // adds 900.
-                        money += money1 * sellNum;
+                        money += price * sellNum;
                         MB_NekuMoneyMaxCheck(wallet);
-                        int num1 = 255;
-                        int ss_num = (int)sellNum;
+                        int stkIdx = 255;
+                        int sellRest = (int)sellNum;
                         // Scans stock from the last index downward and clears sellNum entries
                         // equal to the copy. Entries below a level's maximum are kept one per
                         // slot, so selling several means clearing several slots.
-                        while(ss_num > 0)
+                        while(sellRest > 0)
                         {
-                            if(stkLst[num1].isSame(bd) == true)
+                            if(stkLst[stkIdx].isSame(bd) == true)
                             {
-                                stkLst[num1].SetNullData();
-                                ss_num--;
+                                stkLst[stkIdx].SetNullData();
+                                sellRest--;
                             }
-                            num1--;
+                            stkIdx--;
                         }
-                        flg1 = true;
+                        emptied = true;
                     }
                     else{
-                        money += money1;
+                        money += price;
                         MB_NekuMoneyMaxCheck(wallet);
                         iselBdg.SetNullData();
-                        flg1 = true;
+                        emptied = true;
                     }
                 }
                 else{
-                    money += money1 * sellNum;
+                    money += price * sellNum;
                     MB_NekuMoneyMaxCheck(wallet);
                     // Max-level badges are stacked in one entry. The count drops by sellNum, and
                     // the entry is emptied only when the count reaches exactly 0.
@@ -807,7 +807,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     if(iselBdg.num == 0)
                     {
                         iselBdg.SetNullData();
-                        flg1 = true;
+                        emptied = true;
                     }
                 }
             }	
@@ -816,7 +816,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             MB_BadgeDataSort(0, param.Neku.BadgeSortMode);
             MB_BadgeDataSort(1, param.Neku.BadgeSortMode);
         
-            if(flg1 == true)
+            if(emptied == true)
             {
                 // After an entry is emptied, the selection moves to the first item of the row at
                 // the list's scroll top. The top is divided into 120-unit rows of 4 items each,
