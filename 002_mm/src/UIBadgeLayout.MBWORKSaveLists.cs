@@ -12,11 +12,11 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
         {
             // Fills every master entry straight from the static badge tables, at max level with a
             // count of 20, and records an unsorted copy in orgMstLst.
-            for(int cnt = 0; cnt < 304; cnt++)
+            for(int cnt = 0; cnt < Item.ItemParam.cBadgeMax; cnt++)
             {
-                ushort bid = (cnt < 304) ? (ushort)cnt : (ushort)(0x384 + (cnt - 304));
+                ushort bid = (cnt < Item.ItemParam.cBadgeMax) ? (ushort)cnt : (ushort)(Item.ItemParam.cExtraBadgeOffset + (cnt - Item.ItemParam.cBadgeMax));
 							
-                int spid = cnt < 304 ? cnt : cnt + 4;
+                int spid = cnt < Item.ItemParam.cBadgeMax ? cnt : cnt + 4;
                 BadgeParam.BadgeData spd = BadgeParam.GetBadgeData(spid);
                 
                 mstLst[cnt].id = bid;
@@ -58,7 +58,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 mstLst[cnt].maxLV = (ushort)spd.MaxLevel;
                 mstLst[cnt].trgType = (ushort)spd.PsychicsTrigger;
                 
-                int prmRow = (cnt < 304) ? cnt : (cnt+1);
+                int prmRow = (cnt < Item.ItemParam.cBadgeMax) ? cnt : (cnt+1);
                 // mbsPrm[0] is the table value plus one.
                 mstLst[cnt].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                 // The float division truncates toward zero on the cast, e.g. 4090/409 gives 10,
@@ -99,7 +99,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             // as well, not just this one.
             if(param.Neku.IsCheckBadge == true)
             {
-                flg |= 0x0020;   
+                flg |= FLG_GBG_AUTO;   
             }
             else{
                 flg =  0x0000;
@@ -107,7 +107,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             // Copies the active set into this deck's row of DeckBadgeArray before all decks are
             // read. The active set therefore wins over whatever that deck row held. Saving does
             // the reverse copy.
-            for(int p = 0; p < 6; p++)
+            for(int p = 0; p < SETBADGE_MAX; p++)
             {
                 param.DeckBadge.DeckBadgeArray[deck, p].ID = param.SetBadge.SetBadgeArray[p].ID;
                 param.DeckBadge.DeckBadgeArray[deck, p].Level = param.SetBadge.SetBadgeArray[p].Level;
@@ -122,13 +122,13 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
 			
             //Set Deck	
             ushort bid;
-            for(int deckCnt = 0; deckCnt < 4; deckCnt++)
+            for(int deckCnt = 0; deckCnt < DECK_MAX; deckCnt++)
             {
-                for(int p = 0; p < 6; p++)
+                for(int p = 0; p < SETPOS_MAX; p++)
                 {
                     bid = param.DeckBadge.DeckBadgeArray[deckCnt, p].ID;                  
                     // An id of 65535 marks an empty slot in every badge array here.
-                    if(bid == 65535)
+                    if(bid == BADGE_NONE)
                     {
                         setLst[deckCnt, p].SetNullData();
                     }
@@ -174,7 +174,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         // Maps a badge id to its row in badgeparam. Ids below 304 are used
                         // directly, and higher ids move down by 595, e.g. id 900 reads row 305 and
                         // id 901 reads row 306.
-                        int prmRow = (int)((bid < 304) ? bid : (bid - 900 + 305));
+                        int prmRow = (int)((bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305));
                         setLst[deckCnt, p].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                         setLst[deckCnt, p].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
                         setLst[deckCnt, p].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
@@ -199,10 +199,10 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             }
             //Set StockLst
             int sp = 0;
-            for(int stkCnt = 0; stkCnt < 256; stkCnt++)
+            for(int stkCnt = 0; stkCnt < STKBDG_MAX; stkCnt++)
             {
                 bid = param.StockBadge.StockBadgeArray[stkCnt].ID;
-                if(bid != 65535)
+                if(bid != BADGE_NONE)
                 {
                     BadgeParam.BadgeData spd = BadgeParam.GetBadgeData(bid);
                     
@@ -241,7 +241,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     stkLst[sp].ability = (ushort)spd.AbilityID;
                     stkLst[sp].maxLV = (ushort)spd.MaxLevel;
                     stkLst[sp].trgType = (ushort)spd.PsychicsTrigger;
-                    int prmRow = (int)((bid < 304) ? bid : (bid - 900 + 305));
+                    int prmRow = (int)((bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305));
                     stkLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                     stkLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
                     stkLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
@@ -262,7 +262,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 }
                 
                 //Copy Orginal
-                if(bid == 65535)
+                if(bid == BADGE_NONE)
                 {
                     continue;
                 }
@@ -271,7 +271,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 sp++;
             }
                     
-            for(; sp < 256; sp++)
+            for(; sp < STKBDG_MAX; sp++)
             {
                 stkLst[sp].SetNullData();
                 orgStkLst[sp].SetNullData();
@@ -282,7 +282,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             {
                 bid = param.MasterBadge.MasterBadgeArray[mstCnt].ID;
                 
-                if(bid != 65535)
+                if(bid != BADGE_NONE)
                 {
                     BadgeParam.BadgeData spd = BadgeParam.GetBadgeData(bid);
                     
@@ -325,7 +325,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     mstLst[sp].ability = (ushort)spd.AbilityID;
                     mstLst[sp].maxLV = (ushort)spd.MaxLevel;
                     mstLst[sp].trgType = (ushort)spd.PsychicsTrigger;
-                    int prmRow = (int)((bid < 304) ? bid : (bid - 900 + 305));
+                    int prmRow = (int)((bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305));
                     mstLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                     mstLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
                     mstLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
@@ -346,7 +346,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 }
                 
                 //Copy Orginal
-                if(bid == 65535)
+                if(bid == BADGE_NONE)
                 {
                     continue;
                 }
@@ -371,7 +371,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             MB_BadgeDataSort(0, param.Neku.BadgeSortMode);
             MB_BadgeDataSort(1, param.Neku.BadgeSortMode);
 
-            for(int cnt = 0; cnt < 32; cnt++)
+            for(int cnt = 0; cnt < PSTPOS_MAX; cnt++)
             {
                 pst[cnt].Copy(stkLst[cnt]);
             }
@@ -391,7 +391,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             param.Neku.Yen = money;
             param.Neku.Deck = deck;
             // IsCheckBadge round-trips through bit 0x0020 of flg.
-            if((flg & 0x0020) != 0)
+            if((flg & FLG_GBG_AUTO) != 0)
             {
                 param.Neku.IsCheckBadge = true;
             }
@@ -400,16 +400,16 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             }
             ushort bid;
             //Set Deck
-            for(int deckCnt = 0; deckCnt < 4; deckCnt++)
+            for(int deckCnt = 0; deckCnt < DECK_MAX; deckCnt++)
             {
-                for(int p = 0; p < 6; p++)
+                for(int p = 0; p < SETPOS_MAX; p++)
                 {
                     bid = setLst[deckCnt, p].id;
-                    if(bid == 65535)
+                    if(bid == BADGE_NONE)
                     {
                         // Empty slots are written with level 1, zero BP, the Main slot and a
                         // battle count of 0.
-                        param.DeckBadge.DeckBadgeArray[deckCnt, p].ID = 65535;
+                        param.DeckBadge.DeckBadgeArray[deckCnt, p].ID = BADGE_NONE;
                         param.DeckBadge.DeckBadgeArray[deckCnt, p].Level = (ushort)1;
                         param.DeckBadge.DeckBadgeArray[deckCnt, p].BPBattle = (ushort)0;
                         param.DeckBadge.DeckBadgeArray[deckCnt, p].BPAccess = (ushort)0;
@@ -432,7 +432,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             }
         
             // The active set is refreshed from the current deck after all deck rows are written.
-            for(int p = 0; p < 6; p++)
+            for(int p = 0; p < SETBADGE_MAX; p++)
             {
                 param.SetBadge.SetBadgeArray[p].ID = param.DeckBadge.DeckBadgeArray[deck, p].ID;
                 param.SetBadge.SetBadgeArray[p].Level = param.DeckBadge.DeckBadgeArray[deck, p].Level;
@@ -447,12 +447,12 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
         
             // Stock is saved from orgStkLst, not the sorted stkLst, so the save keeps the unsorted
             // order that insertions and loading built.
-            for(int stkCnt = 0; stkCnt < 256; stkCnt++)
+            for(int stkCnt = 0; stkCnt < STKBDG_MAX; stkCnt++)
             {
                 bid = orgStkLst[stkCnt].id;
-                if(bid == 65535)
+                if(bid == BADGE_NONE)
                 {
-                    param.StockBadge.StockBadgeArray[stkCnt].ID = 65535;
+                    param.StockBadge.StockBadgeArray[stkCnt].ID = BADGE_NONE;
                     param.StockBadge.StockBadgeArray[stkCnt].Level = (ushort)1;
                     param.StockBadge.StockBadgeArray[stkCnt].BPBattle = (ushort)0;
                     param.StockBadge.StockBadgeArray[stkCnt].BPAccess = (ushort)0;
@@ -476,9 +476,9 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             for(int mstCnt = 0; mstCnt < MSTBDG_MAX; mstCnt++)
             {
                 bid = orgMstLst[mstCnt].id;
-                if(bid == 65535)
+                if(bid == BADGE_NONE)
                 {
-                    param.MasterBadge.MasterBadgeArray[mstCnt].ID = 65535;
+                    param.MasterBadge.MasterBadgeArray[mstCnt].ID = BADGE_NONE;
                     param.MasterBadge.MasterBadgeArray[mstCnt].Num = (ushort)0;
                     // Empty master entries store MSTBDG_NULL_LEVEL instead of a real level.
                     param.MasterBadge.MasterBadgeArray[mstCnt].Level = MSTBDG_NULL_LEVEL;
@@ -513,7 +513,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
             wait = 0;
 
             // All 32 visible badge entries start out drawn.
-            for(int p = 0; p < 32; p++)
+            for(int p = 0; p < PSTPOS_MAX; p++)
             {
                 bdgDraw[p] = true;
             }
@@ -536,7 +536,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
 
             while(cnt >= 0 && findFlg == false)
             {
-                if(stkLst[cnt].id == 65535)
+                if(stkLst[cnt].id == BADGE_NONE)
                 {
                     cnt--;
                 }
@@ -643,7 +643,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
 
             while(cnt >= 0 && findFlg == false)
             {
-                if(mstLst[cnt].id == 65535)
+                if(mstLst[cnt].id == BADGE_NONE)
                 {
                     cnt--;
                 }
@@ -705,7 +705,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 
                 return true;
             }
-            if(pst[isetID].id == 65535)
+            if(pst[isetID].id == BADGE_NONE)
             {
                 pst[isetID].Copy(ibd);
                 return true;
@@ -741,7 +741,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
         {
             uint price = MB_GetBadgePrice(iselBdg.yenBase, iselBdg.yenAdd, iselBdg.nowLv);
             bool emptied = false;
-            if((flg & 0x0020) != 0)
+            if((flg & FLG_GBG_AUTO) != 0)
             {
                 money += price;
                 MB_NekuMoneyMaxCheck(wallet);
