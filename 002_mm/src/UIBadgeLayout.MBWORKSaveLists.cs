@@ -20,16 +20,16 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 BadgeParam.BadgeData spd = BadgeParam.GetBadgeData(spid);
                 
                 mstLst[cnt].id = bid;
-                mstLst[cnt].bpAcc = (ushort)0;
-                mstLst[cnt].bpSlp = (ushort)0;
+                mstLst[cnt].bpAcc = 0;
+                mstLst[cnt].bpSlp = 0;
                 mstLst[cnt].nowLv = (ushort)spd.MaxLevel;
 				mstLst[cnt].bpMin = 65535;
 				mstLst[cnt].bpNow = 65535;
 				mstLst[cnt].bpMax = 65535;
                 
-                mstLst[cnt].pri = (ushort)0;
-				mstLst[cnt].num = (ushort)20;
-                mstLst[cnt].howGet = (ushort)1;
+                mstLst[cnt].pri = 0;
+				mstLst[cnt].num = 20;
+                mstLst[cnt].howGet = 1;
 				// The battle count is the last decimal digit of the id, e.g. id 123 gives 3.
 				mstLst[cnt].btlNum = (uint)(bid % 10);
                 
@@ -145,7 +145,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         // A deck badge's pri holds the index of the deck it belongs to. Stock and
                         // master entries use 0.
                         setLst[deckCnt, p].pri = (ushort)deckCnt;
-                        setLst[deckCnt, p].num = (ushort)1;
+                        setLst[deckCnt, p].num = 1;
                         setLst[deckCnt, p].howGet = (ushort)(param.DeckBadge.DeckBadgeArray[deckCnt, p].IsNowGet == true ? 1 : 0);
 						setLst[deckCnt, p].btlNum = param.DeckBadge.DeckBadgeArray[deckCnt, p].BattleCount;
                         setLst[deckCnt, p].grpID = badgeGrp(bid);
@@ -174,7 +174,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         // Maps a badge id to its row in badgeparam. Ids below 304 are used
                         // directly, and higher ids move down by 595, e.g. id 900 reads row 305 and
                         // id 901 reads row 306.
-                        int prmRow = (int)((bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305));
+                        int prmRow = (bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305);
                         setLst[deckCnt, p].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                         setLst[deckCnt, p].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
                         setLst[deckCnt, p].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
@@ -214,8 +214,8 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     stkLst[sp].bpMin = MB_GetBadgeBpMin(stkLst[sp].nowLv, (ushort)spd.LevelUpType);
                     stkLst[sp].bpNow = MB_GetBadgeBpNow(stkLst[sp].bpBtl, stkLst[sp].bpAcc, stkLst[sp].bpSlp);
                     stkLst[sp].bpMax = MB_GetBadgeBpMax(stkLst[sp].nowLv, (ushort)spd.MaxLevel, (ushort)spd.LevelUpType);
-                    stkLst[sp].pri = (ushort)0;
-                    stkLst[sp].num = (ushort)1;
+                    stkLst[sp].pri = 0;
+                    stkLst[sp].num = 1;
                     stkLst[sp].howGet = (ushort)(param.StockBadge.StockBadgeArray[stkCnt].IsNowGet == true ? 1 : 0);
 					stkLst[sp].btlNum = param.StockBadge.StockBadgeArray[stkCnt].BattleCount;
                     stkLst[sp].grpID = badgeGrp(bid);
@@ -241,7 +241,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     stkLst[sp].ability = (ushort)spd.AbilityID;
                     stkLst[sp].maxLV = (ushort)spd.MaxLevel;
                     stkLst[sp].trgType = (ushort)spd.PsychicsTrigger;
-                    int prmRow = (int)((bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305));
+                    int prmRow = (bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305);
                     stkLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                     stkLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
                     stkLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
@@ -289,17 +289,17 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     mstLst[sp].id = bid;
                     // Master entries hold a fixed 80 BP in each category. Their min, now and max
                     // BP are left at 65535.
-                    mstLst[sp].bpBtl = (ushort)80;
-                    mstLst[sp].bpAcc = (ushort)80;
-                    mstLst[sp].bpSlp = (ushort)80;
+                    mstLst[sp].bpBtl = 80;
+                    mstLst[sp].bpAcc = 80;
+                    mstLst[sp].bpSlp = 80;
                     mstLst[sp].nowLv = (ushort)spd.MaxLevel;
-                    mstLst[sp].bpMin = (ushort)65535;
-                    mstLst[sp].bpNow = (ushort)65535;
-                    mstLst[sp].bpMax = (ushort)65535;
-                    mstLst[sp].pri = (ushort)0;
+                    mstLst[sp].bpMin = 65535;
+                    mstLst[sp].bpNow = 65535;
+                    mstLst[sp].bpMax = 65535;
+                    mstLst[sp].pri = 0;
                     // The master count comes from the save, unlike the fixed 20 used when building
                     // full master data.
-                    mstLst[sp].num = (ushort)param.MasterBadge.MasterBadgeArray[mstCnt].Num;
+                    mstLst[sp].num = param.MasterBadge.MasterBadgeArray[mstCnt].Num;
                     mstLst[sp].howGet = (ushort)(param.MasterBadge.MasterBadgeArray[mstCnt].IsNowGet == true ? 1 : 0);
 					mstLst[sp].btlNum = param.MasterBadge.MasterBadgeArray[mstCnt].BattleCount;
                     mstLst[sp].grpID = badgeGrp(bid);
@@ -325,7 +325,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                     mstLst[sp].ability = (ushort)spd.AbilityID;
                     mstLst[sp].maxLV = (ushort)spd.MaxLevel;
                     mstLst[sp].trgType = (ushort)spd.PsychicsTrigger;
-                    int prmRow = (int)((bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305));
+                    int prmRow = (bid < Item.ItemParam.cBadgeMax) ? bid : (bid - Item.ItemParam.cExtraBadgeOffset + 305);
                     mstLst[sp].mbsPrm[0] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 4] + 1);
                     mstLst[sp].mbsPrm[1] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 5] / 409.0f);
                     mstLst[sp].mbsPrm[2] = (ushort)(BeBadge_Parm.badgeparam[prmRow, 14] / 60.0f);
@@ -410,13 +410,13 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         // Empty slots are written with level 1, zero BP, the Main slot and a
                         // battle count of 0.
                         param.DeckBadge.DeckBadgeArray[deckCnt, p].ID = BADGE_NONE;
-                        param.DeckBadge.DeckBadgeArray[deckCnt, p].Level = (ushort)1;
-                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BPBattle = (ushort)0;
-                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BPAccess = (ushort)0;
-                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BPSleep = (ushort)0;
+                        param.DeckBadge.DeckBadgeArray[deckCnt, p].Level = 1;
+                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BPBattle = 0;
+                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BPAccess = 0;
+                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BPSleep = 0;
                         param.DeckBadge.DeckBadgeArray[deckCnt, p].Slot = PlayerParam.eBadgeSlotType.Main;
                         param.DeckBadge.DeckBadgeArray[deckCnt, p].IsNowGet = false;
-                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BattleCount = (uint)0;
+                        param.DeckBadge.DeckBadgeArray[deckCnt, p].BattleCount = 0;
                     }
                     else{
                         param.DeckBadge.DeckBadgeArray[deckCnt, p].ID = setLst[deckCnt, p].id;
@@ -453,12 +453,12 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 if(bid == BADGE_NONE)
                 {
                     param.StockBadge.StockBadgeArray[stkCnt].ID = BADGE_NONE;
-                    param.StockBadge.StockBadgeArray[stkCnt].Level = (ushort)1;
-                    param.StockBadge.StockBadgeArray[stkCnt].BPBattle = (ushort)0;
-                    param.StockBadge.StockBadgeArray[stkCnt].BPAccess = (ushort)0;
-                    param.StockBadge.StockBadgeArray[stkCnt].BPSleep = (ushort)0;
+                    param.StockBadge.StockBadgeArray[stkCnt].Level = 1;
+                    param.StockBadge.StockBadgeArray[stkCnt].BPBattle = 0;
+                    param.StockBadge.StockBadgeArray[stkCnt].BPAccess = 0;
+                    param.StockBadge.StockBadgeArray[stkCnt].BPSleep = 0;
                     param.StockBadge.StockBadgeArray[stkCnt].IsNowGet = false;
-					param.StockBadge.StockBadgeArray[stkCnt].BattleCount = (uint)0;
+					param.StockBadge.StockBadgeArray[stkCnt].BattleCount = 0;
                 }
                 else{
                     param.StockBadge.StockBadgeArray[stkCnt].ID = orgStkLst[stkCnt].id;
@@ -479,11 +479,11 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 if(bid == BADGE_NONE)
                 {
                     param.MasterBadge.MasterBadgeArray[mstCnt].ID = BADGE_NONE;
-                    param.MasterBadge.MasterBadgeArray[mstCnt].Num = (ushort)0;
+                    param.MasterBadge.MasterBadgeArray[mstCnt].Num = 0;
                     // Empty master entries store MSTBDG_NULL_LEVEL instead of a real level.
                     param.MasterBadge.MasterBadgeArray[mstCnt].Level = MSTBDG_NULL_LEVEL;
                     param.MasterBadge.MasterBadgeArray[mstCnt].IsNowGet = false;
-					param.MasterBadge.MasterBadgeArray[mstCnt].BattleCount = (uint)0;
+					param.MasterBadge.MasterBadgeArray[mstCnt].BattleCount = 0;
                 }
                 else{
                     param.MasterBadge.MasterBadgeArray[mstCnt].ID = orgMstLst[mstCnt].id;
@@ -499,15 +499,15 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
         {
             // flg must be cleared before loading, because loading only ORs in the 0x0020 bit when
             // the save has it.
-            flg = (ushort)0x0000;
+            flg = 0x0000;
             
             MB_InitBdgPstLst();
 
-            mode = (ushort)0;
-            exit_mode = (ushort)0;
+            mode = 0;
+            exit_mode = 0;
 
             // A sale defaults to a quantity of one.
-            sellNum = (ushort)1;
+            sellNum = 1;
 
             cnt = 0;
             wait = 0;
@@ -518,8 +518,8 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                 bdgDraw[p] = true;
             }
 
-            helpPage = (ushort)0;
-            overBdgNum = (ushort)0;
+            helpPage = 0;
+            overBdgNum = 0;
         }
      
         /// <summary>
@@ -776,7 +776,7 @@ public partial class UIBadgeLayout: UnityEngine.MonoBehaviour
                         money += price * sellNum;
                         MB_NekuMoneyMaxCheck(wallet);
                         int stkIdx = 255;
-                        int sellRest = (int)sellNum;
+                        int sellRest = sellNum;
                         // Scans stock from the last index downward and clears sellNum entries
                         // equal to the copy. Entries below a level's maximum are kept one per
                         // slot, so selling several means clearing several slots.
