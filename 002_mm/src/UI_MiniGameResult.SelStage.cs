@@ -127,8 +127,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			case 11:
 			{
-				CommRaw.GameKitControl.PlayerKind playerKind2 = CommRaw.GameKitControl.CheckPickerKindParent();
-				switch (playerKind2)
+				CommRaw.GameKitControl.PlayerKind playerKind = CommRaw.GameKitControl.CheckPickerKindParent();
+				switch (playerKind)
 				{
 				case CommRaw.GameKitControl.PlayerKind.PARENT:
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
@@ -170,18 +170,18 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			case 12:
 			{
-				CommRaw.GameKitControl.PlayerKind playerKind3 = CommRaw.GameKitControl.CheckPickerKindParent();
-				if (playerKind3 == CommRaw.GameKitControl.PlayerKind.PARENTFIX)
+				CommRaw.GameKitControl.PlayerKind playerKind = CommRaw.GameKitControl.CheckPickerKindParent();
+				if (playerKind == CommRaw.GameKitControl.PlayerKind.PARENTFIX)
 				{
 					imgr.SetProcsetCls(UI_MiniGameResult.OtosuMenuObj.cls_OtosuMenu_Parent_WaitStart, null);
 				}
-				else if (playerKind3 == CommRaw.GameKitControl.PlayerKind.PARENT)
+				else if (playerKind == CommRaw.GameKitControl.PlayerKind.PARENT)
 				{
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
 					UI_MiniGameResult.OtosuMenuObj.wkU16b = 11;
 					CommRaw.GameKitControl.PickerSendMyData();
 				}
-				else if (playerKind3 == CommRaw.GameKitControl.PlayerKind.DISCONNECTED)
+				else if (playerKind == CommRaw.GameKitControl.PlayerKind.DISCONNECTED)
 				{
 					CommRaw.GameKitControl.CommClose();
 					MiscParam.GetMiscParam.CommErrCode = MiscParam.COMERR_.DISCONNECTED;
@@ -200,8 +200,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			case 20:
 			{
-				CommRaw.GameKitControl.PlayerKind playerKind4 = CommRaw.GameKitControl.CheckPickerKindChild();
-				switch (playerKind4)
+				CommRaw.GameKitControl.PlayerKind playerKind = CommRaw.GameKitControl.CheckPickerKindChild();
+				switch (playerKind)
 				{
 				case CommRaw.GameKitControl.PlayerKind.PARENTREQ:
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
@@ -257,8 +257,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			case 21:
 			{
-				CommRaw.GameKitControl.PlayerKind playerKind5 = CommRaw.GameKitControl.CheckPickerKindChild();
-				switch (playerKind5)
+				CommRaw.GameKitControl.PlayerKind playerKind = CommRaw.GameKitControl.CheckPickerKindChild();
+				switch (playerKind)
 				{
 				case CommRaw.GameKitControl.PlayerKind.CHILD:
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
@@ -292,18 +292,18 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			case 22:
 			{
-				CommRaw.GameKitControl.PlayerKind playerKind6 = CommRaw.GameKitControl.CheckPickerKindChild();
-				if (playerKind6 == CommRaw.GameKitControl.PlayerKind.CHILDFIX)
+				CommRaw.GameKitControl.PlayerKind playerKind = CommRaw.GameKitControl.CheckPickerKindChild();
+				if (playerKind == CommRaw.GameKitControl.PlayerKind.CHILDFIX)
 				{
 					imgr.SetProcsetCls(UI_MiniGameResult.OtosuMenuObj.cls_OtosuMenu_Child_WaitStart, null);
 				}
-				else if (playerKind6 == CommRaw.GameKitControl.PlayerKind.CHILD)
+				else if (playerKind == CommRaw.GameKitControl.PlayerKind.CHILD)
 				{
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
 					UI_MiniGameResult.OtosuMenuObj.wkU16b = 21;
 					CommRaw.GameKitControl.PickerSendMyData();
 				}
-				else if (playerKind6 == CommRaw.GameKitControl.PlayerKind.DISCONNECTED)
+				else if (playerKind == CommRaw.GameKitControl.PlayerKind.DISCONNECTED)
 				{
 					CommRaw.GameKitControl.CommClose();
 					MiscParam.GetMiscParam.CommErrCode = MiscParam.COMERR_.DISCONNECTED;
@@ -329,15 +329,15 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		/// </summary>
 		private static int MATH_CountPopulation(ushort ix)
 		{
-			int num = 0;
+			int bitCount = 0;
 			for (int i = 0; i < 16; i++)
 			{
 				if ((ix & 1 << i) != 0)
 				{
-					num++;
+					bitCount++;
 				}
 			}
-			return num;
+			return bitCount;
 		}
 
 		/// <summary>
@@ -374,14 +374,14 @@ public partial class UI_MiniGameResult : MonoBehaviour
 
 		public static UI_MiniGameResult.RETPRC prc_CHG_Parent_Sel(UI_MiniGameResult.PrcMgr imgr)
 		{
-			Rect rect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.WSPBtnX[0], (float)UI_MiniGameResult.OtosuMenuObj.WSPBtnY[0], 94f, 62f));
-			Rect rect2 = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.WSPBtnX[1], (float)UI_MiniGameResult.OtosuMenuObj.WSPBtnY[1], 260f, 68f));
+			Rect backRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.WSPBtnX[0], (float)UI_MiniGameResult.OtosuMenuObj.WSPBtnY[0], 94f, 62f));
+			Rect hostRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.WSPBtnX[1], (float)UI_MiniGameResult.OtosuMenuObj.WSPBtnY[1], 260f, 68f));
 			// A button fires on release: while the touch rect is still active it only shows the
 			// pressed animation, and the action runs once a click is registered and the rect is no
 			// longer active.
-			if (UI_MiniGameResult.mUITouch.isClickRect(rect))
+			if (UI_MiniGameResult.mUITouch.isClickRect(backRect))
 			{
-				if (!UI_MiniGameResult.mUITouch.isActiveRect(rect))
+				if (!UI_MiniGameResult.mUITouch.isActiveRect(backRect))
 				{
 					UI_MiniGameResult.OtosuMenuObj.wkU16a = 0;
 					CommRaw.GameKitControl.SendBackButton();
@@ -405,14 +405,14 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				// Frame 7 is the non-Japanese disabled frame and 2 the Japanese one; the other
 				// buttons pick the E arrays for non-Japanese text.
 				UI_MiniGameResult.OtosuMenuObj.button_spr[1].PlayAnim((!UI_MiniGameResult.isJP) ? 7 : 2);
-				if (UI_MiniGameResult.mUITouch.isClickRect(rect2))
+				if (UI_MiniGameResult.mUITouch.isClickRect(hostRect))
 				{
 					UI_MiniGameResult.mUITouch.ResetState();
 				}
 			}
-			else if (UI_MiniGameResult.mUITouch.isClickRect(rect2))
+			else if (UI_MiniGameResult.mUITouch.isClickRect(hostRect))
 			{
-				if (!UI_MiniGameResult.mUITouch.isActiveRect(rect2))
+				if (!UI_MiniGameResult.mUITouch.isActiveRect(hostRect))
 				{
 					UI_MiniGameResult.OtosuMenuObj.wkU16a = 1;
 					SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_execute);
@@ -433,8 +433,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			// While hosting and waiting, the member list is pushed to others only when someone
 			// else is present, but the names are redrawn every waiting frame either way.
-			bool flag = CommRaw.GameKitControl.CommParentWaiting();
-			if (flag)
+			if (CommRaw.GameKitControl.CommParentWaiting())
 			{
 				if (CommRaw.GameKitControl.GetPlayerNum() > 1)
 				{
@@ -496,29 +495,29 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		private static ushort GetMapNumToSingleData(int floor_num)
 		{
 			BeBadge_SingleData beBadge_SingleData = new BeBadge_SingleData();
-			int num = 0;
+			int matchCount = 0;
 			int result = 0;
 			for (int i = 0; i < beBadge_SingleData.SingleData.GetLength(0); i++)
 			{
 				if (beBadge_SingleData.SingleData[i, 0] == floor_num)
 				{
-					num++;
+					matchCount++;
 				}
 			}
-			// Unity's integer Random.Range excludes its upper bound, so the draw is 0 to num - 1,
-			// one slot per matching row.
-			int num2 = UnityEngine.Random.Range(0, num);
-			int num4 = 0;
+			// Unity's integer Random.Range excludes its upper bound, so the draw is 0 to
+			// matchCount - 1, one slot per matching row.
+			int drawIndex = UnityEngine.Random.Range(0, matchCount);
+			int matchIndex = 0;
 			for (int j = 0; j < beBadge_SingleData.SingleData.GetLength(0); j++)
 			{
 				if (beBadge_SingleData.SingleData[j, 0] == floor_num)
 				{
-					if (num4 == num2)
+					if (matchIndex == drawIndex)
 					{
 						result = j;
 						break;
 					}
-					num4++;
+					matchIndex++;
 				}
 			}
 			return (ushort)result;
@@ -530,8 +529,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			// sel_parent i - 1.
 			for (int i = 1; i <= 9; i++)
 			{
-				Rect rect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
-				if (UI_MiniGameResult.mUITouch.isClickRect(rect) && UI_MiniGameResult.mUITouch.isActiveRect(rect))
+				Rect stageRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
+				if (UI_MiniGameResult.mUITouch.isClickRect(stageRect) && UI_MiniGameResult.mUITouch.isActiveRect(stageRect))
 				{
 					// The first tap on a stage moves the cursor; a second tap on the already
 					// selected stage confirms it.
@@ -580,10 +579,10 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			{
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].Hide(false);
 			}
-			Rect rect2 = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[0], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[0], 94f, 62f));
-			if (UI_MiniGameResult.mUITouch.isClickRect(rect2))
+			Rect backRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[0], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[0], 94f, 62f));
+			if (UI_MiniGameResult.mUITouch.isClickRect(backRect))
 			{
-				if (!UI_MiniGameResult.mUITouch.isActiveRect(rect2))
+				if (!UI_MiniGameResult.mUITouch.isActiveRect(backRect))
 				{
 					SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_cancel);
 					UI_MiniGameResult.mUITouch.ResetState();
@@ -645,8 +644,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			for (int i = 1; i <= 9; i++)
 			{
-				Rect rect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
-				if (UI_MiniGameResult.mUITouch.isClickRect(rect) && UI_MiniGameResult.mUITouch.isActiveRect(rect))
+				Rect stageRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
+				if (UI_MiniGameResult.mUITouch.isClickRect(stageRect) && UI_MiniGameResult.mUITouch.isActiveRect(stageRect))
 				{
 					if ((int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1) == i)
 					{
@@ -718,16 +717,16 @@ public partial class UI_MiniGameResult : MonoBehaviour
 		{
 			// Reply codes: -1 is a link loss, -2 a disconnect by the host, 1 to 9 a cursor
 			// position (stage index + 1), and 10 and above a confirmed start (stage index + 10).
-			int num = CommRaw.GameKitControl.ChildStageSelectWait();
-			if (num >= 1 && num <= 9)
+			int reply = CommRaw.GameKitControl.ChildStageSelectWait();
+			if (reply >= 1 && reply <= 9)
 			{
-				// A cursor value maps to index num - 1, so 1 selects the first stage and 9 the
+				// A cursor value maps to index reply - 1, so 1 selects the first stage and 9 the
 				// ninth. The sound and redraw run only when it differs from the current cursor.
-				if (num != (int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1))
+				if (reply != (int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1))
 				{
 					SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_cursor);
-					UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(num - 1);
-					if (num == 9)
+					UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(reply - 1);
+					if (reply == 9)
 					{
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[3].Hide(false);
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].Hide(true);
@@ -738,9 +737,9 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].Hide(false);
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[(int)UI_MiniGameResult.OtosuMenuObj.sel_parent]);
 					}
-					// SSPBtn slot num equals button index sel_parent + 1, the same slot the
+					// SSPBtn slot reply equals button index sel_parent + 1, the same slot the
 					// host draws for this stage.
-					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[num], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[num], 15.7f));
+					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[reply], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[reply], 15.7f));
 					UI_MiniGameResult.OtosuMenuObj.wkU16c = 0;
 				}
 				// Any cursor message counts as proof of life and resets the 30 second timeout.
@@ -748,7 +747,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			else
 			{
-				if (num == -1)
+				if (reply == -1)
 				{
 					CommRaw.GameKitControl.CommClose();
 					MiscParam.GetMiscParam.CommErrCode = MiscParam.COMERR_.DISCONNECTED;
@@ -757,7 +756,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					imgr.PushLayer(UI_MiniGameResult.OtosuMenuObj.prcset_OtosuMenu_FadeOutNormal);
 					return UI_MiniGameResult.RETPRC.PRC_CONTINUE;
 				}
-				if (num == -2)
+				if (reply == -2)
 				{
 					CommRaw.GameKitControl.CommClose();
 					MiscParam.GetMiscParam.CommErrCode = MiscParam.COMERR_.DISCON_FROM_PARENT;
@@ -766,13 +765,13 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					imgr.PushLayer(UI_MiniGameResult.OtosuMenuObj.prcset_OtosuMenu_FadeOutNormal);
 					return UI_MiniGameResult.RETPRC.PRC_CONTINUE;
 				}
-				if (num >= 10)
+				if (reply >= 10)
 				{
-					// On a start code the stage index is num - 10, and it overrides the local
+					// On a start code the stage index is reply - 10, and it overrides the local
 					// cursor if the two disagree.
-					if ((ushort)(num - 10) != UI_MiniGameResult.OtosuMenuObj.sel_parent)
+					if ((ushort)(reply - 10) != UI_MiniGameResult.OtosuMenuObj.sel_parent)
 					{
-						UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(num - 10);
+						UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(reply - 10);
 					}
 					SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_execute);
 					imgr.NextStep();
