@@ -106,7 +106,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				// Resend the host claim every 2 seconds of real time, since a single packet may be
 				// lost. Time.deltaTime keeps the pace independent of frame rate.
 				UI_MiniGameResult.OtosuMenuObj.retrycount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= 2f)
+				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= UI_MiniGameResult.OtosuMenuObj.retrytime)
 				{
 					CommRaw.GameKitControl.SendPickerKindParent();
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
@@ -114,7 +114,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 				// Only steps 10 and 20 enforce the 20 second limit. Steps 11, 12, 21 and 22 keep
 				// resending with no overall limit and leave only through a reply or a disconnect.
 				UI_MiniGameResult.OtosuMenuObj.timeoutpickercount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.timeoutpickercount >= 20f)
+				if (UI_MiniGameResult.OtosuMenuObj.timeoutpickercount >= UI_MiniGameResult.OtosuMenuObj.TIMEOUTTIME)
 				{
 					CommRaw.GameKitControl.CommClose();
 					MiscParam.GetMiscParam.CommErrCode = MiscParam.COMERR_.DISCONNECTED;
@@ -161,7 +161,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					break;
 				}
 				UI_MiniGameResult.OtosuMenuObj.retrycount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= 2f)
+				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= UI_MiniGameResult.OtosuMenuObj.retrytime)
 				{
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
 					CommRaw.GameKitControl.PickerSendMyData();
@@ -191,7 +191,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					return UI_MiniGameResult.RETPRC.PRC_CONTINUE;
 				}
 				UI_MiniGameResult.OtosuMenuObj.retrycount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= 2f)
+				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= UI_MiniGameResult.OtosuMenuObj.retrytime)
 				{
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
 					CommRaw.GameKitControl.CommStateSend(true);
@@ -238,13 +238,13 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					return UI_MiniGameResult.RETPRC.PRC_CONTINUE;
 				}
 				UI_MiniGameResult.OtosuMenuObj.retrycount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= 2f)
+				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= UI_MiniGameResult.OtosuMenuObj.retrytime)
 				{
 					CommRaw.GameKitControl.SendPickerKindChild();
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
 				}
 				UI_MiniGameResult.OtosuMenuObj.timeoutpickercount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.timeoutpickercount >= 20f)
+				if (UI_MiniGameResult.OtosuMenuObj.timeoutpickercount >= UI_MiniGameResult.OtosuMenuObj.TIMEOUTTIME)
 				{
 					CommRaw.GameKitControl.CommClose();
 					MiscParam.GetMiscParam.CommErrCode = MiscParam.COMERR_.DISCONNECTED;
@@ -283,7 +283,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					return UI_MiniGameResult.RETPRC.PRC_CONTINUE;
 				}
 				UI_MiniGameResult.OtosuMenuObj.retrycount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= 2f)
+				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= UI_MiniGameResult.OtosuMenuObj.retrytime)
 				{
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
 					CommRaw.GameKitControl.PickerSendMyData();
@@ -313,7 +313,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					return UI_MiniGameResult.RETPRC.PRC_CONTINUE;
 				}
 				UI_MiniGameResult.OtosuMenuObj.retrycount += Time.deltaTime;
-				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= 2f)
+				if (UI_MiniGameResult.OtosuMenuObj.retrycount >= UI_MiniGameResult.OtosuMenuObj.retrytime)
 				{
 					UI_MiniGameResult.OtosuMenuObj.retrycount = 0f;
 					CommRaw.GameKitControl.CommStateSend(true);
