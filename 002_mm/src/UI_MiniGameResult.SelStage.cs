@@ -374,8 +374,8 @@ public partial class UI_MiniGameResult : MonoBehaviour
 
 		public static UI_MiniGameResult.RETPRC prc_CHG_Parent_Sel(UI_MiniGameResult.PrcMgr imgr)
 		{
-			Rect backRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.WSPBtnX[0], (float)UI_MiniGameResult.OtosuMenuObj.WSPBtnY[0], 94f, 62f));
-			Rect hostRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.WSPBtnX[1], (float)UI_MiniGameResult.OtosuMenuObj.WSPBtnY[1], 260f, 68f));
+			Rect backRect = UI_MiniGameResult.calctouchoffset(new Rect(UI_MiniGameResult.OtosuMenuObj.WSPBtnX[0], UI_MiniGameResult.OtosuMenuObj.WSPBtnY[0], 94f, 62f));
+			Rect hostRect = UI_MiniGameResult.calctouchoffset(new Rect(UI_MiniGameResult.OtosuMenuObj.WSPBtnX[1], UI_MiniGameResult.OtosuMenuObj.WSPBtnY[1], 260f, 68f));
 			// A button fires on release: while the touch rect is still active it only shows the
 			// pressed animation, and the action runs once a click is registered and the rect is no
 			// longer active.
@@ -529,16 +529,16 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			// sel_parent i - 1.
 			for (int i = 1; i <= 9; i++)
 			{
-				Rect stageRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
+				Rect stageRect = UI_MiniGameResult.calctouchoffset(new Rect(UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
 				if (UI_MiniGameResult.mUITouch.isClickRect(stageRect) && UI_MiniGameResult.mUITouch.isActiveRect(stageRect))
 				{
 					// The first tap on a stage moves the cursor; a second tap on the already
 					// selected stage confirms it.
-					if ((int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1) == i)
+					if (UI_MiniGameResult.OtosuMenuObj.sel_parent + 1 == i)
 					{
 						// The floor passed is the zero-based sel_parent, so the first stage asks
 						// for rows with floor 0.
-						MiscParam.GetMiscParam.OtosuGame_Single_RoundNum = UI_MiniGameResult.OtosuMenuObj.GetMapNumToSingleData((int)UI_MiniGameResult.OtosuMenuObj.sel_parent);
+						MiscParam.GetMiscParam.OtosuGame_Single_RoundNum = UI_MiniGameResult.OtosuMenuObj.GetMapNumToSingleData(UI_MiniGameResult.OtosuMenuObj.sel_parent);
 						SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_execute);
 						UI_MiniGameResult.OtosuMenuObj.resendcounter = 0;
 						UI_MiniGameResult.OtosuMenuObj.prcmgr.NextStep();
@@ -559,9 +559,9 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						{
 							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[3].Hide(true);
 							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].Hide(false);
-							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[(int)UI_MiniGameResult.OtosuMenuObj.sel_parent]);
+							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[UI_MiniGameResult.OtosuMenuObj.sel_parent]);
 						}
-						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 15.7f));
+						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3(UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 15.7f));
 						// Restarting the blink counter shows the cursor at once at its new spot.
 						UI_MiniGameResult.OtosuMenuObj.wkU16c = 0;
 					}
@@ -579,7 +579,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			{
 				UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].Hide(false);
 			}
-			Rect backRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[0], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[0], 94f, 62f));
+			Rect backRect = UI_MiniGameResult.calctouchoffset(new Rect(UI_MiniGameResult.OtosuMenuObj.SSPBtnX[0], UI_MiniGameResult.OtosuMenuObj.SSPBtnY[0], 94f, 62f));
 			if (UI_MiniGameResult.mUITouch.isClickRect(backRect))
 			{
 				if (!UI_MiniGameResult.mUITouch.isActiveRect(backRect))
@@ -644,15 +644,15 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			}
 			for (int i = 1; i <= 9; i++)
 			{
-				Rect stageRect = UI_MiniGameResult.calctouchoffset(new Rect((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
+				Rect stageRect = UI_MiniGameResult.calctouchoffset(new Rect(UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 132f, 120f));
 				if (UI_MiniGameResult.mUITouch.isClickRect(stageRect) && UI_MiniGameResult.mUITouch.isActiveRect(stageRect))
 				{
-					if ((int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1) == i)
+					if (UI_MiniGameResult.OtosuMenuObj.sel_parent + 1 == i)
 					{
 						SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_execute);
 						// The game start carries the zero-based stage index, while the cursor
 						// updates below send index + 1.
-						CommRaw.GameKitControl.SendGameStart((int)UI_MiniGameResult.OtosuMenuObj.sel_parent);
+						CommRaw.GameKitControl.SendGameStart(UI_MiniGameResult.OtosuMenuObj.sel_parent);
 						UI_MiniGameResult.OtosuMenuObj.resendcounter = 0;
 						UI_MiniGameResult.OtosuMenuObj.prcmgr.NextStep();
 					}
@@ -660,7 +660,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					{
 						SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_cursor);
 						UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(i - 1);
-						CommRaw.GameKitControl.SendStageSelStage((int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1));
+						CommRaw.GameKitControl.SendStageSelStage(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1);
 						UI_MiniGameResult.OtosuMenuObj.resendcounter = 0;
 						if (i == 9)
 						{
@@ -671,9 +671,9 @@ public partial class UI_MiniGameResult : MonoBehaviour
 						{
 							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[3].Hide(true);
 							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].Hide(false);
-							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[(int)UI_MiniGameResult.OtosuMenuObj.sel_parent]);
+							UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[UI_MiniGameResult.OtosuMenuObj.sel_parent]);
 						}
-						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 15.7f));
+						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3(UI_MiniGameResult.OtosuMenuObj.SSPBtnX[i], UI_MiniGameResult.OtosuMenuObj.SSPBtnY[i], 15.7f));
 						UI_MiniGameResult.OtosuMenuObj.wkU16c = 0;
 					}
 					UI_MiniGameResult.mUITouch.ResetState();
@@ -694,7 +694,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			if (UI_MiniGameResult.OtosuMenuObj.resendcounter >= 60)
 			{
 				UI_MiniGameResult.OtosuMenuObj.resendcounter = 0;
-				CommRaw.GameKitControl.SendStageSelStage((int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1));
+				CommRaw.GameKitControl.SendStageSelStage(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1);
 			}
 			return UI_MiniGameResult.RETPRC.PRC_CONTINUE;
 		}
@@ -722,7 +722,7 @@ public partial class UI_MiniGameResult : MonoBehaviour
 			{
 				// A cursor value maps to index reply - 1, so 1 selects the first stage and 9 the
 				// ninth. The sound and redraw run only when it differs from the current cursor.
-				if (reply != (int)(UI_MiniGameResult.OtosuMenuObj.sel_parent + 1))
+				if (reply != UI_MiniGameResult.OtosuMenuObj.sel_parent + 1)
 				{
 					SoundManager.PlaySE(SoundManager.eSELabel.SE_baybadge_menu_cursor);
 					UI_MiniGameResult.OtosuMenuObj.sel_parent = (ushort)(reply - 1);
@@ -735,11 +735,11 @@ public partial class UI_MiniGameResult : MonoBehaviour
 					{
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[3].Hide(true);
 						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].Hide(false);
-						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[(int)UI_MiniGameResult.OtosuMenuObj.sel_parent]);
+						UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[1].PlayAnim(UI_MiniGameResult.OtosuMenuObj.SSStgP[UI_MiniGameResult.OtosuMenuObj.sel_parent]);
 					}
 					// SSPBtn slot reply equals button index sel_parent + 1, the same slot the
 					// host draws for this stage.
-					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3((float)UI_MiniGameResult.OtosuMenuObj.SSPBtnX[reply], (float)UI_MiniGameResult.OtosuMenuObj.SSPBtnY[reply], 15.7f));
+					UI_MiniGameResult.OtosuMenuObj.buttonbase_spr[2].transform.position = UI_MiniGameResult.calcoffset(new Vector3(UI_MiniGameResult.OtosuMenuObj.SSPBtnX[reply], UI_MiniGameResult.OtosuMenuObj.SSPBtnY[reply], 15.7f));
 					UI_MiniGameResult.OtosuMenuObj.wkU16c = 0;
 				}
 				// Any cursor message counts as proof of life and resets the 30 second timeout.
