@@ -63,11 +63,11 @@ public class TSK_Arrow
 	/// </summary>
 	public bool S_FuncMain()
 	{
-		Vector2 vector = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[baseplayer].Tsk_OtosuGame_badge_GetPos();
-		Vector2 vector2 = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent].Tsk_OtosuGame_badge_GetPos();
+		Vector2 base_pos = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[baseplayer].Tsk_OtosuGame_badge_GetPos();
+		Vector2 parent_pos = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent].Tsk_OtosuGame_badge_GetPos();
 		// Shown once the badges are more than 480 apart horizontally or 320 vertically, in either
 		// direction.
-		if (Mathf.Abs(vector.x - vector2.x) > 480f || Mathf.Abs(vector.y - vector2.y) > 320f)
+		if (Mathf.Abs(base_pos.x - parent_pos.x) > 480f || Mathf.Abs(base_pos.y - parent_pos.y) > 320f)
 		{
 			is_draw = true;
 		}
@@ -84,22 +84,22 @@ public class TSK_Arrow
 		{
 			anm_pl.gameObject.active = true;
 			anm_ar.gameObject.active = true;
-			Vector2 vector = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent].Tsk_OtosuGame_badge_GetDrawOfs();
-			Vector2 vector2 = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent].Tsk_OtosuGame_badge_GetPos();
-			vector2.x -= vector.x;
+			Vector2 draw_ofs = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent].Tsk_OtosuGame_badge_GetDrawOfs();
+			Vector2 pos = BeBadge_Scene_Game.SceneGameBuf.BadgePlayer[parent].Tsk_OtosuGame_badge_GetPos();
+			pos.x -= draw_ofs.x;
 			// Y is flipped so badge coordinates match the sprite's screen axis.
-			vector2.y = 0f - vector2.y + vector.y;
-			Vector2 a = VEC2D.Normalize(vector2);
+			pos.y = 0f - pos.y + draw_ofs.y;
+			Vector2 dir = VEC2D.Normalize(pos);
 			// The plate sits 180 units from centre and the arrow 200 along the same direction, so
 			// the arrow lies just outside the plate.
-			vector2 = VEC2D.Mult(180f, a);
-			anm_pl.transform.position = new Vector3(vector2.x, vector2.y, 10f);
-			float num = Mathf.Atan2(vector2.y, 0f - vector2.x);
-			num -= (float)Math.PI / 2f;
-			vector2 = VEC2D.Mult(200f, a);
-			anm_ar.transform.position = new Vector3(vector2.x, vector2.y, 10f);
+			pos = VEC2D.Mult(180f, dir);
+			anm_pl.transform.position = new Vector3(pos.x, pos.y, 10f);
+			float arrow_rot = Mathf.Atan2(pos.y, 0f - pos.x);
+			arrow_rot -= (float)Math.PI / 2f;
+			pos = VEC2D.Mult(200f, dir);
+			anm_ar.transform.position = new Vector3(pos.x, pos.y, 10f);
 			// Converts radians to degrees and negates to undo the flipped axis.
-			anm_ar.transform.eulerAngles = new Vector3(0f, 0f, (0f - num) * 57.29578f);
+			anm_ar.transform.eulerAngles = new Vector3(0f, 0f, (0f - arrow_rot) * 57.29578f);
 		}
 		else
 		{
