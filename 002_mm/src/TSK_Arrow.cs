@@ -92,11 +92,11 @@ public class TSK_Arrow
 			Vector2 dir = VEC2D.Normalize(pos);
 			// The plate sits 180 units from centre and the arrow 200 along the same direction, so
 			// the arrow lies just outside the plate.
-			pos = VEC2D.Mult(180f, dir);
+			pos = VEC2D.Mult(PLATE_RADIUS, dir);
 			anm_pl.transform.position = new Vector3(pos.x, pos.y, 10f);
 			float arrow_rot = Mathf.Atan2(pos.y, 0f - pos.x);
 			arrow_rot -= (float)Math.PI / 2f;
-			pos = VEC2D.Mult(200f, dir);
+			pos = VEC2D.Mult(ARROW_RADIUS, dir);
 			anm_ar.transform.position = new Vector3(pos.x, pos.y, 10f);
 			// Converts radians to degrees and negates to undo the flipped axis.
 			anm_ar.transform.eulerAngles = new Vector3(0f, 0f, (0f - arrow_rot) * 57.29578f);
