@@ -85,7 +85,7 @@ public class LightningVolt : PsychicsBase
 
 	private int ShotProcess()
 	{
-		Vector2 vector = this.CalcStartPosition(this.TriggerPosition, this.ReleasePosition);
+		Vector2 startPosition = this.CalcStartPosition(this.TriggerPosition, this.ReleasePosition);
 		LightningShotChild.eLightningType inType = LightningShotChild.eLightningType.None;
 		BadgeParam.ePsychicsRank psychicsRank = this.ParentBadge.Param.PsychicsRank;
 		// Ranks A and B use the plain volt, C uses black, and D uses another. Any other rank
@@ -114,7 +114,7 @@ public class LightningVolt : PsychicsBase
 		{
 			if (lightningChildTask.IsProcessIdle)
 			{
-				lightningChildTask.ProcessStart(vector, this.ReleasePosition, inType, this.LoopFrame);
+				lightningChildTask.ProcessStart(startPosition, this.ReleasePosition, inType, this.LoopFrame);
 				base.BattleManagerObject.PsychicsTaskManager.AddTask(lightningChildTask);
 				break;
 			}
@@ -129,43 +129,43 @@ public class LightningVolt : PsychicsBase
 	/// </summary>
 	private Vector2 CalcStartPosition(Vector2 inTriggerPosition, Vector2 inReleasePosition)
 	{
-		Vector2 vector = inTriggerPosition - inReleasePosition;
-		vector.Normalize();
+		Vector2 direction = inTriggerPosition - inReleasePosition;
+		direction.Normalize();
 		Rect cameraDrawRect = BattleCamera.GetBattleCamera.CameraDrawRect;
 		// The screen diagonal is used because it is long enough for the ray to reach any edge from
 		// inside the rect.
-		float num = Mathf.Sqrt(cameraDrawRect.width * cameraDrawRect.width + cameraDrawRect.height * cameraDrawRect.height);
-		Vector2 a = Vector2.zero;
-		bool flag = false;
+		float rayLength = Mathf.Sqrt(cameraDrawRect.width * cameraDrawRect.width + cameraDrawRect.height * cameraDrawRect.height);
+		Vector2 crossPoint = Vector2.zero;
+		bool isCross = false;
 		// The side edges are tested first and the top and bottom edges second, so a ray that
 		// passes through a corner is measured against a side edge.
-		if (vector.x > 0f)
+		if (direction.x > 0f)
 		{
-			Vector2 b = inReleasePosition + vector * num;
-			flag = Utility.GetCrossLinePoint(inReleasePosition, b, new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMin), new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMax), out a);
+			Vector2 rayEnd = inReleasePosition + direction * rayLength;
+			isCross = Utility.GetCrossLinePoint(inReleasePosition, rayEnd, new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMin), new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMax), out crossPoint);
 		}
-		else if (vector.x < 0f)
+		else if (direction.x < 0f)
 		{
-			Vector2 b = inReleasePosition + vector * num;
-			flag = Utility.GetCrossLinePoint(inReleasePosition, b, new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMin), new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMax), out a);
+			Vector2 rayEnd = inReleasePosition + direction * rayLength;
+			isCross = Utility.GetCrossLinePoint(inReleasePosition, rayEnd, new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMin), new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMax), out crossPoint);
 		}
-		if (flag)
+		if (isCross)
 		{
-			return a;
+			return crossPoint;
 		}
-		if (vector.y > 0f)
+		if (direction.y > 0f)
 		{
-			Vector2 b = inReleasePosition + vector * num;
-			flag = Utility.GetCrossLinePoint(inReleasePosition, b, new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMax), new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMax), out a);
+			Vector2 rayEnd = inReleasePosition + direction * rayLength;
+			isCross = Utility.GetCrossLinePoint(inReleasePosition, rayEnd, new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMax), new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMax), out crossPoint);
 		}
-		else if (vector.y < 0f)
+		else if (direction.y < 0f)
 		{
-			Vector2 b = inReleasePosition + vector * num;
-			flag = Utility.GetCrossLinePoint(inReleasePosition, b, new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMin), new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMin), out a);
+			Vector2 rayEnd = inReleasePosition + direction * rayLength;
+			isCross = Utility.GetCrossLinePoint(inReleasePosition, rayEnd, new Vector2(cameraDrawRect.xMin, cameraDrawRect.yMin), new Vector2(cameraDrawRect.xMax, cameraDrawRect.yMin), out crossPoint);
 		}
-		if (flag)
+		if (isCross)
 		{
-			return a;
+			return crossPoint;
 		}
 		// If there is no crossing, for example when the slash has zero length, the result is the
 		// screen origin.
