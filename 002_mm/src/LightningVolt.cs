@@ -9,8 +9,8 @@ public class LightningVolt : PsychicsBase
 		SpritePrefab spritePrefab = BattleManager.GetBattleManager.BattlePrefab;
 		SpritePrefab.PrefabInfo spriteInfo = spritePrefab.AddSpritePrefab("SlashThunder", "Player/psychics/BtlPsy_SlashThunder");
 		this.ParentBadge.CreateBadgeSprite(spriteInfo);
-		this.ChildTaskList = new LightningShotChild.LightningChildTask[4];
-		for (int i = 0; i < 4; i++)
+		this.ChildTaskList = new LightningShotChild.LightningChildTask[cChildTaskNum];
+		for (int i = 0; i < cChildTaskNum; i++)
 		{
 			this.ChildTaskList[i] = new LightningShotChild.LightningChildTask(this, spriteInfo);
 		}
@@ -56,7 +56,7 @@ public class LightningVolt : PsychicsBase
 			}
 			// After each shot there is a 0.5-second window. A new slash inside that window fires
 			// again and resets the window. If no slash comes, the ability ends.
-			this.IntervalFrame = 0.5f;
+			this.IntervalFrame = cWaitSetFrame;
 			base.State.SetState("AddShot");
 		}
 	}
@@ -79,7 +79,7 @@ public class LightningVolt : PsychicsBase
 				this.RemoveTask();
 				return;
 			}
-			this.IntervalFrame = 0.5f;
+			this.IntervalFrame = cWaitSetFrame;
 		}
 	}
 
@@ -185,7 +185,7 @@ public class LightningVolt : PsychicsBase
 	public override void DoInitTask()
 	{
 		base.PsychicsHandle = this.PlayerObject.SetUsePsychics();
-		this.IntervalFrame = 0.083333336f;
+		this.IntervalFrame = cIntervalSetFrame;
 		this.PlayerObject.SetLookDir(this.PlayerObject.BattleTouch.TouchToScreenPos);
 		this.TriggerPosition = this.PlayerObject.BattleTouch.TriggerToScreenPos;
 		this.ReleasePosition = this.PlayerObject.BattleTouch.TouchToScreenPos;
