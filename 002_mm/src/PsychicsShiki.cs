@@ -349,17 +349,17 @@ public class PsychicsShiki : PsychicsPartnerBase
 		case 11:
 		{
 			this.PhaseTimer += Time.deltaTime;
-			Vector2 vector = this.StartPosition;
+			Vector2 exitPosition = this.StartPosition;
 			Rect cameraDrawRect = this.BattleCameraObject.CameraDrawRect;
 			if (this.Dir == BattleObject.eBattleObjectDir.LEFT)
 			{
-				vector.x = cameraDrawRect.xMin - 96f;
+				exitPosition.x = cameraDrawRect.xMin - 96f;
 			}
 			else
 			{
-				vector.x = cameraDrawRect.xMax + 96f;
+				exitPosition.x = cameraDrawRect.xMax + 96f;
 			}
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, vector, this.PhaseTimer / 0.25f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, exitPosition, this.PhaseTimer / 0.25f);
 			// At 0.13333334 seconds into the slide the exit pauses: gravity and elapsed time are
 			// saved so phase 1 can resume the same arc and lerp afterwards.
 			if (this.PhaseTimer >= 0.13333334f)
@@ -402,17 +402,17 @@ public class PsychicsShiki : PsychicsPartnerBase
 			{
 				this.Gravity = 0f;
 			}
-			Vector2 vector2 = this.StartPosition;
-			Rect cameraDrawRect2 = this.BattleCameraObject.CameraDrawRect;
+			Vector2 exitPosition = this.StartPosition;
+			Rect cameraDrawRect = this.BattleCameraObject.CameraDrawRect;
 			if (this.Dir == BattleObject.eBattleObjectDir.LEFT)
 			{
-				vector2.x = cameraDrawRect2.xMin - 96f;
+				exitPosition.x = cameraDrawRect.xMin - 96f;
 			}
 			else
 			{
-				vector2.x = cameraDrawRect2.xMax + 96f;
+				exitPosition.x = cameraDrawRect.xMax + 96f;
 			}
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, vector2, this.PhaseTimer / 0.25f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, exitPosition, this.PhaseTimer / 0.25f);
 			// The doll is ended before this task removes itself, so the doll never outlives the
 			// partner.
 			if (this.PhaseTimer >= 0.25f)
@@ -512,12 +512,12 @@ public class PsychicsShiki : PsychicsPartnerBase
 		// x 300.
 		Vector2 screenPosition = this.TargetObject.ScreenPosition;
 		Rect cameraDrawRect = this.BattleCameraObject.CameraDrawRect;
-		float num = cameraDrawRect.xMin + cameraDrawRect.width / 2f;
-		if (screenPosition.x < num)
+		float centerX = cameraDrawRect.xMin + cameraDrawRect.width / 2f;
+		if (screenPosition.x < centerX)
 		{
 			screenPosition.x += 200f;
 		}
-		else if (screenPosition.x >= num)
+		else if (screenPosition.x >= centerX)
 		{
 			screenPosition.x -= 200f;
 		}
@@ -650,21 +650,21 @@ public class PsychicsShiki : PsychicsPartnerBase
 
 	protected void UpdatePosition()
 	{
-		float z = 0f;
+		float rotY = 0f;
 		if (this.Dir == BattleObject.eBattleObjectDir.LEFT)
 		{
 			// LEFT is drawn by rotating the sprite 180 degrees about the vertical axis instead of
 			// changing its scale.
-			z = 180f;
+			rotY = 180f;
 		}
-		this.ShikiSprite.transform.rotation = Quaternion.Euler(0f, z, 0f);
-		Vector2 vector = base.ScreenPosition;
+		this.ShikiSprite.transform.rotation = Quaternion.Euler(0f, rotY, 0f);
+		Vector2 drawPosition = base.ScreenPosition;
 		// Draw priority is taken from the ground position before the height is subtracted, so a
 		// jump does not change draw order.
-		this.ShikiSprite.Priority = BattleObject.CalcDrawPriority(vector);
-		vector.y -= base.ZOffset;
-		this.ShikiSprite.transform.position = CalcCamera.ScreenToGlobal(vector, this.ShikiSprite.Priority);
-		base.DrawPosition = vector;
+		this.ShikiSprite.Priority = BattleObject.CalcDrawPriority(drawPosition);
+		drawPosition.y -= base.ZOffset;
+		this.ShikiSprite.transform.position = CalcCamera.ScreenToGlobal(drawPosition, this.ShikiSprite.Priority);
+		base.DrawPosition = drawPosition;
 		this.Shadow.UpdateShadow(base.ScreenPosition);
 	}
 
@@ -740,34 +740,34 @@ public class PsychicsShiki : PsychicsPartnerBase
 		this.IsCanceled = false;
 		Rect cameraDrawRect = this.BattleCameraObject.CameraDrawRect;
 		this.TargetStartPosition = this.TargetObject.ScreenPosition;
-		Vector2 vector = this.TargetStartPosition;
-		Vector2 inScreenPos = vector;
+		Vector2 landingPosition = this.TargetStartPosition;
+		Vector2 entryPosition = landingPosition;
 		// The partner enters from the screen edge opposite the enemy and lands 350 units inward;
 		// with the enemy exactly at the centre, the player's side decides.
-		float num = cameraDrawRect.xMin + cameraDrawRect.width / 2f;
-		if (vector.x < num)
+		float centerX = cameraDrawRect.xMin + cameraDrawRect.width / 2f;
+		if (landingPosition.x < centerX)
 		{
-			inScreenPos.x = cameraDrawRect.xMax;
-			vector.x = inScreenPos.x - 350f;
+			entryPosition.x = cameraDrawRect.xMax;
+			landingPosition.x = entryPosition.x - 350f;
 		}
-		else if (vector.x > num)
+		else if (landingPosition.x > centerX)
 		{
-			inScreenPos.x = cameraDrawRect.xMin;
-			vector.x = inScreenPos.x + 350f;
+			entryPosition.x = cameraDrawRect.xMin;
+			landingPosition.x = entryPosition.x + 350f;
 		}
-		else if (this.PlayerObject.ScreenPosition.x < num)
+		else if (this.PlayerObject.ScreenPosition.x < centerX)
 		{
-			inScreenPos.x = cameraDrawRect.xMin;
-			vector.x = inScreenPos.x + 350f;
+			entryPosition.x = cameraDrawRect.xMin;
+			landingPosition.x = entryPosition.x + 350f;
 		}
 		else
 		{
-			inScreenPos.x = cameraDrawRect.xMax;
-			vector.x = inScreenPos.x - 350f;
+			entryPosition.x = cameraDrawRect.xMax;
+			landingPosition.x = entryPosition.x - 350f;
 		}
 		// The landing spot is clipped with no margin, while the entry point uses a 24-unit margin.
-		this.TargetPosition = BattleField.GetBattleField.ClipObjectPosition(vector, Vector2.zero);
-		base.ScreenPosition = BattleField.GetBattleField.ClipObjectPosition(inScreenPos, new Vector2(24f, 24f));
+		this.TargetPosition = BattleField.GetBattleField.ClipObjectPosition(landingPosition, Vector2.zero);
+		base.ScreenPosition = BattleField.GetBattleField.ClipObjectPosition(entryPosition, new Vector2(24f, 24f));
 		base.ZOffset = 0f;
 		this.SetLookDir(this.TargetObject.DrawPosition);
 		this.TargetTask.InitTarget(this.TargetObject);
@@ -809,7 +809,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 
 	protected override void PlayAttackVoice(bool inIsFinish)
 	{
-		SoundManager.eStreamLabel[][] array = new SoundManager.eStreamLabel[][]
+		SoundManager.eStreamLabel[][] voiceTable = new SoundManager.eStreamLabel[][]
 		{
 			new SoundManager.eStreamLabel[]
 			{
@@ -839,11 +839,11 @@ public class PsychicsShiki : PsychicsPartnerBase
 		{
 			// Random.Range with int bounds excludes the maximum, so 9 and 8 match the lengths of
 			// the two voice lists; changing a list needs the matching bound.
-			BattleUtility.BattlePlayVoicePartner(array[0][UnityEngine.Random.Range(0, 9)], false);
+			BattleUtility.BattlePlayVoicePartner(voiceTable[0][UnityEngine.Random.Range(0, 9)], false);
 		}
 		else
 		{
-			BattleUtility.BattlePlayVoicePartner(array[1][UnityEngine.Random.Range(0, 8)], false);
+			BattleUtility.BattlePlayVoicePartner(voiceTable[1][UnityEngine.Random.Range(0, 8)], false);
 		}
 	}
 
