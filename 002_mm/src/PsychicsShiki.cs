@@ -188,8 +188,8 @@ public class PsychicsShiki : PsychicsPartnerBase
 		this.Phase = 0;
 		this.StartMoveTimer = 0f;
 		this.GravityCof = PsychicsPartnerBase.cGravityCofDefault;
-		this.Gravity = BattleObject.SetCountGravity(28, this.GravityCof);
-		base.ZOffset = 64f;
+		this.Gravity = BattleObject.SetCountGravity(cStartGravityCount, this.GravityCof);
+		base.ZOffset = cStartOffsetZ;
 		this.StartPosition = base.ScreenPosition;
 		this.ShikiSprite.PlayAnimation(31, true);
 		this.ShikiSprite.SetShow(true);
@@ -210,7 +210,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			// The lerp factor is not clamped here, so this phase relies on the arc peaking before
 			// the timer reaches 0.46666667; past 1, Vector2.Lerp clamps and holds at
 			// TargetPosition.
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.StartMoveTimer / 0.46666667f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.StartMoveTimer / cStartMoveFrame);
 			// Gravity turns non-negative at the top of the arc; from there the partner hovers
 			// through phases 1, 2, 21 and 22 with gravity forced to zero.
 			if (this.Gravity >= 0f)
@@ -280,7 +280,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			break;
 		case 3:
 			this.StartMoveTimer += Time.deltaTime;
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.StartMoveTimer / 0.46666667f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.StartMoveTimer / cStartMoveFrame);
 			if (base.ZOffset <= 0f)
 			{
 				this.ShikiSprite.PlayAnimation(35);
@@ -289,7 +289,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			}
 			break;
 		case 4:
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.StartMoveTimer / 0.46666667f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.StartMoveTimer / cStartMoveFrame);
 			if (!this.ShikiSprite.IsAnimating())
 			{
 				// From here SetAttackAnim is allowed to play attack animations; during the entry
@@ -342,7 +342,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 				this.GravityCof = PsychicsPartnerBase.cGravityCofDefault;
 				// Exit jump uses gravity count 42 and a 0.25-second slide to 96 units beyond the
 				// camera edge on the facing side.
-				this.Gravity = BattleObject.SetCountGravity(42, this.GravityCof);
+				this.Gravity = BattleObject.SetCountGravity(cEndGravityCount, this.GravityCof);
 				this.Phase = 11;
 			}
 			break;
@@ -359,7 +359,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			{
 				exitPosition.x = cameraDrawRect.xMax + 96f;
 			}
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, exitPosition, this.PhaseTimer / 0.25f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, exitPosition, this.PhaseTimer / cEndMoveFrame);
 			// At 0.13333334 seconds into the slide the exit pauses: gravity and elapsed time are
 			// saved so phase 1 can resume the same arc and lerp afterwards.
 			if (this.PhaseTimer >= 0.13333334f)
@@ -412,10 +412,10 @@ public class PsychicsShiki : PsychicsPartnerBase
 			{
 				exitPosition.x = cameraDrawRect.xMax + 96f;
 			}
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, exitPosition, this.PhaseTimer / 0.25f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, exitPosition, this.PhaseTimer / cEndMoveFrame);
 			// The doll is ended before this task removes itself, so the doll never outlives the
 			// partner.
-			if (this.PhaseTimer >= 0.25f)
+			if (this.PhaseTimer >= cEndMoveFrame)
 			{
 				this.DollTask.ProcessEnd();
 				this.RemoveTask();
@@ -458,7 +458,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 	{
 		this.ComboCount = 0;
 		// The partner waits up to 4 seconds in Idle for a new tap before leaving.
-		this.MoveBootFrame = 4f;
+		this.MoveBootFrame = PsychicsPartnerBase.cMoveBootFrame;
 	}
 
 	private void Func_Idle()
@@ -537,7 +537,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			{
 				this.GravityCof = PsychicsPartnerBase.cGravityCofDefault;
 				// A short hop with gravity count 10, timed against a 0.16666667-second slide.
-				this.Gravity = BattleObject.SetCountGravity(10, this.GravityCof);
+				this.Gravity = BattleObject.SetCountGravity(cMoveGravityCount, this.GravityCof);
 				base.ZOffset = 0f;
 				this.PhaseTimer = 0f;
 				this.Phase = 1;
@@ -546,10 +546,10 @@ public class PsychicsShiki : PsychicsPartnerBase
 			break;
 		case 1:
 			this.PhaseTimer += Time.deltaTime;
-			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.PhaseTimer / 0.16666667f);
+			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.PhaseTimer / cMoveMoveFrame);
 			// Both the slide time and the landing are required, so neither a long hop nor a short
 			// slide ends the move early.
-			if (this.PhaseTimer >= 0.16666667f && base.ZOffset <= 0f)
+			if (this.PhaseTimer >= cMoveMoveFrame && base.ZOffset <= 0f)
 			{
 				this.Phase = 2;
 				this.ShikiSprite.PlayAnimation(40);
@@ -714,7 +714,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 	{
 		this.ShikiSprite.PlayAnimation(3);
 		// The finish jump uses gravity count 46, the public cFinishGravityCount.
-		this.Gravity = BattleObject.SetCountGravity(46, PsychicsPartnerBase.cGravityCofDefault);
+		this.Gravity = BattleObject.SetCountGravity(cFinishGravityCount, PsychicsPartnerBase.cGravityCofDefault);
 		this.GravityCof = PsychicsPartnerBase.cGravityCofDefault;
 		this.Phase = 1;
 		this.State.SetState("Finish");
