@@ -153,7 +153,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 		this.DollTask = new ShikiDollChildTask(this, prefabInfo, this.TargetTask);
 		base.SetEffectSprite(this.ShikiSprite.Sprite);
 		this.CreateBlurEffect(prefabInfo);
-		this.CreateSplashEffect(prefabInfo, 41);
+		this.CreateSplashEffect(prefabInfo, (int)eAnimID.SprashStart);
 		if (this.BattleManagerObject.Param.IsSynchroEnable)
 		{
 			this.BattleManagerObject.SpecialBadgeButton = new SpecialBadgeUI(SpecialBadgeUI.eBadgeUIType.Shiki, prefabInfo);
@@ -191,7 +191,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 		this.Gravity = BattleObject.SetCountGravity(cStartGravityCount, this.GravityCof);
 		base.ZOffset = cStartOffsetZ;
 		this.StartPosition = base.ScreenPosition;
-		this.ShikiSprite.PlayAnimation(31, true);
+		this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_1, true);
 		this.ShikiSprite.SetShow(true);
 		this.Shadow.SetShow(true);
 		this.IsFirstAttack = true;
@@ -215,7 +215,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			// through phases 1, 2, 21 and 22 with gravity forced to zero.
 			if (this.Gravity >= 0f)
 			{
-				this.ShikiSprite.PlayAnimation(32);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_2);
 				this.PhaseTimer = 0f;
 				this.Phase = 1;
 			}
@@ -225,7 +225,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			this.PhaseTimer += Time.deltaTime;
 			if (this.PhaseTimer >= 0.06666667f)
 			{
-				this.ShikiSprite.PlayAnimation(33);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_3);
 				this.PhaseTimer = 0f;
 				this.Phase = 2;
 				this.IsAttack = false;
@@ -271,7 +271,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			this.Gravity = 0f;
 			if (!this.ShikiSprite.IsAnimating())
 			{
-				this.ShikiSprite.PlayAnimation(34);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_4);
 				this.PhaseTimer = 0f;
 				// StartMoveTimer was not reset during the hover, so the slide resumes where phase
 				// 0 left off, and the fall resumes from zero gravity.
@@ -283,7 +283,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			base.ScreenPosition = Vector2.Lerp(this.StartPosition, this.TargetPosition, this.StartMoveTimer / cStartMoveFrame);
 			if (base.ZOffset <= 0f)
 			{
-				this.ShikiSprite.PlayAnimation(35);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_5);
 				this.PhaseTimer = 0f;
 				this.Phase = 4;
 			}
@@ -295,7 +295,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 				// From here SetAttackAnim is allowed to play attack animations; during the entry
 				// they are suppressed so the entry animations are not interrupted.
 				this.IsFirstAttack = false;
-				this.ShikiSprite.PlayAnimation(0);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_00_IdleBattle);
 				this.State.SetState("LockOn");
 			}
 			break;
@@ -319,7 +319,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 		this.Phase = 0;
 		this.StartMoveTimer = 0f;
 		this.DollTask.FrameOutProcessStart();
-		this.ShikiSprite.PlayAnimation(36);
+		this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_6);
 	}
 
 	private void Func_FrameOut()
@@ -337,7 +337,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			{
 				this.PhaseTimer = 0f;
 				this.StartMoveTimer = 0f;
-				this.ShikiSprite.PlayAnimation(37);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_7);
 				this.StartPosition = base.ScreenPosition;
 				this.GravityCof = PsychicsPartnerBase.cGravityCofDefault;
 				// Exit jump uses gravity count 42 and a 0.25-second slide to 96 units beyond the
@@ -446,7 +446,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 		}
 		if (!this.ShikiSprite.IsAnimating())
 		{
-			this.ShikiSprite.PlayAnimation(0);
+			this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_00_IdleBattle);
 		}
 		if (this.DollTask.IsFinishMove)
 		{
@@ -465,7 +465,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 	{
 		if (!this.ShikiSprite.IsAnimating())
 		{
-			this.ShikiSprite.PlayAnimation(0);
+			this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_00_IdleBattle);
 		}
 		// A badge with no remaining use time also counts as a cancel, so the partner leaves on the
 		// next frame.
@@ -523,7 +523,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 		}
 		this.TargetPosition = BattleField.GetBattleField.ClipObjectPosition(screenPosition, new Vector2(24f, 24f));
 		this.SetLookDir(this.TargetPosition);
-		this.ShikiSprite.PlayAnimation(38);
+		this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_8);
 		this.Phase = 0;
 	}
 
@@ -541,7 +541,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 				base.ZOffset = 0f;
 				this.PhaseTimer = 0f;
 				this.Phase = 1;
-				this.ShikiSprite.PlayAnimation(39);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_9);
 			}
 			break;
 		case 1:
@@ -552,7 +552,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			if (this.PhaseTimer >= cMoveMoveFrame && base.ZOffset <= 0f)
 			{
 				this.Phase = 2;
-				this.ShikiSprite.PlayAnimation(40);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_99_10);
 			}
 			break;
 		case 2:
@@ -560,7 +560,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			{
 				this.SetLookDir(this.TargetObject.DrawPosition);
 				this.DollTask.AttackProcessStart();
-				this.ShikiSprite.PlayAnimation(1);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_10_AttackNormal);
 				this.State.SetState("LockOn");
 			}
 			break;
@@ -584,7 +584,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			this.UpdatePhysics();
 			if (!this.ShikiSprite.IsAnimating())
 			{
-				this.ShikiSprite.PlayAnimation(4);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_11_AttackFinishEnd);
 				this.Phase = 2;
 			}
 			break;
@@ -592,7 +592,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 			this.UpdatePhysics();
 			if (base.ZOffset <= 0f)
 			{
-				this.ShikiSprite.PlayAnimation(0);
+				this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_00_IdleBattle);
 				this.Phase = 3;
 			}
 			break;
@@ -610,7 +610,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 	{
 		if (!this.ShikiSprite.IsAnimating())
 		{
-			this.ShikiSprite.PlayAnimation(0);
+			this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_00_IdleBattle);
 		}
 	}
 
@@ -693,7 +693,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 	{
 		if (!this.IsFirstAttack)
 		{
-			this.ShikiSprite.PlayAnimation(1, true);
+			this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_10_AttackNormal, true);
 			this.SetLookDir(inTargetObject.DrawPosition);
 			this.SetAttackVoice(false);
 		}
@@ -701,7 +701,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 
 	public virtual void SetFinishStart(BattleObject inTargetObject)
 	{
-		this.ShikiSprite.PlayAnimation(2, true);
+		this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_11_AttackFinishStart, true);
 		this.SetLookDir(inTargetObject.DrawPosition);
 		this.Phase = 0;
 		this.SetAttackVoice(true);
@@ -712,7 +712,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 
 	public virtual bool SetFinishJump()
 	{
-		this.ShikiSprite.PlayAnimation(3);
+		this.ShikiSprite.PlayAnimation((int)eAnimID.PC1_R_11_AttackFinishJump);
 		// The finish jump uses gravity count 46, the public cFinishGravityCount.
 		this.Gravity = BattleObject.SetCountGravity(cFinishGravityCount, PsychicsPartnerBase.cGravityCofDefault);
 		this.GravityCof = PsychicsPartnerBase.cGravityCofDefault;
