@@ -138,7 +138,7 @@ public class PsychicsShiki : PsychicsPartnerBase
 		this.BattleCameraObject = BattleCamera.GetBattleCamera;
 		this.BattleEffectObject = BattleEffectManager.GetBattleEffectManager;
 		this.ComboStekkerNum = 0;
-		if (ParameterUtility.GetItemNum(718) > 0)
+		if (ParameterUtility.GetItemNum((int)eSticker.ComboPlus) > 0)
 		{
 			this.ComboStekkerNum = 1;
 		}
