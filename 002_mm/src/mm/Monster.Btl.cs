@@ -652,12 +652,12 @@ namespace mm
 		// The number of bits set.
 		public static int MATH_CountPopulation(uint bits)
 		{
-			int num = 0;
+			int count = 0;
 			for (; bits != 0; bits &= bits - 1)
 			{
-				num++;
+				count++;
 			}
-			return num;
+			return count;
 		}
 	}
 }
