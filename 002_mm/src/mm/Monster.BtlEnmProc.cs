@@ -14,12 +14,12 @@ namespace mm
 		/// </summary>
 		private Monster.BTLENM_SND GetEnmSndTbl(int id)
 		{
-			string a = this.mParam[Member.Label];
+			string label = this.mParam[Member.Label];
 
 			char[] charsToTrim = { 'p', 'a', 'r', 'a' };
-			a = a.Trim(charsToTrim).ToUpper();
+			label = label.Trim(charsToTrim).ToUpper();
 
-			switch (a) {
+			switch (label) {
 			case "ENM000":
 				return this._enmSndTbl[0];
 			case "ENM001":
@@ -469,25 +469,25 @@ namespace mm
 		/// </summary>
 		public void BtlEnm_SetDisp(bool inIsDisp)
 		{
-			bool flag = this.BtlEnm_GetFlag(1u);
-			bool flag2 = false;
+			bool wasDispOff = this.BtlEnm_GetFlag(1u);
+			bool isChanged = false;
 			if (inIsDisp)
 			{
 				this.BtlEnm_ResFlag(1u);
-				if (flag)
+				if (wasDispOff)
 				{
-					flag2 = true;
+					isChanged = true;
 				}
 			}
 			else
 			{
 				this.BtlEnm_SetFlag(1u);
-				if (!flag)
+				if (!wasDispOff)
 				{
-					flag2 = true;
+					isChanged = true;
 				}
 			}
-			if (flag2)
+			if (isChanged)
 			{
 				if (inIsDisp)
 				{
@@ -569,8 +569,8 @@ namespace mm
 			{
 				return;
 			}
-			UnityEngine.Vector3 v = this._obj + offset;
-			this.BtlAnm_SetPos(sprite, v);
+			UnityEngine.Vector3 pos = this._obj + offset;
+			this.BtlAnm_SetPos(sprite, pos);
 			if (this.Orient == Rigidbody.ORIENT.R)
 			{
 				sprite.SetFlipMode(true);
@@ -745,11 +745,11 @@ namespace mm
 		/// </summary>
 		public void BtlEnm_SlideMove(UnityEngine.Vector3 pos)
 		{
-			UnityEngine.Vector3 normalized = (pos - this._obj) / 8f;
-			normalized.x = UnityEngine.Mathf.Clamp(normalized.x, -24f, 24f);
-			normalized.y = UnityEngine.Mathf.Clamp(normalized.y, -24f, 24f);
-			normalized.z = 0f;
-			_obj += normalized;
+			UnityEngine.Vector3 step = (pos - this._obj) / 8f;
+			step.x = UnityEngine.Mathf.Clamp(step.x, -24f, 24f);
+			step.y = UnityEngine.Mathf.Clamp(step.y, -24f, 24f);
+			step.z = 0f;
+			_obj += step;
 		}
 
 		public bool BtlEnm_GetFlagReq()
@@ -896,7 +896,7 @@ namespace mm
 			// Height from the parameter table times 3 is the rest height. For example, Height "4"
 			// gives 12, and the enemy counts as landed at _obj_z <= 12. This throws if the table
 			// value is not an integer.
-			int num = int.Parse(this.mParam[Member.Height]) * 3;
+			int restHeight = int.Parse(this.mParam[Member.Height]) * 3;
 			// For these parameter ids, falling below the stored damage Z offset stops gravity and
 			// pins ZOffset there, so the enemy never drops below that height.
 			if (this.mParamID == 20 || this.mParamID == 21 || (this.mParamID >= 29 && this.mParamID <= 32))
@@ -937,7 +937,7 @@ namespace mm
 							this.BattleMonster.GravityCof = 0.75f;
 							// A positive rest height with the enemy already at or below it means
 							// no gravity is applied, so the enemy stays where it is.
-							if (num > 0 && this._obj_z <= (float)num)
+							if (restHeight > 0 && this._obj_z <= restHeight)
 							{
 								this.BattleMonster.GravityCof = 0f;
 							}
@@ -965,7 +965,7 @@ namespace mm
 					// enemy is on its rest height (or gravity is off), and PainFrame has run out.
 					if (this.BattleMonster.AirRes == 0f || this.BattleMonster.InertiaVector == UnityEngine.Vector2.zero)
 					{
-						if (this.BattleMonster.GravityCof == 0f || this._obj_z <= (float)num)
+						if (this.BattleMonster.GravityCof == 0f || this._obj_z <= restHeight)
 						{
 							if (this.BattleMonster.PainFrame == 0f)
 							{
@@ -1002,7 +1002,7 @@ namespace mm
 						this._BtlEnm_cnt += 1f;
 						this.BtlAnm_SetAnm(id + 2, 1);
 						this.BattleMonster.AirRes = 0.3f;
-						if (num > 0)
+						if (restHeight > 0)
 						{
 							this.BattleMonster.GravityCof = 0f;
 						}
@@ -1073,7 +1073,7 @@ namespace mm
 					}
 					// The counter must be above zero before landing is tested, so the first frame
 					// always runs its setup even if the enemy starts on the ground.
-					if (this._BtlEnm_cnt > 0f && this.BattleMonster.ZOffset <= (float)POSZERO)
+					if (this._BtlEnm_cnt > 0f && this.BattleMonster.ZOffset <= POSZERO)
 					{
 						if (this.BattleMonster.AilmentsStatus == BattleObject.eAilmentsType.Stun)
 						{
@@ -1181,7 +1181,7 @@ namespace mm
 			{
 				return false;
 			}
-			int num = int.Parse(this.mParam[Member.Height]) * 3;
+			int restHeight = int.Parse(this.mParam[Member.Height]) * 3;
 			switch (this._BtlEnm_phase)
 			{
 				case 0:
@@ -1240,7 +1240,7 @@ namespace mm
 				case 3:
 					if (this.BtlAnm_IsEnd())
 					{
-						if (num > 0)
+						if (restHeight > 0)
 						{
 							this.BattleMonster.GravityCof = 0f;
 						}
