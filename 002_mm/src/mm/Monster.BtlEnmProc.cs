@@ -332,12 +332,12 @@ namespace mm
 
 		public bool BtlEnm_IsOff()
 		{
-			return this.BtlMgr_GetFlag(2u);
+			return this.BtlMgr_GetFlag(BTLMGR_FLG_ACTIVE_CUTIN);
 		}
 
 		public bool BtlEnm_IsEffOff()
 		{
-			return this.BtlMgr_GetFlag(2u);
+			return this.BtlMgr_GetFlag(BTLMGR_FLG_ACTIVE_CUTIN);
 		}
 
 		/// <summary>
@@ -432,7 +432,7 @@ namespace mm
 		/// </summary>
 		public void BtlEnm_Main()
 		{
-			if (this.BtlMgr_GetFlag(6u))
+			if (this.BtlMgr_GetFlag(BTLMGR_FLG_ACTIVE_SPECIAL))
 			{
 				return;
 			}
@@ -813,7 +813,7 @@ namespace mm
 						{
 							// Flag 16 is cleared first, then set again only if it was on before
 							// the entry.
-							this.BtlObj_ResFlag(16u);
+							this.BtlObj_ResFlag(BTLOBJ_FLG_IGNORE);
 							if (BattleAbility.GetBattleAbility.IsEnableAbility(AbilityParam.eExecuteType.BADSTS_START))
 							{
 
@@ -826,7 +826,7 @@ namespace mm
 							}
 							if (this._appear_ignore)
 							{
-								this.BtlObj_SetFlag(16u);
+								this.BtlObj_SetFlag(BTLOBJ_FLG_IGNORE);
 							}
 							return false;
 						}
@@ -854,8 +854,8 @@ namespace mm
 					{
 						// Object flag 16 is forced on during the appear animation. Its earlier
 						// value is saved here so it can be restored in phase 2.
-						this._appear_ignore = this.BtlObj_GetFlag(16u);
-						this.BtlObj_SetFlag(16u);
+						this._appear_ignore = this.BtlObj_GetFlag(BTLOBJ_FLG_IGNORE);
+						this.BtlObj_SetFlag(BTLOBJ_FLG_IGNORE);
 						this.Next(3, new System.Action(this.commontask_appear_00));
 					}
 					// Delegates compare equal by target and method, so this is true only while
@@ -917,7 +917,7 @@ namespace mm
 						this.BtlEnm_PlaySE(this.GetEnmSndTbl(this.mParamID).damage);
 						this.BtlAnm_SetAnm(id, 1);
 						this.BtlAnm_Reboot();
-						this.BtlObj_SetFlag(2U);
+						this.BtlObj_SetFlag(BTLOBJ_FLG_DAMAGE);
 						// The sprite turns against the knock-back direction, so the enemy faces
 						// where the hit came from. At an x of exactly 0 the facing is left
 						// unchanged.
@@ -988,7 +988,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 					    this._BtlEnm_cnt += 1f;
-						this.BtlObj_ResFlag(2U);
+						this.BtlObj_ResFlag(BTLOBJ_FLG_DAMAGE);
 					}
 					if (this.BattleMonster.AilmentsStatus != BattleObject.eAilmentsType.Stun)
 					{
@@ -1013,7 +1013,7 @@ namespace mm
 					}
 					if (this.BtlAnm_IsEnd())
 					{
-						this.BtlObj_ResFlag(2U);
+						this.BtlObj_ResFlag(BTLOBJ_FLG_DAMAGE);
 						return false;
 					}
 					break;
@@ -1050,7 +1050,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this.BtlEnm_PlaySE(this.GetEnmSndTbl(this.mParamID).damage);
-						this.BtlObj_SetFlag(16386U);
+						this.BtlObj_SetFlag(BTLOBJ_FLG_CTRL_BLOW);
 						this.BtlObj_LookPos(this.BattleMonster.DamageSrcPos);
 						if (this.BattleMonster.InertiaVector.x < 0f)
 						{
@@ -1095,7 +1095,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						this.BtlObj_ResFlag(16386U);
+						this.BtlObj_ResFlag(BTLOBJ_FLG_CTRL_BLOW);
 					}
 					if (this.BattleMonster.AilmentsStatus != BattleObject.eAilmentsType.Stun)
 					{
@@ -1109,7 +1109,7 @@ namespace mm
 					{
 						this._BtlEnm_cnt += 1f;
 						this.BtlAnm_SetAnm(id + n - 1, 1);
-						this.BtlObj_ResFlag(16386U);
+						this.BtlObj_ResFlag(BTLOBJ_FLG_CTRL_BLOW);
 					}
 					if (this.BtlAnm_IsEnd() && this.BattleMonster.InertiaVector == UnityEngine.Vector2.zero)
 					{
@@ -1157,7 +1157,7 @@ namespace mm
 			{
 				this._BtlEnm_cnt += 1f;
 				this.BtlAnm_SetAnm(id, 0);
-				this.BtlObj_SetFlag(512U);
+				this.BtlObj_SetFlag(BTLOBJ_FLG_CATCH);
 				if (this.BattleMonster.AilmentsStatus == BattleObject.eAilmentsType.Stun)
 				{
 					this.BattleMonster.ClearStatusAilments();
@@ -1188,7 +1188,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this.BtlAnm_SetAnm(id, 0);
-						this.BtlObj_SetFlag(1024U);
+						this.BtlObj_SetFlag(BTLOBJ_FLG_RELEASE);
 						this.S_BackupClip();
 					}
 					if (this.BtlAnm_IsEnd())
@@ -1217,7 +1217,7 @@ namespace mm
 					this.BtlDmg_Throw();
 					if (this.BattleMonster.InertiaVector == UnityEngine.Vector2.zero)
 					{
-						this.BtlObj_ResFlag(1024U);
+						this.BtlObj_ResFlag(BTLOBJ_FLG_RELEASE);
 						if (this.BattleMonster.AilmentsStatus == BattleObject.eAilmentsType.Stun)
 						{
 							this._BtlEnm_phase++;
@@ -1293,7 +1293,7 @@ namespace mm
 					this.Next(3, new System.Action(this.commontask_dead_00));
 				}
 				// Only monster ids below 180 are counted through GainDeadEnemy.
-				if (this.BtlObj_GetFlag(8192u) && (int)this.BattleMonster.MonsterId < 180)
+				if (this.BtlObj_GetFlag(BTLOBJ_FLG_DMG_FATAL) && (int)this.BattleMonster.MonsterId < 180)
 				{
 					BattleUtility.GainDeadEnemy(this.BattleMonster);
 				}
@@ -1325,7 +1325,7 @@ namespace mm
 			{
 				return true;
 			}
-			if (this.BtlObj_GetFlag(134217728u) && this.BtlObj_GetFlag(8192u))
+			if (this.BtlObj_GetFlag(BTLOBJ_FLG_GAUGE_BS) && this.BtlObj_GetFlag(BTLOBJ_FLG_DMG_FATAL))
 			{
 				if (this.mParamID == 35)
 				{
