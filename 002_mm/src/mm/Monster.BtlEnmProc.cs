@@ -780,15 +780,15 @@ namespace mm
 			}
 			if ((int)this._BtlEnm_cnt / 5 % 2 == 0)
 			{
-				this.BtlAnm_SetEff(1);
+				this.BtlAnm_SetEff(BTLANM_EFF_WHITE);
 			}
 			else
 			{
-				this.BtlAnm_SetEff(0);
+				this.BtlAnm_SetEff(BTLANM_EFF_NULL);
 			}
 			if (this._BtlEnm_cnt > 19f)
 			{
-				this.BtlAnm_SetEff(0);
+				this.BtlAnm_SetEff(BTLANM_EFF_NULL);
 				return false;
 			}
 			this._BtlEnm_cnt += this.GetDeltaTime;
@@ -809,7 +809,7 @@ namespace mm
 				{
 					if (phase == 2)
 					{
-						if (this.BtlMgr_GetSeq() == 2)
+						if (this.BtlMgr_GetSeq() == (int)BattleManager.FLOW.BATTLE)
 						{
 							// Flag 16 is cleared first, then set again only if it was on before
 							// the entry.
@@ -915,7 +915,7 @@ namespace mm
 					{
 						this._BtlEnm_cnt += 1f;
 						this.BtlEnm_PlaySE(this.GetEnmSndTbl(this.mParamID).damage);
-						this.BtlAnm_SetAnm(id, 1);
+						this.BtlAnm_SetAnm(id, BTLANM_EOA_END);
 						this.BtlAnm_Reboot();
 						this.BtlObj_SetFlag(BTLOBJ_FLG_DAMAGE);
 						// The sprite turns against the knock-back direction, so the enemy faces
@@ -959,7 +959,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						this.BtlAnm_SetAnm(id + 1, 1);
+						this.BtlAnm_SetAnm(id + 1, BTLANM_EOA_END);
 					}
 					// Phase 1 moves on only after motion has stopped (or air resistance is 0), the
 					// enemy is on its rest height (or gravity is off), and PainFrame has run out.
@@ -1000,7 +1000,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						this.BtlAnm_SetAnm(id + 2, 1);
+						this.BtlAnm_SetAnm(id + 2, BTLANM_EOA_END);
 						this.BattleMonster.AirRes = 0.3f;
 						if (restHeight > 0)
 						{
@@ -1060,7 +1060,7 @@ namespace mm
 						{
 							this.BtlEnm_SetFlipH(false);
 						}
-						this.BtlAnm_SetAnm(id, 1);
+						this.BtlAnm_SetAnm(id, BTLANM_EOA_END);
 						this.S_BackupClip();
 						this.BattleMonster.AirRes = 0.3f;
 						this.BattleMonster.GravityCof = 0.75f;
@@ -1069,7 +1069,7 @@ namespace mm
 					{
 						// Once the first animation ends, the airborne loop at id + n - 2 takes
 						// over. With n = 2 this replays id itself.
-						this.BtlAnm_SetAnm(id + n - 2, 0);
+						this.BtlAnm_SetAnm(id + n - 2, BTLANM_EOA_LOOP);
 					}
 					// The counter must be above zero before landing is tested, so the first frame
 					// always runs its setup even if the enemy starts on the ground.
@@ -1108,7 +1108,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						this.BtlAnm_SetAnm(id + n - 1, 1);
+						this.BtlAnm_SetAnm(id + n - 1, BTLANM_EOA_END);
 						this.BtlObj_ResFlag(BTLOBJ_FLG_CTRL_BLOW);
 					}
 					if (this.BtlAnm_IsEnd() && this.BattleMonster.InertiaVector == UnityEngine.Vector2.zero)
@@ -1156,7 +1156,7 @@ namespace mm
 			if (this._BtlEnm_cnt == 0f)
 			{
 				this._BtlEnm_cnt += 1f;
-				this.BtlAnm_SetAnm(id, 0);
+				this.BtlAnm_SetAnm(id, BTLANM_EOA_LOOP);
 				this.BtlObj_SetFlag(BTLOBJ_FLG_CATCH);
 				if (this.BattleMonster.AilmentsStatus == BattleObject.eAilmentsType.Stun)
 				{
@@ -1187,7 +1187,7 @@ namespace mm
 				case 0:
 					if (this._BtlEnm_cnt == 0f)
 					{
-						this.BtlAnm_SetAnm(id, 0);
+						this.BtlAnm_SetAnm(id, BTLANM_EOA_LOOP);
 						this.BtlObj_SetFlag(BTLOBJ_FLG_RELEASE);
 						this.S_BackupClip();
 					}
@@ -1210,7 +1210,7 @@ namespace mm
 					if (this._BtlEnm_cnt == 0f)
 					{
 						this._BtlEnm_cnt += 1f;
-						this.BtlAnm_SetAnm(id + 1, 1);
+						this.BtlAnm_SetAnm(id + 1, BTLANM_EOA_END);
 						this.BattleMonster.AirRes = 0.3f;
 						this.BattleMonster.GravityCof = 0.75f;
 					}
