@@ -1178,7 +1178,7 @@ namespace mm
 
 		private void S_ProcDamage()
 		{
-			bool flag = BtlEnm_ProcDamage( 3 );
+			bool flag = BtlEnm_ProcDamage( ANM_ID_DAMAGE0 );
 			if( !flag )
 			{
 				// A hit during a charge carries the charge on into its next phase. Damage taken
@@ -1199,7 +1199,7 @@ namespace mm
 
 		private void S_ProcBlow()
 		{
-			bool flag = BtlEnm_ProcBlow( 6 );
+			bool flag = BtlEnm_ProcBlow( ANM_ID_CATCH0 );
 			if( !flag )
 			{
 				S_SetProc( S_ProcAction );
@@ -1208,7 +1208,7 @@ namespace mm
 
 		private void S_ProcCatch()
 		{
-			bool flag = BtlEnm_ProcCatch( 6 );
+			bool flag = BtlEnm_ProcCatch( ANM_ID_CATCH0 );
 			if( !flag )
 			{
 				S_SetProc( S_ProcRelease );
@@ -1217,7 +1217,7 @@ namespace mm
 
 		private void S_ProcRelease()
 		{
-			bool flag = BtlEnm_ProcRelease( 6 );
+			bool flag = BtlEnm_ProcRelease( ANM_ID_CATCH0 );
 			if( !flag )
 			{
 				S_SetProc( S_ProcAction );
@@ -1235,7 +1235,7 @@ namespace mm
 
 		private void S_ProcSpecial()
 		{
-			bool flag = BtlEnm_ProcSpecial( 0, 6 );
+			bool flag = BtlEnm_ProcSpecial( ANM_ID_IDLE, ANM_ID_CATCH0 );
 			if( !flag )
 			{
 				S_SetProc( S_ProcAction );
