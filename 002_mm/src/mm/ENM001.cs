@@ -576,8 +576,7 @@ namespace mm
 
 		private void S_ProcAppear()
 		{
-			bool flag = BtlEnm_ProcAppear();
-			if( !flag )
+			if( !BtlEnm_ProcAppear() )
 			{
 				BattleMonster.DeleteFlag( BattleObject.eFlag.IGNORE );
 				S_SetProc( S_ProcAction );
@@ -1142,7 +1141,7 @@ namespace mm
 					// 32排出するタイミング
 					if( ( ENM001.sBubbleCounter + mom ) >= BUBBLE_ENTRY_MAX )
 					{
-						once = (int)BUBBLE_ENTRY_MAX - ENM001.sBubbleCounter;
+						once = BUBBLE_ENTRY_MAX - ENM001.sBubbleCounter;
 						if( once < 0 ){ once = 0; }
 					}
 
@@ -1178,8 +1177,7 @@ namespace mm
 
 		private void S_ProcDamage()
 		{
-			bool flag = BtlEnm_ProcDamage( ANM_ID_DAMAGE0 );
-			if( !flag )
+			if( !BtlEnm_ProcDamage( ANM_ID_DAMAGE0 ) )
 			{
 				// A hit during a charge carries the charge on into its next phase. Damage taken
 				// during a release (phase 3 or later) goes to the default case and releases again.
@@ -1199,8 +1197,7 @@ namespace mm
 
 		private void S_ProcBlow()
 		{
-			bool flag = BtlEnm_ProcBlow( ANM_ID_CATCH0 );
-			if( !flag )
+			if( !BtlEnm_ProcBlow( ANM_ID_CATCH0 ) )
 			{
 				S_SetProc( S_ProcAction );
 			}
@@ -1208,8 +1205,7 @@ namespace mm
 
 		private void S_ProcCatch()
 		{
-			bool flag = BtlEnm_ProcCatch( ANM_ID_CATCH0 );
-			if( !flag )
+			if( !BtlEnm_ProcCatch( ANM_ID_CATCH0 ) )
 			{
 				S_SetProc( S_ProcRelease );
 			}
@@ -1217,8 +1213,7 @@ namespace mm
 
 		private void S_ProcRelease()
 		{
-			bool flag = BtlEnm_ProcRelease( ANM_ID_CATCH0 );
-			if( !flag )
+			if( !BtlEnm_ProcRelease( ANM_ID_CATCH0 ) )
 			{
 				S_SetProc( S_ProcAction );
 			}
@@ -1226,8 +1221,7 @@ namespace mm
 
 		private void S_ProcDead()
 		{
-			bool flag = BtlEnm_ProcDead();
-			if( !flag )
+			if( !BtlEnm_ProcDead() )
 			{
 				Kill();
 			}
@@ -1235,8 +1229,7 @@ namespace mm
 
 		private void S_ProcSpecial()
 		{
-			bool flag = BtlEnm_ProcSpecial( ANM_ID_IDLE, ANM_ID_CATCH0 );
-			if( !flag )
+			if( !BtlEnm_ProcSpecial( ANM_ID_IDLE, ANM_ID_CATCH0 ) )
 			{
 				S_SetProc( S_ProcAction );
 			}
@@ -1706,11 +1699,11 @@ namespace mm
 			{
 				// The bubble is pushed out of any overlap on the X/Y plane, which zeroes z when
 				// written back.
-				Vector2 pos = (UnityEngine.Vector2)_obj;			//格納処理
+				Vector2 pos = _obj;			//格納処理
 
 				BtlCol_Detach( ref pos );						//参照渡し
 
-				_obj = (UnityEngine.Vector3)pos;					//格納処理
+				_obj = pos;					//格納処理
 			}
 
 		}
