@@ -1642,32 +1642,32 @@ namespace mm
 			}
 
 			Vector2 position = BattleMonster.ScreenPosition;
-			bool flag = false;
+			bool isClipped = false;
 
 			// When the clip field moves the position back inside its bounds, the bubble flips its
 			// horizontal direction so it bounces off the edge.
-			float dx = clipMoveField.ClipXObjectPosition( position, ClipSize );
-			if( dx != position.x )
+			float clipX = clipMoveField.ClipXObjectPosition( position, ClipSize );
+			if( clipX != position.x )
 			{
 				_flag ^= BTLENM_FLAG_RIGHT;
-				position.x = dx;
-				flag = true;
+				position.x = clipX;
+				isClipped = true;
 			}
 
 			// The Y clip is tested on the height including ZOffset, and ZOffset is taken off again
 			// afterwards. Once any clip happens, ZOffset is zeroed and the clipped screen position
 			// is written back.
 			position.y = position.y + BattleMonster.ZOffset;
-			float dy = clipMoveField.ClipYObjectPosition( position, ClipSize );
-			if( dy != position.y )
+			float clipY = clipMoveField.ClipYObjectPosition( position, ClipSize );
+			if( clipY != position.y )
 			{
 				_flag ^= BTLENM_FLAG_DOWN;
-				position.y = dy;
-				flag = true;
+				position.y = clipY;
+				isClipped = true;
 			}
 			position.y = position.y - BattleMonster.ZOffset;
 
-			if( flag )
+			if( isClipped )
 			{
 				BattleMonster.ScreenPosition = position;
 				BattleMonster.ZOffset = 0.0f;
