@@ -173,7 +173,7 @@ public partial class BattleResult : MonoBehaviour {
 		}else{
 			_sprFriendEx = PackedSprite.Instantiate(PackedSprite.LoadFromResource(FoodPrefabName));
 			_sprFriendEx.CalcCamera = CalcCamera.GetCamera;
-			_sprFriendEx.transform.localScale = new Vector3(FadeDuration, FadeDuration, 1f);
+			_sprFriendEx.transform.localScale = new Vector3(1.5f, 1.5f, 1f);
 			int index = Item.ItemParam.GetTypeItemIndex(TempFriendExchange.ResultGetItem);
 			switch(Item.ItemParam.GetItemType(TempFriendExchange.ResultGetItem)){
 			case Item.eItemType.Equip:
@@ -199,7 +199,7 @@ public partial class BattleResult : MonoBehaviour {
 		string friendName = MiscParam.GetMiscParam.lastfriendname;
 		// Friend names of 20 characters or more are shortened and given an ellipsis.
 		if(friendName.Length >= 20){
-			friendName = friendName.Substring(0, CNT_TITLE_START) + "...";
+			friendName = friendName.Substring(0, 19) + "...";
 		}
 		// A friend id of -1 means no current friend, so a general message is used.
 		if(MiscParam.GetMiscParam.nowfriendid != -1){
