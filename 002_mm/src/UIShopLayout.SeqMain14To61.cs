@@ -102,7 +102,7 @@ public partial class UIShopLayout : MonoBehaviour
                     mUITouch.ResetState();
                     mUITouch.ResetFlick();
                     Sh_Work.mesID = 0;
-                    Sh_Work.flg |= 64;
+                    Sh_Work.flg |= FLG_TEXT_UPDATE;
                     SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_windowclose);
                     messagewindowclose();
                     Sh_Work.modeTrg = 0;
@@ -163,7 +163,7 @@ public partial class UIShopLayout : MonoBehaviour
                 mUITouch.ResetState();
                 mUITouch.ResetFlick();
                 Sh_Work.mesID = 0;
-                Sh_Work.flg |= 64;
+                Sh_Work.flg |= FLG_TEXT_UPDATE;
                 SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_windowclose);
                 messagewindowclose();
                 Sh_Work.modeTrg = 0;
@@ -349,7 +349,7 @@ public partial class UIShopLayout : MonoBehaviour
                 mUITouch.ResetState();
                 mUITouch.ResetFlick();
                 Sh_Work.mesID = 0;
-                Sh_Work.flg |= 64;
+                Sh_Work.flg |= FLG_TEXT_UPDATE;
                 SoundManager.PlaySE(SoundManager.eSELabel.SE_UI_windowclose);
                 messagewindowclose();
                 Sh_Work.modeTrg = 0;
