@@ -65,9 +65,9 @@ public partial class UIShopLayout : MonoBehaviour {
 					}
 					if (isOpen)
 					{
-						// Ids inside [QUEST_ID_START, SHOPCAST_FSGPER_MAX) are quest trades rather
+						// Ids inside [QUEST_ID_START, 1000) are quest trades rather
 						// than plain goods and take the else branch.
-						if (itemID < UIShopLayout.QUEST_ID_START || itemID >= UIShopLayout.SHOPCAST_FSGPER_MAX)
+						if (itemID < UIShopLayout.QUEST_ID_START || itemID >= 1000)
 						{
 							// Ids of 2000 and above are folded down by 1100, so 2005 becomes 905,
 							// before the item lookups.
@@ -348,7 +348,7 @@ public partial class UIShopLayout : MonoBehaviour {
 			{
 				this.openItem[o].id = 9999;
 				this.openItem[o].ablID = 0;
-				this.openItem[o].ablOpenLV = UIShopLayout.SHOPCAST_MESS_WAIT;
+				this.openItem[o].ablOpenLV = 10;
 			}
 			// This collects every equip item whose ability unlocks through this shopkeeper. Ids
 			// are offset by 304, and openItem holds 30 slots, so no more than 30 matches may
@@ -539,7 +539,7 @@ public partial class UIShopLayout : MonoBehaviour {
 					if (quest)
 					{
 						this.SH_QuestItemMaterialUsed(iposID);
-						this.flg |= 64;
+						this.flg |= UIShopLayout.FLG_TEXT_UPDATE;
 					}
 					return true;
 				}
@@ -549,7 +549,7 @@ public partial class UIShopLayout : MonoBehaviour {
 				if (quest)
 				{
 					this.SH_QuestItemMaterialUsed(iposID);
-					this.flg |= 64;
+					this.flg |= UIShopLayout.FLG_TEXT_UPDATE;
 				}
 				return true;
 			}
@@ -708,7 +708,7 @@ public partial class UIShopLayout : MonoBehaviour {
 		}
 
 		/// <summary>
-		/// Maps a shopkeeper id to a voice type. CAST025 uses SHOPCAST_MESS_WAIT, and any unlisted
+		/// Maps a shopkeeper id to a voice type. CAST025 uses 10, and any unlisted
 		/// id falls to 11.
 		/// </summary>
 		public ushort SH_GetShopCastVoiceType(ushort icastID)
@@ -771,7 +771,7 @@ public partial class UIShopLayout : MonoBehaviour {
 				result = 9;
 				break;
 			case UIShopLayout.SHOPCAST.CAST025:
-				result = UIShopLayout.SHOPCAST_MESS_WAIT;
+				result = 10;
 				break;
 			default:
 				result = 11;
