@@ -1261,10 +1261,10 @@ public class UIBackScreen : MonoBehaviour
         // アイテムリストスクロール
         if (mScrolling)     
         {
-            // Movement per frame is held between 16 and 64, and citeml_left_l supplies the 16.
-            if (rc < citeml_left_l)
+            // Movement per frame is held between 16 and 64.
+            if (rc < 16)
             {
-                rc = citeml_left_l;
+                rc = 16;
             }
             if (rc > 64)
             {
