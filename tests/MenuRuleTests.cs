@@ -27,6 +27,9 @@ public class MenuRuleTests : IDisposable
 
 		Assert.Equal(3, Convert.ToInt32(MenuTests.Get(work, "shopNum")));
 		Assert.Equal(new ushort[] { 1, 3, 4 }, Enumerable.Range(0, 3).Select(i => (ushort)MenuTests.Get(list.GetValue(i), "id")).ToArray());
+		// Its BGM column is 0, so the department plays the first shop track.
+		SoundObject bgm = SoundManager.GetSoundManager().ChangeBGM ?? SoundManager.GetSoundManager().CurrentBGM;
+		Assert.Equal((int)SoundManager.eBGMLabel.S01 + ShopData.ShopDataArray[(int)PlayerParam.eShopType.CE002_D, 2], bgm.SoundInfo.SoundID);
 	}
 
 	[Fact]

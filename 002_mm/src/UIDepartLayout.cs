@@ -750,9 +750,8 @@ public class UIDepartLayout : MonoBehaviour
         bg_spr.PlayAnim(0);
         ((SpriteBase)bg_spr).Hide(false);
 
-		// The track is the base label plus the stored BGM value mod 3, so only three labels from
-		// the base are ever chosen.
-		SoundManager.PlayBGM((SoundManager.eBGMLabel)( SoundManager.eBGMLabel.S01 + De_Work.BGM % 3));
+		// De_Work.BGM already holds the base label plus the shop's BGM column.
+		SoundManager.PlayBGM((SoundManager.eBGMLabel)De_Work.BGM);
         Global.CameraFade.StartFade(new Color(1.0f, 1.0f, 1.0f, 0.0f), 0.2f, FadeinDelegate);
         tempSprite = null;
         // Runs after the template reference is dropped so the template can be unloaded.
