@@ -160,4 +160,40 @@ public class BossPhaseTests
 			Assert.Equal( "BattleResult", Application.loadedLevelName );
 		} );
 	}
+
+	// E7_SPB_02 (BOS_01) with Shiki: the bus the crow boss will later lift stands idle from the start,
+	// its idle shadow sprite shown and its physics shadow hidden until it falls. Shiki's special,
+	// started from the badge with the gauge full, hides the bus; once it ends, the bus, still idle,
+	// is back with the same two shadows.
+	[Fact]
+	public void IdleBusHasItsIdleShadowBackAfterASpecial()
+	{
+		BattleTests.FromTheTitle( () => {
+			Deck( PlayerParam.ePartnerType.Shiki );
+			ParameterUtility.ItemGet( 714, ParameterUtility.eItemGetFlag.Default );
+			EventManager.Seq_Fld_SetToBattle( BattleParam.eBattleID.E7_SPB_02 );
+			Utility.ChangeLoadLevel( "Battle" );
+			Host.Run( 2, new Dictionary<int, List<string[]>>() );
+			BattleManager manager = BattleManager.GetBattleManager;
+			Assert.True( EnemyTests.RunUntil( () => manager.DebugStateString == "Main" && !manager.IsPreparation, 900 ) );
+			elledex.BOSS01 boss = (elledex.BOSS01)( (BattleMonster)manager.EnemyList[0] ).Monster;
+			BOSS01BusObject bus = (BOSS01BusObject)MenuTests.Get( boss, "_busObj" );
+			AnimSprite idle = (AnimSprite)MenuTests.Get( bus, "IdleShadowSprite" );
+			Assert.True( idle.IsShow() );
+			Assert.False( bus.Shadow.ShadowSprite.IsShow() );
+
+			manager.Param.SyncValue = 1000;
+			Host.Run( 1, new Dictionary<int, List<string[]>>() );
+			Vector2 badge = (Vector2)MenuTests.Get( manager.SpecialBadgeButton, "BasePosition" );
+			CardGameTests.Tap( UICamera.GetUICamera().GetCamera().WorldToScreenPoint( CalcCamera.ScreenToGlobal( badge ) ) );
+			Assert.Equal( "SpecialDirect", manager.DebugStateString );
+			Assert.True( EnemyTests.RunUntil( () => !idle.IsShow(), 60 ) );
+			Assert.True( EnemyTests.RunUntil( () => manager.DebugStateString != "SpecialDirect", 60 * 120 ) );
+			Host.Run( 2, new Dictionary<int, List<string[]>>() );
+
+			Assert.False( bus.IsFlag( BattleObject.eFlag.CATCH ) );
+			Assert.True( idle.IsShow() );
+			Assert.False( bus.Shadow.ShadowSprite.IsShow() );
+		} );
+	}
 }

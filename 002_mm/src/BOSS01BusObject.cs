@@ -254,8 +254,8 @@ public class BOSS01BusObject : BattleObject
             IsSpecial = false;
 
             // Coming back from a special move, the view is rebuilt to match the stage: after the
-            // fall only the obstacle and no shadow; before it, the obstacle, the idle shadow and
-            // the physics shadow.
+            // fall the obstacle and the physics shadow; before it, the obstacle and the idle
+            // shadow only.
             if (IsFallAnim)
             {
                 ObsSprite.SetActive(true);
@@ -263,7 +263,7 @@ public class BOSS01BusObject : BattleObject
 
                 IdleShadowSprite.SetShow( false );
                 IdleShadowSprite.SetActive( false );
-                Shadow.SetShow( false );
+                Shadow.SetShow( true );
             }
             else
             {
@@ -272,7 +272,7 @@ public class BOSS01BusObject : BattleObject
 
                 IdleShadowSprite.SetActive(true);
                 IdleShadowSprite.SetShow(true);
-                Shadow.SetShow( true );
+                Shadow.SetShow( false );
             }
         }
 
