@@ -194,8 +194,9 @@ namespace mm
                 // 反転してるかどうか
                 if (BtlAnm_GetFlipH(anm))
                 {
-                    // The x scale is negated only when the sprite counts as flipped at the moment
-                    // of the call. The 1.5 factor below is applied to every scale, so a scale of
+                    // A flipped sprite is mirrored by a negative x scale, since the z rotation below
+                    // replaces the flip rotation; BtlAnm_GetFlipH reads that negative scale as flipped
+                    // on the next call. The 1.5 factor below is applied to every scale, so a scale of
                     // (1, 1) becomes (1.5, 1.5, 1.5).
                     scalex = -scalex;
                 }
@@ -299,8 +300,9 @@ namespace mm
             if (anm != null)
             {
                 // The flip is stored as a whole rotation, so this replaces any z rotation set
-                // earlier.
+                // earlier, and drops the mirroring BtlAnm_SetAfn keeps in a negative x scale.
                 anm.transform.rotation = Quaternion.AngleAxis(blFlip ? 180.0f : 0.0f, Vector3.up);
+                anm.transform.localScale = new Vector3(Mathf.Abs(anm.transform.localScale.x), anm.transform.localScale.y, anm.transform.localScale.z);
             }
         }
 
@@ -320,9 +322,10 @@ namespace mm
             if (anm != null)
             {
                 // Flipped means the rotation is exactly 180 degrees about the up axis, the value
-                // BtlAnm_SetFlipH writes. Any other rotation, such as one set by BtlAnm_SetRot or
-                // BtlAnm_SetAfn, reads as not flipped.
-                return (anm.transform.rotation == Quaternion.AngleAxis(180.0f, Vector3.up));
+                // BtlAnm_SetFlipH writes, or a negative x scale, the mirroring BtlAnm_SetAfn keeps
+                // after replacing that rotation. Any other rotation, such as one set by BtlAnm_SetRot,
+                // reads as not flipped.
+                return (anm.transform.rotation == Quaternion.AngleAxis(180.0f, Vector3.up) || anm.transform.localScale.x < 0);
             }
             return false;
         }
