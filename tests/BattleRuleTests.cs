@@ -2,7 +2,8 @@ using UnityEngine;
 using Xunit;
 
 // Battle rules whose faults a run shows: what a battle's abilities take from its rewards, the mode a
-// chained boss encounter runs in, and which collision items collide after one is swapped for another.
+// chained boss encounter runs in, which collision items collide after one is swapped for another,
+// and where the battle camera comes to rest.
 [Collection("Engine")]
 public class BattleRuleTests
 {
@@ -49,6 +50,29 @@ public class BattleRuleTests
 		collision.UpdateCollision();
 		Assert.True( come.IsHit );
 		Assert.True( player.Result.x > 0f );
+	}
+
+	// The player dragged 200 to the right, then left standing: the camera, easing after him, comes to
+	// rest on its aim, not short of it.
+	[Fact]
+	public void CameraComesToRestOnItsAim()
+	{
+		BattleTests.Encounter( null, manager => {
+			BattleCamera camera = BattleCamera.GetBattleCamera;
+			Vector2 start = camera.AimPosition;
+			Vector2 from = manager.Player.DrawPosition - new Vector2( 0f, manager.Player.Height / 2f );
+			Vector2[] at = new Vector2[40];
+			string[] phase = new string[40];
+			for( int k = 0; k < 40; k++ ) {
+				at[k] = Vector2.Lerp( from, from + new Vector2( 200f, 0f ), k / 5f );
+				phase[k] = k == 0 ? "Began" : k == 39 ? "Ended" : "Moved";
+			}
+			EnemyTests.Touch( at, phase );
+			EnemyTests.RunUntil( () => BattleTests.PlayerState( manager ) == "Idle", 600 );
+			Host.Run( 300, new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string[]>>() );
+			Assert.True( ( camera.AimPosition - start ).magnitude > 100f );
+			Assert.True( ( camera.AimPosition - camera.ScreenPosition ).magnitude < 0.01f, camera.ScreenPosition + " short of " + camera.AimPosition );
+		} );
 	}
 
 	static BattleCollision.CollisionItem Item( BattleCollision inCollision, BattleCollision.eCollisionType inType, float inX )

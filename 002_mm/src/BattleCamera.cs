@@ -237,18 +237,19 @@ public class BattleCamera : MonoBehaviour {
 	void Func_Main()
 	{
 		// Each 60 fps frame closes 1/32 of the gap. A 320 gap moves 10 per frame. Axes whose step
-		// falls below 1.2, a gap under 38.4, stop moving.
+		// falls below 1.2, a gap under 38.4, keep moving 1.2 per 60 fps frame until the gap is
+		// closed, never past the aim.
 		Vector2 work = AimPosition - ScreenPosition;
 		work.x = work.x / 32f;
 		work.y = work.y / 32f;
 		// 指定した値以下ならさらに近づける
 		if (Mathf.Abs(work.x) < 1.2f)
 		{
-			work.x = 0f;
+			work.x = Mathf.Clamp((AimPosition.x - ScreenPosition.x) / (60f * Time.deltaTime), -1.2f, 1.2f);
 		}
 		if (Mathf.Abs(work.y) < 1.2f)
 		{
-			work.y = 0f;
+			work.y = Mathf.Clamp((AimPosition.y - ScreenPosition.y) / (60f * Time.deltaTime), -1.2f, 1.2f);
 		}
 		ScreenPosition += work * 60f * Time.deltaTime;
 		
