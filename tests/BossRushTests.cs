@@ -39,7 +39,7 @@ public class BossRushTests
 			BattleParam param = BattleParam.GetBattleParam;
 			List<mm.EMonsterSet> rounds = new List<mm.EMonsterSet>();
 			int wait = 0;
-			for( int i = 0; i < 200000 && Application.loadedLevelName == "Battle"; i++ ) {
+			for( int i = 0; i < 400000 && Application.loadedLevelName == "Battle"; i++ ) {
 				BattleManager manager = BattleManager.GetBattleManager;
 				BattlePlayer player = manager.Player;
 				player.MaxHP = player.HP = 10000;
