@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -61,15 +62,9 @@ public class BattleRuleTests
 			BattleCamera camera = BattleCamera.GetBattleCamera;
 			Vector2 start = camera.AimPosition;
 			Vector2 from = manager.Player.DrawPosition - new Vector2( 0f, manager.Player.Height / 2f );
-			Vector2[] at = new Vector2[40];
-			string[] phase = new string[40];
-			for( int k = 0; k < 40; k++ ) {
-				at[k] = Vector2.Lerp( from, from + new Vector2( 200f, 0f ), k / 5f );
-				phase[k] = k == 0 ? "Began" : k == 39 ? "Ended" : "Moved";
-			}
-			EnemyTests.Touch( at, phase );
+			BossRushTests.Gesture( from, from + new Vector2( 200f, 0f ), 40 );
 			EnemyTests.RunUntil( () => BattleTests.PlayerState( manager ) == "Idle", 600 );
-			Host.Run( 300, new System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<string[]>>() );
+			Host.Run( 300, new Dictionary<int, List<string[]>>() );
 			Assert.True( ( camera.AimPosition - start ).magnitude > 100f );
 			Assert.True( ( camera.AimPosition - camera.ScreenPosition ).magnitude < 0.01f, camera.ScreenPosition + " short of " + camera.AimPosition );
 		} );

@@ -8,7 +8,7 @@ using Xunit;
 public class BossRushTests
 {
 	// A touch held for inFrames frames: from inFrom it moves over 5 frames to inTo, or stays put.
-	static void Gesture( Vector2 inFrom, Vector2 inTo, int inFrames )
+	internal static void Gesture( Vector2 inFrom, Vector2 inTo, int inFrames )
 	{
 		Vector2[] at = new Vector2[inFrames];
 		string[] phase = new string[inFrames];
